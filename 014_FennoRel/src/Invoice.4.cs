@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using EtFramework.TableClasses;
+
+using Brarara;
+using ETSystaxsf;
+
+namespace FennoRel
+{
+    public partial class Invoice
+    {
+        /// <summary>
+        /// Creates a receipt for the logged-in user with that user's default bank. Every outcome
+        /// comes back as a string, either the receipts component's result or a message, so callers
+        /// cannot tell failure from success by type.
+        /// </summary>
+        public string CreateReceipt(string sDebtor, string sReference, DateTime dtTmeReceiptDate, string sOrderNumber, string sInvoiceNumber, decimal dcAmount, bool bApplyToOldest, string sCreditCard)
+        {
+            invoice.dataClass.logTrace.WriteInformation("ValraTo.Invoice.ZALROTIXCreateReceipt - LogPoint: 50000");
+
+            sqlInterface = new SqlInterface();
+            sqlInterface.sSqlPFXINIPath = ".";
+
+            try
+            {
+                sqlInterface.SQLOpenConnection();
+            }
+            catch (Exception excSql)
+            {
+                // A connection failure is returned as the raw exception message, before the login
+                // check runs.
+                return excSql.Message;
+            }
+
+            if (sLoggedInUser.Trim().Equals(string.Empty))
+                return "User not logged in";
+
+            // Get the Nexus user id and Bank Code from the logged-in user
+            SYSLOGON = new Syslogon(ref sqlInterface);
+            SYSBANK = new Sysbank(ref sqlInterface);
+            try
+            {
+
+                SYSLOGON.Open();
+                SYSBANK.Open();
+            }
+            catch (Exception excOpen)
+            {
+                AddError(ref dtErrors, "INVREC100", "System error", "Cannot open Nexus Tables:" + excOpen.Message, "I");
+                invoice.dataClass.logTrace.WriteCritical("ZALROTIXCreateReceipt: Cannot open Nexus Tables:" + excOpen.Message);
+               
+                return "ZALROTIXCreateReceipt: Cannot open Nexus Tables: " + excOpen.Message;
+            }
+
+            if (SYSBANK.TableNumber() < 1 || SYSLOGON.TableNumber() < 1)
+            {
+                AddError(ref dtErrors, "INVREC101", "System error", "Cannot open Nexus Tables", "I");
+                invoice.dataClass.logTrace.WriteCritical("ZALROTIXCreateReceipt: Cannot open Nexus Tables");
+                return "ZALROTIXCreateReceipt: Cannot open Nexus Tables";
+
+            }
+
+            SYSLOGON.Clear();
+            SYSLOGON.LOGNAME = sLoggedInUser;
+            SYSLOGON.Find(ref FOUND, 1, 1);
+            if (!FOUND)
+            {
+                // Both tables are closed on each early return after a successful open, but not
+                // when the opens themselves fail.
+                SYSLOGON.Close();
+                SYSBANK.Close();
+                return "Nexus user not found: " + sLoggedInUser;
+            }
+
+            SYSBANK.Clear();
+            // The bank is looked up from the user's default bank, so the user record must be found
+            // first. The same code is then passed on to the receipt.
+            SYSBANK.BANK_CODE = SYSLOGON.DEFAULT_BANK;
+            SYSBANK.Find(ref FOUND, 1, 1);
+            if (!FOUND)
+            {
+                SYSLOGON.Close();
+                SYSBANK.Close();
+                return "Nexus bank not found: " + SYSLOGON.DEFAULT_BANK;
+               }
+
+            // The receipts component gets the connection string, not the open connection.
+            arReceipts = new ETARReceiptsX64.ARReceiptsX64(sqlInterface.sSqlConnectionString, 0);
+            sReturn = arReceipts.CreateReceipt(sLoggedInUser, sDebtor, sReference, dtTmeReceiptDate, sOrderNumber, sInvoiceNumber, dcAmount, bApplyToOldest, sCreditCard, SYSBANK.BANK_CODE);
+            invoice.dataClass.logTrace.WriteInformation("ValraTo.Invoice.ZALROTIXCreateReceipt - LogPoint: 59999");
+            SYSLOGON.Close();
+            SYSBANK.Close();
+            return sReturn;
+        }
+    }
+}

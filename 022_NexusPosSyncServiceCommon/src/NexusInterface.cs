@@ -1,0 +1,48 @@
+namespace NexusPosSyncServiceCommon
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Runtime.CompilerServices;
+    using Microsoft.VisualBasic.CompilerServices;
+
+    /// <summary>
+    /// Base type for an accounting-side link. Importing, loading and uploading are left to each
+    /// subclass.
+    /// </summary>
+    public abstract class NexusInterface
+    {
+        public abstract void ImportSale(Sale sSale, SaleStateTracker sstTracker, NexusLog nlLog, string strNexusUser);
+        public abstract void ImportShift(Shift sShift, string strNexusUser);
+        public abstract void Initialize(string strIniFile);
+        public abstract List<NexusProduct> LoadProducts(SqlConnection scConnection, int intNexusPriceLevel, List<string> lstNexusProductStatusFilter, bool blnNexusProductStatusFilterInvert, List<string> lstNexusProductTypeFilter, bool blnNexusProductTypeFilterInvert, string strNexusProductWarehouseCodeFilter, NexusProductBarcodePrefixSourceEnum npbpseBarocdePrefixSource, Action<int, int> aProgressCallback = null);
+        /// <summary>
+        /// Returns null when no row matches or the column holds DBNull.
+        /// </summary>
+        public string GetInvoiceNoForSaleID(SqlConnection scConnection, long lngSaleID, string strWarehouse)
+        {
+            string str;
+            object objectValue = null;
+            string cmdText = "SELECT [TRAN_NO]\r\nFROM [armaster]\r\nWHERE [WAREHOUSE] = @Warehouse\r\nAND [] = @SaleID";
+            using (SqlCommand command = new SqlCommand(cmdText, scConnection))
+            {
+                command.Parameters.Add("@Warehouse", SqlDbType.VarChar).Value = strWarehouse;
+                // The sale ID is sent as text because the parameter is typed VarChar.
+                command.Parameters.Add("@SaleID", SqlDbType.VarChar).Value = lngSaleID.ToString();
+                objectValue = RuntimeHelpers.GetObjectValue(command.ExecuteScalar());
+            }
+            if ((objectValue == null) || (objectValue is DBNull))
+            {
+                str = null;
+            }
+            else
+            {
+                str = Conversions.ToString(objectValue);
+            }
+            return str;
+        }
+
+        public abstract void UploadSinglePayment(SqlConnection scConnection, Sale sSale, string strNexusUser, string strInvoiceNo, Payment pPayment);
+    }
+}
