@@ -5,7 +5,7 @@ using System.Text;
 
 namespace clsDocumentHandler
 {
-    static class ClsEncryptDecrypt
+    public static class ClsEncryptDecrypt
     {
         public static byte[] Encrypt(byte[] clearData, byte[] Key, byte[] IV)
         {

@@ -7,6 +7,8 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Security;
 using Brarara;
+using System.Data.Common;
+using clsDocumentHandler.Models;
 
 namespace clsDocumentHandler
 {
@@ -411,6 +413,200 @@ namespace clsDocumentHandler
             return functionReturnValue;
         }
 
+
+        /// <summary>
+        /// Does the same as the byte[] overload of InsertDocument, but also returns the stored
+        /// row's identity and revision. InsertStatus is an empty string on success, or the error
+        /// message after a successful rollback.
+        /// </summary>
+        public DocCentreItemInfo InsertDocumentIntoDocCentre(byte[] fsDocument, string sDocumentName, string sXsdFile, string sXmlFile, string sDocumentType, string sDocumentKey, string sDebtorCreditor, string sModule, decimal dNexusYearPeriod, string sNexusLogin, string sChildRecord)
+        {
+            string retVal = string.Empty;
+            DocCentreItemInfo rv = null;
+            int revision = 0;
+            bool impersonateCredentials = false;
+
+            try
+            {
+                // Get the connection string
+                string passwordToUse = AlreadyDecrypted ? _sPwd : DecryptPassword(_sPwd);
+                if (passwordToUse.Equals("EXCEPTION_ERROR"))
+                {
+                    throw new Exception("Error decrypting password");
+                }
+
+                string connectionStr = "";
+                // The backslash test here only controls the EXECUTE AS wrapping. The connection
+                // below always uses SQL authentication with the decrypted password.
+                if (_sUserName.Contains("\\"))
+                {
+                    impersonateCredentials = true;
+                }
+
+                connectionStr = string.Format(@"Data Source={0};Initial Catalog={1};User Id={2};Password={3};", _sSqlServerName, _sSqlDatabaseName, _sUserName, passwordToUse);
+
+                // The password is masked as **** so the log never contains the decrypted value.
+                bWriteToErrorLog("clsDocumentHandler:InsertDocument:Select: " + string.Format(@"Data Source={0};Initial Catalog={1};User Id={2};Password=****;", _sSqlServerName, _sSqlDatabaseName, _sUserName));
+
+                using (SqlConnection connection = new SqlConnection(connectionStr))
+                {
+                    connection.Open();
+
+
+                    SqlTransaction transaction = connection.BeginTransaction("DocInsert");
+
+                    // Then retrieve revision
+
+                    string sql = string.Empty;
+
+                    if (impersonateCredentials)
+                    {
+                        sql += string.Format(@"EXECUTE AS LOGIN = '{0}'", _sUserName.Replace("'", "''"));
+                        sql += Environment.NewLine;
+                    }
+
+                    sql += @"SELECT [RECNUM], [DocumentType], [DocumentKey], [Revision] FROM Sydocmt D WHERE (([DocumentKey]= @docKey) and (D.[Revision] = (select MAX([Revision]) from Sydocmt where [DocumentKey]= @docKey)))";
+
+                    if (impersonateCredentials)
+                    {
+                        sql += "REVERT";
+                    }
+
+                    var readCommand = new SqlCommand(sql, connection, transaction);
+                    readCommand.Parameters.Add("@docKey", SqlDbType.VarChar).Value = sDocumentKey ?? string.Empty;
+                    SqlDataReader reader = readCommand.ExecuteReader(CommandBehavior.SingleRow);
+                    while (reader.Read())
+                    {
+                        revision = Convert.ToInt32(reader["Revision"]);
+                        revision++;
+
+                    }
+                    reader.Close();
+                    reader.Dispose();
+
+                    try
+                    {
+                        string insertSql = string.Empty;
+                        if (impersonateCredentials)
+                        {
+                            insertSql += string.Format(@"EXECUTE AS LOGIN = '{0}'", _sUserName.Replace("'", "''"));
+                            insertSql += Environment.NewLine;
+                        }
+
+                        // The new ID is generated into @uid before the insert so the same value
+                        // can be returned by the trailing SELECT. ExecuteScalar reads that value
+                        // from the first column of the first row.
+                        insertSql += " DECLARE @uid uniqueidentifier; SET @uid = NEWID(); ";
+                        insertSql += "INSERT INTO SYDOCMT ([ID],[NEXUSPERIOD], [DEBTORCREDITOR], [DOCUMENTTYPE], [DOCUMENTKEY], [REVISION], [DOCUMENTNAME], [MODULE], [XMLCONTENT], [XSDCONTENT], [FILECONTENT], [NEXUSUSER], [CHILDRECORD])";
+                        insertSql += "values (@uid, @NexusPeriod, @DebtorCreditor, @fDocType, @fDocKey, @fRevision, @DocName, @Module, @xmlCont, @xsdCont, @fileContent, @nexususer, @childrecord)";
+
+                        if (impersonateCredentials)
+                        {
+                            insertSql += "REVERT";
+                        }
+
+                        insertSql += " SELECT @uid AS Id ";
+
+                        using (SqlCommand insertCommand = new SqlCommand(insertSql, connection, transaction))
+                        {
+                            insertCommand.Parameters.Add("@NexusPeriod", SqlDbType.Decimal).Value = dNexusYearPeriod;
+
+                            insertCommand.Parameters.Add("@DebtorCreditor", SqlDbType.VarChar).Value = sDebtorCreditor;
+                            insertCommand.Parameters.Add("@fDocType", SqlDbType.VarChar).Value = sDocumentType;
+                            insertCommand.Parameters.Add("@fDocKey", SqlDbType.VarChar).Value = sDocumentKey;
+                            insertCommand.Parameters.Add("@fRevision", SqlDbType.Int).Value = revision;
+
+                            insertCommand.Parameters.Add("@DocName", SqlDbType.VarChar).Value = sDocumentName;
+
+                            insertCommand.Parameters.Add("@Module", SqlDbType.VarChar).Value = sModule;
+
+                            insertCommand.Parameters.Add("@xmlCont", SqlDbType.Xml).Value = sXmlFile;
+                            insertCommand.Parameters.Add("@xsdCont", SqlDbType.Text).Value = sXsdFile;
+
+                            insertCommand.Parameters.Add("@fileContent", SqlDbType.Image, fsDocument.Length).Value = fsDocument;
+
+                            insertCommand.Parameters.Add("@nexususer", SqlDbType.VarChar).Value = sNexusLogin;
+
+                            insertCommand.Parameters.Add("@childrecord", SqlDbType.Int).Value = (sChildRecord.ToUpper().TrimEnd() == "F") ? 0 : 1;
+
+                            var result = insertCommand.ExecuteScalar();
+                            // The commit happens before the row is read back. The follow-up
+                            // command therefore gets no transaction, because a committed
+                            // transaction cannot be attached to it.
+                            transaction.Commit();
+
+                            if (result != null)
+                            {
+                                // The cast assumes the scalar is a uniqueidentifier. If it is
+                                // DBNull, the cast throws, and the catch then tries to roll back a
+                                // transaction that is already committed.
+                                var Id = (Guid)result;
+
+                                var sqlCommand = connection.CreateCommand();
+                                sqlCommand.CommandType = CommandType.Text;
+                                sqlCommand.CommandText = " SELECT ID, RECNUM, DocumentType, DocumentKey, Revision, DebtorCreditor FROM [sydocmt] WHERE ID = @id ";
+                                sqlCommand.Parameters.Add(new SqlParameter("@id", SqlDbType.UniqueIdentifier) { Value = Id });
+
+                                DbDataReader sqlReader = sqlCommand.ExecuteReader();
+                                while (sqlReader.Read())
+                                {
+                                    rv = new DocCentreItemInfo
+                                    {
+                                        Id = (Guid)sqlReader["ID"],
+                                        Recnum = (int)sqlReader["Recnum"],
+                                        DocumentType = sqlReader["DocumentType"] as string,
+                                        DocumentKey = sqlReader["DocumentKey"] as string,
+                                        Revision = (int)sqlReader["revision"],
+                                        DebtorCreditor = sqlReader["DebtorCreditor"] as string
+                                    };
+                                }
+                                sqlReader.Close();
+                                sqlReader.Dispose();
+                            }
+
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        try
+                        {
+                            transaction.Rollback("DocInsert");
+                            retVal = ex.Message;
+                            bWriteToErrorLog("clsDocumentHandler:InsertDocument:Attempting Roll Back:ex:" + ex.Message);
+                        }
+                        catch
+                        {
+                            bWriteToErrorLog("clsDocumentHandler:InsertDocument:Failed Roll Back:ex:" + ex.Message);
+                            retVal = "Failed rolling back transaction";
+                            throw new Exception("InsertDocument:ex:" + ex.Message); ;
+                        }
+                    }
+
+                    connection.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                bWriteToErrorLog("clsDocumentHandler:InsertDocument:General Exception:ex:" + ex.Message);
+                retVal = ex.Message;
+                throw new Exception("clsDocumentHandler:InsertDocument:ex:" + ex.Message); ;
+            }
+
+            // rv is null when no ID came back or the read-back found no row. The caller still
+            // receives an object so InsertStatus can be checked.
+            if (rv == null)
+            {
+                rv = new DocCentreItemInfo() { InsertStatus = retVal };
+            }
+            else
+            {
+                rv.InsertStatus = retVal;
+            }
+
+            return rv;
+        }
+
+
         string nexusSettingPath;
         private string GetNexusConnectionString()
         {
@@ -683,6 +879,82 @@ namespace clsDocumentHandler
             return buffer;
 
         }
+
+        /// <summary>
+        /// Reads one document by its ID using the process's Windows identity. The content is
+        /// returned without its file name.
+        /// </summary>
+        public byte[] GetDocumentById(Guid id)
+        {
+            byte[] fileContent = null;
+
+            try
+            {
+                using (SqlConnection sqlConnection = new SqlConnection(@"Data Source=" + _sSqlServerName + @";Initial Catalog=" + _sSqlDatabaseName + @";Integrated Security=TRUE"))
+                {
+                    sqlConnection.Open();
+                    // Start a local transaction.
+                    SqlTransaction transaction = sqlConnection.BeginTransaction();
+                    SqlDataReader reader = null;
+
+                    try
+                    {
+                        // Select the file content and context from the table 
+                        reader = new SqlCommand(@"SELECT fileContent.PathName(), GET_FILESTREAM_TRANSACTION_CONTEXT(), [FILECONTENT], [DOCUMENTNAME] FROM SYDOCMT where [Id] = @id", sqlConnection, transaction)
+                        {
+                            Parameters =
+                            {
+                                new SqlParameter("@id", SqlDbType.UniqueIdentifier) { Value = id }
+                            }
+                        }.ExecuteReader();
+
+                        // Get the PathName, GetTransactionContext and content
+                        string path = "";
+                        byte[] transactionContext = null;
+                        while (reader.Read())
+                        {
+                            path = reader[0].ToString();
+                            transactionContext = (byte[])reader[1];
+                        }
+                        reader.Close();
+
+                        // If no row matched, path is still "" and the context null, so opening the
+                        // stream throws. The catch then logs the error, and null is returned.
+                        using (SqlFileStream sqlFileStream = new SqlFileStream(path, transactionContext, FileAccess.Read, FileOptions.SequentialScan, 0))
+                        {
+                            byte[] localfileContent = new byte[sqlFileStream.Length];
+                            sqlFileStream.Read(localfileContent, 0, (int)localfileContent.Length);
+                            sqlFileStream.Close();
+
+                            fileContent = localfileContent;
+                        }
+                    }
+                    catch(Exception ex)
+                    {
+                        bWriteToErrorLog("clsDocumentHandler:GetDocument:Transaction Rolled Back. Exception is " + ex.Message);
+
+                        transaction.Rollback();
+                    }
+                    finally
+                    {
+                        if(reader != null)
+                        {
+                            reader.Close();
+                        }
+                        transaction.Commit();
+                        sqlConnection.Close();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                bWriteToErrorLog("clsDocumentHandler:GetDocument:ex:" + ex.Message);
+                throw new Exception("clsDocumentHandler:GetDocument:ex:" + ex.Message);
+            }
+
+            return (fileContent);
+        }
+
 
         public byte[] GetDocument(string sDocumentType, string sDocumentKey, ref string sFileName, Int32 Revision)
         {

@@ -30,7 +30,6 @@ namespace Brarara
         private string _Setting5 = string.Empty;
         private string _sConfigSettingID = "NEXUS";
         private string _RetrievedSettingID = string.Empty;
-        internal Security security = new Security();
 
         public DataAccessConfiguration()
         {
@@ -594,7 +593,7 @@ namespace Brarara
                 // The stored Pwd value is replaced by its decrypted form. Any decryption failure,
                 // including an empty or non-encrypted value, gives an empty password instead of an
                 // exception.
-                returnString = security.Decrypt(_sDBPassword, _sKey);
+                returnString = clsEmailLog.ClsEncryptDecrypt.Decrypt(_sDBPassword, _sKey);
             }
             catch
              {

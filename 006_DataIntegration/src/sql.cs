@@ -163,7 +163,7 @@ namespace DataIntegration
             dbCommandSqlStoredProcedure.Cancel();
         }
 
-        public bool DoesSqlObjectExists(string objectName, string objectType, int majorVersion, int minorVersion)
+        public bool DoesSqlObjectExists(string objectName, string objectType, int majorVersion = 0, int minorVersion = 0)
         {
             const string sSql = @" 
          DECLARE @ObjectToCheck VARCHAR(80)  

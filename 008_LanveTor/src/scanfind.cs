@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 using ETControls;
 using System.Data.OleDb;
-using ETCommon;
 using System.Resources;
 using System.Globalization;
 
@@ -64,7 +63,8 @@ namespace LanveTor
         internal int sqlIDValue = 0;
         internal int currentPage = 0;
         internal int recordCount = 0;
-        internal OleDbConnection dbConnection = new OleDbConnection();
+        // Created by the SQL path only: Mono has no OLE DB, its OleDbConnection constructor throws.
+        internal OleDbConnection dbConnection;
         internal bool distinctUsed = false;
         internal bool clearTxtStartsWith = true;
         internal bool txtChangeEvent = false;
@@ -164,6 +164,7 @@ namespace LanveTor
             if (!datFilesTrue)
             {
                 // display number of records using sqlQuery
+                dbConnection = new OleDbConnection();
                 dbConnection.ConnectionString = connectionToDb;
                 OleDbCommand dbCommand = new OleDbCommand("select count(*) from " + tableName, dbConnection);
                 dbConnection.Open();

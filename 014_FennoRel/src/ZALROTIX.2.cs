@@ -39,7 +39,7 @@ namespace FennoRel
         internal clsDataClass dataClass = new clsDataClass();
 
         internal DataSet dsWarehouseTransfers = new DataSet();
-        internal Direct direct = new Direct();
+        internal TalvaLia.Direct direct = new TalvaLia.Direct();
         internal bool bWTInitalised = false;
 
         internal Ardeliv ARDELIV = null;

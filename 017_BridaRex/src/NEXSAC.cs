@@ -20,6 +20,8 @@ namespace BridaRex
 
 		private string NSAS_Journal_No2 = string.Empty;
 
+		private SYCLDMOD.SYCLDMOD ownCalendarModule;
+
 		// Constructor(s):
 		public NEXSAC(ref Brarara.SqlInterface sqlInterface)
 		{
@@ -288,6 +290,40 @@ namespace BridaRex
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_BATCH_AVG_COST_DOWN - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " BT: " + SABATCH.BATCH.TrimEnd() + " - LogPoint: 59999");
 		}
 
+		/// <summary>
+		/// The form without a calendar module. The journals are then dated and put in the periods
+		/// of a calendar module that this object opens on its own connection.
+		/// </summary>
+		public int CALC_NEW_AVG_NEG_STOCK_ADJUSTMENT(ref decimal CNSACC_Adj/*In*/,
+													 string WAREHOUSE,
+													 string TRAN_NO,
+													 decimal LINE_NO,
+													 ref Brarara.Syscont SYSCONT,
+													 ref Brarara.Sysdeflt SYSDEFLT,
+													 ref Brarara.Samaster SAMASTER,
+													 ref Brarara.Saextdet SAEXTDET,
+													 ref Brarara.Armaster ARMASTER,
+													 ref Brarara.Ardissec ARDISSEC,
+													 ref Brarara.Artrans ARTRANS,
+													 ref Brarara.Arglint ARGLINT)
+		{
+			return CALC_NEW_AVG_NEG_STOCK_ADJUSTMENT(ref CNSACC_Adj, WAREHOUSE, TRAN_NO, LINE_NO, ref SYSCONT, ref SYSDEFLT, ref SAMASTER, ref SAEXTDET, ref ARMASTER, ref ARDISSEC, ref ARTRANS, ref ARGLINT, null);
+		}
+
+		/// <summary>
+		/// Opened once, on the first journal posted without a calendar module from the caller:
+		/// the sales module on today's date, with the periods held in SYSCONT.
+		/// </summary>
+		private SYCLDMOD.SYCLDMOD OwnCalendarModule()
+		{
+			if (ownCalendarModule == null)
+			{
+				ownCalendarModule = new SYCLDMOD.SYCLDMOD("NEXSAC", DateTime.Now.Date, dataClass.sqlInterface.dbConnection);
+				ownCalendarModule.CLNDR_INITIALISE("NEXSAC", "", ownCalendarModule.GetSaModuleCode(), "");
+			}
+			return ownCalendarModule;
+		}
+
 		//---------------------------------
 		// Parameters
 		//	- CNSACC_Adj:		IN=Cost the adjustment should have been had the stock not been negative
@@ -387,6 +423,8 @@ namespace BridaRex
 							SAEXTDET.WAREHOUSE = WAREHOUSE;
 						SAEXTDET.TRAN_NO = TRAN_NO;
 						SAEXTDET.LINE_NO = LINE_NO;
+						if (sysCalendarModule == null)
+							sysCalendarModule = OwnCalendarModule();
 						i = NegStockAdjustmentSub(ref CNSACC_Adj, ref SYSCONT, ref SYSDEFLT, ref SAMASTER, ref SAEXTDET, ref ARMASTER, ref ARDISSEC, ref ARTRANS, ref ARGLINT, sysCalendarModule);
 						SAEXTDET.Unlock();
 					}

@@ -2,9 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Data;
 using System.Collections;
-using Etstandard;
-using SageConstants;
-using SageDatabases;
 using Brarara;
 
 namespace TalvaLia

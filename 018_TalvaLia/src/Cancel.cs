@@ -1,35 +1,14 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Lorvobex;
 using LanveTor;
 using System.Collections;
-using Ict;
-using Ict.SYSCONT;
-using Ict.SAWATHEA;
-using Ict.SAWATDET;
-using Ict.SAMASTER;
-using Ict.SADVCTL;
-using Ict.SAPARENT;
-using Ict.SADEPEND;
-using Ict.SACSTCHG;
-using Ict.SASDREQT;
-using Ict.SAEXTDET;
-using Ict.SASTKLOC;
-using Ict.SABATCH;
-using Ict.SAWHOUSE;
-using Ict.SATRANS;
-using Ict.SOCUST;
-using Ict.SODETAIL;
-using Ict.SOBAKORD;
-using Ict.JCDETAIL;
-using Ict.SOPURTAB;
 
 namespace TalvaLia
 {
     public class Cancel
     {
-        private CyriRen _data = new CyriRen(Transfer_Type.Cancel);
+        private ETDataLayer _data = new ETDataLayer(Transfer_Type.Cancel);
 
         private const int  NOTUSED = 0;
         private const int EQ = 1;

@@ -12,14 +12,14 @@ namespace TalvaLia
     /// to the power of the places, e.g. 1000 for 3 places. DecimalPlaces ignores the sign and
     /// trailing zeros, so with a '.' decimal separator 12.3400 counts 2 and 5.000 counts 0.
     /// </summary>
-    internal class DecimalEx
+    internal static class DecimalEx
     {
         /// <summary>
         /// Rounds a decimal using MidpointRounding.AwayFromZero.
         /// </summary>
         /// <param name="Decimal">The decimal to round, to 2 places.</param>
         /// <returns>A decimal rounded to 2 places.</returns>
-        internal static decimal Round(decimal Decimal)
+        internal static decimal Round(this decimal Decimal)
         {
             // Two places is the default, and midpoints move away from zero. So 2.345 gives 2.35
             // and -2.345 gives -2.35.
@@ -31,7 +31,7 @@ namespace TalvaLia
         /// <param name="Decimal">The decimal to round.</param>
         /// <param name="DecimalPlaces">Number of decimal places to round.</param>
         /// <returns>A decimal rounded to DecimalPlaces.</returns>
-        internal static decimal Round(decimal Decimal, int DecimalPlaces)
+        internal static decimal Round(this decimal Decimal, int DecimalPlaces)
         {
             // This function provides a simpler interface to call Math.Round to round the decimal.
             // This method uses AwayFromZero as opposed to the ToEven method to round,
@@ -46,7 +46,7 @@ namespace TalvaLia
         /// <param name="Decimal">The decimal to truncate.</param>
         /// <param name="Decimal_Places">The count of decimal places required to keep.</param>
         /// <returns>Returns Decimal to Decimal_Places.</returns>
-        internal static decimal Truncate(decimal Decimal, int Decimal_Places)
+        internal static decimal Truncate(this decimal Decimal, int Decimal_Places)
         {
             // Provides value to return
             if (Decimal_Places < 0) return Decimal;
@@ -73,7 +73,7 @@ namespace TalvaLia
         /// </summary>
         /// <param name="Decimal">The decimal to measure.</param>
         /// <returns>Returns the count of decimal places.</returns>
-        internal static int DecimalPlaces(decimal Decimal)
+        internal static int DecimalPlaces(this decimal Decimal)
         {
             // Always work with an absolute value (removes - sign).
             Decimal = Math.Abs(Decimal);

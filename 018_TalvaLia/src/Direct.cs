@@ -3,10 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
-using ETTransferDataUtils;
-using ETFileUtils;
 using ETFReportHandler;
-using TableClasses;
 
 namespace TalvaLia
 {

@@ -16,7 +16,7 @@ using System.Text;
 
 namespace TalvaLia
 {
-    class ETDataLayer
+    class ETDataLayer : ITaxDataLayer
     {
         #region "Global constants and variables"
 
@@ -1393,6 +1393,16 @@ namespace TalvaLia
             if (!bValid)
             {
                 WriteError(sMessage, sTable, iRow);
+            }
+
+            return bValid;
+        }
+
+        internal bool ValidField(bool bValid, string sMessage, string sTable)
+        {
+            if (!bValid)
+            {
+                WriteError(sMessage, sTable);
             }
 
             return bValid;
@@ -3908,6 +3918,29 @@ namespace TalvaLia
             this.sysexdes.Close();
         }
 
+        #endregion
+
+        #region ITaxDataLayer
+        Apglint ITaxDataLayer.apglint { get { return apglint; } }
+        ApmasterEx ITaxDataLayer.apmaster { get { return apmaster; } }
+        AptransEx ITaxDataLayer.aptrans { get { return aptrans; } }
+        Ardetail ITaxDataLayer.ardetail { get { return ardetail; } }
+        Arhisdet ITaxDataLayer.arhisdet { get { return arhisdet; } }
+        ArmasterEx ITaxDataLayer.armaster { get { return armaster; } }
+        Artrans ITaxDataLayer.artrans { get { return artrans; } }
+        Saaltsup ITaxDataLayer.saaltsup { get { return saaltsup; } }
+        SamasterEx ITaxDataLayer.samaster { get { return samaster; } }
+        Sodetail ITaxDataLayer.sodetail { get { return sodetail; } }
+        Soheader ITaxDataLayer.soheader { get { return soheader; } }
+        Syscont ITaxDataLayer.syscont { get { return syscont; } }
+        Sysdttax ITaxDataLayer.sysdttax { get { return sysdttax; } }
+        SysistaxEx ITaxDataLayer.sysistax { get { return sysistax; } }
+        Systaxt ITaxDataLayer.systaxt { get { return systaxt; } }
+        SystrateEx ITaxDataLayer.systrate { get { return systrate; } }
+        bool ITaxDataLayer.Find_Systaxt(decimal nIndexNo) { return Find_Systaxt(nIndexNo); }
+        bool ITaxDataLayer.Find_Sysistax(string sType, string sCode) { return Find_Sysistax(sType, sCode); }
+        bool ITaxDataLayer.Find_Sysdttax(string sTranType, string sCode, decimal nLine, decimal nTaxIndexNo) { return Find_Sysdttax(sTranType, sCode, nLine, nTaxIndexNo); }
+        bool ITaxDataLayer.Find_Systrate(decimal nIndexNo, string sStateID, string sSuffix) { return Find_Systrate(nIndexNo, sStateID, sSuffix); }
         #endregion
     }
 }

@@ -23,7 +23,7 @@ namespace TalvaLia
 
         #region PRIVATE VARIABLES
 
-        private CyriRen _data = new CyriRen(Transfer_Type.Release);
+        private ETDataLayer _data = new ETDataLayer(Transfer_Type.Release);
 
         private DataSet dsPick = new DataSet();
         private List<byte[]> lReturn = new List<byte[]>();
@@ -1185,8 +1185,8 @@ namespace TalvaLia
             // The full dsPick data set is handed to the report. Rows added for earlier transfers
             // and warehouses in the same run are never cleared, so they are also present in this
             // data set.
-            WelriRix.WelriRix.dsFastReport = dsPick;
-            WelriRix.WelriRix.ExportDocumentToDocCentre(sReportTemplate, "SAWPCRPT", string.Empty,
+            ETFReportHandler.ETFReportHandler.dsFastReport = dsPick;
+            ETFReportHandler.ETFReportHandler.ExportDocumentToDocCentre(sReportTemplate, "SAWPCRPT", string.Empty,
                     1, _data.sDocumentServer, _data.sDocumentDatabase, _data.sDocumentUser, _data.sDocumentPassword, "DOCUMENT_KEY_PLACEHOLDER", 2011.12m,
                     "SA", "", _data.sawathea.TRANSFER_NO, "SYS", "0");
 

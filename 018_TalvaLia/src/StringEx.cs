@@ -2,13 +2,13 @@ using System;
 
 namespace TalvaLia
 {
-    class StringEx
+    static class StringEx
     {
         /// <summary>
         /// A whitespace-only string counts as blank. A null string throws rather than returning
         /// true.
         /// </summary>
-        internal static bool IsBlank(string String)
+        internal static bool IsBlank(this string String)
         {
             return String.Trim().Equals(string.Empty);
         }
@@ -18,7 +18,7 @@ namespace TalvaLia
         /// Leading spaces are trimmed too. Truncate("AB   ", 3) gives "AB", and Truncate("ABCDE",
         /// 3) gives "ABC".
         /// </summary>
-        internal static string Truncate(string String, int Length)
+        internal static string Truncate(this string String, int Length)
         {
             // if the supplied string is shorter than the maximum, return it
             if (String.Length <= Length) return String;
@@ -32,7 +32,7 @@ namespace TalvaLia
             return String;
         }
 
-        internal static string Pad(string String, int Length)
+        internal static string Pad(this string String, int Length)
         {
             return Pad(String, Length, ' ');
         }
@@ -41,14 +41,14 @@ namespace TalvaLia
         /// Length 0 gives an empty string and a negative Length returns the input unchanged. A
         /// longer input is never cut.
         /// </summary>
-        internal static string Pad(string String, int Length, char Character)
+        internal static string Pad(this string String, int Length, char Character)
         {
             if (Length == 0) return string.Empty;
             if (Length > 0) return String.PadRight(Length, Character);
             return String;
         }
 
-        internal static bool In(string SubString, int Length, string String)
+        internal static bool In(this string SubString, int Length, string String)
         {
             if (SubString.Length > Length) return false;
             return In(SubString, String);
@@ -58,14 +58,14 @@ namespace TalvaLia
         /// An empty SubString is found only in an empty String, unlike IndexOf, which finds it in
         /// any string.
         /// </summary>
-        internal static bool In(string SubString, string String)
+        internal static bool In(this string SubString, string String)
         {
             if (SubString.Equals(string.Empty) && !String.Equals(string.Empty)) return false;
             if (SubString.Equals(string.Empty) && String.Equals(string.Empty)) return true;
             return (String.IndexOf(SubString) >= 0);
         }
 
-        internal static string Left(string String, int Length)
+        internal static string Left(this string String, int Length)
         {
             if (Length <= 0) return string.Empty;
             if (String.Equals(string.Empty)) return string.Empty;
@@ -76,7 +76,7 @@ namespace TalvaLia
         /// <summary>
         /// Right("ABCDEF", 2) gives "EF". A Length beyond the string returns the whole string.
         /// </summary>
-        internal static string Right(string String, int Length)
+        internal static string Right(this string String, int Length)
         {
             if (Length <= 0) return string.Empty;
             if (String.Equals(string.Empty)) return string.Empty;
@@ -89,7 +89,7 @@ namespace TalvaLia
         /// Length comes before Position, and Position is 1-based. The result is clipped at the end:
         /// Mid("ABCDEF", 3, 2) gives "BCD", and Mid("ABCDEF", 3, 5) gives "EF".
         /// </summary>
-        internal static string Mid(string String, int Length, int Position)
+        internal static string Mid(this string String, int Length, int Position)
         {
             if (Length <= 0) return string.Empty;
             if (Position <= 0) return string.Empty;
@@ -106,7 +106,7 @@ namespace TalvaLia
         /// short. The result is then cut to TargetLength. Insert("X", "AB", 5, 10) gives "AB  X",
         /// and Insert("X", "ABCD", 2, 3) gives "AXB".
         /// </summary>
-        internal static string Insert(string String, string Target, int Position, int TargetLength)
+        internal static string Insert(this string String, string Target, int Position, int TargetLength)
         {
             if (String.Equals(string.Empty)) return String;
             if (Position <= 0) return String;

@@ -3,13 +3,40 @@ using System.Data;
 using System.Collections;
 
 using Brarara;
-using ETDatalayer;
 
 namespace TalvaLia
 {
+	/// <summary>
+	/// The tables and lookups of a transfer data layer that Tax works on. TalvaLia's and
+	/// GalriZa's ETDataLayer both hand themselves to Tax.Initialise.
+	/// </summary>
+	internal interface ITaxDataLayer
+	{
+		Apglint apglint { get; }
+		ApmasterEx apmaster { get; }
+		AptransEx aptrans { get; }
+		Ardetail ardetail { get; }
+		Arhisdet arhisdet { get; }
+		ArmasterEx armaster { get; }
+		Artrans artrans { get; }
+		Saaltsup saaltsup { get; }
+		SamasterEx samaster { get; }
+		Sodetail sodetail { get; }
+		Soheader soheader { get; }
+		Syscont syscont { get; }
+		Sysdttax sysdttax { get; }
+		SysistaxEx sysistax { get; }
+		Systaxt systaxt { get; }
+		SystrateEx systrate { get; }
+		bool Find_Systaxt(decimal nIndexNo);
+		bool Find_Sysistax(string sType, string sCode);
+		bool Find_Sysdttax(string sTranType, string sCode, decimal nLine, decimal nTaxIndexNo);
+		bool Find_Systrate(decimal nIndexNo, string sStateID, string sSuffix);
+	}
+
 	internal class Tax
 	{
-		internal static ETDataLayer _data;
+		internal static ITaxDataLayer _data;
 		
 		//TaxProcs_INIT
 		private static bool FOUND = false;
@@ -28,7 +55,7 @@ namespace TalvaLia
 		//TaxProcs_INIT
 
 		//TaxProcs_MAIN FUNCTIONS
-		internal static void Initialise(ref ETDataLayer ETDataLayer)
+		internal static void Initialise<T>(ref T ETDataLayer) where T : ITaxDataLayer
 		{
 			_data = ETDataLayer;
 		}

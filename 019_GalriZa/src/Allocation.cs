@@ -7,8 +7,8 @@ using System.IO;
 using System.Text;
 using Brarara;
 using BridaRex;
-using ETUtilsAPI.DataLayer;
 using SYCLDMOD;
+using TalvaLia;
 
 namespace GalriZa
 {

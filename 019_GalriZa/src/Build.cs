@@ -1,6 +1,7 @@
 using System.Data.SqlTypes;
 using Brarara;
 using SYCLDMOD;
+using TalvaLia;
 
 namespace GalriZa
 {

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Brarara;
 using SYCLDMOD;
+using TalvaLia;
 using System.Linq;
 
 namespace GalriZa
@@ -18,7 +19,7 @@ namespace GalriZa
 	/// the READ_ fields, so the order of lookups matters. A lookup inside a helper moves the buffer
 	/// for its caller, and FOUND and DbCommand are shared by all calls.
 	/// </summary>
-	class ETDataLayer
+	class ETDataLayer : ITaxDataLayer
 
 	{
 		/// <summary>
@@ -605,7 +606,7 @@ namespace GalriZa
 		}
 
 		// Helper routines (moved from Nexus header and detail calling transport)
-		internal void SET_MELLARO_VARIABLES(String TRANSFER_TYPE)
+		internal void SET_INCREPS_VARIABLES(String TRANSFER_TYPE)
 		{
 			// The TRANSFER_TYPE parameter hides the field of the same name, so the constructor's
 			// value plays no part here. EXTDET_TRAN_TYPE set here keys the saextdet scans, so this
@@ -1381,6 +1382,19 @@ namespace GalriZa
 			if (!bValid)
 			{
 				WriteError(sMessage, sTable, iRow);
+			}
+			return bValid;
+		}
+
+		internal System.Boolean ValidField(
+			System.Boolean bValid
+			, System.String sMessage
+			, System.String sTable
+			)
+		{
+			if (!bValid)
+			{
+				WriteError(sMessage, sTable);
 			}
 			return bValid;
 		}
@@ -4341,29 +4355,29 @@ namespace GalriZa
 			{
 				// Each dissection keeps the source item's value when no default is found; only the
 				// first 10 characters of a default are used.
-				samaster.SALES_DISS = Brarara.StringEx.Left(sysdeflt.VALUE, 10);
+				samaster.SALES_DISS = StringEx.Left(sysdeflt.VALUE, 10);
 			}
 			if (Get_Defaults_WH_PG("SACOSDISS", READ_TO_WAREHOUSE, samaster.PROD_GROUP) == true)
 			{
-				samaster.COST_DISS = Brarara.StringEx.Left(sysdeflt.VALUE, 10);
+				samaster.COST_DISS = StringEx.Left(sysdeflt.VALUE, 10);
 			}
 			if (Get_Defaults_WH_PG("SASRECDISS", READ_TO_WAREHOUSE, samaster.PROD_GROUP) == true)
 			{
-				samaster.STOCK_REC_DISS = Brarara.StringEx.Left(sysdeflt.VALUE, 10);
+				samaster.STOCK_REC_DISS = StringEx.Left(sysdeflt.VALUE, 10);
 			}
 			if (Get_Defaults_WH_PG("SAWHTDISS", READ_TO_WAREHOUSE, samaster.PROD_GROUP) == true)
 			{
-				samaster.WH_TFER_DISS = Brarara.StringEx.Left(sysdeflt.VALUE, 10);
+				samaster.WH_TFER_DISS = StringEx.Left(sysdeflt.VALUE, 10);
 			}
 			if (Get_Defaults_WH_PG("SAWHTODISS", READ_TO_WAREHOUSE, samaster.PROD_GROUP) == true)
 			{
-				samaster.WH_TFER_OH_DISS = Brarara.StringEx.Left(sysdeflt.VALUE, 10);
+				samaster.WH_TFER_OH_DISS = StringEx.Left(sysdeflt.VALUE, 10);
 			}
 			// For TYPE "N" items, the "SANSADISS" default replaces the WH_TFER_OH_DISS set just
 			// above.
 			if (samaster.TYPE.CompareTo("N") == 0 && Get_Defaults_WH_PG("SANSADISS", READ_TO_WAREHOUSE, samaster.PROD_GROUP) == true)
 			{
-				samaster.WH_TFER_OH_DISS = Brarara.StringEx.Left(sysdeflt.VALUE, 10);
+				samaster.WH_TFER_OH_DISS = StringEx.Left(sysdeflt.VALUE, 10);
 			}
 		}
 
@@ -4400,7 +4414,7 @@ namespace GalriZa
                 sDocumentUser = dataacessconfig.DBUserName;
                 // The password is kept encrypted in sDocumentPassword, not as read from the
                 // settings.
-                sDocumentPassword = ClsEncryptDecrypt.Encrypt(dataacessconfig.DBUserPassword, "ENCRYPTION_KEY_PLACEHOLDER");
+                sDocumentPassword = clsDocumentHandler.ClsEncryptDecrypt.Encrypt(dataacessconfig.DBUserPassword, "ENCRYPTION_KEY_PLACEHOLDER");
             }
             catch (System.Exception ex)
             {
@@ -4740,7 +4754,7 @@ namespace GalriZa
 			return DbCommand.ExecuteNonQuery();
 		}
 
-		internal int ExecuteNonQuery(string sQuery, Object[] Params)
+		internal int ExecuteNonQuery(string sQuery, params Object[] Params)
 		{
 			DbCommand.CommandType = CommandType.Text;
 			DbCommand.CommandText = sQuery;
@@ -5659,6 +5673,29 @@ namespace GalriZa
 		}
 		#endregion
 
+
+		#region ITaxDataLayer
+		Apglint ITaxDataLayer.apglint { get { return apglint; } }
+		ApmasterEx ITaxDataLayer.apmaster { get { return apmaster; } }
+		AptransEx ITaxDataLayer.aptrans { get { return aptrans; } }
+		Ardetail ITaxDataLayer.ardetail { get { return ardetail; } }
+		Arhisdet ITaxDataLayer.arhisdet { get { return arhisdet; } }
+		ArmasterEx ITaxDataLayer.armaster { get { return armaster; } }
+		Artrans ITaxDataLayer.artrans { get { return artrans; } }
+		Saaltsup ITaxDataLayer.saaltsup { get { return saaltsup; } }
+		SamasterEx ITaxDataLayer.samaster { get { return samaster; } }
+		Sodetail ITaxDataLayer.sodetail { get { return sodetail; } }
+		Soheader ITaxDataLayer.soheader { get { return soheader; } }
+		Syscont ITaxDataLayer.syscont { get { return syscont; } }
+		Sysdttax ITaxDataLayer.sysdttax { get { return sysdttax; } }
+		SysistaxEx ITaxDataLayer.sysistax { get { return sysistax; } }
+		Systaxt ITaxDataLayer.systaxt { get { return systaxt; } }
+		SystrateEx ITaxDataLayer.systrate { get { return systrate; } }
+		bool ITaxDataLayer.Find_Systaxt(decimal nIndexNo) { return Find_Systaxt(nIndexNo); }
+		bool ITaxDataLayer.Find_Sysistax(string sType, string sCode) { return Find_Sysistax(sType, sCode); }
+		bool ITaxDataLayer.Find_Sysdttax(string sTranType, string sCode, decimal nLine, decimal nTaxIndexNo) { return Find_Sysdttax(sTranType, sCode, nLine, nTaxIndexNo); }
+		bool ITaxDataLayer.Find_Systrate(decimal nIndexNo, string sStateID, string sSuffix) { return Find_Systrate(nIndexNo, sStateID, sSuffix); }
+		#endregion
 	}
 	//END ETDataLayer
 }

@@ -2,12 +2,11 @@ using System;
 using System.Data;
 using System.IO;
 using System.Data.SqlClient;
-using Etkrnl = Brarara.Kernel;
 using Brarara;
 using tableEx = Brarara;
+using TalvaLia;
 using System.Runtime.CompilerServices;
 using System.Reflection;
-using TableClasses;
 
 namespace GalriZa
 {

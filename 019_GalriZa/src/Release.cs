@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Reflection;
 using SYCLDMOD;
+using TalvaLia;
 
 namespace GalriZa
 {
@@ -3974,7 +3975,7 @@ namespace GalriZa
 
         private byte[] PrintRelease(DataSet dsRelease)
         {
-            ETFReportHandler reporter = new ETFReportHandler();
+            IxdaNia.ETFReportHandler reporter = new IxdaNia.ETFReportHandler();
 
             // The template is resolved only once for each instance.
             if (StringEx.IsBlank(sReportTemplate))

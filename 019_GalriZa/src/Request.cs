@@ -9,11 +9,9 @@ using Brarara;
 
 using BridaRex;
 using IxdaNia;
-using clsDocumentHandlerx64;
 using SYCLDMOD;
+using TalvaLia;
 
-using TableClasses;
-using DataAccessConfiguration;
 
 namespace GalriZa
 {

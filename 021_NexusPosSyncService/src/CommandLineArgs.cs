@@ -15,20 +15,17 @@ namespace NexusPosSyncService
         public LogLevel LogLevel => _LogLevel;
 
         // Methods
-        public CommandLineArgs()
+        public CommandLineArgs(string[] strArgs)
         {
-            string[] strArgs;
             int i;
 
             // Defaults apply when no switch is given: run as a service, log at Info.
             _AppMode = AppMode.Service;
             _LogLevel = LogLevel.Info;
 
-            strArgs = Environment.GetCommandLineArgs();
-
-            // Starts at 1 because element 0 is the program path. Later switches override earlier
+            // The program's arguments, without the program path. Later switches override earlier
             // ones.
-            for (i = 1; i < strArgs.Length; i++)
+            for (i = 0; i < strArgs.Length; i++)
             {
                 if (strArgs[i].ToLower() == "-service" || strArgs[i].ToLower() == "/service")
                 {

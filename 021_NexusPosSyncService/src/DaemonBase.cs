@@ -46,6 +46,7 @@ namespace NexusPosSyncService
                 m_blnCanPauseAndContinue = blnCanPauseAndContinue;
                 m_strServiceName = strServiceName;
                 m_astrConnectionStrings = astrConnectionStrings;
+                InitializeComponent();
                 Log.LogInfo("Deamon starting...");
 
                 // Startup is deferred to a timer so the service constructor returns at once while
@@ -90,6 +91,15 @@ namespace NexusPosSyncService
             {
                 m_tStartup.Start();
             }
+        }
+
+        /// <summary>
+        /// Stopping the service stops the startup polling, or the daemon once it has started
+        /// (see Dispose).
+        /// </summary>
+        protected override void OnStop()
+        {
+            Dispose();
         }
 
         protected abstract void OnDaemonStart();

@@ -45,11 +45,11 @@ namespace NexusPosSyncService
             string strInterfacePath;
             switch (SettingsStore.Instance.NexusVersion)
             {
-                case NexusVersionEnum.v9_5:
+                case NexusVersionEnum.Version_9_5:
                     // Locate interface using version 9.5.x of the Nexus PosSyncService Interface
                     strInterfacePath = System.IO.Path.Combine(strAssemblyPath, "Interfaces", "NexusPosSyncServiceInterface_v9_5");
                     break;
-                case NexusVersionEnum.v10:
+                case NexusVersionEnum.Version_10:
                     // Locate interface using version 10.x.x of the Nexus PosSyncService Interface
                     strInterfacePath = System.IO.Path.Combine(strAssemblyPath, "Interfaces", "NexusPosSyncServiceInterface_v10");
                     break;

@@ -6,7 +6,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;
-using DatabaseUpgrade = Valtatia.DatabaseUpgrade;
 using NexusPosSyncServiceCommon;
 
 namespace NexusPosSyncService;
@@ -237,11 +236,11 @@ public class NexusSyncDaemon : DaemonBase
                                 finally
                                 {
                                     // Mark complete if both sale and refund are now sent.
-                                    markSaleAsExported = stateTracker.SaleUploadState == PosUploadState.Sent
-                                                         && stateTracker.RefundUploadState == PosUploadState.Sent;
+                                    markSaleAsExported = stateTracker.SaleUploadState == PosUploadState.FullyUploaded
+                                                         && stateTracker.RefundUploadState == PosUploadState.FullyUploaded;
                                     // The flag and the tracker state are computed in finally, so
                                     // partial progress is saved even when ImportSale throws. If
-                                    // both parts reached Sent before the exception, the sale is
+                                    // both parts were fully uploaded before the exception, the sale is
                                     // still marked exported below.
                                     stateTracker.Save(); // Save to the database.
                                 }
@@ -271,7 +270,7 @@ public class NexusSyncDaemon : DaemonBase
                         // Mark the sale as exported (if completely sent).
                         if (markSaleAsExported)
                         {
-                            // Exported is set only when both the sale and the refund are Sent.
+                            // Exported is set only when both the sale and the refund are fully uploaded.
                             // Otherwise the sale is loaded as unsent again on the next run.
                             sale.Exported = true;
                             sale.Update(conn);
@@ -501,7 +500,7 @@ public class NexusSyncDaemon : DaemonBase
     {
         Log.LogInfo("Checking database version...");
         // Only the till database is upgraded here.
-        DatabaseUpgrade.DatabaseUpgrade.UpgradeDatabasePCS(SettingsStore.Instance.ConnectionString); // Run upgrade first.
+        DatabaseUpgrade.UpgradeDatabasePCS(SettingsStore.Instance.ConnectionString); // Run upgrade first.
     }
 
     /// <summary>

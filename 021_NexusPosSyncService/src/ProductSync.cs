@@ -295,11 +295,11 @@ namespace NexusPosSyncService
         /// <summary>
         /// Keeps local specials in line with the external special prices, keyed by product code.
         /// Specials that no longer apply are removed from lstSpecials. New specials are not added
-        /// to lstSpecials; they are returned in specialsAdded. The counts are returned in the tuple
+        /// to lstSpecials; they are returned in Specials. The counts are returned in the tuple
         /// and are not stored on a ProductSyncResult.
         /// </summary>
-        public static (List<Special> specialsAdded, List<Special> specialsRemoved, int intSpecialsAdded,
-            int intSpecialsUpdated, int intSpecialsDeleted)
+        public static (List<Special> Specials, List<Special> SpecialsToDelete, int CountAdded,
+            int CountUpdated, int CountDeleted)
             ProcessSpecials(ICollection<Special> lstSpecials, List<NexusProduct> lstProducts)
         {
             var specialsAdded = new List<Special>();

@@ -2275,7 +2275,7 @@ namespace NexusPosSyncService
                             }
                             finally
                             {
-                                blnSaved = sSaleState.SaleUploadState == NexusPosSyncServiceCommon.PosUploadState.Uploaded && sSaleState.RefundUploadState == NexusPosSyncServiceCommon.PosUploadState.Uploaded;
+                                blnSaved = sSaleState.SaleUploadState == NexusPosSyncServiceCommon.PosUploadState.FullyUploaded && sSaleState.RefundUploadState == NexusPosSyncServiceCommon.PosUploadState.FullyUploaded;
                                 sSaleState.Save();
                             }
 

@@ -606,9 +606,10 @@ namespace NexusPosSyncServiceCommon
                     objSettings = LoadSettings(SettingsFileBackup);
                     try
                     {
-                        // Runs only after the backup has loaded. If this copy fails, the error is
-                        // ignored and the backup-loaded settings are still returned.
-                        File.Copy(SettingsFile, SettingsFileBackup, true);
+                        // Runs only after the backup has loaded, and restores the primary file
+                        // from it. If this copy fails, the error is ignored and the backup-loaded
+                        // settings are still returned.
+                        File.Copy(SettingsFileBackup, SettingsFile, true);
                     }
                     catch (Exception ex2)
                     {

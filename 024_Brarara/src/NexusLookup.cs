@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Diagnostics;
-using BrightIdeasSoftware;
 using System.Linq;
 
 namespace Brarara

@@ -1,7 +1,5 @@
-using EtLogTrace;
 using System;
 using SYCLDMOD;
-using SYCLDMOD.Models.Repository;
 using SYCLDMOD.Models;
 
 namespace SYCLDMOD

@@ -3,7 +3,6 @@ namespace SYCLDMOD
     using System;
     using Brarara;
     using global::SYCLDMOD.Models;
-    using global::SYCLDMOD.Repository.Repositories;
 
     public partial class SYCLDMOD
     {
@@ -99,7 +98,7 @@ namespace SYCLDMOD
         /// </summary>
         public void CLNDR_SET_MDLS_PERIOD_LOADED(bool refreshSyscont)
         {
-            for (int i = 1; i <= this.CLNDR_MAX_MDLS; i++)
+            for (int i = 1; i <= CLNDR_MAX_MDLS; i++)
             {
                 if (i == 1)
                 {

@@ -1,6 +1,5 @@
 using System;
 using DataIntegration;
-using EtLogTrace;
 using SYCLDMOD.Models;
 
 namespace SYCLDMOD

@@ -1,6 +1,5 @@
 using System;
 using SYCLDMOD.Models;
-using SYLOGMOD;
 
 namespace SYCLDMOD
 {
@@ -678,7 +677,7 @@ namespace SYCLDMOD
          * 
          * @return The CalendarErrorDateCode
          */
-        public int GetCalendarErrorDateCode() { return CLNDR_ERROR_DATE_CODE; }
+        public int GetCalendarErrorDateCode() { return CLNDR_ERR_DATE; }
 
         #endregion
 
@@ -752,7 +751,7 @@ namespace SYCLDMOD
          * 
          * @return The ReageAllCode
          */
-        public int GetReageAllCode() { return REAGE_ALL_CODE; }
+        public int GetReageAllCode() { return CLNDR_REAGE_ALL; }
 
         /**
          * Get PurchaseOrderCode

@@ -25,6 +25,12 @@ namespace SYCLDMOD
 		private const Int32 CLNDR_MAX_DOCS_APP = 1000;
         private const Int32 DUPLICATE_RECORD_ERROR_CODE = 2627;
 
+        /// <summary>
+        /// Results of Clndr_Check_Cb_Dr_Periods, the same codes CLNDR_CHECK_DR_CB_PERIODS returns:
+        /// AR more than 1 ahead of CB, CB more than 1 ahead of AR, AR period closed, CB period closed.
+        /// </summary>
+        public enum EStOpnPer { Dr = 1, Cb = 2, Bot = 3, Cb_And_Dr = 4 }
+
         // Module Codes
         public const Int32 CLNDR_GL_MDL_CODE = 1;
 		public const Int32 CLNDR_CB_MDL_CODE = 2;

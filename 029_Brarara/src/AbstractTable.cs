@@ -26,4 +26,19 @@ namespace Brarara { public abstract class AbstractTable {
 	public abstract void Save();
 	public abstract void Unlock();
 	public abstract void ZeroFile();
+
+	/// <summary>
+	/// The table number SqlOpenTable gave the table (0 before Open), read from the _tableNumber
+	/// field every table class keeps, so it answers through an AbstractTable reference too.
+	/// </summary>
+	public int TableNumber()
+	{
+		return System.Convert.ToInt32(GetType().GetField("_tableNumber", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(this));
+	}
+
+	/// <summary>
+	/// Open states as the other tables write them as literals: 0 closed, 1 open, 3 record found.
+	/// </summary>
+	public enum OpenStatus { CLOSED = 0, OPEN_NORMAL = 1, FOUND = 3 }
+	public enum eCtreeFileOpenState { FILE_CLOSED = 0, FILE_OPEN_READY = 1, FILE_OPEN_DATA = 3 }
 } }

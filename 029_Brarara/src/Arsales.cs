@@ -31,7 +31,7 @@ namespace Brarara
         /// and the named properties all address slots by these literal numbers. The array length is
         /// also the column count passed to Contains and Ordinal.
         /// </summary>
-        internal System.Data.SqlClient.SqlParameter[] paramSQLarsales = new System.Data.SqlClient.SqlParameter[123];
+        internal System.Data.SqlClient.SqlParameter[] paramSQLarsales = new System.Data.SqlClient.SqlParameter[124];
         /// <summary>
         /// Clear writes this value into SPARE_DATE, so a freshly cleared row carries 1900-01-01
         /// rather than a null. It is later than _sqlMinDate, so the SPARE_DATE setters would store
@@ -133,6 +133,7 @@ namespace Brarara
 			paramSQLarsales[120] = new System.Data.SqlClient.SqlParameter ("@SPARE_NUM_3", System.Data.SqlDbType.Decimal);
 			paramSQLarsales[121] = new System.Data.SqlClient.SqlParameter ("@SPARE_STR", System.Data.SqlDbType.VarChar, 13);
 			paramSQLarsales[122] = new System.Data.SqlClient.SqlParameter ("@EMS_NEXT_ORD_NO", System.Data.SqlDbType.Decimal);
+			paramSQLarsales[123] = new System.Data.SqlClient.SqlParameter ("@YEAR_PERIOD", System.Data.SqlDbType.Decimal);
             // Clear gives every slot a non-null Value. The getters call ToString or Convert on
             // Value directly, so the array has to be filled before any property is read.
             Clear();
@@ -274,6 +275,7 @@ namespace Brarara
             paramSQLarsales[120].Value = 0;
             paramSQLarsales[121].Value = string.Empty;
             paramSQLarsales[122].Value = 0;
+            paramSQLarsales[123].Value = 0;
             // After a Clear, Reread does nothing and Found returns false until the next successful
             // Find or Save.
             _status = false;
@@ -2075,6 +2077,21 @@ namespace Brarara
             set 
             {
                 paramSQLarsales[122].Value = value;
+            }
+        }
+
+        /// <summary>
+        /// Financial year times 100 plus period, e.g. 202603.
+        /// </summary>
+        public decimal YEAR_PERIOD
+        {
+            get 
+            {
+                return System.Convert.ToDecimal(paramSQLarsales[123].Value);
+            }
+            set 
+            {
+                paramSQLarsales[123].Value = value;
             }
         }
         #endregion

@@ -752,7 +752,7 @@ namespace Brarara
         {
             // On success the fetched row's values replace the parameter values. The properties
             // then read the stored row. The same result feeds Found, Reread and the caller's flag.
-            _found = SqlInterface.SqlGetRecord(ref paramSQLetatoconfig, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLetatoconfig, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found)
                 _openStatus = 3;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Brarara;
-using Arguments;
 
 
 namespace Brarara
@@ -238,7 +237,7 @@ namespace Brarara
         /// </summary>
         public override void Find(ref bool FOUND, int relativeOperator, int index)
         {
-            _found = SqlInterface.SqlGetRecord(ref paramSQLetatolog, _tableNumber, relativeOperator, index, this._fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLetatolog, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using Brarara;
 using System.Data.SqlClient;
-using MSSQLInterfaceEntityFramework;
 namespace Brarara
 {
     /// <summary>

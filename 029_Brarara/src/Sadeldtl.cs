@@ -389,9 +389,7 @@ public class Sadeldtl : AbstractTable
          ref paramSQLsadeldtl,
          _tableNumber,
          relativeOperator,
-         index,
-
-         _fileName);
+         index);
 
       _status = _found;
 

@@ -1,8 +1,6 @@
-using Arguments;
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using DataAccessConfig.My;
 
 namespace Brarara
 {
@@ -201,7 +199,7 @@ namespace Brarara
         /// </summary>
         public override void Find(ref bool FOUND, Int32 relativeOperator, Int32 index)
         {
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsadelhdr, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsadelhdr, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found)
             {

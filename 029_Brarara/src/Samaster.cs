@@ -19,11 +19,11 @@ namespace Brarara
         internal Utilities Utilities = new Utilities();
         /// <summary>
         /// The array length must equal the number of columns set up in the constructor, 0 through
-        /// 219. Contains and Ordinal add the overlap count to this length, so adding or removing a
+        /// 227. Contains and Ordinal add the overlap count to this length, so adding or removing a
         /// column means changing this size, the constructor, Clear, a property and both indexer
         /// switches together.
         /// </summary>
-        internal SqlParameter[] paramSQLsamaster = new SqlParameter[220];
+        internal SqlParameter[] paramSQLsamaster = new SqlParameter[228];
         /// <summary>
         /// This is the blank date that Clear writes into every DateTime column. It lies above
         /// _sqlMinDate, so a cleared row passes the date clamp unchanged.
@@ -273,6 +273,14 @@ namespace Brarara
             paramSQLsamaster[217] = new SqlParameter("@SPARE_STR_1", SqlDbType.VarChar, 20);
             paramSQLsamaster[218] = new SqlParameter("@SPARE_STR_2", SqlDbType.VarChar, 20);
             paramSQLsamaster[219] = new SqlParameter("@SPARE_STR", SqlDbType.VarChar, 200);
+            paramSQLsamaster[220] = new SqlParameter("@LY_REBATE", SqlDbType.Decimal);
+            paramSQLsamaster[221] = new SqlParameter("@FUT_RECEIPTS", SqlDbType.Decimal);
+            paramSQLsamaster[222] = new SqlParameter("@FUT_QTY", SqlDbType.Decimal);
+            paramSQLsamaster[223] = new SqlParameter("@FUT_VALUE", SqlDbType.Decimal);
+            paramSQLsamaster[224] = new SqlParameter("@FUT_COST", SqlDbType.Decimal);
+            paramSQLsamaster[225] = new SqlParameter("@FUT_COMP_QTY", SqlDbType.Decimal);
+            paramSQLsamaster[226] = new SqlParameter("@FUT_REBATE", SqlDbType.Decimal);
+            paramSQLsamaster[227] = new SqlParameter("@YEAR_PERIOD", SqlDbType.Decimal);
             // Every parameter gets a non-null starting value here, so the property getters can
             // call ToString and Convert on a freshly built object.
             Clear();
@@ -503,6 +511,14 @@ namespace Brarara
             paramSQLsamaster[217].Value = string.Empty;
             paramSQLsamaster[218].Value = string.Empty;
             paramSQLsamaster[219].Value = string.Empty;
+            paramSQLsamaster[220].Value = 0;
+            paramSQLsamaster[221].Value = 0;
+            paramSQLsamaster[222].Value = 0;
+            paramSQLsamaster[223].Value = 0;
+            paramSQLsamaster[224].Value = 0;
+            paramSQLsamaster[225].Value = 0;
+            paramSQLsamaster[226].Value = 0;
+            paramSQLsamaster[227].Value = 0;
             // Clearing the flags marks the buffer as no longer mirroring a stored row.
             _status = false;
             _found = false;
@@ -2498,6 +2514,70 @@ namespace Brarara
             }
             set {
                 paramSQLsamaster[219].Value = value;
+            }
+        }
+        public decimal LY_REBATE {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[220].Value);
+            }
+            set {
+                paramSQLsamaster[220].Value = value;
+            }
+        }
+        public decimal FUT_RECEIPTS {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[221].Value);
+            }
+            set {
+                paramSQLsamaster[221].Value = value;
+            }
+        }
+        public decimal FUT_QTY {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[222].Value);
+            }
+            set {
+                paramSQLsamaster[222].Value = value;
+            }
+        }
+        public decimal FUT_VALUE {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[223].Value);
+            }
+            set {
+                paramSQLsamaster[223].Value = value;
+            }
+        }
+        public decimal FUT_COST {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[224].Value);
+            }
+            set {
+                paramSQLsamaster[224].Value = value;
+            }
+        }
+        public decimal FUT_COMP_QTY {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[225].Value);
+            }
+            set {
+                paramSQLsamaster[225].Value = value;
+            }
+        }
+        public decimal FUT_REBATE {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[226].Value);
+            }
+            set {
+                paramSQLsamaster[226].Value = value;
+            }
+        }
+        public decimal YEAR_PERIOD {
+            get {
+                return System.Convert.ToDecimal(paramSQLsamaster[227].Value);
+            }
+            set {
+                paramSQLsamaster[227].Value = value;
             }
         }
         /// <summary>

@@ -208,7 +208,7 @@ namespace Brarara
         /// </summary>
         public override void Find(ref bool FOUND, int relativeOperator, int index)
         {
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsaprcexc, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsaprcexc, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found)
             {

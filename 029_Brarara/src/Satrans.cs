@@ -12,7 +12,7 @@ namespace Brarara
         /// There is one parameter per stored column, indexed by FieldNum. The length must equal the
         /// FieldNum count.
         /// </summary>
-        internal System.Data.SqlClient.SqlParameter[] paramSQLsatrans = new System.Data.SqlClient.SqlParameter[21 + 0];
+        internal System.Data.SqlClient.SqlParameter[] paramSQLsatrans = new System.Data.SqlClient.SqlParameter[23 + 0];
         /// <summary>
         /// _baseDate is the value an empty row gets from Clear. _sqlMinDate is the floor for DATE
         /// setters, because SQL Server datetime cannot hold anything earlier.
@@ -24,7 +24,7 @@ namespace Brarara
         internal string _fileName = "satrans";
         /// <summary>
         /// These are ColumnNum positions of combined columns that have no SqlParameter. Contains
-        /// and Ordinal add their count to the parameter count, so the column total is 21 + 1 = 22.
+        /// and Ordinal add their count to the parameter count, so the column total is 23 + 1 = 24.
         /// </summary>
         internal int[] overlapFieldNumbers = new int[] { 3 };
 
@@ -56,6 +56,8 @@ namespace Brarara
             paramSQLsatrans[18] = new System.Data.SqlClient.SqlParameter("@AUDITED", System.Data.SqlDbType.VarChar, 1);
             paramSQLsatrans[19] = new System.Data.SqlClient.SqlParameter("@EDIT_STATUS", System.Data.SqlDbType.Decimal);
             paramSQLsatrans[20] = new System.Data.SqlClient.SqlParameter("@SPARE_STR", System.Data.SqlDbType.VarChar, 100);
+            paramSQLsatrans[21] = new System.Data.SqlClient.SqlParameter("@YEAR", System.Data.SqlDbType.Decimal);
+            paramSQLsatrans[22] = new System.Data.SqlClient.SqlParameter("@PERIOD", System.Data.SqlDbType.Decimal);
             Clear();
         }
 
@@ -343,13 +345,37 @@ namespace Brarara
             }
         }
 
+        public decimal YEAR
+        {
+            get
+            {
+                return Convert.ToDecimal(paramSQLsatrans[(int)FieldNum.YEAR].Value);
+            }
+            set
+            {
+                paramSQLsatrans[(int)FieldNum.YEAR].Value = value;
+            }
+        }
+
+        public decimal PERIOD
+        {
+            get
+            {
+                return Convert.ToDecimal(paramSQLsatrans[(int)FieldNum.PERIOD].Value);
+            }
+            set
+            {
+                paramSQLsatrans[(int)FieldNum.PERIOD].Value = value;
+            }
+        }
+
         /// <summary>
         /// Each value is the index of its parameter in paramSQLsatrans. The order must match the
         /// constructor and the array length.
         /// </summary>
         public enum FieldNum
         {
-            RECNUM, WAREHOUSE, CODE, TYPE, EXTDET, DATE, QTY, COST, LANDED_PORTION, OS_COST, EXCHANGE_CODE, EXCHANGE_RATE, REFERENCE, REFERENCE_2, TRAN_NO, LINE_NO, FROM_STATUS, TO_STATUS, AUDITED, EDIT_STATUS, SPARE_STR
+            RECNUM, WAREHOUSE, CODE, TYPE, EXTDET, DATE, QTY, COST, LANDED_PORTION, OS_COST, EXCHANGE_CODE, EXCHANGE_RATE, REFERENCE, REFERENCE_2, TRAN_NO, LINE_NO, FROM_STATUS, TO_STATUS, AUDITED, EDIT_STATUS, SPARE_STR, YEAR, PERIOD
         };
 
         /// <summary>
@@ -409,6 +435,8 @@ namespace Brarara
             paramSQLsatrans[(int)FieldNum.AUDITED].Value = string.Empty;
             paramSQLsatrans[(int)FieldNum.EDIT_STATUS].Value = 0;
             paramSQLsatrans[(int)FieldNum.SPARE_STR].Value = string.Empty;
+            paramSQLsatrans[(int)FieldNum.YEAR].Value = 0;
+            paramSQLsatrans[(int)FieldNum.PERIOD].Value = 0;
             _status = false;
             _found = false;
         }

@@ -284,8 +284,8 @@ namespace Brarara
 				// INI file.
 				if (String.IsNullOrEmpty(sSqlConnectionString) && String.IsNullOrEmpty(dbConnection.ConnectionString))
 				{
-					Ini oPFXIni;
-					oPFXIni = new Ini(Path.Combine(sSqlPFXINIPath, "pfx.ini"));
+					Profile.Ini oPFXIni;
+					oPFXIni = new Profile.Ini(Path.Combine(sSqlPFXINIPath, "pfx.ini"));
 					SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
 
 					if (inDebug > 0)
@@ -1466,6 +1466,11 @@ namespace Brarara
 			}
 		}
 		#endregion Debugging Helpers
+	}
+
+	// Settings profiles: Ini reads and writes INI files such as pfx.ini.
+	namespace Profile
+	{
 		/// <summary>
 		/// Base class for defining profiles.
 		/// </summary>
@@ -1484,8 +1489,8 @@ namespace Brarara
 			abstract public string DefaultName { get; }
 			string m_name;
 			bool m_readOnly;
-			SqlInterface.ProfileChangingHandler m_changingHandler;
-			SqlInterface.ProfileChangedHandler m_changedHandler;
+			ProfileChangingHandler m_changingHandler;
+			ProfileChangedHandler m_changedHandler;
 
 			/// <summary>
 			/// Constructs a profile with the default name.
@@ -1542,10 +1547,10 @@ namespace Brarara
 					// name is stored trimmed.
 					if (m_name == value.Trim())
 						return;
-					if (!RaiseChangeEvent(true, SqlInterface.ProfileChangeType.Name, null, null, value))
+					if (!RaiseChangeEvent(true, ProfileChangeType.Name, null, null, value))
 						return;
 					m_name = value.Trim();
-					RaiseChangeEvent(false, SqlInterface.ProfileChangeType.Name, null, null, value);
+					RaiseChangeEvent(false, ProfileChangeType.Name, null, null, value);
 				}
 			}
 
@@ -1568,10 +1573,10 @@ namespace Brarara
 					if (m_readOnly == value)
 						return;
 
-					if (!RaiseChangeEvent(true, SqlInterface.ProfileChangeType.ReadOnly, null, null, value))
+					if (!RaiseChangeEvent(true, ProfileChangeType.ReadOnly, null, null, value))
 						return;
 					m_readOnly = value;
-					RaiseChangeEvent(false, SqlInterface.ProfileChangeType.ReadOnly, null, null, value);
+					RaiseChangeEvent(false, ProfileChangeType.ReadOnly, null, null, value);
 				}
 			}
 
@@ -1754,9 +1759,9 @@ namespace Brarara
 			/// Returns a read-only copy of the profile.
 			/// </summary>
 			/// <returns></returns>
-			virtual public SqlInterface.IReadOnlyProfile CloneReadOnly()
+			virtual public IReadOnlyProfile CloneReadOnly()
 			{
-				SqlInterface.Profile profile = (SqlInterface.Profile)Clone();
+				Profile profile = (Profile)Clone();
 				// The field is set directly, so no change events fire and the read-only check is
 				// skipped. The copy constructor carries over the handlers.
 				profile.m_readOnly = true;
@@ -1886,7 +1891,7 @@ namespace Brarara
 			/// <param name="entry"></param>
 			/// <param name="value"></param>
 			/// <returns></returns>
-			protected bool RaiseChangeEvent(bool changing, SqlInterface.ProfileChangeType changeType,
+			protected bool RaiseChangeEvent(bool changing, ProfileChangeType changeType,
 				string section, string entry, object value)
 			{
 				// In the changing phase, false means a handler cancelled. The changed phase always
@@ -1895,14 +1900,14 @@ namespace Brarara
 				{
 					if (m_changingHandler == null)
 						return true;
-					SqlInterface.ProfileChangingArgs e = new SqlInterface.ProfileChangingArgs(changeType, section, entry, value);
+					ProfileChangingArgs e = new ProfileChangingArgs(changeType, section, entry, value);
 					OnChanging(e);
 					return !e.Cancel;
 				}
 				else
 				{
 					if (m_changedHandler != null)
-						OnChanged(new SqlInterface.ProfileChangedArgs(changeType, section, entry, value));
+						OnChanged(new ProfileChangedArgs(changeType, section, entry, value));
 					return true;
 				}
 			}
@@ -1911,13 +1916,13 @@ namespace Brarara
 			/// Notify impending changes to the profile.
 			/// </summary>
 			/// <param name="e"></param>
-			virtual protected void OnChanging(SqlInterface.ProfileChangingArgs e)
+			virtual protected void OnChanging(ProfileChangingArgs e)
 			{
 				if (m_changingHandler == null)
 					return;
 				// Handlers run one at a time, and the loop stops at the first Cancel, so later
 				// handlers are not called.
-				foreach (SqlInterface.ProfileChangingHandler handler in m_changingHandler.GetInvocationList())
+				foreach (ProfileChangingHandler handler in m_changingHandler.GetInvocationList())
 				{
 					handler(this, e);
 					if (e.Cancel)
@@ -1929,7 +1934,7 @@ namespace Brarara
 			/// Notify that changes to the profile have occurred.
 			/// </summary>
 			/// <param name="e"></param>
-			virtual protected void OnChanged(SqlInterface.ProfileChangedArgs e)
+			virtual protected void OnChanged(ProfileChangedArgs e)
 			{
 				if (m_changedHandler != null)
 					m_changedHandler(this, e);
@@ -1938,36 +1943,36 @@ namespace Brarara
 			/// <summary>
 			/// Event to be fired prior to a change to the profile.
 			/// </summary>
-			public event SqlInterface.ProfileChangingHandler Changing
+			public event ProfileChangingHandler Changing
 			{
-				add { m_changingHandler = (SqlInterface.ProfileChangingHandler)Delegate.Combine(m_changingHandler, value); }
-				remove { m_changingHandler = (SqlInterface.ProfileChangingHandler)Delegate.Remove(m_changingHandler, value); }
+				add { m_changingHandler = (ProfileChangingHandler)Delegate.Combine(m_changingHandler, value); }
+				remove { m_changingHandler = (ProfileChangingHandler)Delegate.Remove(m_changingHandler, value); }
 			}
 
 			/// <summary>
 			/// Event raised when profile changes are made.
 			/// </summary>
-			public event SqlInterface.ProfileChangedHandler Changed
+			public event ProfileChangedHandler Changed
 			{
-				add { m_changedHandler = (SqlInterface.ProfileChangedHandler)Delegate.Combine(m_changedHandler, value); }
-				remove { m_changedHandler = (SqlInterface.ProfileChangedHandler)Delegate.Remove(m_changedHandler, value); }
+				add { m_changedHandler = (ProfileChangedHandler)Delegate.Combine(m_changedHandler, value); }
+				remove { m_changedHandler = (ProfileChangedHandler)Delegate.Remove(m_changedHandler, value); }
 			}
 		}
 
 		/// <summary>
 		/// Delegate to tie a method to a Changing event.
 		/// </summary>
-		public delegate void ProfileChangingHandler(object sender, SqlInterface.ProfileChangingArgs e);
+		public delegate void ProfileChangingHandler(object sender, ProfileChangingArgs e);
 
 		/// <summary>
 		/// Delegate to tie a method to a Changed event.
 		/// </summary>
-		public delegate void ProfileChangedHandler(object sender, SqlInterface.ProfileChangedArgs e);
+		public delegate void ProfileChangedHandler(object sender, ProfileChangedArgs e);
 
 		/// <summary>
 		/// Interface that defines the structure of read-write settings profiles.
 		/// </summary>
-		public interface IProfile : SqlInterface.IReadOnlyProfile
+		public interface IProfile : IReadOnlyProfile
 		{
 			/// <summary>
 			/// Property that provides for getting and setting the name of the settings
@@ -2027,17 +2032,17 @@ namespace Brarara
 			/// Returns a read-only copy of the profile.
 			/// </summary>
 			/// <returns></returns>
-			SqlInterface.IReadOnlyProfile CloneReadOnly();
+			IReadOnlyProfile CloneReadOnly();
 
 			/// <summary>
 			/// Events that signals when a profile is about to change.
 			/// </summary>
-			event SqlInterface.ProfileChangingHandler Changing;
+			event ProfileChangingHandler Changing;
 
             /// <summary>
             /// Event that signals when a profile has changed.
             /// </summary>
-            event SqlInterface.ProfileChangedHandler Changed;
+            event ProfileChangedHandler Changed;
 		}
 
 		/// <summary>
@@ -2165,7 +2170,7 @@ namespace Brarara
 		/// </remarks>
 		public class ProfileChangedArgs : EventArgs
 		{
-			private readonly SqlInterface.ProfileChangeType m_changeType;
+			private readonly ProfileChangeType m_changeType;
 			private readonly string m_section;
 			private readonly string m_entry;
 			private readonly object m_value;
@@ -2180,7 +2185,7 @@ namespace Brarara
 			/// <param name="section">Section affected by the change (if applicable).</param>
 			/// <param name="entry">Entry affected by the change (if applicable).</param>
 			/// <param name="value">Profile value (if applicable), for those dealing with name or state changes, this value is irrelevant.</param>
-			public ProfileChangedArgs(SqlInterface.ProfileChangeType changeType, string section, string entry, object value)
+			public ProfileChangedArgs(ProfileChangeType changeType, string section, string entry, object value)
 			{
 				m_changeType = changeType;
 				m_section = section;
@@ -2191,7 +2196,7 @@ namespace Brarara
 			/// <summary>
 			/// Change type.
 			/// </summary>
-			public SqlInterface.ProfileChangeType ChangeType
+			public ProfileChangeType ChangeType
 			{
 				get { return m_changeType; }
 			}
@@ -2224,7 +2229,7 @@ namespace Brarara
 		/// <summary>
 		/// Class describing event arguments for impending changes to profiles.
 		/// </summary>
-		public class ProfileChangingArgs : SqlInterface.ProfileChangedArgs
+		public class ProfileChangingArgs : ProfileChangedArgs
 		{
 			bool m_cancel;
 
@@ -2235,7 +2240,7 @@ namespace Brarara
 			/// <param name="section">Section of the profile affected by the change.</param>
 			/// <param name="entry">Entry of the profile affected by the change.</param>
 			/// <param name="value">Value of the entry affected by the change.</param>
-			public ProfileChangingArgs(SqlInterface.ProfileChangeType changeType, string section,
+			public ProfileChangingArgs(ProfileChangeType changeType, string section,
 				string entry, object value) : base(changeType, section, entry, value)
 			{
 			}
@@ -2253,7 +2258,7 @@ namespace Brarara
 		/// <summary>
         /// Settings storage mechanism that stores settings in an INI file.
         /// </summary>
-        public class Ini : SqlInterface.Profile
+        public class Ini : Profile
         {
             /// <summary>
             /// These are the kernel32 INI functions. The overloads taking an int for section, key
@@ -2308,7 +2313,7 @@ namespace Brarara
 			/// Copy constructor.
 			/// </summary>
 			/// <param name="ini">Instance of an INI profile.</param>
-            public Ini(SqlInterface.Ini ini) : base((Profile) ini) {}
+            public Ini(Ini ini) : base((Profile) ini) {}
 
             /// <summary>
             /// Returns a default name in case one is not provided when instantiating the profile.
@@ -2329,7 +2334,7 @@ namespace Brarara
             /// <returns></returns>
             override public object Clone()
             {
-                return new SqlInterface.Ini(this);
+                return new Ini(this);
             }
 
             /// <summary>
@@ -2356,10 +2361,10 @@ namespace Brarara
                 VerifyAndAdjustSection(ref section);
                 VerifyAndAdjustEntry(ref entry);
 
-				if (!RaiseChangeEvent(true, SqlInterface.ProfileChangeType.SetValue, section, entry, value))
+				if (!RaiseChangeEvent(true, ProfileChangeType.SetValue, section, entry, value))
 					return;
                 WritePrivateProfileString(section, entry, value.ToString(), Name);
-				RaiseChangeEvent(false, SqlInterface.ProfileChangeType.SetValue, section, entry, value);
+				RaiseChangeEvent(false, ProfileChangeType.SetValue, section, entry, value);
             }
 
             /// <summary>
@@ -2414,11 +2419,11 @@ namespace Brarara
                 VerifyAndAdjustSection(ref section);
                 VerifyAndAdjustEntry(ref entry);
 
-                if (!RaiseChangeEvent(true, SqlInterface.ProfileChangeType.RemoveEntry, section, entry, null))
+                if (!RaiseChangeEvent(true, ProfileChangeType.RemoveEntry, section, entry, null))
 					return;
 				// Passing 0 as the value sends a null string, which makes Windows delete the key.
 				WritePrivateProfileString(section, entry, 0, Name);
-				RaiseChangeEvent(false, SqlInterface.ProfileChangeType.RemoveEntry, section, entry, null);
+				RaiseChangeEvent(false, ProfileChangeType.RemoveEntry, section, entry, null);
             }
 
             /// <summary>
@@ -2434,12 +2439,12 @@ namespace Brarara
                 VerifyName();
                 VerifyAndAdjustSection(ref section);
 
-				if (!RaiseChangeEvent(true, SqlInterface.ProfileChangeType.RemoveSection, section, null, null))
+				if (!RaiseChangeEvent(true, ProfileChangeType.RemoveSection, section, null, null))
 					return;
 				// Passing 0 as the key sends a null key name, which makes Windows delete the whole
 				// section.
 				WritePrivateProfileString(section, 0, "", Name);
-				RaiseChangeEvent(false, SqlInterface.ProfileChangeType.RemoveSection, section, null, null);
+				RaiseChangeEvent(false, ProfileChangeType.RemoveSection, section, null, null);
             }
 
             /// <summary>

@@ -310,7 +310,7 @@ namespace Brarara
             Int32 index
         )
         {
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsysclndr, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsysclndr, _tableNumber, relativeOperator, index);
             _status = _found;
             // On a miss _openStatus is left as it was, not reset to 1.
             if (_found == true)

@@ -13,18 +13,8 @@ namespace Brarara
 	/// PadRight. Ranges must not overlap: two properties sharing a column would overwrite each
 	/// other.
 	/// </summary>
-	public class Syscont : AbstractTable
+	public partial class Syscont : AbstractTable
 	{
-		// Line 2
-		public string S2 { get; set; }
-		// Line 3
-		public string S3 { get; set; }
-		// Line 4
-		public string S4 { get; set; }
-		// Line 5
-		public string S5 { get; set; }
-		// Line 6
-		public string S6 { get; set; }
 
 		// Line 2 Fields
 

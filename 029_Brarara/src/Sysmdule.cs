@@ -285,7 +285,7 @@ namespace Brarara
             Int32 index
         )
         {
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsysmdule, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsysmdule, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found == true)
                 _openStatus = 3;

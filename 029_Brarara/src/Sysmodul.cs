@@ -255,7 +255,7 @@ namespace Brarara
         /// </summary>
         public override void Find(ref bool FOUND, int relativeOperator, int index)
         {
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsysmodul, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsysmodul, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found) _openStatus = 3;
             FOUND = _found;

@@ -191,7 +191,7 @@ namespace Brarara
         /// </summary>
         public override void Find(ref bool FOUND, int relativeOperator, int index)
         {
-            _found = this.SqlInterface.SqlGetRecord(ref paramSQLsysprfrx, _tableNumber, relativeOperator, index, _fileName);
+            _found = this.SqlInterface.SqlGetRecord(ref paramSQLsysprfrx, _tableNumber, relativeOperator, index);
             _status = _found;
             if ((_found))
                 _openStatus = 3;

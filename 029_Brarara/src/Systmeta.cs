@@ -275,7 +275,7 @@ namespace Brarara
         {
             // relativeOperator and index are passed on unchanged. When a row is found, the
             // parameters hold its values.
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsystmeta, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsystmeta, _tableNumber, relativeOperator, index);
             _status = _found;
             // Open status 3 marks a table that has a current record. A failed find leaves the
             // earlier status in place.

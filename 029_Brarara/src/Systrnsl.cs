@@ -165,7 +165,7 @@ namespace Brarara
         {
             // When a row is found, it is loaded into the parameters and open status becomes 3. A
             // miss leaves the status unchanged.
-            _found = SqlInterface.SqlGetRecord(ref paramSQLsystrnsl, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLsystrnsl, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found) _openStatus = 3;
             FOUND = _found;

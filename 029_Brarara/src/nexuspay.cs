@@ -180,7 +180,7 @@ namespace Brarara
         {
             // SqlGetRecord fills the parameter array with the matched row. _status follows the
             // result, so a later Reread only re-fetches after a successful Find.
-            _found = SqlInterface.SqlGetRecord(ref paramSQLnexuspay, _tableNumber, relativeOperator, index, _fileName);
+            _found = SqlInterface.SqlGetRecord(ref paramSQLnexuspay, _tableNumber, relativeOperator, index);
             _status = _found;
             if (_found)
             {

@@ -1,0 +1,85 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Brarara;
+using DataIntegration;
+using Xunit;
+
+namespace Tests
+{
+    public class DataAccessTests
+    {
+        // The shipped NexusSettings.xml (beside the 005 assembly) holds the NEXUS password
+        // encrypted with the code's own key; the connection string carries it decrypted.
+        [Fact]
+        public void ShippedSettingsGiveTheNexusConnectionString()
+        {
+            var config = new DataAccessConfiguration();
+            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=NEXUS;User ID=nexus;Password=nexus;Persist Security Info=true;Encrypt=False;", config.DbConnectionString);
+        }
+
+        [Fact]
+        public void RequestedRowIsReadAndAnUnknownOneFallsBackToNexus()
+        {
+            var docCentre = new DataAccessConfiguration("DOCCENTRE");
+            Assert.Equal("NexusDMS", docCentre.DataBaseName);
+            Assert.Equal("nexus", docCentre.DBUserPassword);
+
+            var unknown = new DataAccessConfiguration("NOSUCHROW");
+            Assert.Equal("NEXUS", unknown.RetrievedSettingID);
+            Assert.Equal("NEXUS", unknown.DataBaseName);
+        }
+
+        // Settings hold "/key=value" options, quoted values may hold spaces; a password that does
+        // not decrypt gives an empty one.
+        [Fact]
+        public void SettingsFileGivesKeyedOptionsAndDropsAnUndecryptablePassword()
+        {
+            string file = WriteSettings("127.0.0.1,14330", "plain", "/FROUTXML=Y /ETFRXMLSPOOLPATH=\"/tmp/My Spool\"");
+            var config = new DataAccessConfiguration(file, "NEXUS");
+
+            Assert.Equal("/tmp/My Spool", config.GetSettingValueFromKey("ETFRXMLSPOOLPATH"));
+            Assert.Equal("Y", config.GetSettingValueFromKey("FROUTXML"));
+            Assert.Equal("", config.DBUserPassword);
+        }
+
+        // 028 asks the data helper whether a procedure exists, on the connection the settings
+        // give (with a short connect timeout); with nothing listening there the SqlException
+        // reaches the caller.
+        [Fact]
+        public void DataHelperQueriesGoToTheConfiguredServer()
+        {
+            var config = new DataAccessConfiguration(WriteSettings("127.0.0.1," + ClosedPort(), "", ""), "NEXUS");
+            var helper = new sql(new SqlConnection(config.DbConnectionString + "Connect Timeout=1;"), "DataAccessTests");
+
+            Assert.Throws<SqlException>(() => helper.DoesSqlObjectExists("ETEopSA_Fix_Stock_Ageing", "P"));
+        }
+
+        internal static string WriteSettings(string server, string pwd, string setting1)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "nexussettings" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string shipped = Path.GetDirectoryName(typeof(DataAccessConfiguration).Assembly.Location);
+            File.Copy(Path.Combine(shipped, "NexusSettings.xsd"), Path.Combine(folder, "NexusSettings.xsd"));
+            string file = Path.Combine(folder, "NexusSettings.xml");
+            File.WriteAllText(file,
+                "<NexusSettings><DataBaseSettings><ConfigSettingID>NEXUS</ConfigSettingID>" +
+                "<SQLServerName>" + server + "</SQLServerName><SQLDatabaseName>NEXUS</SQLDatabaseName>" +
+                "<UserName>nexus</UserName><Pwd>" + pwd + "</Pwd><UseIntegratedSecurity>false</UseIntegratedSecurity>" +
+                "<Setting1>" + WebUtility.HtmlEncode(setting1) + "</Setting1><Setting2></Setting2><Setting3></Setting3>" +
+                "<Setting4></Setting4><Setting5></Setting5></DataBaseSettings></NexusSettings>");
+            return file;
+        }
+
+        internal static int ClosedPort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}

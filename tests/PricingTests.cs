@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Runtime.Serialization;
+using MireFen;
+using Xunit;
+
+namespace Tests
+{
+    public class PricingTests
+    {
+        // The constructor reads the SYSVARS and SYSCONT rows from the database. Without one, the
+        // engine is made without it and given the settings those rows hold.
+        static clsDiscountTax Engine(string drTaxRound)
+        {
+            var api = (clsDiscountTax)FormatterServices.GetUninitializedObject(typeof(clsDiscountTax));
+            api.DR_TAX_ROUND = drTaxRound;
+            api.Disc_NexgdNumPlaces = 4;
+            api.Disc_So_Prod_Group = "N";
+            api.Disc_Sa_Price_Type = "F";
+            api.Disc_Sa_Use_CustDisc = "";
+            api.Disc_GDQDPriceRType = "N";
+            return api;
+        }
+
+        // A tax as nx_DiscountTaxGetTableSystaxt loads it: tax code 1, rate in RATEVAL1.
+        static IndividualTaxes Tax(int index, string id, string percentFlat, decimal rate, string cumulativeOn = "")
+        {
+            return new IndividualTaxes
+            {
+                INDEXNO = index, TAXID = id, TAXNAME = id, EXEMPTION = "", PERCENTFLAT = percentFlat,
+                CUMULATIVEON = cumulativeOn, TAXCODE = 1, RATEVAL1 = rate, CALCORDER = index,
+            };
+        }
+
+        static decimal[] Six() { return new decimal[6]; }
+
+        // 3 units at 3.35 less 10%, GST 10%. "U" rounds per unit, "E" rounds the line; supplier
+        // lines always round the line.
+        [Theory]
+        [InlineData("C", "U", 0.90, 1.02, 9.93)]
+        [InlineData("C", "E", 0.90, 1.01, 9.94)]
+        [InlineData("S", "U", 0.90, 1.01, 9.94)]
+        public void LinePricingRoundsByTaxRoundSetting(string csType, string drTaxRound, double tax, double discount, double nett)
+        {
+            var api = Engine(drTaxRound);
+            var taxTab = new ArrayList { Tax(1, "GST", "P", 10M) };
+            decimal flat = 0, percent = 0, n = 0, t = 0, d = 0, g = 0;
+            string[] exemption = new string[6];
+
+            api.CalculateTax(csType, "S", 3M, 3.35M, 10M, 1M, ref taxTab, ref flat, ref percent, ref exemption,
+                Six(), Six(), true, ref n, ref t, ref d, ref g);
+
+            Assert.Equal(10.05M, g);
+            Assert.Equal((decimal)tax, t);
+            Assert.Equal((decimal)discount, d);
+            Assert.Equal((decimal)nett, n);
+        }
+
+        // A tax cumulative on another is charged on the price plus that tax: 5% of 100, then
+        // 10% of 105. The effective percent is what PriceTaxEx strips from an inclusive price.
+        [Fact]
+        public void CumulativeTaxIsChargedOnItsBaseTax()
+        {
+            var api = Engine("E");
+            var taxTab = new ArrayList { Tax(1, "A", "P", 5M), Tax(2, "B", "P", 10M, "A") };
+            decimal flat = 0, percent = 0;
+
+            decimal total = api.CalculateTax("E", 1M, 1M, 100M, ref taxTab, ref flat, ref percent, "S", Six(), Six(), Six());
+
+            Assert.Equal(15.50M, total);
+            Assert.Equal(10.50M, ((IndividualTaxes)taxTab[1]).TAXAMOUNT);
+            Assert.Equal(0.155M, percent);
+        }
+
+        // An item's flat value is charged per unit for the line; an exempt customer pays none.
+        [Fact]
+        public void FlatItemTaxIsPerUnitAndExemptionRemovesIt()
+        {
+            var api = Engine("E");
+            decimal[] itemFlat = { 0.50M, 0, 0, 0, 0, 0 };
+            decimal flat = 0, percent = 0;
+
+            var taxTab = new ArrayList { Tax(1, "WET", "F", 0M) };
+            Assert.Equal(6.00M, api.CalculateTax("E", 1M, 12M, 4M, ref taxTab, ref flat, ref percent, "S", Six(), itemFlat, Six()));
+            Assert.Equal(6.00M, flat);
+
+            var exempt = Tax(1, "WET", "F", 0M);
+            exempt.EXEMPTION = "EX123";
+            taxTab = new ArrayList { exempt };
+            Assert.Equal(0M, api.CalculateTax("E", 1M, 12M, 4M, ref taxTab, ref flat, ref percent, "S", Six(), itemFlat, Six()));
+        }
+
+        // Box discount: 24 units in outers of 12 add the 5% box discount to the customer's 10%.
+        // A part outer gets no box discount.
+        [Theory]
+        [InlineData(24, 15.0, "P")]
+        [InlineData(25, 0.0, "")]
+        public void BoxDiscountAppliesToFullOuters(int quantity, double pct, string type)
+        {
+            var api = Engine("E");
+            decimal[] prices = new decimal[15];
+            string rType = null; bool drDisc = false; decimal discAmt = 0, rPct = 0, rPrice = 20M, rPriceWD = 0;
+
+            api.GetDiscount("D1", "", 10M, "W1", "S1", "PG", "", 12M, 5M, 0M, 0M, 0M, ref prices, 1M, quantity, DateTime.Today, 20M,
+                ref rType, ref drDisc, ref discAmt, ref rPct, ref rPrice, ref rPriceWD);
+
+            Assert.Equal((decimal)pct, rPct);
+            Assert.Equal(type, rType);
+        }
+
+        // Discount code Q: 10% off 20.02 is 18.018, then moved to the SA$QDPRICE$ROUND step of
+        // 0.05: to the nearest (Y), a step above it (U) or to it (D).
+        [Theory]
+        [InlineData("Y", 18.00)]
+        [InlineData("U", 18.05)]
+        [InlineData("D", 18.00)]
+        public void QuantityDiscountPriceIsRoundedToTheStep(string roundType, double expected)
+        {
+            var api = Engine("E");
+            api.Disc_GDQDPriceRType = roundType;
+            api.Disc_GDQDPriceRound = 0.05M;
+            var table = new DataTable();
+            for (int i = 0; i < 7; i++) table.Columns.Add("c" + i, typeof(object));
+            table.Rows.Add("N", 1M, 0M, "", "", "Q", 10M);
+            decimal[] prices = new decimal[15];
+            decimal price = 0, priceWD = 0, pct = 0, amt = 0, sc = 0, ac = 0, lc = 0;
+            string type = ""; bool drDisc = false;
+
+            Assert.True(api.CalculateDiscountAmount(ref table, 20.02M, 0M, 1M, ref prices, ref price, ref priceWD,
+                ref pct, ref type, ref drDisc, ref amt, ref sc, ref ac, ref lc));
+
+            Assert.Equal((decimal)expected, price);
+            Assert.Equal("Q", type);
+        }
+    }
+}

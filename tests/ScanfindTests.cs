@@ -1,0 +1,81 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using LanveTor;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("WinForms")]
+    public class ScanfindTests
+    {
+        private static DataTable Accounts()
+        {
+            var dt = new DataTable("accounts");
+            dt.Columns.Add("RECNUM", typeof(int));
+            dt.Columns.Add("CODE", typeof(string));
+            dt.Columns.Add("NAME", typeof(string));
+            dt.Rows.Add(1, "A100", "Alpha");
+            dt.Rows.Add(2, "B200", "Beta");
+            dt.Rows.Add(3, "B210", "Beta Two");
+            dt.Rows.Add(4, "C300", "Gamma");
+            return dt;
+        }
+
+        // Given rows: the dialog opens on the first row whose first shown column starts with the
+        // seed, and OK closes it with OK.
+        [Fact]
+        public void OpensOnSeededRow()
+        {
+            int current = -1;
+            DialogResult result = DialogResult.None;
+            LookupTests.WithDialog<scanfind>(form =>
+            {
+                current = form.dataGrid1.CurrentRowIndex;
+                ((IButtonControl)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            }, () => result = new scanfind("Accounts", Accounts(), "", "", "b2").ShowDialog());
+
+            Assert.Equal(1, current);
+            Assert.Equal(DialogResult.OK, result);
+        }
+
+        // Index and operator names as callers pass them to Enum.Parse give the engine's numbers.
+        [Fact]
+        public void IndexAndOperatorNames()
+        {
+            Assert.Equal(Powerflex.INDEX_RECNUM, (int)Enum.Parse(typeof(Index), "INDEX_RECNUM"));
+            Assert.Equal(Powerflex.INDEX_20, (int)Enum.Parse(typeof(Index), "INDEX_20"));
+            Assert.Equal(Powerflex.GE, Convert.ToInt32(Enum.Parse(typeof(IndexOperator), "GE")));
+            Assert.Equal(Powerflex.LT, Convert.ToInt32(Enum.Parse(typeof(IndexOperator), "LT")));
+            Assert.Throws<ArgumentException>(() => Enum.Parse(typeof(Index), "INDEX_X"));
+        }
+    
+        // The data location comes from production.xml; SQL mode is on only when its pfx.ini names
+        // a SQL user, and the connection string is built from sSqlConnect "server,catalog".
+        [Fact]
+        public void SettingsFromProductionXmlAndPfxIni()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ScanfindTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string savedPath = Utils.SProductionXMLPath;
+            try
+            {
+                Utils.SProductionXMLPath = dir;
+                Assert.Equal(dir, Utils.GetNexusLocation());
+                Assert.True(File.Exists(Path.Combine(dir, "production.xml")));
+                Assert.False(Utils.useSql);
+
+                File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=srv,acct\r\nsSQLUserID=nexus\r\nsSqlPassword=pw\r\n");
+                Utils.GetNexusLocation();
+                Assert.True(Utils.useSql);
+                Assert.Equal("user id=nexus;pwd=pw;data source=srv;initial catalog=acct;", Utils.sSqlConnectionString);
+            }
+            finally
+            {
+                Utils.SProductionXMLPath = savedPath;
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
