@@ -4,17 +4,10 @@ using System.Transactions;
 using System.Data.SqlClient;
 
 using Brarara;
-using Document;
-using PriceDiscTax;
-using Stockman;
-using DataExportProcessing;
-
-using SalesOrderClass;
-using brarara.debtors;
 
 namespace MidaLix
 {
-	public partial class Invoice : FixedOrVariableArtrans
+	public partial class Invoice
 	{
 		
 		/// <summary>
@@ -106,7 +99,8 @@ namespace MidaLix
 				else
 					dcLastLineNumber++;
 				CreateArdetail(TRAN_NO, dcLastLineNumber);
-				if (bStock)
+				// A credit note allocates nothing: its returned stock is booked when it is posted.
+				if (bStock && sTranType.Equals("DI"))
 					AllocateStockCL(dtErrors);
 			} // for each detail record
 			// The debtor is read again so that UNPRINTED_INV is added to the current stored value.
@@ -140,7 +134,7 @@ namespace MidaLix
 			ARTRANS.SALES_BRANCH = SALES_BRANCH;
 			ARTRANS.CENTRAL_BRANCH = ARMASTER.CENTRAL_BRANCH;
 
-			ARTRANS.TYPE = "DI";
+			ARTRANS.TYPE = sTranType;
 			
 			ARTRANS.CREATED_IN = "S";
 			ARTRANS.DEL_NAME = DEL_NAME;
@@ -479,7 +473,7 @@ namespace MidaLix
 				ARDETAIL.EDIT_STATUS = 11;
 				
 
-			PriceDiscTaxAPI.WriteTaxDetailData_CL("DI", ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO, ARTRANS.DATE_RAISED, (short)ARTRANS.PERIOD_RAISED,
+			PriceDiscTaxAPI.WriteTaxDetailData_CL(sTranType, ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO, ARTRANS.DATE_RAISED, (short)ARTRANS.PERIOD_RAISED,
 (short)ARTRANS.YEAR_RAISED,
 ARTRANS.DEBTOR, ARTRANS.EXCHANGE_CODE,
 ARTRANS.INVOICE_RATE, ARDETAIL.BRANCH, "N", ARTRANS.EXPORT_DEBTOR,

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Brarara;
-using ClassTableInfo;
 using TalvaLia;
 using ETARReceiptsX64;
 using BridaRex;

@@ -8,9 +8,7 @@ using System.Reflection;
 
 using Brarara;
 
-using Systax;
 
-using Nexus.EntityBuilder;
 
 
 namespace MidaLix

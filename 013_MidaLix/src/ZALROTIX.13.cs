@@ -2,9 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Brarara;
-using ETLocalDocHandler;
 using BridaRex;
-using ETARReceipts.My;
 
 namespace MidaLix
 {

@@ -1,5 +1,5 @@
 namespace MidaLix {
-  public class ZALROTIX {
+  public partial class ZALROTIX {
     /// <summary>
     /// Validates the single header row and every detail row of an imported sales order. Every
     /// problem is added to dtErrors, and the same table is also returned. sSubstitute is a stock

@@ -1,12 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using ADOInterface;
-using Cylato = Brarara.Core;
-using ETDBUtils;
-using ClnBR = Cln_BatchRegister;
-using Recon = ETRecon.Core;
-using static Brarara.CommonFunctions;
+using Brarara;
 
 namespace MidaLix
 {

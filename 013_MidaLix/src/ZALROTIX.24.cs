@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using Brarara;
-using Brarara.InterFace;
 using AlroRia;
 using BridaRex;
 using MidaLix;

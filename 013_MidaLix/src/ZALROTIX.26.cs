@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 
-using EtLogTrace;
 using BridaRex;
 using System.Windows.Forms;
 

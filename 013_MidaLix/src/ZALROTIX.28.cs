@@ -1117,7 +1117,7 @@ public partial class ZALROTIX
         else if (cToBasePriRnd.Equals('D'))
             dcReturn = Decimal.Truncate(dcReturn) ;
         else 
-            dcReturn = Decimal.Truncate(dcReturn) + 1;
+            dcReturn = Decimal.Ceiling(dcReturn);
 
         dcReturn = dcReturn / (decimal)Math.Pow(10, iPriceDecPlaces);
 

@@ -38,7 +38,7 @@ namespace MidaLix
                 else if (cFrBasePriRnd.Equals('D'))
                     p = Decimal.Truncate(p);
                 else
-                    p = Decimal.Truncate(p) + 1;
+                    p = Decimal.Ceiling(p);
 
                 p /= (decimal)Math.Pow(10, (double)iPriceDecPlaces);
             }

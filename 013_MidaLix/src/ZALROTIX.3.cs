@@ -6,7 +6,6 @@ namespace MidaLix
     using System.Diagnostics;
     using System.Windows.Forms;
     using System.Xml.Serialization;
-    using WMGeneral;
 
     public partial class ZALROTIX
     {

@@ -1,6 +1,5 @@
 namespace MidaLix
 {
-    using EtLogTrace;
     using System;
 
     public partial class ZALROTIX

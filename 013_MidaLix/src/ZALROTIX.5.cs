@@ -1,4 +1,3 @@
-using Aldavex;
 using Brarara;
 using System;
 using System.Data.SqlClient;

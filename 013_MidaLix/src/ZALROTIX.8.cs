@@ -1,4 +1,3 @@
-using ClassERP;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,7 +1,6 @@
 namespace MidaLix {
 	using System;
 	using System.Data;
-	using EtLogTrace;
 	using System.IO;
 	using TalvaLia;
 
@@ -16,7 +15,7 @@ namespace MidaLix {
 			SALOCMAS.Clear();
 			if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
 			SALOCMAS.LOCATION = SASTKLOC.LOCATION;
-			SALOCMAS.Find(ref FOUND, (int)Index.IDX_SALOCMAS_WHSE_LOCATION, 1);
+			SALOCMAS.Find(ref FOUND, 1, (int)Index.IDX_SALOCMAS_WHSE_LOCATION);
 			
 			SAEXTDET.Clear();
 			SAEXTDET.TYPE = "D";
@@ -85,7 +84,7 @@ namespace MidaLix {
 			SAMASTER.Clear();
 			SAMASTER.CODE = sComponentNumber;
 			SAMASTER.WAREHOUSE = sComponentWarehouse;
-			SAMASTER.Find(ref FOUND, (int) Index.IDX_SAMASTER_CODE_WAREHOUSE, 1);
+			SAMASTER.Find(ref FOUND, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 			if (bDisassemble) {
 				int	iODRecord = System.Convert.ToInt32(SODETAIL.RECNUM);
@@ -96,7 +95,7 @@ namespace MidaLix {
 				// record number.
 				SODETAIL.Clear();
 				SODETAIL.RECNUM = iODRecord;
-				SODETAIL.Find(ref FOUND, (int) Index.IDX_SODETAIL_RECNUM, 0);
+				SODETAIL.Find(ref FOUND, 1, (int)Index.IDX_SODETAIL_RECNUM);
 			} else {
 				sUpdate = buildAssembly(SODETAIL.WAREHOUSE.TrimEnd(), SODETAIL.ITEM.TrimEnd(), SAMASTER.LOCATION.TrimEnd(), SODETAIL.ORDER_NO.TrimEnd(), SODETAIL.LINE_NO.ToString(), READ_ORD_QTY - READ_BO_QTY, SOHEADER.JOB_NO);
 			}
@@ -106,7 +105,7 @@ namespace MidaLix {
 			SAMASTER.Clear();
 			SAMASTER.CODE = sComponentNumber;
 			SAMASTER.WAREHOUSE = sComponentWarehouse;
-			SAMASTER.Find(ref FOUND, (int) Index.IDX_SAMASTER_CODE_WAREHOUSE, 1);
+			SAMASTER.Find(ref FOUND, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 			dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.processAssembly - LogPoint: 59999");
 			return sUpdate;
@@ -140,7 +139,7 @@ namespace MidaLix {
 				SASTKLOC.STOCK_CODE = sStockCode;
 				SASTKLOC.BATCH = "";
 				SASTKLOC.LOCATION = SAMASTER.LOCATION;
-				SASTKLOC.Find(ref FOUND, (int) Index.IDX_SASTKLOC_WHSE_STKCODE_BATCH_LOC, 1);
+				SASTKLOC.Find(ref FOUND, 1, (int)Index.IDX_SASTKLOC_WHSE_STKCODE_BATCH_LOC);
 
 				if (FOUND){
 					SASTKLOC.Reread();
@@ -265,7 +264,7 @@ namespace MidaLix {
 					SAMASTER.CODE = componentCode;
 					SAMASTER.WAREHOUSE = componentWhse;
 					bFoundStockMaster = false;
-					SAMASTER.Find(ref bFoundStockMaster, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE, 1);
+					SAMASTER.Find(ref bFoundStockMaster, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 					if (!bFoundStockMaster) {
 						dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Component " + componentCode + " not found");
@@ -370,7 +369,7 @@ namespace MidaLix {
 			SAMASTER.Clear();
 			SAMASTER.CODE = sStockCode;
 			SAMASTER.WAREHOUSE = sWarehouse;
-			SAMASTER.Find(ref bFoundStockMaster, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE, 1);
+			SAMASTER.Find(ref bFoundStockMaster, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 			if (!bFoundStockMaster) {
 				dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Can not find Nexus stock master record - " + sWarehouse + "/" + sStockCode);
@@ -498,7 +497,7 @@ namespace MidaLix {
 			int iSaveWhouseRec = SAWHOUSE.RECNUM;
 			SAWHOUSE.Clear();
 			SAWHOUSE.CODE = sToWarehouse;
-			SAWHOUSE.Find(ref FOUND, (int)Index.IDX_SAWHOUSE_CODE, 1);
+			SAWHOUSE.Find(ref FOUND, 1, (int)Index.IDX_SAWHOUSE_CODE);
 			drHeadRec["TO_BRANCH"] = SAWHOUSE.BRANCH;
 			drHeadRec["REFERENCE"] = sOrderNo;
 			drHeadRec["DATE_RAISED"] = DateTime.Today.Date;
@@ -511,11 +510,11 @@ namespace MidaLix {
 			drDetRec["FROM_WAREHOUSE"] = sFromWarehouse;
 			SAWHOUSE.Clear();
 			SAWHOUSE.CODE = sFromWarehouse;
-			SAWHOUSE.Find(ref FOUND, (int)Index.IDX_SAWHOUSE_CODE, 1);
+			SAWHOUSE.Find(ref FOUND, 1, (int)Index.IDX_SAWHOUSE_CODE);
 			drDetRec["FROM_BRANCH"] = SAWHOUSE.BRANCH;
 			SAWHOUSE.Clear();
 			SAWHOUSE.RECNUM = iSaveWhouseRec;
-			SAWHOUSE.Find(ref FOUND, (int)Index.IDX_SAWHOUSE_CODE, 0);
+			SAWHOUSE.Find(ref FOUND, 1, 0); // EQ on index 0: back to the saved record number
 			drDetRec["TRANSFER_NO"] = string.Empty; // auto created
 			drDetRec["STOCK_CODE"] = sStockCode;
 			drDetRec["DESCRIPTION"] = sDescription;

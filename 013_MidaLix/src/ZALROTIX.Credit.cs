@@ -1,15 +1,9 @@
 using System;
 using System.Linq;
 using System.Data;
-using ETLogTrace;
 using AlroRia;
 using MireFen;
-using ETUtilitiesAPI.Shared;
-using ETUtilitiesAPI.File;
 using Brarara;
-using ETSignon;
-using AbstractTable = ETUtilitiesAPI.ETUtilitiesAPI.AbstractTable;
-using Session = ETSignon.DataAccess.Session;
 
 namespace MidaLix
 {

@@ -11,17 +11,11 @@ namespace MidaLix
         //
         // global variables
         //
-        internal clsDataClass dataClass;
         //
         // global tables
         //
-        internal Syscont SYSCONT;
-        internal Sysvars SYSVARS;
-        internal int syscont_PERIOD_NAME_1_Ord;
         //
-        public Boolean bCyretro;
         // -------------------------------------------------------------------------------
-        internal Boolean bVariablesInitialised;
 
         /// <summary>
         ///  Initilise all variables

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using BridaRex;
 using AlroRia;
-using TABLECLASSES;
 
 namespace MidaLix
 {

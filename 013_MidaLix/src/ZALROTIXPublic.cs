@@ -141,6 +141,7 @@ namespace MidaLix
 		/// </summary>
 		public bool bPassedFromCredit = false;
 		public bool bCyretro = false;
+		internal bool bWorldmark = false;
 
 		internal bool CO_ORDER_UPDATED;
 		internal bool bVariablesInitialised;
@@ -500,6 +501,9 @@ namespace MidaLix
 		private bool bUpdateSalesMaster;
 		private bool bStockLineNoUpdate;
 		private bool bInvoice;
+		/// <summary>
+		/// This is +1 for invoices and -1 for credits. It is set once per transaction.
+		/// </summary>
 		private int iSign;
 		private decimal dcTranSalesRebate;
 		private decimal dcTranSalesCost;
@@ -722,6 +726,19 @@ namespace MidaLix
             // block skips this log point.
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.SOEDIInitialise - LogPoint: 59999");
 			return "OK";
+		}
+
+		/// <summary>
+		/// Gives an empty error table the four string columns that AddError fills.
+		/// </summary>
+		internal static void initialiseErrorTable(DataTable dtErrors)
+		{
+			if (dtErrors.Columns.Count > 0) return;
+			dtErrors.Columns.Add("ErrorCode", typeof(string));
+			dtErrors.Columns.Add("ErrorType", typeof(string));
+			dtErrors.Columns.Add("ErrorMessage", typeof(string));
+			dtErrors.Columns.Add("ErrorStatus", typeof(string));
+			dtErrors.AcceptChanges();
 		}
 
 		// One method to add all errors

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using Brarara;
-using Brarara.WcfRemoting;
 using MireFen;
 namespace MidaLix
 {

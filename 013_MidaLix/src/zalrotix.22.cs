@@ -2,9 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using Brarara;
-using ETUtils;
-using ETIO.ETSQL;
-using ETAccB;
 
 namespace MidaLix
 {

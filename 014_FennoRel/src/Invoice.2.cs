@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using TableClasses;
-using EtLogTrace;
 using MireFen;
 using BridaRex;
 using SYCLDMOD;
-using clsDocumentHandlerx64; 
 using IxdaNia;
 
 namespace FennoRel

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
-using EtFramework.TableClasses;
 
 using Brarara;
-using ETSystaxsf;
 
 namespace FennoRel
 {

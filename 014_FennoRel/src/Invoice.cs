@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using Brarara;
-using clsDocumentHandlerx64;
 
 using MireFen;
 using BridaRex;

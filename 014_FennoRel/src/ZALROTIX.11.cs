@@ -7,13 +7,7 @@ using System.Data.SqlTypes;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using dllTax;
-using dllMireFen;
 
-using clsARReceiptsNP;
-using clsSOSalesOrdersNP;
-using clsSTStockMasterNP;
-using DataConnector;
 
 
 #endregion

@@ -3,10 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Brarara;
-using ETSignonAPI;
-using SystaxSFAPI;
 using SYCLDMOD;
-using ETREPORTCOMMONX64;
 
 namespace FennoRel
 {

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using BridaRex;
-using TableClasses;
 using SYCLDMOD;
-using clsDocumentHandlerx64;
 using GalriZa;
 using Brarara;
 using AlroRia;
 using ETARReceiptsX64;
 using System.IO;
 using System.Reflection;
-using ETSignonX64;
 using System.Windows.Forms;
 
 namespace FennoRel
@@ -102,7 +99,7 @@ namespace FennoRel
 					{
 						ARMASTER.Clear();
 						ARMASTER.CODE = SOHEADER.DEBTOR.Trim();
-						ARMASTER.Find(ref FOUND);
+						ARMASTER.Find(ref FOUND, 1, 1);
 					}
 
 					DONE_BEFORE = false;
@@ -133,7 +130,7 @@ namespace FennoRel
 			if (MULTI_WAREHOUSE)
 				SAMASTER.WAREHOUSE = LINE_WAREHOUSE.Trim();
 
-			SAMASTER.Find(ref FOUND);
+			SAMASTER.Find(ref FOUND, 1, 1);
 			
 			// The substitute is tried only when the item itself is not found. On a match READ_ITEM
 			// becomes the substitute and SUBSTITUTED_ITEM keeps the code that was asked for.
@@ -145,7 +142,7 @@ namespace FennoRel
 				if (MULTI_WAREHOUSE)
 					SAMASTER.WAREHOUSE = LINE_WAREHOUSE.Trim();
 
-				SAMASTER.Find(ref FOUND);
+				SAMASTER.Find(ref FOUND, 1, 1);
 
 				if (FOUND)
 				{
@@ -169,7 +166,7 @@ namespace FennoRel
 
 			SALOCMAS.LOCATION = SASTKLOC.LOCATION;
 
-			SALOCMAS.Find(ref FOUND);
+			SALOCMAS.Find(ref FOUND, 1, 1);
 			
 			SAEXTDET.Clear();
 
@@ -262,7 +259,7 @@ namespace FennoRel
             SAMASTER.Clear();
             SAMASTER.CODE = sStockCode;
             SAMASTER.WAREHOUSE = sWarehouse;
-            SAMASTER.Find(ref FOUND);
+            SAMASTER.Find(ref FOUND, 1, 1);
 
             if (bDisassemble)
             {
@@ -280,7 +277,7 @@ namespace FennoRel
 
                 SODETAIL.Clear();
                 SODETAIL.RECNUM = iRecnum;
-                SODETAIL.Find(ref FOUND, 1, false);
+                SODETAIL.Find(ref FOUND, 1, 0);
             }
             else
             {
@@ -298,7 +295,7 @@ namespace FennoRel
             SAMASTER.Clear();
             SAMASTER.CODE = sStockCode;
             SAMASTER.WAREHOUSE = sWarehouse;
-            SAMASTER.Find(ref FOUND);
+            SAMASTER.Find(ref FOUND, 1, 1);
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.processAssembly - LogPoint: 59999");
             return sLineNumber;
@@ -337,7 +334,7 @@ namespace FennoRel
             SASTKLOC.STOCK_CODE = sStockCode;
             SASTKLOC.BATCH = "";
             SASTKLOC.LOCATION = SAMASTER.LOCATION;
-            SASTKLOC.Find(ref bFound);
+            SASTKLOC.Find(ref bFound, 1, 1);
 
             if (bFound)
             {
@@ -390,7 +387,7 @@ namespace FennoRel
                 bool bFound = false;
                 // Positions on the first component of the assembly. The ASS_CODE check below is
                 // needed because the search can land on the next assembly's rows.
-                SAASSDET.Find(ref bFound, 6, true);
+                SAASSDET.Find(ref bFound, 6, 1);
 
                 if (!bFound)
                 {
@@ -484,7 +481,7 @@ namespace FennoRel
                     SAMASTER.WAREHOUSE = sWrhs;
                     bool bFound = false;
 
-                    SAMASTER.Find(ref bFound);
+                    SAMASTER.Find(ref bFound, 1, 1);
                     if (!bFound)
                     {
                         dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Component " + sCode + " not found");
@@ -619,7 +616,7 @@ namespace FennoRel
                 {   //stand build get next record
                     bool bFound = false;
 
-                    SAASSDET.Find(ref bFound, 5, true);
+                    SAASSDET.Find(ref bFound, 5, 1);
 
                     if (!bFound)
                     {
@@ -645,7 +642,7 @@ namespace FennoRel
             SAMASTER.CODE = sStockCode;
 			SAMASTER.WAREHOUSE = sWarehouse;
 
-			SAMASTER.Find(ref bFound2);
+			SAMASTER.Find(ref bFound2, 1, 1);
 			if (!bFound2)
 			{
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Can not find Nexus stock master record - " + sWarehouse + "/" + sStockCode);
@@ -802,7 +799,7 @@ namespace FennoRel
             int iRecnumWhs = SAWHOUSE.RECNUM;
             SAWHOUSE.Clear();
             SAWHOUSE.CODE = sToWarehouse;
-            SAWHOUSE.Find(ref FOUND);
+            SAWHOUSE.Find(ref FOUND, 1, 1);
             drHeader["TO_BRANCH"] = SAWHOUSE.BRANCH;
             drHeader["REFERENCE"] = sOrderNo;
             drHeader["DATE_RAISED"] = DateTime.Today.Date;
@@ -815,11 +812,11 @@ namespace FennoRel
             drLine["FROM_WAREHOUSE"] = sFromWarehouse;			
             SAWHOUSE.Clear();
             SAWHOUSE.CODE = sFromWarehouse;
-            SAWHOUSE.Find(ref FOUND);
+            SAWHOUSE.Find(ref FOUND, 1, 1);
             drLine["FROM_BRANCH"] = SAWHOUSE.BRANCH;
             SAWHOUSE.Clear();
             SAWHOUSE.RECNUM = iRecnumWhs;
-            SAWHOUSE.Find(ref FOUND, 1, false);
+            SAWHOUSE.Find(ref FOUND, 1, 0);
             drLine["TRANSFER_NO"] = string.Empty;
             drLine["STOCK_CODE"] = sStockCode;
             drLine["DESCRIPTION"] = sDescription;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using Brarara;
-using Brarara.Sage.Sage300;
 
 
 namespace FennoRel

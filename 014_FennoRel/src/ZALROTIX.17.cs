@@ -1,8 +1,6 @@
 using System;
 using Brarara;
 using System.Data.SqlClient;
-using ERPX;
-using ETUTILSAPIX;
 
 namespace FennoRel
 {

@@ -5,7 +5,6 @@ namespace FennoRel
     using System.Windows.Forms;
     using BridaRex;
     using SYCLDMOD;
-    using clsDocumentHandlerx64;
     using IxdaNia;
 
     public partial class ZALROTIX

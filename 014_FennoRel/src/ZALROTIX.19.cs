@@ -6,7 +6,6 @@ using GalriZa;
 using ETARReceiptsX64;
 using IxdaNia;
 using MireFen;
-using Systax;
 using System.Data.SqlClient;
 
 namespace FennoRel

@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using ETUtilsAPIx64;
 using Brarara;  
 using ETARReceiptsX64;
 using MireFen;
 using GalriZa;
-using clsDataAccessLayer;
 
 namespace FennoRel
 {

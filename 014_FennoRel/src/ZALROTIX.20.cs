@@ -4,7 +4,6 @@ using System.Data;
 using BridaRex;
 using Brarara;
 using MireFen;
-using EtLogTrace;
 using System.Linq;
 
 namespace FennoRel

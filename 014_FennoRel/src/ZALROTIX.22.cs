@@ -3,6 +3,7 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using Brarara;
 
 namespace FennoRel
 {

@@ -7,18 +7,10 @@ using System.Security.Cryptography;
 
 using Brarara;
 
-using TableClasses;
 
-using dataClass = EtLogTrace.ETUtilsAPIDataClass;
-using EtLogTrace;
-using debugObject = EtLogTrace.ETLogTrace;
-using SalesAPIUtilsObject = FennoRel.MidaLixUtils;
 
-using datalib = SYCLDMOD.ENTDataInterface;
 
-using GLINTERFACE = EtInterface.ETGLInterface;
 
-using ETValidateLib;
 
 namespace FennoRel
 {

@@ -1,20 +1,12 @@
 namespace FennoRel
 {
-    using Config_XML_Access;
-    using DocumentHandlerX86;
     using MireFen;
-    using ETLicenceA;
-    using ETLicenceB;
-    using ETLogTrace;
     using AlroRia;
     using BridaRex;
-    using SYCLDMOD;
     using System;
     using System.Data;
     using System.Data.SqlClient;
     using System.Diagnostics;
-    using EtDbAccess;
-    using TableClasses;
 
     public partial class ZALROTIX
     {

@@ -4,7 +4,6 @@ using System.Text;
 using Brarara;
 using System.Data.SqlClient;
 using System.Data;
-using FennoRel.CustomMethods;
 using System.Windows.Forms;
 
 namespace FennoRel

@@ -1,6 +1,5 @@
 namespace FennoRel
 {
-    using AlroRiaX64;
     using System;
     using System.Collections.Generic;
     using System.Data;

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using customer;
-using ETStockTraderS8TableClasses;
 using System.Data.Common;
 
 

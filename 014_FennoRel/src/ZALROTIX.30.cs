@@ -7,7 +7,6 @@ using Brarara;
 using System.Windows.Forms;
 using System.Globalization;
 using IxdaNia;
-using clsDocumentHandlerx64;
 
 namespace FennoRel
 {

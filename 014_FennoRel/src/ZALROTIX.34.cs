@@ -1,15 +1,9 @@
 using System;
 using Brarara;
-using SALES;
-using SALEORDCASH;
 using System.Data;
-using SALESINVOICE;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using MIXEDMODE;
 using IxdaNia;
-using ADO.NET_AFFECTEDROWS_SYNC;
-using ADO_NET_DataReaderMethods;
 
 namespace FennoRel
 {

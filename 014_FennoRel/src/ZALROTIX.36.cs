@@ -4,7 +4,6 @@ using System.Linq;
 using Brarara;
 using System.Data;
 using System.Data.SqlClient;
-using EtLogTrace;
 using System.IO;
 using System.Windows.Forms;
 using MireFen;

@@ -2,7 +2,6 @@ using System;
 using Brarara;
 using System.Data;
 using BridaRex;
-using clsDocumentHandlerx64;
 using AlroRia;
 
 namespace FennoRel

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using EtLogTraceTableClasses;
 using Brarara;
 
 namespace FennoRel
@@ -130,7 +129,7 @@ namespace FennoRel
 
         void tblCheckCreditFreight(DataSet dcStockCredit)
         {
-            clsDataClass.Columns dcolArdetailScan;
+            Columns dcolArdetailScan;
             bool freight;
 
             // A freight-only line is added only when the credit has no detail rows at all.

@@ -1,15 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using UtilsAPI;
-using DocumentHandlerAPI;
-using EtFReportHandlerAPI;
 
-using FBRegs3;
 using Microsoft.Win32;
 
-using Discount_Tax_API;
-using SYSTAX_SF_API;
 
 namespace FennoRel
 {
@@ -427,7 +421,7 @@ namespace FennoRel
                             // The branch used for allocation depends on bCyretro. The number is
                             // still released against the sales branch if the save fails.
                             sOrderNumber = TranNUM.IncBrnchNum("SALES_NO", bCyretro ? READ_SALES_BRANCH_HEADER : READ_BRANCH_HEADER,
-                                            Convert.ToString(READ_SALES_BRANCH_HEADER));
+                                            Convert.ToString(READ_SALES_BRANCH_HEADER), "");
                             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.CreateSoheader - BRNCH ORD NO ALLOC: " + sOrderNumber + " - LogPoint: 50002");
                         }
                         else

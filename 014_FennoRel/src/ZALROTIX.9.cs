@@ -2,12 +2,9 @@ using System;
 using System.Data;
 using System.Text;
 using Brarara;
-using ETReportHandler;
 using MireFen;
 using System.Linq;
 using System.Runtime.InteropServices;
-using ETARReceiptsAPI;
-using ETWarehouseTransfersAPI;
 
 namespace FennoRel
 {

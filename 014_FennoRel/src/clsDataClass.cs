@@ -323,7 +323,7 @@ namespace FennoRel
             return nRowsAffected;
         }
 
-        internal int ExecuteNonQuery(string sQuery, object[] Params)
+        internal int ExecuteNonQuery(string sQuery, params object[] Params)
         {
             DbCommand.CommandType = CommandType.Text;
             DbCommand.CommandText = sQuery;

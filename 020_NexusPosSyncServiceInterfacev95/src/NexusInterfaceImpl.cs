@@ -7,6 +7,8 @@ using Brarara;
 using MidaLix;
 using NexusPosSyncServiceCommon;
 using static NexusPosSyncServiceCommon.modNexusFunctions;
+// Existco.Logging is the service's logging library, Valtatia.Logging in NexusPosSyncServiceCommon.
+using Existco = Valtatia;
 
 
 namespace NexusPosSyncServiceInterface_v9_5
@@ -39,21 +41,21 @@ namespace NexusPosSyncServiceInterface_v9_5
                 var (scSale, scRefund) = sSale.SplitSaleRefund();
 
                 if (scSale != null) {
-                    if (sstTracker.SaleUploadState != PosUploadState.Complete) {
+                    if (sstTracker.SaleUploadState != PosUploadState.FullyUploaded) {
                         ImportSaleInternal(scSale, strNexusUser, nlLog, sstTracker);
                     } else {
                         Existco.Logging.Log.LogDebug("Sale is already fully uploaded to Nexus, ignoring");
                     }
                 } else {
                     Existco.Logging.Log.LogDebug("No sale data to upload to Nexus");
-                    // With no sale part, the sale state is marked Complete so later runs don't
+                    // With no sale part, the sale state is marked FullyUploaded so later runs don't
                     // wait on it. The refund branch below does the same.
-                    sstTracker.SaleUploadState = PosUploadState.Complete;
+                    sstTracker.SaleUploadState = PosUploadState.FullyUploaded;
                     sstTracker.Save();
                 }
 
                 if (scRefund != null) {
-                    if (sstTracker.RefundUploadState != PosUploadState.Complete) {
+                    if (sstTracker.RefundUploadState != PosUploadState.FullyUploaded) {
                         if (SettingsStore.Instance.NexusEnableRefunds) {
                             ImportRefundInternal(scRefund, nlLog, sstTracker);
                         } else {
@@ -65,7 +67,7 @@ namespace NexusPosSyncServiceInterface_v9_5
                         Existco.Logging.Log.LogDebug("Refund is already fully uploaded to Nexus, ignoring");
                     }
                 } else {
-                        sstTracker.RefundUploadState = PosUploadState.Complete;
+                        sstTracker.RefundUploadState = PosUploadState.FullyUploaded;
                         sstTracker.Save();
                 }
 
@@ -222,9 +224,9 @@ namespace NexusPosSyncServiceInterface_v9_5
             string strTranNo;
 
             try {
-                // Only a fresh sale imports the invoice. Partial means the invoice exists under
+                // Only a fresh sale imports the invoice. PartiallyUploaded means the invoice exists under
                 // NexusInvoiceNo and only the payments are left to send.
-                if (sstTracker.SaleUploadState == PosUploadState.NothingUploaded) {
+                if (sstTracker.SaleUploadState == PosUploadState.NotUploaded) {
                     var iInvoice = ConvertInvoice(sSale);
                     nlLog.NexusData.Invoice = iInvoice;
 
@@ -232,18 +234,18 @@ namespace NexusPosSyncServiceInterface_v9_5
                     nlLog.NexusData.InvoiceResult = dsResult;
 
                     // An Errors table with any rows rejects the whole import. The tracker is left
-                    // at NothingUploaded, so the next attempt imports again.
+                    // at NotUploaded, so the next attempt imports again.
                     if (dsResult.Tables.Contains("Errors") && dsResult.Tables["Errors"].Rows.Count > 0) {
                         Existco.Logging.Log.LogDebug("Nexus - Failed to import invoice.");
                         throw new NexusException("Failed to import order.", NexusError.LoadErrors(dsResult.Tables["Errors"]).ToArray());
                     }
 
-                    // The transaction number is saved with state Partial before any payment is
+                    // The transaction number is saved with state PartiallyUploaded before any payment is
                     // sent, so a retry after a failed receipt reuses this invoice instead of
                     // importing it again.
                     strTranNo = Convert.ToString(dsResult.Tables["ARTRANS"].Rows[0]["TRAN_NO"]);
                     sstTracker.NexusInvoiceNo = strTranNo;
-                    sstTracker.SaleUploadState = PosUploadState.Partial;
+                    sstTracker.SaleUploadState = PosUploadState.PartiallyUploaded;
                     sstTracker.Save();
                 } else {
                     strTranNo = sstTracker.NexusInvoiceNo;
@@ -278,9 +280,9 @@ namespace NexusPosSyncServiceInterface_v9_5
                     }
                 }
 
-                // Complete is set even when payments are disabled. A sale imported while payments
+                // FullyUploaded is set even when payments are disabled. A sale imported while payments
                 // are off will not have its payments sent on a later run.
-                sstTracker.SaleUploadState = PosUploadState.Complete;
+                sstTracker.SaleUploadState = PosUploadState.FullyUploaded;
                 sstTracker.Save();
             } finally {
                 ivInvoice.NexusLogout(strNexusUser);
@@ -315,9 +317,9 @@ namespace NexusPosSyncServiceInterface_v9_5
 
             try {
                 // A credit note goes up in one step, so refund state moves straight from
-                // NothingUploaded to Complete. Any other state returns the stored NexusRefundNo
+                // NotUploaded to FullyUploaded. Any other state returns the stored NexusRefundNo
                 // without touching the accounting system.
-                if (sstTracker.RefundUploadState == PosUploadState.NothingUploaded) {
+                if (sstTracker.RefundUploadState == PosUploadState.NotUploaded) {
                     CreditNote cnCredit = ConvertRefund(sSale);
                     nlLog.NexusData.Refund = cnCredit;
 
@@ -331,7 +333,7 @@ namespace NexusPosSyncServiceInterface_v9_5
                     // The tracker is updated only after the import returned no error rows.
                     var strTranNo = Convert.ToString(dsResult.Tables["ARTRANS"].Rows[0]["TRAN_NO"]);
                     sstTracker.NexusRefundNo = strTranNo;
-                    sstTracker.RefundUploadState = PosUploadState.Complete;
+                    sstTracker.RefundUploadState = PosUploadState.FullyUploaded;
                     sstTracker.Save();
                     return strTranNo;
                 } else {
@@ -359,16 +361,15 @@ namespace NexusPosSyncServiceInterface_v9_5
             drHeader.SUPPLIED_LINE_NUMBERS = "Y";
             drHeader.CALCULATETAX = "N";
             drHeader.WEBORDERID = 0;
-            // Convert.ToString turns a null source value, through DBNull.Value, into an empty
-            // string rather than null.
-            drHeader.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
-            drHeader.BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? DBNull.Value);
-            drHeader.SALES_BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? DBNull.Value);
+            // A null source value is sent as an empty string rather than null.
+            drHeader.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+            drHeader.BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
+            drHeader.SALES_BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
             drHeader.DATE_RAISED = sSale.SaleTimestamp;
             drHeader.CUST_ORDER = SettingsStore.Instance.NexusCustOrderPrefix + sSale.SaleID.ToString();
             drHeader.COMMENT1 = sSale.Notes ?? string.Empty;
             drHeader.COMMENT2 = string.Empty;
-            drHeader.CONTACT = Convert.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? DBNull.Value);
+            drHeader.CONTACT = Convert.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
             drHeader.SALESMAN = string.Empty;
             drHeader.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             drHeader.EXCHANGE_RATE = 1.0m;
@@ -391,7 +392,7 @@ namespace NexusPosSyncServiceInterface_v9_5
                     var drDetail = iResult.DETAIL.NewDETAILRow();
                     drDetail.CUST_ORDER = SettingsStore.Instance.NexusCustOrderPrefix + sSale.SaleID.ToString();
                     drDetail.LINE_NUMBER = intDetailLine;
-                    drDetail.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
+                    drDetail.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
                     drDetail.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     drDetail.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     drDetail.ITEM = slLine.ProductPLU;
@@ -439,14 +440,14 @@ namespace NexusPosSyncServiceInterface_v9_5
             chHeader.SUPPLIED_LINE_NUMBERS = "Y";
             chHeader.CALCULATETAX = "N";
             chHeader.WEBORDERID = 0;
-            chHeader.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
-            chHeader.BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? DBNull.Value);
-            chHeader.SALES_BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? DBNull.Value);
+            chHeader.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+            chHeader.BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
+            chHeader.SALES_BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
             chHeader.DATE_RAISED = sSale.SaleTimestamp;
             chHeader.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
             chHeader.COMMENT1 = sSale.Notes ?? string.Empty;
             chHeader.COMMENT2 = string.Empty;
-            chHeader.CONTACT = Convert.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? DBNull.Value);
+            chHeader.CONTACT = Convert.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
             chHeader.SALESMAN = string.Empty;
             chHeader.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             chHeader.EXCHANGE_RATE = 1.0m;
@@ -468,7 +469,7 @@ namespace NexusPosSyncServiceInterface_v9_5
                     cdDetail.SUB_SET_NUM = "0";
                     cdDetail.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
                     cdDetail.LINE_NUMBER = intDetailLine;
-                    cdDetail.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
+                    cdDetail.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
                     cdDetail.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     cdDetail.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     cdDetail.ITEM = slLine.ProductPLU;

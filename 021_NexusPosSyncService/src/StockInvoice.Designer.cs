@@ -1,4 +1,4 @@
-namespace NexusPosSyncService {
+namespace NexusPosSyncServiceCommon {
     using System;
     
     

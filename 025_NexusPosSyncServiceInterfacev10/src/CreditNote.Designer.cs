@@ -1,4 +1,4 @@
-namespace NexusPosSyncServiceInterface_v10 {
+namespace NexusPosSyncServiceCommon {
     
     
     /// <summary>

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 
 using NexusPosSyncServiceCommon;
+// Existco.Logging is the service's logging library, Valtatia.Logging in NexusPosSyncServiceCommon.
+using Existco = Valtatia;
 
 namespace NexusPosSyncServiceInterface_v10
 {
@@ -43,7 +45,7 @@ namespace NexusPosSyncServiceInterface_v10
 
                 if (splitSale.Item1 != null)
                 {
-                    if (sstTracker.SaleUploadState != PosUploadState.Done)
+                    if (sstTracker.SaleUploadState != PosUploadState.FullyUploaded)
                     {
                         ImportSaleInternal(splitSale.Item1, strNexusUser, nlLog, sstTracker);
                     }
@@ -56,15 +58,15 @@ namespace NexusPosSyncServiceInterface_v10
                 {
                     Existco.Logging.Log.LogDebug("No sale data to upload to Nexus");
 
-                    // With no sale part, the sale side is marked Done so later retries do not keep
+                    // With no sale part, the sale side is marked FullyUploaded so later retries do not keep
                     // checking for it.
-                    sstTracker.SaleUploadState = PosUploadState.Done;
+                    sstTracker.SaleUploadState = PosUploadState.FullyUploaded;
                     sstTracker.Save();
                 }
 
                 if (splitSale.Item2 != null)
                 {
-                    if (sstTracker.RefundUploadState != PosUploadState.Done)
+                    if (sstTracker.RefundUploadState != PosUploadState.FullyUploaded)
                     {
                         // The refund state is left unchanged when refunds are disabled. Enabling
                         // refunds later therefore still uploads this refund on the next call.
@@ -84,9 +86,9 @@ namespace NexusPosSyncServiceInterface_v10
                 }
                 else
                 {
-                    // With no refund part, the refund side is marked Done in the same way as an
+                    // With no refund part, the refund side is marked FullyUploaded in the same way as an
                     // empty sale part.
-                    sstTracker.RefundUploadState = PosUploadState.Done;
+                    sstTracker.RefundUploadState = PosUploadState.FullyUploaded;
                     sstTracker.Save();
                 }
 
@@ -286,9 +288,9 @@ namespace NexusPosSyncServiceInterface_v10
                 // be converted fails the upload before anything is written to Nexus.
                 List<PaymentPair> lstPayments = ConvertPayments(sSale);
 
-                // The invoice is created only from NotStarted. InProgress means the invoice exists
+                // The invoice is created only from NotUploaded. PartiallyUploaded means the invoice exists
                 // and only payments may be left, so creating it again would duplicate it.
-                if (sstTracker.SaleUploadState == PosUploadState.NotStarted)
+                if (sstTracker.SaleUploadState == PosUploadState.NotUploaded)
                 {
                     var invoice = ConvertInvoice(sSale);
                     nlLog.NexusData.Invoice = invoice.Copy();
@@ -312,11 +314,11 @@ namespace NexusPosSyncServiceInterface_v10
 
                     Existco.Logging.Log.LogDebug($"Nexus invoice #: {strInvoiceNo}");
 
-                    // The invoice number and the InProgress state are saved together, right after
+                    // The invoice number and the PartiallyUploaded state are saved together, right after
                     // the invoice exists. A crash during the payments then resumes with this
                     // number.
                     sstTracker.NexusInvoiceNo = strInvoiceNo;
-                    sstTracker.SaleUploadState = PosUploadState.InProgress;
+                    sstTracker.SaleUploadState = PosUploadState.PartiallyUploaded;
                     sstTracker.Save();
                 }
                 else
@@ -372,9 +374,9 @@ namespace NexusPosSyncServiceInterface_v10
                     }
                 }
 
-                // The sale is marked Done even when payments are disabled. Payments skipped that
+                // The sale is marked FullyUploaded even when payments are disabled. Payments skipped that
                 // way are not sent by a later retry of this sale.
-                sstTracker.SaleUploadState = PosUploadState.Done;
+                sstTracker.SaleUploadState = PosUploadState.FullyUploaded;
                 sstTracker.Save();
             }
             finally
@@ -389,7 +391,7 @@ namespace NexusPosSyncServiceInterface_v10
 
         /// <summary>
         /// Creates the credit note for the refund lines. Unlike the sale, this has no payment step,
-        /// so the state goes straight from NotStarted to Done.
+        /// so the state goes straight from NotUploaded to FullyUploaded.
         /// </summary>
         private string ImportRefundInternal(Sale sSale, NexusLog nlLog, SaleStateTracker sstTracker)
         {
@@ -420,7 +422,7 @@ namespace NexusPosSyncServiceInterface_v10
             {
                 string strCreditNo;
 
-                if (sstTracker.RefundUploadState == PosUploadState.NotStarted)
+                if (sstTracker.RefundUploadState == PosUploadState.NotUploaded)
                 {
                     var creditNote = ConvertRefund(sSale);
                     nlLog.NexusData.Refund = creditNote.Copy();
@@ -443,10 +445,10 @@ namespace NexusPosSyncServiceInterface_v10
 
                     Existco.Logging.Log.LogDebug($"Nexus credit note #: {strCreditNo}");
 
-                    // The number and the Done state are saved together, so a retry never imports
+                    // The number and the FullyUploaded state are saved together, so a retry never imports
                     // the same credit note twice.
                     sstTracker.NexusRefundNo = strCreditNo;
-                    sstTracker.RefundUploadState = PosUploadState.Done;
+                    sstTracker.RefundUploadState = PosUploadState.FullyUploaded;
                     sstTracker.Save();
                 }
                 else
@@ -483,9 +485,9 @@ namespace NexusPosSyncServiceInterface_v10
             hHeaderRow.CALCULATETAX = "N";
             hHeaderRow.WEBORDERID = Decimal.Zero;
 
-            hHeaderRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
-            hHeaderRow.BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? DBNull.Value);
-            hHeaderRow.SALES_BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? DBNull.Value);
+            hHeaderRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+            hHeaderRow.BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
+            hHeaderRow.SALES_BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
 
             hHeaderRow.DATE_RAISED = sSale.SaleTimestamp;
             // The customer order is the configured prefix plus the POS sale ID. Refunds use a
@@ -495,7 +497,7 @@ namespace NexusPosSyncServiceInterface_v10
             // the first 60 characters are kept.
             hHeaderRow.COMMENT1 = LimitString(sSale.Notes ?? string.Empty, siInvoice.HEADER.COMMENT1Column.MaxLength);
             hHeaderRow.COMMENT2 = string.Empty;
-            hHeaderRow.CONTACT = Conversions.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? DBNull.Value);
+            hHeaderRow.CONTACT = Conversions.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
             hHeaderRow.SALESMAN = string.Empty;
             hHeaderRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             hHeaderRow.EXCHANGE_RATE = Decimal.One;
@@ -524,7 +526,7 @@ namespace NexusPosSyncServiceInterface_v10
 
                     dDetailRow.CUST_ORDER = SettingsStore.Instance.NexusCustOrderPrefix + sSale.SaleID.ToString();
                     dDetailRow.LINE_NUMBER = new decimal(intCounter);
-                    dDetailRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
+                    dDetailRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
                     dDetailRow.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     dDetailRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     // The POS PLU is sent as the Nexus item code, so it has to exist in Nexus with
@@ -577,15 +579,15 @@ namespace NexusPosSyncServiceInterface_v10
             hHeaderRow.CALCULATETAX = "N";
             hHeaderRow.WEBORDERID = Decimal.Zero;
 
-            hHeaderRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
-            hHeaderRow.BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? DBNull.Value);
-            hHeaderRow.SALES_BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? DBNull.Value);
+            hHeaderRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+            hHeaderRow.BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
+            hHeaderRow.SALES_BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
 
             hHeaderRow.DATE_RAISED = sSale.SaleTimestamp;
             hHeaderRow.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
             hHeaderRow.COMMENT1 = LimitString(sSale.Notes ?? string.Empty, cnCreditNote.HEADER.COMMENT1Column.MaxLength);
             hHeaderRow.COMMENT2 = string.Empty;
-            hHeaderRow.CONTACT = Conversions.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? DBNull.Value);
+            hHeaderRow.CONTACT = Conversions.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
             hHeaderRow.SALESMAN = string.Empty;
             hHeaderRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             hHeaderRow.EXCHANGE_RATE = Decimal.One;
@@ -613,7 +615,7 @@ namespace NexusPosSyncServiceInterface_v10
                     dDetailRow.SUB_SET_NUM = "0";
                     dDetailRow.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
                     dDetailRow.LINE_NUMBER = new decimal(intCounter);
-                    dDetailRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? DBNull.Value);
+                    dDetailRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
                     dDetailRow.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     dDetailRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     dDetailRow.ITEM = slLine.ProductPLU;

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace NexusPosSyncServiceInterface_v10 {
+namespace NexusPosSyncServiceCommon {
     
     
     /// <summary>

@@ -55,6 +55,7 @@ namespace SqlServerStandIn
         public long RowCount;
         public long? LastIdentity;
         int tableVarSeq;
+        static readonly Dictionary<string, SqliteConnection> memoryKeepers = new Dictionary<string, SqliteConnection>();
         readonly Dictionary<string, List<Col>> colCache = new Dictionary<string, List<Col>>(StringComparer.OrdinalIgnoreCase);
 
         public Engine(string dir, string database)
@@ -71,7 +72,10 @@ namespace SqlServerStandIn
             conn?.Dispose();
             Database = database;
             string file = dataDir == ":memory:" ? $"file:{database.ToLowerInvariant()}?mode=memory&cache=shared" : Path.Combine(dataDir, database.ToLowerInvariant() + ".sqlite");
-            conn = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file, Pooling = false, DefaultTimeout = 60 }.ToString());
+            var cs = new SqliteConnectionStringBuilder { DataSource = file, Pooling = false, DefaultTimeout = 60 }.ToString();
+            // An in-memory database lives while one connection to it is open: one is kept for the whole run.
+            if (dataDir == ":memory:") lock (memoryKeepers) if (!memoryKeepers.ContainsKey(file)) { var keep = new SqliteConnection(cs); keep.Open(); memoryKeepers[file] = keep; }
+            conn = new SqliteConnection(cs);
             conn.Open();
             // An unknown "name" must be an error (207), not SQLite's fallback to a string literal.
             SQLitePCL.raw.sqlite3_db_config(conn.Handle, 1013 /* SQLITE_DBCONFIG_DQS_DML */, 0, out _);
@@ -169,6 +173,7 @@ namespace SqlServerStandIn
                 return new TsqlError(515, $"Cannot insert the value NULL into column '{parts.Last()}', table '{parts[0]}'; column does not allow nulls. INSERT fails.");
             }
             if (inner.Contains("already exists")) return new TsqlError(2714, $"There is already an object named '{inner.Split(' ').Skip(1).FirstOrDefault()}' in the database.");
+            if (inner.StartsWith("Divide by zero")) return new TsqlError(8134, "Divide by zero error encountered.");
             if (e.SqliteErrorCode == 5 || e.SqliteErrorCode == 6) return new TsqlError(1222, "Lock request time out period exceeded.");
             return new TsqlError(102, "Incorrect syntax: " + inner);
         }
@@ -291,7 +296,13 @@ namespace SqlServerStandIn
             Out.Done(0xFD, error ? TdsWriter.DoneError : (ushort)0, 0, 0);
         }
 
-        public void SendError(TsqlError e, string proc) => Out.Message(true, e.Number, e.Class, e.Message, proc, 1);
+        static readonly bool trace = Environment.GetEnvironmentVariable("STANDIN_TRACE") == "1";
+
+        public void SendError(TsqlError e, string proc)
+        {
+            if (trace) Console.Error.WriteLine($"error {e.Number}: {e.Message}");
+            Out.Message(true, e.Number, e.Class, e.Message, proc, 1);
+        }
 
         void RunBatch(string sql, Scope sc)
         {

@@ -166,6 +166,9 @@ namespace SqlServerStandIn
             c.CreateFunction<object, long, object, string, object>("tsql_tostring", ToStr);
             c.CreateFunction<object, object>("tsql_bit", x => IsNull(x) ? null : (object)(x is string s ? (s.Trim() == "1" || s.Trim().Equals("true", StringComparison.OrdinalIgnoreCase) ? 1L : 0L) : Convert.ToDouble(x, Inv) != 0 ? 1L : 0L));
             c.CreateFunction<object, object, object>("tsql_add", Add);
+            // SQLite gives NULL for x / 0; SQL Server stops with error 8134.
+            c.CreateFunction<object, object>("tsql_divisor", d => !IsNull(d) && Convert.ToDouble(d is string s ? double.Parse(s, Inv) : d, Inv) == 0
+                ? throw new InvalidOperationException("Divide by zero error encountered.") : d);
             c.CreateFunction<object, object, object>("tsql_xor", (a, b) => IsNull(a) || IsNull(b) ? null : (object)(Convert.ToInt64(a, Inv) ^ Convert.ToInt64(b, Inv)));
             c.CreateFunction<string, object, string>("tsql_right", (s, n) => s == null || IsNull(n) ? null : s.Substring(Math.Max(0, s.Length - (int)Math.Min(s.Length, Convert.ToInt64(n, Inv)))));
             c.CreateFunction<string, string, string, string>("tsql_replace", (s, f, r) =>

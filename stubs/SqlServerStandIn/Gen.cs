@@ -152,7 +152,6 @@ namespace SqlServerStandIn
 
         SqlType TypeOrNull(ScalarExpression e)
         {
-            var saved = new HashSet<string>(Params);
             E(e, out var t);
             return t;
         }
@@ -230,8 +229,8 @@ namespace SqlServerStandIn
                 case BinaryExpressionType.Multiply: t = NumericResult(lt, rt); return $"({l} * {r})";
                 case BinaryExpressionType.Divide:
                     t = NumericResult(lt, rt);
-                    if (t != null && t.IsDecimal) return $"(CAST({l} AS REAL) / {r})";
-                    return $"({l} / {r})";
+                    if (t != null && t.IsDecimal) return $"(CAST({l} AS REAL) / tsql_divisor({r}))";
+                    return $"({l} / tsql_divisor({r}))";
                 case BinaryExpressionType.Modulo: return $"({l} % {r})";
                 case BinaryExpressionType.BitwiseAnd: return $"({l} & {r})";
                 case BinaryExpressionType.BitwiseOr: return $"({l} | {r})";

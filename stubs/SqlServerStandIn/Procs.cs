@@ -246,25 +246,38 @@ namespace SqlServerStandIn
                 new List<object[]> { new object[] { table, rows.ToString(CultureInfo.InvariantCulture), "0 KB", "0 KB", "0 KB", "0 KB" } });
         }
 
-        /// <summary>sys.sp_procedure_params_100_managed (SqlCommandBuilder.DeriveParameters): the return value, then each parameter.</summary>
+        /// <summary>sys.sp_procedure_params_100_managed (SqlCommandBuilder.DeriveParameters): the return value, then each parameter,
+        /// with PARAMETER_TYPE 1 in / 2 in-out / 4 return and MANAGED_DATA_TYPE as the client's SqlDbType number.</summary>
         void ProcParams(string proc)
         {
             var body = LoadProc(BaseName(proc), out _);
-            var rows = new List<object[]> { new object[] { "@RETURN_VALUE", 0, 4, (short)56, "int", 4, (short)10, (short)0, null, null, null, null, null } };
+            var sh = new SqlType("smallint");
+            var rows = new List<object[]> { new object[] { "@RETURN_VALUE", 0, (short)4, (short)8, "int", null, (short)10, (short)0, null, null, null, null, null, null, null } };
             int ord = 1;
             foreach (var p in body.Parameters)
             {
                 var t = SqlType.FromDom(p.DataType);
-                int mode = p.Modifier == ParameterModifier.Output ? 3 : 1;
-                int len = t.IsString ? (t.Length < 0 ? -1 : t.Length * (t.IsUnicode ? 2 : 1)) : t.IsBinary ? t.Length : 0;
-                rows.Add(new object[] { p.VariableName.Value, ord++, mode, (short)0, t.Name, len, (short)t.Precision, (short)t.Scale, null, null, null, null, null });
+                short mode = p.Modifier == ParameterModifier.Output ? (short)2 : (short)1;
+                object len = t.IsString || t.IsBinary ? (object)(t.Length < 0 ? -1 : t.Length) : null;
+                rows.Add(new object[] { p.VariableName.Value, ord++, mode, ManagedType(t), t.Name, len, (short)t.Precision, (short)t.Scale, null, null, null, null, null, null,
+                    t.Name is "datetime2" or "time" or "datetimeoffset" ? (object)(int)t.Scale : null });
             }
             var sn = new SqlType("nvarchar", 128);
-            SendResult(new List<Col> { new Col("PARAMETER_NAME", sn), new Col("ORDINAL_POSITION", SqlType.Int), new Col("PARAMETER_TYPE", new SqlType("smallint")),
-                new Col("MANAGED_DATA_TYPE", new SqlType("smallint")), new Col("TYPE_NAME", sn), new Col("CHARACTER_MAXIMUM_LENGTH", SqlType.Int),
-                new Col("NUMERIC_PRECISION", new SqlType("smallint")), new Col("NUMERIC_SCALE", new SqlType("smallint")), new Col("TYPE_CATALOG_NAME", sn),
-                new Col("TYPE_SCHEMA_NAME", sn), new Col("XML_CATALOGNAME", sn), new Col("XML_SCHEMANAME", sn), new Col("XML_SCHEMACOLLECTIONNAME", sn) }, rows);
+            SendResult(new List<Col> { new Col("PARAMETER_NAME", sn), new Col("ORDINAL_POSITION", SqlType.Int), new Col("PARAMETER_TYPE", sh),
+                new Col("MANAGED_DATA_TYPE", sh), new Col("TYPE_NAME", sn), new Col("CHARACTER_MAXIMUM_LENGTH", SqlType.Int),
+                new Col("NUMERIC_PRECISION", sh), new Col("NUMERIC_SCALE", sh), new Col("TYPE_CATALOG_NAME", sn),
+                new Col("TYPE_SCHEMA_NAME", sn), new Col("XML_CATALOGNAME", sn), new Col("XML_SCHEMANAME", sn), new Col("XML_SCHEMACOLLECTIONNAME", sn),
+                new Col("UDT_NAME", sn), new Col("SS_DATETIME_PRECISION", SqlType.Int) }, rows);
         }
+
+        /// <summary>System.Data.SqlDbType's number for a type.</summary>
+        static short ManagedType(SqlType t) => t.Name switch
+        {
+            "bigint" => 0, "binary" => 1, "bit" => 2, "char" => 3, "datetime" => 4, "decimal" or "numeric" => 5, "float" => 6, "image" => 7,
+            "int" => 8, "money" => 9, "nchar" => 10, "ntext" => 11, "nvarchar" => 12, "real" => 13, "uniqueidentifier" => 14,
+            "smalldatetime" => 15, "smallint" => 16, "smallmoney" => 17, "text" => 18, "tinyint" => 20, "varbinary" => 21,
+            "varchar" => 22, "xml" => 25, "date" => 31, "time" => 32, "datetime2" => 33, "datetimeoffset" => 34, _ => 23
+        };
 
         // ================= bulk load =================
 

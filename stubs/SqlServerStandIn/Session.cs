@@ -93,7 +93,7 @@ namespace SqlServerStandIn
             {
                 engine = new Engine(dataDir, database);
             }
-            catch (TsqlError e)
+            catch (TsqlError)
             {
                 w.Message(true, 4060, 11, $"Cannot open database \"{database}\" requested by the login. The login failed.", "", 1);
                 w.Done(0xFD, TdsWriter.DoneError, 0, 0);
