@@ -92,7 +92,8 @@ namespace SqlServerStandIn
         /// <summary>The reset a pooled re-open asks for: open transaction rolled back, temp tables dropped, options back.</summary>
         public void Reset()
         {
-            if (TranCount > 0) { try { Run("ROLLBACK"); } catch { } TranCount = 0; }
+            if (sqliteTran) { try { Run("ROLLBACK"); } catch { } sqliteTran = false; }
+            TranCount = 0;
             var temps = Rows("SELECT name FROM temp.sqlite_master WHERE type = 'table'").Select(r => (string)r[0]).ToList();
             foreach (var t in temps) Run("DROP TABLE temp." + Gen.Q(t));
             NoCount = false; FmtOnly = false;
@@ -377,6 +378,19 @@ namespace SqlServerStandIn
         {
             switch (s)
             {
+                case InsertStatement ins: WriteIntent(Target(ins.InsertSpecification.Target, sc)); break;
+                case UpdateStatement up: WriteIntent(up.UpdateSpecification.FromClause == null ? Target(up.UpdateSpecification.Target, sc) : null); break;
+                case DeleteStatement del: WriteIntent(del.DeleteSpecification.FromClause == null ? Target(del.DeleteSpecification.Target, sc) : null); break;
+                case MergeStatement m: WriteIntent(Target(m.MergeSpecification.Target, sc)); break;
+                case SelectStatement sel when sel.Into != null: WriteIntent(Gen.TableName(sel.Into)); break;
+                case CreateTableStatement ct: WriteIntent(Gen.TableName(ct.SchemaObjectName)); break;
+                case DropTableStatement _: case AlterTableStatement _: case CreateIndexStatement _: case DropIndexStatement _:
+                case CreateViewStatement _: case DropViewStatement _: case TruncateTableStatement _: case ProcedureStatementBody _:
+                case DropProcedureStatement _:
+                    WriteIntent(); break;
+            }
+            switch (s)
+            {
                 case SelectStatement sel: ExecSelect(sel, sc); break;
                 case InsertStatement ins: ExecInsert(ins, sc); break;
                 case UpdateStatement up: ExecUpdate(up, sc); break;
@@ -526,6 +540,9 @@ namespace SqlServerStandIn
             }
         }
 
+        static string Target(TableReference t, Scope sc) =>
+            t is NamedTableReference n ? Gen.TableName(n.SchemaObject) : t is VariableTableReference v ? v.Variable.Name : null;
+
         static string FormatRaise(string msg, object[] args)
         {
             int ai = 0;
@@ -539,10 +556,21 @@ namespace SqlServerStandIn
 
         public byte[] TranDescriptor => BitConverter.GetBytes(tranId);
 
+        /// <summary>SQLite's write transaction starts at the first change to a table that is not a temp table, not at
+        /// BEGIN TRAN: reads before it see the latest committed rows (as READ COMMITTED does), and other connections can
+        /// still write until this one does. SQLite has one writer per database, where SQL Server locks rows.</summary>
+        bool sqliteTran;
+
+        void WriteIntent(string table = null)
+        {
+            if (TranCount == 0 || sqliteTran || (table != null && (table.StartsWith("#") || table.StartsWith("@")))) return;
+            Run("BEGIN IMMEDIATE");
+            sqliteTran = true;
+        }
+
         public void BeginTran(bool fromSql)
         {
             if (TranCount++ > 0) return;
-            Run("BEGIN IMMEDIATE");
             tranId++;
             if (fromSql) Out.EnvChangeBytes(8, TranDescriptor, new byte[0]);
         }
@@ -551,7 +579,7 @@ namespace SqlServerStandIn
         {
             if (TranCount == 0) throw new TsqlError(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             if (--TranCount > 0) return;
-            Run("COMMIT");
+            if (sqliteTran) { sqliteTran = false; Run("COMMIT"); }
             if (fromSql) Out.EnvChangeBytes(9, new byte[0], TranDescriptor);
         }
 
@@ -559,7 +587,7 @@ namespace SqlServerStandIn
         {
             if (TranCount == 0) throw new TsqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
             TranCount = 0;
-            Run("ROLLBACK");
+            if (sqliteTran) { sqliteTran = false; Run("ROLLBACK"); }
             colCache.Clear();
             if (fromSql) Out.EnvChangeBytes(10, new byte[0], TranDescriptor);
         }

@@ -299,6 +299,7 @@ namespace SqlServerStandIn
                 if (pendingBulk == null) throw new TsqlError(4805, "The front-end tool you are using does not support the feature of bulk insert.");
                 var (table, cols) = pendingBulk.Value;
                 pendingBulk = null;
+                WriteIntent(table);
                 var r = new TdsReader(msg);
                 var infos = new List<SqlType.TypeInfo>(); var names = new List<string>();
                 while (!r.Eof)
