@@ -9,8 +9,11 @@ using Xunit;
 
 namespace Tests
 {
-    public class DataAccessTests
+    public class DataAccessTests : IClassFixture<SqlServerStandInFixture>
     {
+        readonly SqlServerStandInFixture server;
+        public DataAccessTests(SqlServerStandInFixture f) { server = f; }
+
         // The shipped NexusSettings.xml (beside the 005 assembly) holds the NEXUS password
         // encrypted with the code's own key; the connection string carries it decrypted.
         [Fact]
@@ -46,15 +49,18 @@ namespace Tests
         }
 
         // 028 asks the data helper whether a procedure exists, on the connection the settings
-        // give (with a short connect timeout); with nothing listening there the SqlException
-        // reaches the caller.
+        // give: the typed parameters pass Prepare, and the batch's answer decides.
         [Fact]
-        public void DataHelperQueriesGoToTheConfiguredServer()
+        public void DataHelperFindsAProcedureOnTheConfiguredServer()
         {
-            var config = new DataAccessConfiguration(WriteSettings("127.0.0.1," + ClosedPort(), "", ""), "NEXUS");
-            var helper = new sql(new SqlConnection(config.DbConnectionString + "Connect Timeout=1;"), "DataAccessTests");
+            using (var c = server.Open("NEXUS"))
+            using (var cmd = new SqlCommand("CREATE PROCEDURE dbo.ETEopSA_Fix_Stock_Ageing AS SELECT 1", c))
+                cmd.ExecuteNonQuery();
+            var config = new DataAccessConfiguration(WriteSettings(new SqlConnectionStringBuilder(server.ConnectionString("NEXUS")).DataSource, "", ""), "NEXUS");
+            var helper = new sql(new SqlConnection(config.DbConnectionString), "DataAccessTests");
 
-            Assert.Throws<SqlException>(() => helper.DoesSqlObjectExists("ETEopSA_Fix_Stock_Ageing", "P"));
+            Assert.True(helper.DoesSqlObjectExists("ETEopSA_Fix_Stock_Ageing", "P"));
+            Assert.False(helper.DoesSqlObjectExists("ETEopSA_Missing", "P"));
         }
 
         internal static string WriteSettings(string server, string pwd, string setting1)

@@ -77,5 +77,29 @@ namespace Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // Without a SQL user in pfx.ini, tables open through the native file engine (its
+        // stand-in refuses the runtime registration): the engine's error reaches the caller.
+        [Fact]
+        public void FileModeOpenReportsTheEngineError()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ScanfindTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=srv,acct\r\n");
+            string savedLocation = Utils.SNexusLocation;
+            try
+            {
+                Utils.SNexusLocation = dir;
+                Assert.False(Utils.GetPfxIni());
+                Utils.useSql = false;
+                var ex = Assert.Throws<Exception>(() => Utils.OpenTable("sysvars", dir + "/"));
+                Assert.Equal("Invalid or Expired Registration Register:" + dir + "/sysvars", ex.Message);
+            }
+            finally
+            {
+                Utils.SNexusLocation = savedLocation;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

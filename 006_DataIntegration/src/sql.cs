@@ -179,8 +179,8 @@ namespace DataIntegration
 
             var objectParameters = new[]
             {
-                new SqlParameter("@prmObjectName", objectName.Trim()),
-                new SqlParameter("@prmObjectType", objectType.Trim())
+                new SqlParameter("@prmObjectName", SqlDbType.VarChar, 80) { Value = objectName.Trim() },
+                new SqlParameter("@prmObjectType", SqlDbType.VarChar, 2) { Value = objectType.Trim() }
             };
 
             // The batch returns one string of the form "Exists,Major,Minor". For a missing

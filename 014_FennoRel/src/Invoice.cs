@@ -251,7 +251,8 @@ namespace FennoRel
 
                 CreateArdetail(TRAN_NO, dcLastLineNumber);
 
-                if (bStock)
+                // A credit note allocates nothing: its returned stock is booked when it is posted.
+                if (bStock && sTranType.Equals("DI"))
                     AllocateStockCL(dtErrors, ref sysCalendarModule);
             }
 
@@ -314,7 +315,7 @@ namespace FennoRel
                 ARTRANS.BRANCH = BRANCH;
                 ARTRANS.SALES_BRANCH = SALES_BRANCH;
                 ARTRANS.CENTRAL_BRANCH = ARMASTER.CENTRAL_BRANCH;
-                ARTRANS.TYPE = "DI";
+                ARTRANS.TYPE = sTranType;
                 ARTRANS.CREATED_IN = "S";
                 ARTRANS.DEL_NAME = DEL_NAME;
                 ARTRANS.DEL_ADDRESS1 = DEL_ADDRESS1;

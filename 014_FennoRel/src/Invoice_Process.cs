@@ -252,7 +252,7 @@ namespace FennoRel
                 ARDETAIL.EDIT_STATUS = 11.00M;
                 // Line tax detail is written before the line is saved, with the tax base set to
                 // gross less discount. The last argument is true only when the country is "AUS".
-                PriceDiscTaxAPI.WriteTaxDetailData_CL("DI",
+                PriceDiscTaxAPI.WriteTaxDetailData_CL(sTranType,
                     ARDETAIL.TRAN_NO,
                     ARDETAIL.LINE_NO,
                     ARTRANS.DATE_RAISED,

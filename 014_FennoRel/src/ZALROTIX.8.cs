@@ -208,7 +208,7 @@ namespace FennoRel
                 {
                     READ_DELIVERY_RUN = tmeDelvRun;
                     iDropSeq = Convert.ToInt16(ARMASTER[armaster_DROP_SEQUENCE1_Ord + (intDayOfWeek - 1)]);
-                    iDeliveryTime = Convert.ToInt16(ARMASTER[armaster_DELIVERY_TIME1_Ord + (intDayOfWeek - 1)]);
+                    if (!(armaster_DELIVERY_TIME1_Ord == -1)) iDeliveryTime = Convert.ToInt16(ARMASTER[armaster_DELIVERY_TIME1_Ord + (intDayOfWeek - 1)]);
                     bAdjustDate = true;
                     break;
                 }

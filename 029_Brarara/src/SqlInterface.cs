@@ -1125,7 +1125,7 @@ namespace Brarara
 				dbReader = dbCommandSqlVarious.ExecuteReader();
 				while (dbReader.Read())
 				{
-					CurrentNumberOfRecords = dbReader.GetInt32(1);
+					CurrentNumberOfRecords = Convert.ToInt32(dbReader.GetString(1).Trim());
 				}
 			}
 			catch (Exception e)

@@ -72,7 +72,9 @@ namespace SqlServerStandIn
             conn?.Dispose();
             Database = database;
             string file = dataDir == ":memory:" ? $"file:{database.ToLowerInvariant()}?mode=memory&cache=shared" : Path.Combine(dataDir, database.ToLowerInvariant() + ".sqlite");
-            var cs = new SqliteConnectionStringBuilder { DataSource = file, Pooling = false, DefaultTimeout = 60 }.ToString();
+            // A change waits up to 25 s for another connection's write transaction (SQLite has one writer), then fails
+            // with 1222 before the client's own 30 s command timeout.
+            var cs = new SqliteConnectionStringBuilder { DataSource = file, Pooling = false, DefaultTimeout = 25 }.ToString();
             // An in-memory database lives while one connection to it is open: one is kept for the whole run.
             if (dataDir == ":memory:") lock (memoryKeepers) if (!memoryKeepers.ContainsKey(file)) { var keep = new SqliteConnection(cs); keep.Open(); memoryKeepers[file] = keep; }
             conn = new SqliteConnection(cs);
@@ -292,10 +294,19 @@ namespace SqlServerStandIn
             {
                 RunBatch(sql, sc);
             }
-            catch (TsqlError e) { error = true; SendError(e, sc.ProcName); }
+            catch (Exception e) { error = true; SendError(AsError(e), sc.ProcName); }
             finally { DropTableVars(sc); }
             Out.Done(0xFD, error ? TdsWriter.DoneError : (ushort)0, 0, 0);
         }
+
+        /// <summary>Any other failure still reaches the client as an error message, not as a dropped connection.</summary>
+        public static TsqlError AsError(Exception e) => e switch
+        {
+            TsqlError t => t,
+            SqliteException q => Map(q),
+            FormatException or InvalidCastException or OverflowException => new TsqlError(245, "Conversion failed: " + e.Message),
+            _ => new TsqlError(50000, "The stand-in failed: " + e.GetType().Name + ": " + e.Message)
+        };
 
         static readonly bool trace = Environment.GetEnvironmentVariable("STANDIN_TRACE") == "1";
 

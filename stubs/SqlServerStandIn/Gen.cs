@@ -257,7 +257,7 @@ namespace SqlServerStandIn
 
         static string DatePart(ScalarExpression e)
         {
-            string p = e is ColumnReferenceExpression c ? c.MultiPartIdentifier.Identifiers.Last().Value : e is StringLiteral s ? s.Value : "day";
+            string p = e is ColumnReferenceExpression c ? c.MultiPartIdentifier.Identifiers.Last().Value : e is Literal l ? l.Value : "day";
             return Lit(p.ToLowerInvariant());
         }
 

@@ -145,7 +145,7 @@ namespace SqlServerStandIn
             bool error = false; int status = 0;
             InProc = true;
             try { status = CallProc(name, args); }
-            catch (TsqlError e) { error = true; SendError(e, BaseName(name)); }
+            catch (Exception e) { error = true; SendError(AsError(e), BaseName(name)); }
             finally { InProc = false; }
             if (!error)
             {
@@ -326,7 +326,7 @@ namespace SqlServerStandIn
                     else break; // DONE
                 }
             }
-            catch (TsqlError e) { error = true; SendError(e, null); }
+            catch (Exception e) { error = true; SendError(AsError(e), null); }
             Out.Done(0xFD, (ushort)((error ? TdsWriter.DoneError : 0) | TdsWriter.DoneCount), 0, n);
         }
     }
