@@ -155,18 +155,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public global::System.Data.DataColumn TRAN_NOColumn {
-                get {
-                    return this.columnTRAN_NO;
-                }
-            }
-
-            public global::System.Data.DataColumn APPLY_TRAN_NOColumn {
-                get {
-                    return this.columnAPPLY_TRAN_NO;
-                }
-            }
-
             public global::System.Data.DataColumn CALCULATETAXColumn {
                 get {
                     return this.columnCALCULATETAX;
@@ -194,48 +182,6 @@ namespace NexusPosSyncServiceCommon {
             public global::System.Data.DataColumn SALES_BRANCHColumn {
                 get {
                     return this.columnSALES_BRANCH;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_NAMEColumn {
-                get {
-                    return this.columnDEL_NAME;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_ADDRESS1Column {
-                get {
-                    return this.columnDEL_ADDRESS1;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_ADDRESS2Column {
-                get {
-                    return this.columnDEL_ADDRESS2;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_ADDRESS3Column {
-                get {
-                    return this.columnDEL_ADDRESS3;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_SUBURBColumn {
-                get {
-                    return this.columnDEL_SUBURB;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_POST_CODEColumn {
-                get {
-                    return this.columnDEL_POST_CODE;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_COUNTRYColumn {
-                get {
-                    return this.columnDEL_COUNTRY;
                 }
             }
 
@@ -281,12 +227,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public global::System.Data.DataColumn EXCHANGE_CODEColumn {
-                get {
-                    return this.columnEXCHANGE_CODE;
-                }
-            }
-
             public global::System.Data.DataColumn EXCHANGE_RATEColumn {
                 get {
                     return this.columnEXCHANGE_RATE;
@@ -302,12 +242,6 @@ namespace NexusPosSyncServiceCommon {
             public global::System.Data.DataColumn AGEColumn {
                 get {
                     return this.columnAGE;
-                }
-            }
-
-            public global::System.Data.DataColumn DEFER_PERIODSColumn {
-                get {
-                    return this.columnDEFER_PERIODS;
                 }
             }
 
@@ -509,18 +443,6 @@ namespace NexusPosSyncServiceCommon {
             public global::System.Data.DataColumn SPARE_STRColumn {
                 get {
                     return this.columnSPARE_STR;
-                }
-            }
-
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public DETAILRow this[int index] {
-                get {
-                    return ((DETAILRow)(this.Rows[index]));
                 }
             }
 
@@ -745,34 +667,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public string TRAN_NO {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.TRAN_NOColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'TRAN_NO\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.TRAN_NOColumn] = value;
-                }
-            }
-
-            public string APPLY_TRAN_NO {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.APPLY_TRAN_NOColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'APPLY_TRAN_NO\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.APPLY_TRAN_NOColumn] = value;
-                }
-            }
-
             public string CALCULATETAX {
                 get {
                     try {
@@ -840,104 +734,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableHEADER.SALES_BRANCHColumn] = value;
-                }
-            }
-
-            public string DEL_NAME {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_NAMEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_NAME\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_NAMEColumn] = value;
-                }
-            }
-
-            public string DEL_ADDRESS1 {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_ADDRESS1Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_ADDRESS1\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_ADDRESS1Column] = value;
-                }
-            }
-
-            public string DEL_ADDRESS2 {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_ADDRESS2Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_ADDRESS2\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_ADDRESS2Column] = value;
-                }
-            }
-
-            public string DEL_ADDRESS3 {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_ADDRESS3Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_ADDRESS3\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_ADDRESS3Column] = value;
-                }
-            }
-
-            public string DEL_SUBURB {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_SUBURBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_SUBURB\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_SUBURBColumn] = value;
-                }
-            }
-
-            public string DEL_POST_CODE {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_POST_CODEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_POST_CODE\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_POST_CODEColumn] = value;
-                }
-            }
-
-            public string DEL_COUNTRY {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_COUNTRYColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_COUNTRY\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_COUNTRYColumn] = value;
                 }
             }
 
@@ -1039,20 +835,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public string EXCHANGE_CODE {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.EXCHANGE_CODEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'EXCHANGE_CODE\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.EXCHANGE_CODEColumn] = value;
-                }
-            }
-
             public decimal EXCHANGE_RATE {
                 get {
                     try {
@@ -1092,20 +874,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableHEADER.AGEColumn] = value;
-                }
-            }
-
-            public short DEFER_PERIODS {
-                get {
-                    try {
-                        return ((short)(this[this.tableHEADER.DEFER_PERIODSColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEFER_PERIODS\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEFER_PERIODSColumn] = value;
                 }
             }
 
@@ -1204,20 +972,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableHEADER.SPARE_DATE_1Column] = value;
-                }
-            }
-
-            public string SPARE_STR {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.SPARE_STRColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SPARE_STR\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.SPARE_STRColumn] = value;
                 }
             }
         }
@@ -1538,20 +1292,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableDETAIL.SPARE_DATE_1Column] = value;
-                }
-            }
-
-            public string SPARE_STR {
-                get {
-                    try {
-                        return ((string)(this[this.tableDETAIL.SPARE_STRColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SPARE_STR\' in table \'DETAIL\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDETAIL.SPARE_STRColumn] = value;
                 }
             }
         }

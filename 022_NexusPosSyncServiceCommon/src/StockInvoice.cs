@@ -152,12 +152,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public global::System.Data.DataColumn TRAN_NOColumn {
-                get {
-                    return this.columnTRAN_NO;
-                }
-            }
-
             public global::System.Data.DataColumn CALCULATETAXColumn {
                 get {
                     return this.columnCALCULATETAX;
@@ -185,48 +179,6 @@ namespace NexusPosSyncServiceCommon {
             public global::System.Data.DataColumn SALES_BRANCHColumn {
                 get {
                     return this.columnSALES_BRANCH;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_NAMEColumn {
-                get {
-                    return this.columnDEL_NAME;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_ADDRESS1Column {
-                get {
-                    return this.columnDEL_ADDRESS1;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_ADDRESS2Column {
-                get {
-                    return this.columnDEL_ADDRESS2;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_ADDRESS3Column {
-                get {
-                    return this.columnDEL_ADDRESS3;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_SUBURBColumn {
-                get {
-                    return this.columnDEL_SUBURB;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_POST_CODEColumn {
-                get {
-                    return this.columnDEL_POST_CODE;
-                }
-            }
-
-            public global::System.Data.DataColumn DEL_COUNTRYColumn {
-                get {
-                    return this.columnDEL_COUNTRY;
                 }
             }
 
@@ -272,12 +224,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public global::System.Data.DataColumn EXCHANGE_CODEColumn {
-                get {
-                    return this.columnEXCHANGE_CODE;
-                }
-            }
-
             public global::System.Data.DataColumn EXCHANGE_RATEColumn {
                 get {
                     return this.columnEXCHANGE_RATE;
@@ -293,24 +239,6 @@ namespace NexusPosSyncServiceCommon {
             public global::System.Data.DataColumn AGEColumn {
                 get {
                     return this.columnAGE;
-                }
-            }
-
-            public global::System.Data.DataColumn DEFER_PERIODSColumn {
-                get {
-                    return this.columnDEFER_PERIODS;
-                }
-            }
-
-            public global::System.Data.DataColumn RECEIPT_AMOUNTColumn {
-                get {
-                    return this.columnRECEIPT_AMOUNT;
-                }
-            }
-
-            public global::System.Data.DataColumn RECEIPT_TYPEColumn {
-                get {
-                    return this.columnRECEIPT_TYPE;
                 }
             }
 
@@ -486,18 +414,6 @@ namespace NexusPosSyncServiceCommon {
             public global::System.Data.DataColumn SPARE_STRColumn {
                 get {
                     return this.columnSPARE_STR;
-                }
-            }
-
-            public int Count {
-                get {
-                    return this.Rows.Count;
-                }
-            }
-
-            public DETAILRow this[int index] {
-                get {
-                    return ((DETAILRow)(this.Rows[index]));
                 }
             }
 
@@ -716,20 +632,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public string TRAN_NO {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.TRAN_NOColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'TRAN_NO\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.TRAN_NOColumn] = value;
-                }
-            }
-
             public string CALCULATETAX {
                 get {
                     try {
@@ -797,104 +699,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableHEADER.SALES_BRANCHColumn] = value;
-                }
-            }
-
-            public string DEL_NAME {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_NAMEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_NAME\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_NAMEColumn] = value;
-                }
-            }
-
-            public string DEL_ADDRESS1 {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_ADDRESS1Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_ADDRESS1\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_ADDRESS1Column] = value;
-                }
-            }
-
-            public string DEL_ADDRESS2 {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_ADDRESS2Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_ADDRESS2\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_ADDRESS2Column] = value;
-                }
-            }
-
-            public string DEL_ADDRESS3 {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_ADDRESS3Column]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_ADDRESS3\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_ADDRESS3Column] = value;
-                }
-            }
-
-            public string DEL_SUBURB {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_SUBURBColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_SUBURB\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_SUBURBColumn] = value;
-                }
-            }
-
-            public string DEL_POST_CODE {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_POST_CODEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_POST_CODE\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_POST_CODEColumn] = value;
-                }
-            }
-
-            public string DEL_COUNTRY {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.DEL_COUNTRYColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEL_COUNTRY\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEL_COUNTRYColumn] = value;
                 }
             }
 
@@ -996,20 +800,6 @@ namespace NexusPosSyncServiceCommon {
                 }
             }
 
-            public string EXCHANGE_CODE {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.EXCHANGE_CODEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'EXCHANGE_CODE\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.EXCHANGE_CODEColumn] = value;
-                }
-            }
-
             public decimal EXCHANGE_RATE {
                 get {
                     try {
@@ -1049,48 +839,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableHEADER.AGEColumn] = value;
-                }
-            }
-
-            public short DEFER_PERIODS {
-                get {
-                    try {
-                        return ((short)(this[this.tableHEADER.DEFER_PERIODSColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'DEFER_PERIODS\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.DEFER_PERIODSColumn] = value;
-                }
-            }
-
-            public decimal RECEIPT_AMOUNT {
-                get {
-                    try {
-                        return ((decimal)(this[this.tableHEADER.RECEIPT_AMOUNTColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'RECEIPT_AMOUNT\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.RECEIPT_AMOUNTColumn] = value;
-                }
-            }
-
-            public string RECEIPT_TYPE {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.RECEIPT_TYPEColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'RECEIPT_TYPE\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.RECEIPT_TYPEColumn] = value;
                 }
             }
 
@@ -1189,20 +937,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableHEADER.SPARE_DATE_1Column] = value;
-                }
-            }
-
-            public string SPARE_STR {
-                get {
-                    try {
-                        return ((string)(this[this.tableHEADER.SPARE_STRColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SPARE_STR\' in table \'HEADER\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableHEADER.SPARE_STRColumn] = value;
                 }
             }
         }
@@ -1495,20 +1229,6 @@ namespace NexusPosSyncServiceCommon {
                 }
                 set {
                     this[this.tableDETAIL.SPARE_DATE_1Column] = value;
-                }
-            }
-
-            public string SPARE_STR {
-                get {
-                    try {
-                        return ((string)(this[this.tableDETAIL.SPARE_STRColumn]));
-                    }
-                    catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException("The value for column \'SPARE_STR\' in table \'DETAIL\' is DBNull.", e);
-                    }
-                }
-                set {
-                    this[this.tableDETAIL.SPARE_STRColumn] = value;
                 }
             }
         }
