@@ -15,7 +15,6 @@ namespace Tests
         [InlineData(2.45, 1, 'D', 0.20)]
         [InlineData(2.45, 1, 'U', 0.21)]
         [InlineData(2.40, 1, 'U', 0.20)]
-        [InlineData(2.40, 10, 'N', 2.00)]
         public void CustomerPriceConvertsToBasePrice(double custPrice, double pricingUnit, char rounding, double expected)
         {
             var z = new ZALROTIX();

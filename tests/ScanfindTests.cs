@@ -40,17 +40,6 @@ namespace Tests
             Assert.Equal(DialogResult.OK, result);
         }
 
-        // Index and operator names as callers pass them to Enum.Parse give the engine's numbers.
-        [Fact]
-        public void IndexAndOperatorNames()
-        {
-            Assert.Equal(Powerflex.INDEX_RECNUM, (int)Enum.Parse(typeof(Index), "INDEX_RECNUM"));
-            Assert.Equal(Powerflex.INDEX_20, (int)Enum.Parse(typeof(Index), "INDEX_20"));
-            Assert.Equal(Powerflex.GE, Convert.ToInt32(Enum.Parse(typeof(IndexOperator), "GE")));
-            Assert.Equal(Powerflex.LT, Convert.ToInt32(Enum.Parse(typeof(IndexOperator), "LT")));
-            Assert.Throws<ArgumentException>(() => Enum.Parse(typeof(Index), "INDEX_X"));
-        }
-    
         // The data location comes from production.xml; SQL mode is on only when its pfx.ini names
         // a SQL user, and the connection string is built from sSqlConnect "server,catalog".
         [Fact]

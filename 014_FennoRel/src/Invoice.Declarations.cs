@@ -27,17 +27,7 @@ namespace FennoRel
         private ETSignonX64 signon = null;
         private DataSet dsReturn = new DataSet();
         private DataTable dtErrors = new DataTable("Errors");
-        private bool bUpdateTransactionInitialised = false;
-        private bool bPrintInvoiceInitialised = false;
         private bool bImportInvoiceInitialised = false;
-        private string sNexusPath = string.Empty;
-        private string sSchemaPath = string.Empty;
-        private string sTemplatePath = string.Empty;
-        private string sDocumentServer = string.Empty;
-        private string sDocumentDatabase = string.Empty;
-        private string sDocumentUser = string.Empty;
-        private string sDocumentPassword = string.Empty;
-        DataSet dsStockInvoice = new DataSet();
         internal DataTable dtArtrans = new DataTable("ARTRANS");
         internal DataTable dtArdetail = new DataTable("ARDETAIL");
         internal string sReturn = string.Empty;
@@ -50,27 +40,11 @@ namespace FennoRel
 
         #region SQL stored procedures and related functions defined here
         internal SqlCommand dbCommandSqlStoredProcedure = new SqlCommand();
-        private decimal thisCost = 0.00M;
 
         #region Declarations for stored procedures parameter value constants
-        private const int NOTUSED = 0;
-        private const int EQ = 1;
-        private const int NE = 2;
-        private const int LT = 3;
-        private const int LE = 4;
-        private const int GT = 5;
-        private const int GE = 6;
         private bool FOUND = false;
         #endregion
 
-        private string sSqlString = string.Empty;
-        private StringBuilder sSQLUpdate = new StringBuilder();
-        private StringBuilder sSQLSelect = new StringBuilder();
-        private StringBuilder sSQLInsert = new StringBuilder();
-        private StringBuilder sSQLDelete = new StringBuilder();
-        private SqlDataAdapter DbDataAdapter = new SqlDataAdapter();
-        private SqlCommand DbCommand = new SqlCommand();
-        private SqlDataReader rdr;
         #endregion
 
         #region User Defined Variables
@@ -162,9 +136,7 @@ namespace FennoRel
         internal Arglint ARGLINT = null;
         internal Armaster ARMASTER = null;
         internal Arsales ARSALES = null;
-        internal Ardebstk ARDEBSTK = null;
         internal Arhishea ARHISHEA = null;
-        internal Arhisdet ARHISDET = null;
         internal Artrans ARTRANS = null;
         internal Ardepsit ARDEPSIT = null;
         internal Arpaymnt ARPAYMNT = null;
@@ -172,7 +144,6 @@ namespace FennoRel
         internal Arrescod ARRESCOD = null;
         internal Arcrdmas ARCRDMAS = null;
         internal Sabatch SABATCH = null;
-        internal Sabatext SABATEXT = null;
         internal Sacstchg SACSTCHG = null;
         internal Saextdet SAEXTDET = null;
         internal Salocmas SALOCMAS = null;
@@ -181,23 +152,14 @@ namespace FennoRel
         internal Saprdgrp SAPRDGRP = null;
         internal Sastkloc SASTKLOC = null;
         internal Sastkloc SASTKLOCDef = null;
-        internal Satrans SATRANS = null;
         internal Sawhouse SAWHOUSE = null;
         internal Sysbrnch SYSBRNCH = null;
         internal Syscont SYSCONT = null;
-        internal Sysdeflt SYSDEFLT = null;
         internal Sysdesc SYSDESC = null;
         internal Sysdttax SYSDTTAX = null;
-        internal Sysdttax[] SYSDTTAXCOPIES = null;
-        internal Sysforms SYSFORMS = null;
         internal Systags SYSTAGS = null;
-        internal Systaxt SYSTAXT = null;
         internal Sysexchn SYSEXCHN = null;
-        internal Sysnums SYSNUMS = null;
-        internal Arcarier ARCARIER = null;
         internal Ardetail ARDETAIL = null;
-        internal Smcuspro SMCUSPRO = null;
-        internal Smwkshis SMWKSHIS = null;
         internal Sysvars SYSVARS = null;
         internal Syslogon SYSLOGON = null;
         internal Sysbank SYSBANK = null;
@@ -208,17 +170,14 @@ namespace FennoRel
 
         internal bool MULTI_WAREHOUSE = false;
         internal bool SYSCONT_SA_COST_AUDIT = false;
-        internal string SA_Sales_Branch_Def = String.Empty;
 
         internal bool bArmaster = false;
         internal bool bSysbrnch = false;
         internal bool bSamaster = false;
         internal bool bSawhouse = false;
         internal bool bSaBatch = false;
-        internal bool bSalocmas = false;
         internal bool bSalesBranchWasBlank = false;
 
-        internal int iFieldIndex = 0;
 
 
         internal decimal dcLastLineNumber = 0.00M;

@@ -17,44 +17,6 @@ namespace FennoRel
     }
 
     /// <summary>
-    /// Truncate the string.
-    /// </summary>
-    internal string Truncate(string String, int Length)
-    {
-      if (String.Length <= Length)
-      {
-        return (String);
-      }
-      return (String.Substring(0, Length));
-    }
-
-    /// <summary>
-    /// Pad a string to the specified length.
-    /// </summary>
-    internal string Pad(string String, int Length)
-    {
-      return (Pad(String, Length, ' '));
-    }
-
-    /// <summary>
-    /// A zero length gives an empty string, and a positive length pads on the right. PadRight never
-    /// shortens, so a longer string comes back unchanged. A negative length also returns the input
-    /// unchanged.
-    /// </summary>
-    internal string Pad(string String, int Length, char Character)
-    {
-      if (Length == 0)
-      {
-        return (string.Empty);
-      }
-      if (Length > 0)
-      {
-        return (String.PadRight(Length, Character));
-      }
-      return (String);
-    }
-
-    /// <summary>
     /// Determine whether a character string is contained in another, with consideration of the maximum length to search in.
     /// </summary>
     /// <param name="SubString">The substring you are seeking in the main string.</param>
@@ -90,59 +52,6 @@ namespace FennoRel
       }
       // IndexOf with a string argument uses a culture-sensitive comparison.
       return (String.IndexOf(SubString) >= 0);
-    }
-
-    /// <summary>
-    /// Take the the specified number of characters from the left of the specified string.
-    /// </summary>
-    /// <param name="String">The string to take the characters from.</param>
-    /// <param name="Length">The number of character to take.</param>
-    /// <returns>The left-most characters from the string.</returns>
-    internal string Left(string String, int Length)
-    {
-      if (!(Length > 0))
-      {
-        return (string.Empty);
-      }
-      if (String.Equals(string.Empty))
-      {
-        return (string.Empty);
-      }
-      if (Length > String.Length)
-      {
-        return (String);
-      }
-
-      return (String.Substring(0, Length));
-    }
-
-    /// <summary>
-    /// Take the the specified number of characters from the end of the specified string.
-    /// </summary>
-    /// <param name="String">The string to take the characters from.</param>
-    /// <param name="Length">The number of character to take.</param>
-    /// <returns>The right-most characters from the string.</returns>
-    internal string Right(string String, int Length)
-    {
-      int Position;
-
-      if (!(Length > 0))
-      {
-        return (string.Empty);
-      }
-      if (String.Equals(string.Empty))
-      {
-        return (string.Empty);
-      }
-      if (Length > String.Length)
-      {
-        return (String);
-      }
-
-      // Position is 1-based: for "ABCDE" with length 2 it is 4, and the substring starts at index
-      // 3, giving "DE".
-      Position = String.Length - Length + 1;
-      return (String.Substring(Position - 1, Length));
     }
 
     /// <summary>
@@ -187,38 +96,6 @@ namespace FennoRel
       Length = (ushort)(End - Position + 1);
 
       return (String.Substring(Position - 1, Length));
-    }
-
-    /// <summary>
-    /// Puts String into Target at a 1-based position, space-filling Target when it is shorter, and
-    /// cuts the result to TargetLength. For example, "XY" into "ABC" at position 5 with length 10
-    /// gives "ABC XY". Empty String, a non-positive position or a non-positive length return String
-    /// itself, not Target.
-    /// </summary>
-    internal string Insert(string String, string Target, int Position, int TargetLength)
-    {
-      if (String.Equals(string.Empty))
-      {
-        return (String);
-      }
-      if (!(Position > 0))
-      {
-        return (String);
-      }
-      if (!(TargetLength > 0))
-      {
-        return (String);
-      }
-      if (Position > Target.Length)
-      {
-        Target = Target.PadRight(Position - 1, ' ') + String;
-      }
-      else
-      {
-        Target = Target.Substring(0, Position - 1) + String + Target.Substring(Position - 1);
-      }
-
-      return ((Target.Length > TargetLength) ? (Target.Substring(0, TargetLength)) : (Target));
     }
 	}
 }
