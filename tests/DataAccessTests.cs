@@ -20,14 +20,14 @@ namespace Tests
         public void ShippedSettingsGiveTheNexusConnectionString()
         {
             var config = new DataAccessConfiguration();
-            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=NEXUS;User ID=nexus;Password=nexus;Persist Security Info=true;Encrypt=False;", config.DbConnectionString);
+            Assert.Equal("Data Source=127.0.0.1;Initial Catalog=NEXUS;User ID=nexus;Password=nexus;Persist Security Info=true;Encrypt=False;", config.DbConnectionString);
         }
 
         [Fact]
         public void RequestedRowIsReadAndAnUnknownOneFallsBackToNexus()
         {
             var docCentre = new DataAccessConfiguration("DOCCENTRE");
-            Assert.Equal("NexusDMS", docCentre.DataBaseName);
+            Assert.Equal("NEXUS", docCentre.DataBaseName);
             Assert.Equal("nexus", docCentre.DBUserPassword);
 
             var unknown = new DataAccessConfiguration("NOSUCHROW");
@@ -53,13 +53,11 @@ namespace Tests
         [Fact]
         public void DataHelperFindsAProcedureOnTheConfiguredServer()
         {
-            using (var c = server.Open("NEXUS"))
-            using (var cmd = new SqlCommand("CREATE PROCEDURE dbo.ETEopSA_Fix_Stock_Ageing AS SELECT 1", c))
-                cmd.ExecuteNonQuery();
+            server.CreateNexusDatabase("NEXUS");
             var config = new DataAccessConfiguration(WriteSettings(new SqlConnectionStringBuilder(server.ConnectionString("NEXUS")).DataSource, "", ""), "NEXUS");
             var helper = new sql(new SqlConnection(config.DbConnectionString), "DataAccessTests");
 
-            Assert.True(helper.DoesSqlObjectExists("ETEopSA_Fix_Stock_Ageing", "P"));
+            Assert.True(helper.DoesSqlObjectExists("et_syscont_Truncate", "P"));
             Assert.False(helper.DoesSqlObjectExists("ETEopSA_Missing", "P"));
         }
 

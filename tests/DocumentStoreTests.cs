@@ -15,12 +15,7 @@ namespace Tests
         [Fact]
         public void InsertingADocumentTwiceStoresTheNextRevision()
         {
-            using (var c = server.Open("doccentre"))
-            using (var cmd = new SqlCommand("CREATE TABLE SYDOCMT ([ID] UNIQUEIDENTIFIER NOT NULL PRIMARY KEY, [RECNUM] INT IDENTITY(1,1) NOT NULL, " +
-                "[NEXUSPERIOD] DECIMAL(18,0) NULL, [DEBTORCREDITOR] VARCHAR(20) NULL, [DOCUMENTTYPE] VARCHAR(50) NULL, [DOCUMENTKEY] VARCHAR(50) NULL, " +
-                "[REVISION] INT NOT NULL, [DOCUMENTNAME] VARCHAR(255) NULL, [DOCUMENTLOCATION] VARCHAR(255) NULL, [MODULE] VARCHAR(10) NULL, [XMLCONTENT] XML NULL, " +
-                "[XSDCONTENT] TEXT NULL, [FILECONTENT] VARBINARY(MAX) NULL, [NEXUSUSER] VARCHAR(50) NULL, [CHILDRECORD] INT NULL)", c))
-                cmd.ExecuteNonQuery();
+            server.CreateNexusDatabase("doccentre");
             string dataSource = new SqlConnectionStringBuilder(server.ConnectionString("doccentre")).DataSource;
             var store = new clsETDocCentreDLL(false) { pwdAlreadyDecrypted = true };
 

@@ -15,10 +15,7 @@ namespace Tests
         [Fact]
         public void AuditRowIsWrittenThroughTheEmailLogSettingsRow()
         {
-            using (var c = server.Open("emaillog"))
-            using (var cmd = new SqlCommand("CREATE TABLE SYSEMLOG ([EmailFrom] VARCHAR(255) NULL, [EmailTo] VARCHAR(MAX) NULL, [Subject] VARCHAR(255) NULL, [Body] TEXT NULL, " +
-                "[AttachmentName] VARCHAR(MAX) NULL, [ErrorMessage] VARCHAR(MAX) NULL, [NexusUser] VARCHAR(50) NULL, [WindowsUser] VARCHAR(50) NULL, [NexusProgram] VARCHAR(50) NULL)", c))
-                cmd.ExecuteNonQuery();
+            server.CreateNexusDatabase("emaillog");
 
             string shipped = AppDomain.CurrentDomain.BaseDirectory;
             string folder = Path.Combine(Path.GetTempPath(), "emaillog" + Guid.NewGuid().ToString("N"));
@@ -26,7 +23,6 @@ namespace Tests
             foreach (string file in new[] { "clsEmailLog.dll", "Tests.dll", "NexusSettings.xsd" })
                 File.Copy(Path.Combine(shipped, file), Path.Combine(folder, file));
             File.WriteAllText(Path.Combine(folder, "NexusSettings.xml"), File.ReadAllText(Path.Combine(shipped, "NexusSettings.xml"))
-                .Replace("127.0.0.1,14330", new SqlConnectionStringBuilder(server.ConnectionString("emaillog")).DataSource)
                 .Replace("<SQLDatabaseName>NEXUS</SQLDatabaseName>", "<SQLDatabaseName>emaillog</SQLDatabaseName>"));
 
             AppDomain domain = AppDomain.CreateDomain("emaillog", null, new AppDomainSetup { ApplicationBase = folder });

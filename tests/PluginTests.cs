@@ -43,9 +43,7 @@ namespace Tests
 
             // A till database (with the till software's Config table) brought to the shipped schema.
             string strDatabase = "plugin_" + nvVersion;
-            using (SqlConnection scConnection = server.Open(strDatabase))
-            using (var scCommand = new SqlCommand("CREATE TABLE Config (fldConfigKey varchar(50) NOT NULL PRIMARY KEY, fldConfigValue nvarchar(255) NULL)", scConnection))
-                scCommand.ExecuteNonQuery();
+            server.CreateTillDatabase(strDatabase);
             DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString(strDatabase));
             List<Shift> lstShifts;
             using (SqlConnection scConnection = server.Open(strDatabase))

@@ -8,30 +8,22 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The service's jobs on databases made from the scripts it ships beside the exe: PCSConfig.sql
-    /// and the till schema for the till (PCS), NexusDatabase.sql for the back office (NEXUS).
+    /// The service's jobs on databases made from the shipped scripts: PCSConfig.sql and the till schema for
+    /// the till (PCS), 029_Brarara/Database for the back office (NEXUS).
     /// </summary>
     public class ServiceJobTests : IClassFixture<SqlServerStandInFixture>
     {
         readonly SqlServerStandInFixture server;
         public ServiceJobTests(SqlServerStandInFixture f) { server = f; }
 
-        void RunScript(string strDatabase, string strScript)
-        {
-            string strFile = Path.Combine(Path.GetDirectoryName(typeof(NexusSyncDaemon).Assembly.Location), strScript);
-            using (SqlConnection scConnection = server.Open(strDatabase))
-            using (var scCommand = new SqlCommand(File.ReadAllText(strFile), scConnection))
-                scCommand.ExecuteNonQuery();
-        }
-
         // The customer job, in the daemon's steps: a back-office customer (armaster) is read and
         // added to the till's Customer table.
         [Fact]
         public void CustomerJobCopiesBackOfficeCustomerToTill()
         {
-            RunScript("jobs_pcs", "PCSConfig.sql");
+            server.CreateTillDatabase("jobs_pcs");
             DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString("jobs_pcs"));
-            RunScript("jobs_nexus", "NexusDatabase.sql");
+            server.CreateNexusDatabase("jobs_nexus");
 
             using (SqlConnection scNexus = server.Open("jobs_nexus"))
             using (var scCommand = new SqlCommand("INSERT INTO [armaster] ([CODE], [NAME], [POST_CODE], [EMAIL1], [DISCOUNT]) VALUES (@Code, @Name, @PostCode, @Email, 5)", scNexus))

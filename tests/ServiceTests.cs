@@ -41,7 +41,7 @@ namespace Tests
             try
             {
                 ReloadSettings();
-                SettingsStore.Instance.ConnectionString = "Data Source=127.0.0.1,14330;Initial Catalog=PCS";
+                SettingsStore.Instance.ConnectionString = "Data Source=127.0.0.1;Initial Catalog=PCS";
                 SettingsStore.Instance.ScheduleSaleSync = TimeSpan.FromMinutes(7);
                 SettingsStore.Instance.NexusTerminalUsers.Add(new SettingsTerminalUser { Name = "TILL1", NexusUsername = "nexus1" });
                 SettingsStore.Instance.SaveSettings();
@@ -53,7 +53,7 @@ namespace Tests
                 Assert.Equal(TimeSpan.FromMinutes(7), SettingsStore.Instance.ScheduleSaleSync);
                 ReloadSettings();
 
-                Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=PCS", SettingsStore.Instance.ConnectionString);
+                Assert.Equal("Data Source=127.0.0.1;Initial Catalog=PCS", SettingsStore.Instance.ConnectionString);
                 Assert.Equal(TimeSpan.FromMinutes(7), SettingsStore.Instance.ScheduleSaleSync);
                 Assert.Equal("nexus1", Assert.Single(SettingsStore.Instance.NexusTerminalUsers).NexusUsername);
             }

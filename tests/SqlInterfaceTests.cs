@@ -1,13 +1,83 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using Brarara;
 using Xunit;
 
 namespace Tests
 {
-    public class SqlInterfaceTests
+    public class SqlInterfaceTests : IClassFixture<SqlServerStandInFixture>
     {
+        readonly SqlServerStandInFixture server;
+        public SqlInterfaceTests(SqlServerStandInFixture f) { server = f; }
+
+        static SqlInterface OpenNexus(SqlServerStandInFixture server, string database)
+        {
+            server.CreateNexusDatabase(database);
+            string folder = Path.Combine(Path.GetTempPath(), database + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "pfx.ini"), $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{database}\r\nsSqlUserID=sa\r\nsSqlPassword=standin\r\n");
+            return new SqlInterface { sSqlPFXINIPath = folder };
+        }
+
+        // A table class on the shipped database: rows saved through et_sysvars_Insert/_Update, found on
+        // index 1 (NAME, then RECNUM), where equal names are walked in record order, and deleted.
+        [Fact]
+        public void TableClassSavesFindsWalksAndDeletesThroughTheShippedProcedures()
+        {
+            SqlInterface sql = OpenNexus(server, "tableclasses");
+            var sysvars = new Sysvars(ref sql);
+            sysvars.Open();
+            foreach (string name in new[] { "B", "A", "C", "A" })
+            {
+                sysvars.Clear();
+                sysvars.NAME = name;
+                sysvars.VALUE = name + sysvars.RECNUM;
+                sysvars.Save();
+            }
+            bool found = false;
+            sysvars.Clear();
+            sysvars.NAME = "A";
+            sysvars.Find(ref found, 1, 1);
+            Assert.Equal((true, 2), (found, sysvars.RECNUM));
+            var walk = new List<string>();
+            for (sysvars.Find(ref found, 5, 1); found; sysvars.Find(ref found, 5, 1)) walk.Add(sysvars.NAME + sysvars.RECNUM);
+            Assert.Equal(new[] { "A4", "B1", "C3" }, walk);
+
+            sysvars.Clear();
+            sysvars.NAME = "B";
+            sysvars.Find(ref found, 3, 1);
+            Assert.Equal((true, 4), (found, sysvars.RECNUM));
+            sysvars.VALUE = "changed";
+            sysvars.Save();
+            sysvars.Clear();
+            sysvars.RECNUM = 4;
+            sysvars.Find(ref found, 1, 0);
+            Assert.Equal("changed", sysvars.VALUE);
+            sysvars.Delete();
+            sysvars.Find(ref found, 1, 0);
+            Assert.False(found);
+        }
+
+        // syscont is a one-record system table (NexusTables.SystemTable): any find reads RECNUM 1.
+        [Fact]
+        public void SystemTableFindReadsItsOneRecord()
+        {
+            SqlInterface sql = OpenNexus(server, "systemtable");
+            var syscont = new Syscont(ref sql);
+            syscont.Open();
+            syscont.Clear();
+            syscont.COMPANY = "Harbour Foods";
+            syscont.Save();
+            syscont.Clear();
+            bool found = false;
+            syscont.Find(ref found, 5, 0);
+            Assert.Equal((true, 1, "Harbour Foods"), (found, syscont.RECNUM, syscont.COMPANY));
+        }
+
         // Index 2 of table 7 has two segments, on fields 3 and 6; column 1 is an overlap field
         // (type 3), which has no parameter, so the fields sit one slot lower in the row buffer.
         [Fact]

@@ -6,44 +6,55 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
 namespace Tests
 {
-    /// <summary>Starts the SQL Server stand-in (stubs/SqlServerStandIn, built through Tests.csproj) on a free loopback port.</summary>
-    public sealed class SqlServerStandInFixture : IDisposable
+    /// <summary>
+    /// The SQL Server stand-in (stubs/SqlServerStandIn, built through Tests.csproj), started once for the whole
+    /// run on 127.0.0.1:1433: pfx.ini's sSqlConnect is "server,database" with no port, so the back office's
+    /// code reaches it only there. Each test class works in databases of its own names.
+    /// </summary>
+    public sealed class SqlServerStandInFixture
     {
-        readonly Process process;
-        readonly string dataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
-        readonly int port;
+        static readonly Lazy<Process> server = new Lazy<Process>(Start);
 
-        public SqlServerStandInFixture()
+        public SqlServerStandInFixture() { _ = server.Value; }
+
+        static Process Start()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            process = Process.Start(new ProcessStartInfo("dotnet", $"\"{FindServer()}\" {port} \"{dataDir}\"") { UseShellExecute = false });
+            string dataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
+            var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{FindServer()}\" 1433 \"{dataDir}\"") { UseShellExecute = false });
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+            {
+                try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
+                try { Directory.Delete(dataDir, true); } catch (IOException) { }
+            };
             for (int i = 0; ; i++)
             {
-                try { using (var c = new TcpClient("127.0.0.1", port)) return; }
+                try { using (new TcpClient("127.0.0.1", 1433)) return process; }
                 catch (SocketException) when (i < 300) { Thread.Sleep(100); }
             }
         }
 
-        static string FindServer()
+        /// <summary>A folder of the repository (stubs/…, 029_Brarara/Database, …), found above the test's output folder.</summary>
+        public static string RepositoryPath(string relative)
         {
             for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
             {
-                var bin = new DirectoryInfo(Path.Combine(dir.FullName, "stubs", "SqlServerStandIn", "bin"));
-                if (bin.Exists)
-                    return bin.GetFiles("SqlServerStandIn.dll", SearchOption.AllDirectories).OrderByDescending(f => f.LastWriteTimeUtc).First().FullName;
+                string path = Path.Combine(dir.FullName, relative);
+                if (Directory.Exists(path) || File.Exists(path)) return path;
             }
-            throw new FileNotFoundException("stubs/SqlServerStandIn is not built");
+            throw new FileNotFoundException(relative + " not found");
         }
 
-        public string ConnectionString(string database) => $"Data Source=127.0.0.1,{port};Initial Catalog={database};User ID=sa;Password=standin;Connect Timeout=30";
+        static string FindServer() =>
+            new DirectoryInfo(RepositoryPath(Path.Combine("stubs", "SqlServerStandIn", "bin"))).GetFiles("SqlServerStandIn.dll", SearchOption.AllDirectories)
+                .OrderByDescending(f => f.LastWriteTimeUtc).First().FullName;
+
+        public string ConnectionString(string database) => $"Data Source=127.0.0.1;Initial Catalog={database};User ID=sa;Password=standin;Connect Timeout=30";
 
         /// <summary>An open connection to a database of its own (one SQLite file each).</summary>
         public SqlConnection Open(string database)
@@ -53,11 +64,24 @@ namespace Tests
             return c;
         }
 
-        public void Dispose()
+        /// <summary>Runs script files as the README's loader does: batch by batch, split at GO lines.</summary>
+        public void RunScripts(string database, params string[] files)
         {
-            try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
-            try { Directory.Delete(dataDir, true); } catch (IOException) { }
+            using (var c = Open(database))
+                foreach (string file in files)
+                    foreach (string batch in Regex.Split(File.ReadAllText(file), @"^\s*GO\s*$", RegexOptions.Multiline))
+                        if (batch.Trim() != "")
+                            using (var cmd = new SqlCommand(batch, c)) cmd.ExecuteNonQuery();
         }
+
+        /// <summary>A new back-office database made from 029_Brarara/Database (NexusTables.sql first).</summary>
+        public void CreateNexusDatabase(string database) =>
+            RunScripts(database, Directory.GetFiles(RepositoryPath(Path.Combine("029_Brarara", "Database")), "*.sql")
+                .OrderBy(f => Path.GetFileName(f) != "NexusTables.sql").ThenBy(f => f, StringComparer.Ordinal).ToArray());
+
+        /// <summary>A new till database: the till software's Config table (PCSConfig.sql, shipped beside the service).</summary>
+        public void CreateTillDatabase(string database) =>
+            RunScripts(database, RepositoryPath(Path.Combine("021_NexusPosSyncService", "PCSConfig.sql")));
     }
 
     public class SqlServerStandInTests : IClassFixture<SqlServerStandInFixture>
@@ -161,8 +185,9 @@ END");
         [Fact]
         public void TillDatabaseUpgradeAddsTheMissingTablesAndColumnsAndStampsTheVersion()
         {
+            server.CreateTillDatabase("till");
             using (var c = server.Open("till"))
-                Scalar(c, "CREATE TABLE Config (fldConfigKey varchar(50) NOT NULL PRIMARY KEY, fldConfigValue nvarchar(255) NULL); CREATE TABLE Grade (fldGradeCode varchar(20) NOT NULL PRIMARY KEY)");
+                Scalar(c, "CREATE TABLE Grade (fldGradeCode varchar(20) NOT NULL PRIMARY KEY)");
 
             NexusPosSyncService.DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString("till"));
 

@@ -1,81 +1,28 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
-using System.Threading;
 using TalvaLia;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// A Nexus database on the SQL Server stand-in whose NexusTables names every table the
-    /// transfer data layer opens, and a folder whose pfx.ini points at it. pfx.ini's sSqlConnect
-    /// is "server,catalog", which leaves no room for a port, so the stand-in listens on 1433.
+    /// A back-office database made from the shipped scripts on the SQL Server stand-in (port 1433), and a
+    /// folder whose pfx.ini points at it.
     /// </summary>
-    public sealed class TransferDatabaseFixture : IDisposable
+    public sealed class TransferDatabaseFixture
     {
-        const string Tables = "apdissec apglint apmaster aptrans ardetail ardissec arglint arhisdet arhishea armaster " +
-            "arsales artrans jcdetail jcdissec jcheader jcjobch saaltsup sabatch sacstchg sadepend saextdet safrtmtr " +
-            "salocmas samaster saprdgrp sastkloc satrans sawatdet sawathea sawhouse sobakord sodetail soheader " +
-            "sysbrnch syscont sysdeflt sysdesc sysdttax sysexdes sysforms sysistax systaxt systrate sysvars";
-
-        readonly Process process;
-        readonly string dataDir = Path.Combine(Path.GetTempPath(), "transfers-" + Guid.NewGuid().ToString("N"));
         readonly string database = "transfers" + Guid.NewGuid().ToString("N");
-        public readonly string NexusDir;
+        public readonly string NexusDir = Path.Combine(Path.GetTempPath(), "transfers-" + Guid.NewGuid().ToString("N"));
 
         public TransferDatabaseFixture()
         {
-            string server = Directory.GetFiles(FindStandInBin(), "SqlServerStandIn.dll", SearchOption.AllDirectories)
-                .OrderByDescending(File.GetLastWriteTimeUtc).First();
-            process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" 1433 \"{dataDir}\"") { UseShellExecute = false });
-            for (int i = 0; ; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", 1433)) break; }
-                catch (SocketException) when (i < 300) { Thread.Sleep(100); }
-            }
-            using (var c = new SqlConnection($"Data Source=127.0.0.1;Initial Catalog={database};User ID=sa;Password=standin"))
-            using (var cmd = c.CreateCommand())
-            {
-                c.Open();
-                cmd.CommandText = "CREATE TABLE NexusTables (TableNumber INT, TableName VARCHAR(20), MemoryRecordLength INT, " +
-                    "SystemTable INT, NumberOfColumns INT, NumberOfOverlapColumns INT)";
-                cmd.ExecuteNonQuery();
-                cmd.CommandText = "INSERT INTO NexusTables VALUES (@Number, @Name, 0, 0, 0, 0)";
-                var number = cmd.Parameters.Add("@Number", SqlDbType.Int);
-                var name = cmd.Parameters.Add("@Name", SqlDbType.VarChar, 20);
-                int n = 0;
-                foreach (string table in Tables.Split(' '))
-                {
-                    number.Value = ++n;
-                    name.Value = table;
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            NexusDir = Path.Combine(dataDir, "nexus");
+            new SqlServerStandInFixture().CreateNexusDatabase(database);
             Directory.CreateDirectory(NexusDir);
             File.WriteAllText(Path.Combine(NexusDir, "pfx.ini"),
                 $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{database}\r\nsSqlUserID=sa\r\nsSqlPassword=standin\r\n");
-        }
-
-        static string FindStandInBin()
-        {
-            for (var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
-            {
-                string bin = Path.Combine(dir.FullName, "stubs", "SqlServerStandIn", "bin");
-                if (Directory.Exists(bin)) return bin;
-            }
-            throw new FileNotFoundException("stubs/SqlServerStandIn is not built");
-        }
-
-        public void Dispose()
-        {
-            try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
-            try { Directory.Delete(dataDir, true); } catch (IOException) { }
         }
     }
 

@@ -149,6 +149,30 @@ namespace SqlServerStandIn
 
         static SqlType T(string decl) => SqlType.Parse(decl);
 
+        /// <summary>T-SQL LIKE: % and _ wildcards, [set], [^set] and [a-z] classes, an optional escape character;
+        /// without case and, as SQL Server does, with trailing blanks of the value ignored.</summary>
+        static bool Like(string value, string pattern, string escape)
+        {
+            var rx = new System.Text.StringBuilder("^");
+            for (int i = 0; i < pattern.Length; i++)
+            {
+                char ch = pattern[i];
+                if (!string.IsNullOrEmpty(escape) && ch == escape[0] && i + 1 < pattern.Length) rx.Append(Regex.Escape(pattern[++i].ToString()));
+                else if (ch == '%') rx.Append(".*");
+                else if (ch == '_') rx.Append('.');
+                else if (ch == '[' && pattern.IndexOf(']', i + 1) is int end && end > i)
+                {
+                    string set = pattern.Substring(i + 1, end - i - 1);
+                    bool not = set.StartsWith("^");
+                    if (not) set = set.Substring(1);
+                    rx.Append(not ? "[^" : "[").Append(set.Replace("\\", "\\\\").Replace("[", "\\[")).Append(']');
+                    i = end;
+                }
+                else rx.Append(Regex.Escape(ch.ToString()));
+            }
+            return Regex.IsMatch(value.TrimEnd(' '), rx.Append(" *$").ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        }
+
         public static void Register(SqliteConnection c, Engine e)
         {
             c.CreateCollation("TSQLCI", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
@@ -184,6 +208,7 @@ namespace SqlServerStandIn
             c.CreateFunction<object, object>("tsql_floor", x => IsNull(x) ? null : x is long ? x : (object)(double)Math.Floor(Num(x)));
             c.CreateFunction<object, object>("tsql_ceiling", x => IsNull(x) ? null : x is long ? x : (object)(double)Math.Ceiling(Num(x)));
             c.CreateFunction<object, long>("tsql_isnumeric", x => IsNull(x) ? 0 : x is string s ? (decimal.TryParse(s.Trim(), NumberStyles.Float, Inv, out _) ? 1 : 0) : 1);
+            c.CreateFunction<object, object, object, object>("tsql_like", (v, p, esc) => IsNull(v) || IsNull(p) ? null : (object)(Like(Convert.ToString(v, Inv), Convert.ToString(p, Inv), esc as string) ? 1L : 0L));
             c.CreateFunction<string, string>("tsql_objname", ObjName);
             c.CreateFunction<string, string>("tsql_typename", d => T(d)?.Name);
             c.CreateFunction<string, object>("tsql_charlen", d => T(d) is SqlType t && (t.IsString || t.IsBinary) ? (object)(long)t.Length : null);

@@ -392,7 +392,8 @@ namespace SqlServerStandIn
                         return $"({E(i.Expression)} {(i.NotDefined ? "NOT " : "")}IN ({list}))";
                     }
                 case LikePredicate l:
-                    return $"({E(l.FirstExpression)} {(l.NotDefined ? "NOT " : "")}LIKE {E(l.SecondExpression)}{(l.EscapeExpression != null ? " ESCAPE " + E(l.EscapeExpression) : "")})";
+                    // T-SQL patterns ([abc], [^a], [_]) are matched by tsql_like, not SQLite's LIKE.
+                    return $"(tsql_like({E(l.FirstExpression)}, {E(l.SecondExpression)}, {(l.EscapeExpression != null ? E(l.EscapeExpression) : "NULL")}) = {(l.NotDefined ? 0 : 1)})";
                 case ExistsPredicate ex: return $"EXISTS ({Query(ex.Subquery.QueryExpression, out _)})";
                 case BooleanTernaryExpression t:
                     return $"({E(t.FirstExpression)} {(t.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? "NOT " : "")}BETWEEN {E(t.SecondExpression)} AND {E(t.ThirdExpression)})";

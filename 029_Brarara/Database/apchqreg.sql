@@ -1,0 +1,171 @@
+-- apchqreg: table class Brarara.Apchqreg (029_Brarara/src/Apchqreg.cs).
+CREATE TABLE dbo.apchqreg (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CHEQUE_NO] varchar(20) NOT NULL DEFAULT '',
+    [BANK_ACCOUNT] varchar(5) NOT NULL DEFAULT '',
+    [CARD_CODE] varchar(5) NOT NULL DEFAULT '',
+    [PAYMENT_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [CREDITOR] varchar(10) NOT NULL DEFAULT '',
+    [AMOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [DATE_REMITTED] datetime NOT NULL DEFAULT '1900-01-01',
+    [PRESENTED] varchar(1) NOT NULL DEFAULT '',
+    [DATE_PRESENTED] datetime NOT NULL DEFAULT '1900-01-01',
+    [PERIOD_CREATED] decimal(19,6) NOT NULL DEFAULT 0,
+    [YEAR_CREATED] decimal(19,6) NOT NULL DEFAULT 0,
+    [NAME] varchar(35) NOT NULL DEFAULT '',
+    [SOURCE] varchar(1) NOT NULL DEFAULT '',
+    [INC_OR_EXP] varchar(1) NOT NULL DEFAULT '',
+    [EFT_SUMMARY] varchar(1) NOT NULL DEFAULT '',
+    [TRAN_NO] varchar(20) NOT NULL DEFAULT '',
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [BATCH_NO] decimal(19,6) NOT NULL DEFAULT 0,
+    [STATEMENT_REF] varchar(5) NOT NULL DEFAULT '',
+    [INCORRECT_AMT] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECONCILED] varchar(1) NOT NULL DEFAULT '',
+    [PRESENTED_AMT] decimal(19,6) NOT NULL DEFAULT 0,
+    [ORIG_DATE] datetime NOT NULL DEFAULT '1900-01-01',
+    [ORIG_PRESENTED] varchar(1) NOT NULL DEFAULT '',
+    [ORIG_AMOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [ADJUST_DISSEC] varchar(10) NOT NULL DEFAULT '',
+    [ADJUST_AMOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [OPERATOR] varchar(10) NOT NULL DEFAULT '',
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(67) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (2, 'apchqreg', 299, 0, 31, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(2, 'RECNUM', 0, 1, 0, 4, 4),
+(2, 'CHEQUE_NO', 1, 0, 4, 20, 20),
+(2, 'BANK_ACCOUNT', 2, 0, 24, 5, 5),
+(2, 'CARD_CODE', 3, 0, 29, 5, 5),
+(2, 'PAYMENT_TYPE', 4, 0, 34, 1, 1),
+(2, 'CREDITOR', 5, 0, 35, 10, 10),
+(2, 'AMOUNT', 6, 1, 45, 8, 8),
+(2, 'DATE_REMITTED', 7, 2, 53, 8, 8),
+(2, 'PRESENTED', 8, 0, 61, 1, 1),
+(2, 'DATE_PRESENTED', 9, 2, 62, 8, 8),
+(2, 'PERIOD_CREATED', 10, 1, 70, 8, 8),
+(2, 'YEAR_CREATED', 11, 1, 78, 8, 8),
+(2, 'NAME', 12, 0, 86, 35, 35),
+(2, 'SOURCE', 13, 0, 121, 1, 1),
+(2, 'INC_OR_EXP', 14, 0, 122, 1, 1),
+(2, 'EFT_SUMMARY', 15, 0, 123, 1, 1),
+(2, 'TRAN_NO', 16, 0, 124, 20, 20),
+(2, 'BRANCH', 17, 0, 144, 5, 5),
+(2, 'BATCH_NO', 18, 1, 149, 8, 8),
+(2, 'STATEMENT_REF', 19, 0, 157, 5, 5),
+(2, 'INCORRECT_AMT', 20, 1, 162, 8, 8),
+(2, 'RECONCILED', 21, 0, 170, 1, 1),
+(2, 'PRESENTED_AMT', 22, 1, 171, 8, 8),
+(2, 'ORIG_DATE', 23, 2, 179, 8, 8),
+(2, 'ORIG_PRESENTED', 24, 0, 187, 1, 1),
+(2, 'ORIG_AMOUNT', 25, 1, 188, 8, 8),
+(2, 'ADJUST_DISSEC', 26, 0, 196, 10, 10),
+(2, 'ADJUST_AMOUNT', 27, 1, 206, 8, 8),
+(2, 'OPERATOR', 28, 0, 214, 10, 10),
+(2, 'EDIT_STATUS', 29, 1, 224, 8, 8),
+(2, 'SPARE_STR', 30, 0, 232, 67, 67)
+GO
+CREATE PROCEDURE dbo.et_apchqregSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.apchqreg WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_apchqregSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.apchqreg WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_apchqregSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.apchqreg WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_apchqregSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.apchqreg WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_apchqregSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.apchqreg WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_apchqregSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.apchqreg WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_apchqregRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.apchqreg WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_apchqreg_Insert
+    @CHEQUE_NO varchar(20),
+    @BANK_ACCOUNT varchar(5),
+    @CARD_CODE varchar(5),
+    @PAYMENT_TYPE varchar(1),
+    @CREDITOR varchar(10),
+    @AMOUNT decimal(19,6),
+    @DATE_REMITTED datetime,
+    @PRESENTED varchar(1),
+    @DATE_PRESENTED datetime,
+    @PERIOD_CREATED decimal(19,6),
+    @YEAR_CREATED decimal(19,6),
+    @NAME varchar(35),
+    @SOURCE varchar(1),
+    @INC_OR_EXP varchar(1),
+    @EFT_SUMMARY varchar(1),
+    @TRAN_NO varchar(20),
+    @BRANCH varchar(5),
+    @BATCH_NO decimal(19,6),
+    @STATEMENT_REF varchar(5),
+    @INCORRECT_AMT decimal(19,6),
+    @RECONCILED varchar(1),
+    @PRESENTED_AMT decimal(19,6),
+    @ORIG_DATE datetime,
+    @ORIG_PRESENTED varchar(1),
+    @ORIG_AMOUNT decimal(19,6),
+    @ADJUST_DISSEC varchar(10),
+    @ADJUST_AMOUNT decimal(19,6),
+    @OPERATOR varchar(10),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(67)
+AS
+INSERT INTO dbo.apchqreg ([CHEQUE_NO], [BANK_ACCOUNT], [CARD_CODE], [PAYMENT_TYPE], [CREDITOR], [AMOUNT], [DATE_REMITTED], [PRESENTED], [DATE_PRESENTED], [PERIOD_CREATED], [YEAR_CREATED], [NAME], [SOURCE], [INC_OR_EXP], [EFT_SUMMARY], [TRAN_NO], [BRANCH], [BATCH_NO], [STATEMENT_REF], [INCORRECT_AMT], [RECONCILED], [PRESENTED_AMT], [ORIG_DATE], [ORIG_PRESENTED], [ORIG_AMOUNT], [ADJUST_DISSEC], [ADJUST_AMOUNT], [OPERATOR], [EDIT_STATUS], [SPARE_STR])
+VALUES (@CHEQUE_NO, @BANK_ACCOUNT, @CARD_CODE, @PAYMENT_TYPE, @CREDITOR, @AMOUNT, @DATE_REMITTED, @PRESENTED, @DATE_PRESENTED, @PERIOD_CREATED, @YEAR_CREATED, @NAME, @SOURCE, @INC_OR_EXP, @EFT_SUMMARY, @TRAN_NO, @BRANCH, @BATCH_NO, @STATEMENT_REF, @INCORRECT_AMT, @RECONCILED, @PRESENTED_AMT, @ORIG_DATE, @ORIG_PRESENTED, @ORIG_AMOUNT, @ADJUST_DISSEC, @ADJUST_AMOUNT, @OPERATOR, @EDIT_STATUS, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_apchqreg_Update
+    @RECNUM int,
+    @CHEQUE_NO varchar(20),
+    @BANK_ACCOUNT varchar(5),
+    @CARD_CODE varchar(5),
+    @PAYMENT_TYPE varchar(1),
+    @CREDITOR varchar(10),
+    @AMOUNT decimal(19,6),
+    @DATE_REMITTED datetime,
+    @PRESENTED varchar(1),
+    @DATE_PRESENTED datetime,
+    @PERIOD_CREATED decimal(19,6),
+    @YEAR_CREATED decimal(19,6),
+    @NAME varchar(35),
+    @SOURCE varchar(1),
+    @INC_OR_EXP varchar(1),
+    @EFT_SUMMARY varchar(1),
+    @TRAN_NO varchar(20),
+    @BRANCH varchar(5),
+    @BATCH_NO decimal(19,6),
+    @STATEMENT_REF varchar(5),
+    @INCORRECT_AMT decimal(19,6),
+    @RECONCILED varchar(1),
+    @PRESENTED_AMT decimal(19,6),
+    @ORIG_DATE datetime,
+    @ORIG_PRESENTED varchar(1),
+    @ORIG_AMOUNT decimal(19,6),
+    @ADJUST_DISSEC varchar(10),
+    @ADJUST_AMOUNT decimal(19,6),
+    @OPERATOR varchar(10),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(67)
+AS
+UPDATE dbo.apchqreg SET [CHEQUE_NO] = @CHEQUE_NO, [BANK_ACCOUNT] = @BANK_ACCOUNT, [CARD_CODE] = @CARD_CODE, [PAYMENT_TYPE] = @PAYMENT_TYPE, [CREDITOR] = @CREDITOR, [AMOUNT] = @AMOUNT, [DATE_REMITTED] = @DATE_REMITTED, [PRESENTED] = @PRESENTED, [DATE_PRESENTED] = @DATE_PRESENTED, [PERIOD_CREATED] = @PERIOD_CREATED, [YEAR_CREATED] = @YEAR_CREATED, [NAME] = @NAME, [SOURCE] = @SOURCE, [INC_OR_EXP] = @INC_OR_EXP, [EFT_SUMMARY] = @EFT_SUMMARY, [TRAN_NO] = @TRAN_NO, [BRANCH] = @BRANCH, [BATCH_NO] = @BATCH_NO, [STATEMENT_REF] = @STATEMENT_REF, [INCORRECT_AMT] = @INCORRECT_AMT, [RECONCILED] = @RECONCILED, [PRESENTED_AMT] = @PRESENTED_AMT, [ORIG_DATE] = @ORIG_DATE, [ORIG_PRESENTED] = @ORIG_PRESENTED, [ORIG_AMOUNT] = @ORIG_AMOUNT, [ADJUST_DISSEC] = @ADJUST_DISSEC, [ADJUST_AMOUNT] = @ADJUST_AMOUNT, [OPERATOR] = @OPERATOR, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_apchqreg_Delete @RECNUM int AS
+DELETE FROM dbo.apchqreg WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_apchqreg_Truncate AS
+DELETE FROM dbo.apchqreg
+RETURN 0
+GO

@@ -1,0 +1,131 @@
+-- arpaymnt: table class Brarara.Arpaymnt (029_Brarara/src/arpaymnt.cs).
+CREATE TABLE dbo.arpaymnt (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [DEBTOR] varchar(10) NOT NULL DEFAULT '',
+    [TRAN_NO] varchar(20) NOT NULL DEFAULT '',
+    [TYPE] varchar(2) NOT NULL DEFAULT '',
+    [DATE_PAID] datetime NOT NULL DEFAULT '1900-01-01',
+    [PERIOD_PAID] decimal(19,6) NOT NULL DEFAULT 0,
+    [YEAR_PAID] decimal(19,6) NOT NULL DEFAULT 0,
+    [REFERENCE] varchar(20) NOT NULL DEFAULT '',
+    [CROSS_REF] varchar(20) NOT NULL DEFAULT '',
+    [DESCRIPTION] varchar(30) NOT NULL DEFAULT '',
+    [INVOICE_NO] varchar(20) NOT NULL DEFAULT '',
+    [BFWD_INV_NO] varchar(20) NOT NULL DEFAULT '',
+    [SALESMAN] varchar(5) NOT NULL DEFAULT '',
+    [COMMISSION] decimal(19,6) NOT NULL DEFAULT 0,
+    [PAYMENT_TOTAL] decimal(19,6) NOT NULL DEFAULT 0,
+    [PAYMENT_RATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [INVOICE_TOTAL] decimal(19,6) NOT NULL DEFAULT 0,
+    [INVOICE_RATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(100) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (34, 'arpaymnt', 328, 0, 21, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(34, 'RECNUM', 0, 1, 0, 4, 4),
+(34, 'BRANCH', 1, 0, 4, 5, 5),
+(34, 'DEBTOR', 2, 0, 9, 10, 10),
+(34, 'TRAN_NO', 3, 0, 19, 20, 20),
+(34, 'TYPE', 4, 0, 39, 2, 2),
+(34, 'DATE_PAID', 5, 2, 41, 8, 8),
+(34, 'PERIOD_PAID', 6, 1, 49, 8, 8),
+(34, 'YEAR_PAID', 7, 1, 57, 8, 8),
+(34, 'REFERENCE', 8, 0, 65, 20, 20),
+(34, 'CROSS_REF', 9, 0, 85, 20, 20),
+(34, 'DESCRIPTION', 10, 0, 105, 30, 30),
+(34, 'INVOICE_NO', 11, 0, 135, 20, 20),
+(34, 'BFWD_INV_NO', 12, 0, 155, 20, 20),
+(34, 'SALESMAN', 13, 0, 175, 5, 5),
+(34, 'COMMISSION', 14, 1, 180, 8, 8),
+(34, 'PAYMENT_TOTAL', 15, 1, 188, 8, 8),
+(34, 'PAYMENT_RATE', 16, 1, 196, 8, 8),
+(34, 'INVOICE_TOTAL', 17, 1, 204, 8, 8),
+(34, 'INVOICE_RATE', 18, 1, 212, 8, 8),
+(34, 'EDIT_STATUS', 19, 1, 220, 8, 8),
+(34, 'SPARE_STR', 20, 0, 228, 100, 100)
+GO
+CREATE PROCEDURE dbo.et_arpaymntSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arpaymnt WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arpaymntSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arpaymnt WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arpaymntSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arpaymnt WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_arpaymntSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arpaymnt WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_arpaymntSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arpaymnt WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arpaymntSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arpaymnt WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arpaymntRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.arpaymnt WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_arpaymnt_Insert
+    @BRANCH varchar(5),
+    @DEBTOR varchar(10),
+    @TRAN_NO varchar(20),
+    @TYPE varchar(2),
+    @DATE_PAID datetime,
+    @PERIOD_PAID decimal(19,6),
+    @YEAR_PAID decimal(19,6),
+    @REFERENCE varchar(20),
+    @CROSS_REF varchar(20),
+    @DESCRIPTION varchar(30),
+    @INVOICE_NO varchar(20),
+    @BFWD_INV_NO varchar(20),
+    @SALESMAN varchar(5),
+    @COMMISSION decimal(19,6),
+    @PAYMENT_TOTAL decimal(19,6),
+    @PAYMENT_RATE decimal(19,6),
+    @INVOICE_TOTAL decimal(19,6),
+    @INVOICE_RATE decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+INSERT INTO dbo.arpaymnt ([BRANCH], [DEBTOR], [TRAN_NO], [TYPE], [DATE_PAID], [PERIOD_PAID], [YEAR_PAID], [REFERENCE], [CROSS_REF], [DESCRIPTION], [INVOICE_NO], [BFWD_INV_NO], [SALESMAN], [COMMISSION], [PAYMENT_TOTAL], [PAYMENT_RATE], [INVOICE_TOTAL], [INVOICE_RATE], [EDIT_STATUS], [SPARE_STR])
+VALUES (@BRANCH, @DEBTOR, @TRAN_NO, @TYPE, @DATE_PAID, @PERIOD_PAID, @YEAR_PAID, @REFERENCE, @CROSS_REF, @DESCRIPTION, @INVOICE_NO, @BFWD_INV_NO, @SALESMAN, @COMMISSION, @PAYMENT_TOTAL, @PAYMENT_RATE, @INVOICE_TOTAL, @INVOICE_RATE, @EDIT_STATUS, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_arpaymnt_Update
+    @RECNUM int,
+    @BRANCH varchar(5),
+    @DEBTOR varchar(10),
+    @TRAN_NO varchar(20),
+    @TYPE varchar(2),
+    @DATE_PAID datetime,
+    @PERIOD_PAID decimal(19,6),
+    @YEAR_PAID decimal(19,6),
+    @REFERENCE varchar(20),
+    @CROSS_REF varchar(20),
+    @DESCRIPTION varchar(30),
+    @INVOICE_NO varchar(20),
+    @BFWD_INV_NO varchar(20),
+    @SALESMAN varchar(5),
+    @COMMISSION decimal(19,6),
+    @PAYMENT_TOTAL decimal(19,6),
+    @PAYMENT_RATE decimal(19,6),
+    @INVOICE_TOTAL decimal(19,6),
+    @INVOICE_RATE decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+UPDATE dbo.arpaymnt SET [BRANCH] = @BRANCH, [DEBTOR] = @DEBTOR, [TRAN_NO] = @TRAN_NO, [TYPE] = @TYPE, [DATE_PAID] = @DATE_PAID, [PERIOD_PAID] = @PERIOD_PAID, [YEAR_PAID] = @YEAR_PAID, [REFERENCE] = @REFERENCE, [CROSS_REF] = @CROSS_REF, [DESCRIPTION] = @DESCRIPTION, [INVOICE_NO] = @INVOICE_NO, [BFWD_INV_NO] = @BFWD_INV_NO, [SALESMAN] = @SALESMAN, [COMMISSION] = @COMMISSION, [PAYMENT_TOTAL] = @PAYMENT_TOTAL, [PAYMENT_RATE] = @PAYMENT_RATE, [INVOICE_TOTAL] = @INVOICE_TOTAL, [INVOICE_RATE] = @INVOICE_RATE, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_arpaymnt_Delete @RECNUM int AS
+DELETE FROM dbo.arpaymnt WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_arpaymnt_Truncate AS
+DELETE FROM dbo.arpaymnt
+RETURN 0
+GO

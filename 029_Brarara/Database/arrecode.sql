@@ -1,0 +1,104 @@
+-- arrecode: table class Brarara.Arrecode (029_Brarara/src/Arrecode.cs).
+-- Index 1: REASON_CODE (013/014)
+CREATE TABLE dbo.arrecode (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [REASON_CODE] varchar(6) NOT NULL DEFAULT '',
+    [DESCRIPTION_1] varchar(10) NOT NULL DEFAULT '',
+    [DESCRIPTION_2] varchar(10) NOT NULL DEFAULT '',
+    [COLUMN_ORDER] decimal(19,6) NOT NULL DEFAULT 0
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (35, 'arrecode', 38, 0, 5, 1)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(35, 'RECNUM', 0, 1, 0, 4, 4),
+(35, 'REASON_CODE', 1, 0, 4, 6, 6),
+(35, 'DESCRIPTION_1', 2, 0, 10, 10, 10),
+(35, 'DESCRIPTION_2', 3, 0, 20, 10, 10),
+(35, 'COLUMN_ORDER', 4, 1, 30, 8, 8),
+(35, 'DESCRIPTION', 5, 3, 38, 0, 0)
+INSERT INTO dbo.NexusIndexes VALUES (35, 1, 2, 10, 0, 0, 6, 1, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrecode WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrecode WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrecode WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrecode WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrecode WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrecode WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrecodeRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.arrecode WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectEQIndex_1 @SEGMENT1 varchar(6), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.arrecode
+WHERE [REASON_CODE] = @SEGMENT1
+ORDER BY [REASON_CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectNEIndex_1 @SEGMENT1 varchar(6), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.arrecode
+WHERE NOT ([REASON_CODE] = @SEGMENT1)
+ORDER BY [REASON_CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectLTIndex_1 @SEGMENT1 varchar(6), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.arrecode
+WHERE ([REASON_CODE] < @SEGMENT1)
+    OR ([REASON_CODE] = @SEGMENT1 AND [RECNUM] < @SEGMENT2)
+ORDER BY [REASON_CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectLEIndex_1 @SEGMENT1 varchar(6), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.arrecode
+WHERE ([REASON_CODE] < @SEGMENT1)
+    OR ([REASON_CODE] = @SEGMENT1 AND [RECNUM] <= @SEGMENT2)
+ORDER BY [REASON_CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectGTIndex_1 @SEGMENT1 varchar(6), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.arrecode
+WHERE ([REASON_CODE] > @SEGMENT1)
+    OR ([REASON_CODE] = @SEGMENT1 AND [RECNUM] > @SEGMENT2)
+ORDER BY [REASON_CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_arrecodeSelectGEIndex_1 @SEGMENT1 varchar(6), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.arrecode
+WHERE ([REASON_CODE] > @SEGMENT1)
+    OR ([REASON_CODE] = @SEGMENT1 AND [RECNUM] >= @SEGMENT2)
+ORDER BY [REASON_CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_arrecode_Insert
+    @REASON_CODE varchar(6),
+    @DESCRIPTION_1 varchar(10),
+    @DESCRIPTION_2 varchar(10),
+    @COLUMN_ORDER decimal(19,6)
+AS
+INSERT INTO dbo.arrecode ([REASON_CODE], [DESCRIPTION_1], [DESCRIPTION_2], [COLUMN_ORDER])
+VALUES (@REASON_CODE, @DESCRIPTION_1, @DESCRIPTION_2, @COLUMN_ORDER)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_arrecode_Update
+    @RECNUM int,
+    @REASON_CODE varchar(6),
+    @DESCRIPTION_1 varchar(10),
+    @DESCRIPTION_2 varchar(10),
+    @COLUMN_ORDER decimal(19,6)
+AS
+UPDATE dbo.arrecode SET [REASON_CODE] = @REASON_CODE, [DESCRIPTION_1] = @DESCRIPTION_1, [DESCRIPTION_2] = @DESCRIPTION_2, [COLUMN_ORDER] = @COLUMN_ORDER
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrecode_Delete @RECNUM int AS
+DELETE FROM dbo.arrecode WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrecode_Truncate AS
+DELETE FROM dbo.arrecode
+RETURN 0
+GO

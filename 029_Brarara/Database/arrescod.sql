@@ -1,0 +1,72 @@
+-- arrescod: table class Brarara.Arrescod (029_Brarara/src/Arrescod.cs).
+CREATE TABLE dbo.arrescod (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [REASON_SUBCODE] varchar(6) NOT NULL DEFAULT '',
+    [REASON_CODE] varchar(6) NOT NULL DEFAULT '',
+    [DESCRIPTION_1] varchar(10) NOT NULL DEFAULT '',
+    [DESCRIPTION_2] varchar(10) NOT NULL DEFAULT '',
+    [COLUMN_ORDER] decimal(19,6) NOT NULL DEFAULT 0
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (36, 'arrescod', 44, 0, 6, 1)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(36, 'RECNUM', 0, 1, 0, 4, 4),
+(36, 'REASON_SUBCODE', 1, 0, 4, 6, 6),
+(36, 'REASON_CODE', 2, 0, 10, 6, 6),
+(36, 'DESCRIPTION_1', 3, 0, 16, 10, 10),
+(36, 'DESCRIPTION_2', 4, 0, 26, 10, 10),
+(36, 'COLUMN_ORDER', 5, 1, 36, 8, 8),
+(36, 'DESCRIPTION', 6, 3, 44, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_arrescodSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrescod WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrescodSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrescod WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrescodSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrescod WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_arrescodSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrescod WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_arrescodSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrescod WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrescodSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.arrescod WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrescodRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.arrescod WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_arrescod_Insert
+    @REASON_SUBCODE varchar(6),
+    @REASON_CODE varchar(6),
+    @DESCRIPTION_1 varchar(10),
+    @DESCRIPTION_2 varchar(10),
+    @COLUMN_ORDER decimal(19,6)
+AS
+INSERT INTO dbo.arrescod ([REASON_SUBCODE], [REASON_CODE], [DESCRIPTION_1], [DESCRIPTION_2], [COLUMN_ORDER])
+VALUES (@REASON_SUBCODE, @REASON_CODE, @DESCRIPTION_1, @DESCRIPTION_2, @COLUMN_ORDER)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_arrescod_Update
+    @RECNUM int,
+    @REASON_SUBCODE varchar(6),
+    @REASON_CODE varchar(6),
+    @DESCRIPTION_1 varchar(10),
+    @DESCRIPTION_2 varchar(10),
+    @COLUMN_ORDER decimal(19,6)
+AS
+UPDATE dbo.arrescod SET [REASON_SUBCODE] = @REASON_SUBCODE, [REASON_CODE] = @REASON_CODE, [DESCRIPTION_1] = @DESCRIPTION_1, [DESCRIPTION_2] = @DESCRIPTION_2, [COLUMN_ORDER] = @COLUMN_ORDER
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrescod_Delete @RECNUM int AS
+DELETE FROM dbo.arrescod WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_arrescod_Truncate AS
+DELETE FROM dbo.arrescod
+RETURN 0
+GO

@@ -1,0 +1,208 @@
+-- cbhistry: table class Brarara.Cbhistry (029_Brarara/src/Cbhistry.cs).
+-- Index 1: BANK_ACCOUNT, TRAN_NO, LINE_NO (007)
+CREATE TABLE dbo.cbhistry (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [BANK_ACCOUNT] varchar(5) NOT NULL DEFAULT '',
+    [DATE] datetime NOT NULL DEFAULT '1900-01-01',
+    [PERIOD] decimal(19,6) NOT NULL DEFAULT 0,
+    [YEAR] decimal(19,6) NOT NULL DEFAULT 0,
+    [SOURCE] varchar(1) NOT NULL DEFAULT '',
+    [CODE] varchar(10) NOT NULL DEFAULT '',
+    [DISSECTION] varchar(10) NOT NULL DEFAULT '',
+    [TYPE] varchar(1) NOT NULL DEFAULT '',
+    [TRAN_NO] varchar(20) NOT NULL DEFAULT '',
+    [LINE_NO] decimal(19,6) NOT NULL DEFAULT 0,
+    [REFERENCE] varchar(20) NOT NULL DEFAULT '',
+    [DESCRIPTION] varchar(30) NOT NULL DEFAULT '',
+    [AMOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_NR_AMOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [EXCHANGE_RATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [XREF_TRAN] varchar(20) NOT NULL DEFAULT '',
+    [XREF_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [DISP_INC_EXCL] varchar(1) NOT NULL DEFAULT '',
+    [BATCH_NO] decimal(19,6) NOT NULL DEFAULT 0,
+    [AGE] varchar(1) NOT NULL DEFAULT '',
+    [ACTIVE] varchar(1) NOT NULL DEFAULT '',
+    [CB_ONLY_TRAN] varchar(1) NOT NULL DEFAULT '',
+    [SURCHARGE] decimal(19,6) NOT NULL DEFAULT 0,
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_1] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(100) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (44, 'cbhistry', 327, 0, 29, 1)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(44, 'RECNUM', 0, 1, 0, 4, 4),
+(44, 'BRANCH', 1, 0, 4, 5, 5),
+(44, 'BANK_ACCOUNT', 2, 0, 9, 5, 5),
+(44, 'DATE', 3, 2, 14, 8, 8),
+(44, 'PERIOD', 4, 1, 22, 8, 8),
+(44, 'YEAR', 5, 1, 30, 8, 8),
+(44, 'SOURCE', 6, 0, 38, 1, 1),
+(44, 'CODE', 7, 0, 39, 10, 10),
+(44, 'DISSECTION', 8, 0, 49, 10, 10),
+(44, 'TYPE', 9, 0, 59, 1, 1),
+(44, 'DISS_TYPE', 10, 3, 60, 0, 0),
+(44, 'TRAN_NO', 11, 0, 60, 20, 20),
+(44, 'LINE_NO', 12, 1, 80, 8, 8),
+(44, 'REFERENCE', 13, 0, 88, 20, 20),
+(44, 'DESCRIPTION', 14, 0, 108, 30, 30),
+(44, 'AMOUNT', 15, 1, 138, 8, 8),
+(44, 'TAX', 16, 1, 146, 8, 8),
+(44, 'TAX_NR_AMOUNT', 17, 1, 154, 8, 8),
+(44, 'EXCHANGE_RATE', 18, 1, 162, 8, 8),
+(44, 'XREF_TRAN', 19, 0, 170, 20, 20),
+(44, 'XREF_TYPE', 20, 0, 190, 1, 1),
+(44, 'DISP_INC_EXCL', 21, 0, 191, 1, 1),
+(44, 'BATCH_NO', 22, 1, 192, 8, 8),
+(44, 'AGE', 23, 0, 200, 1, 1),
+(44, 'ACTIVE', 24, 0, 201, 1, 1),
+(44, 'CB_ONLY_TRAN', 25, 0, 202, 1, 1),
+(44, 'SURCHARGE', 26, 1, 203, 8, 8),
+(44, 'EDIT_STATUS', 27, 1, 211, 8, 8),
+(44, 'SPARE_NUM_1', 28, 1, 219, 8, 8),
+(44, 'SPARE_STR', 29, 0, 227, 100, 100)
+INSERT INTO dbo.NexusIndexes VALUES (44, 1, 4, 37, 0, 5, 5, 2, 0, 56, 20, 11, 1, 76, 8, 12, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.cbhistry WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.cbhistry WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.cbhistry WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.cbhistry WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.cbhistry WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.cbhistry WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_cbhistryRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.cbhistry WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectEQIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(20), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.cbhistry
+WHERE [BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3
+ORDER BY [BANK_ACCOUNT], [TRAN_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectNEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(20), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.cbhistry
+WHERE NOT ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3)
+ORDER BY [BANK_ACCOUNT], [TRAN_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectLTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(20), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.cbhistry
+WHERE ([BANK_ACCOUNT] < @SEGMENT1)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] < @SEGMENT2)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] < @SEGMENT3)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] < @SEGMENT4)
+ORDER BY [BANK_ACCOUNT] DESC, [TRAN_NO] DESC, [LINE_NO] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectLEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(20), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.cbhistry
+WHERE ([BANK_ACCOUNT] < @SEGMENT1)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] < @SEGMENT2)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] < @SEGMENT3)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] <= @SEGMENT4)
+ORDER BY [BANK_ACCOUNT] DESC, [TRAN_NO] DESC, [LINE_NO] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectGTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(20), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.cbhistry
+WHERE ([BANK_ACCOUNT] > @SEGMENT1)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] > @SEGMENT2)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] > @SEGMENT3)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] > @SEGMENT4)
+ORDER BY [BANK_ACCOUNT], [TRAN_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_cbhistrySelectGEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(20), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.cbhistry
+WHERE ([BANK_ACCOUNT] > @SEGMENT1)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] > @SEGMENT2)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] > @SEGMENT3)
+    OR ([BANK_ACCOUNT] = @SEGMENT1 AND [TRAN_NO] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] >= @SEGMENT4)
+ORDER BY [BANK_ACCOUNT], [TRAN_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_cbhistry_Insert
+    @BRANCH varchar(5),
+    @BANK_ACCOUNT varchar(5),
+    @DATE datetime,
+    @PERIOD decimal(19,6),
+    @YEAR decimal(19,6),
+    @SOURCE varchar(1),
+    @CODE varchar(10),
+    @DISSECTION varchar(10),
+    @TYPE varchar(1),
+    @TRAN_NO varchar(20),
+    @LINE_NO decimal(19,6),
+    @REFERENCE varchar(20),
+    @DESCRIPTION varchar(30),
+    @AMOUNT decimal(19,6),
+    @TAX decimal(19,6),
+    @TAX_NR_AMOUNT decimal(19,6),
+    @EXCHANGE_RATE decimal(19,6),
+    @XREF_TRAN varchar(20),
+    @XREF_TYPE varchar(1),
+    @DISP_INC_EXCL varchar(1),
+    @BATCH_NO decimal(19,6),
+    @AGE varchar(1),
+    @ACTIVE varchar(1),
+    @CB_ONLY_TRAN varchar(1),
+    @SURCHARGE decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+INSERT INTO dbo.cbhistry ([BRANCH], [BANK_ACCOUNT], [DATE], [PERIOD], [YEAR], [SOURCE], [CODE], [DISSECTION], [TYPE], [TRAN_NO], [LINE_NO], [REFERENCE], [DESCRIPTION], [AMOUNT], [TAX], [TAX_NR_AMOUNT], [EXCHANGE_RATE], [XREF_TRAN], [XREF_TYPE], [DISP_INC_EXCL], [BATCH_NO], [AGE], [ACTIVE], [CB_ONLY_TRAN], [SURCHARGE], [EDIT_STATUS], [SPARE_NUM_1], [SPARE_STR])
+VALUES (@BRANCH, @BANK_ACCOUNT, @DATE, @PERIOD, @YEAR, @SOURCE, @CODE, @DISSECTION, @TYPE, @TRAN_NO, @LINE_NO, @REFERENCE, @DESCRIPTION, @AMOUNT, @TAX, @TAX_NR_AMOUNT, @EXCHANGE_RATE, @XREF_TRAN, @XREF_TYPE, @DISP_INC_EXCL, @BATCH_NO, @AGE, @ACTIVE, @CB_ONLY_TRAN, @SURCHARGE, @EDIT_STATUS, @SPARE_NUM_1, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_cbhistry_Update
+    @RECNUM int,
+    @BRANCH varchar(5),
+    @BANK_ACCOUNT varchar(5),
+    @DATE datetime,
+    @PERIOD decimal(19,6),
+    @YEAR decimal(19,6),
+    @SOURCE varchar(1),
+    @CODE varchar(10),
+    @DISSECTION varchar(10),
+    @TYPE varchar(1),
+    @TRAN_NO varchar(20),
+    @LINE_NO decimal(19,6),
+    @REFERENCE varchar(20),
+    @DESCRIPTION varchar(30),
+    @AMOUNT decimal(19,6),
+    @TAX decimal(19,6),
+    @TAX_NR_AMOUNT decimal(19,6),
+    @EXCHANGE_RATE decimal(19,6),
+    @XREF_TRAN varchar(20),
+    @XREF_TYPE varchar(1),
+    @DISP_INC_EXCL varchar(1),
+    @BATCH_NO decimal(19,6),
+    @AGE varchar(1),
+    @ACTIVE varchar(1),
+    @CB_ONLY_TRAN varchar(1),
+    @SURCHARGE decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+UPDATE dbo.cbhistry SET [BRANCH] = @BRANCH, [BANK_ACCOUNT] = @BANK_ACCOUNT, [DATE] = @DATE, [PERIOD] = @PERIOD, [YEAR] = @YEAR, [SOURCE] = @SOURCE, [CODE] = @CODE, [DISSECTION] = @DISSECTION, [TYPE] = @TYPE, [TRAN_NO] = @TRAN_NO, [LINE_NO] = @LINE_NO, [REFERENCE] = @REFERENCE, [DESCRIPTION] = @DESCRIPTION, [AMOUNT] = @AMOUNT, [TAX] = @TAX, [TAX_NR_AMOUNT] = @TAX_NR_AMOUNT, [EXCHANGE_RATE] = @EXCHANGE_RATE, [XREF_TRAN] = @XREF_TRAN, [XREF_TYPE] = @XREF_TYPE, [DISP_INC_EXCL] = @DISP_INC_EXCL, [BATCH_NO] = @BATCH_NO, [AGE] = @AGE, [ACTIVE] = @ACTIVE, [CB_ONLY_TRAN] = @CB_ONLY_TRAN, [SURCHARGE] = @SURCHARGE, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_NUM_1] = @SPARE_NUM_1, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_cbhistry_Delete @RECNUM int AS
+DELETE FROM dbo.cbhistry WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_cbhistry_Truncate AS
+DELETE FROM dbo.cbhistry
+RETURN 0
+GO

@@ -1,0 +1,255 @@
+-- jcdissec: table class Brarara.Jcdissec (029_Brarara/src/Jcdissec.cs).
+-- Index 1: BRANCH, CODE (018/019 Receive)
+CREATE TABLE dbo.jcdissec (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [CODE] varchar(10) NOT NULL DEFAULT '',
+    [DESCRIPTION] varchar(30) NOT NULL DEFAULT '',
+    [CREDIT_BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [CREDIT_ACCOUNT] varchar(15) NOT NULL DEFAULT '',
+    [CREDIT_DESC] varchar(30) NOT NULL DEFAULT '',
+    [DEBIT_BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [DEBIT_ACCOUNT] varchar(15) NOT NULL DEFAULT '',
+    [DEBIT_DESC] varchar(30) NOT NULL DEFAULT '',
+    [MTD_SALES] decimal(19,6) NOT NULL DEFAULT 0,
+    [YTD_SALES] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH01] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH02] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH03] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH04] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH05] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH06] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH07] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH08] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH09] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH10] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH11] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH12] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH13] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH14] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH15] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH16] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH17] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH18] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH19] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH20] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH21] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH22] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH23] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH24] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH25] decimal(19,6) NOT NULL DEFAULT 0,
+    [MONTH26] decimal(19,6) NOT NULL DEFAULT 0,
+    [UPDATE_AMOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [DIRECTION] varchar(1) NOT NULL DEFAULT '',
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(5) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (80, 'jcdissec', 395, 0, 42, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(80, 'RECNUM', 0, 1, 0, 4, 4),
+(80, 'BRANCH', 1, 0, 4, 5, 5),
+(80, 'CODE', 2, 0, 9, 10, 10),
+(80, 'DESCRIPTION', 3, 0, 19, 30, 30),
+(80, 'CREDIT_BRANCH', 4, 0, 49, 5, 5),
+(80, 'CREDIT_ACCOUNT', 5, 0, 54, 15, 15),
+(80, 'CREDIT_DESC', 6, 0, 69, 30, 30),
+(80, 'DEBIT_BRANCH', 7, 0, 99, 5, 5),
+(80, 'DEBIT_ACCOUNT', 8, 0, 104, 15, 15),
+(80, 'DEBIT_DESC', 9, 0, 119, 30, 30),
+(80, 'MTD_SALES', 10, 1, 149, 8, 8),
+(80, 'YTD_SALES', 11, 1, 157, 8, 8),
+(80, 'MONTH01', 12, 1, 165, 8, 8),
+(80, 'MONTH02', 13, 1, 173, 8, 8),
+(80, 'MONTH03', 14, 1, 181, 8, 8),
+(80, 'MONTH04', 15, 1, 189, 8, 8),
+(80, 'MONTH05', 16, 1, 197, 8, 8),
+(80, 'MONTH06', 17, 1, 205, 8, 8),
+(80, 'MONTH07', 18, 1, 213, 8, 8),
+(80, 'MONTH08', 19, 1, 221, 8, 8),
+(80, 'MONTH09', 20, 1, 229, 8, 8),
+(80, 'MONTH10', 21, 1, 237, 8, 8),
+(80, 'MONTH11', 22, 1, 245, 8, 8),
+(80, 'MONTH12', 23, 1, 253, 8, 8),
+(80, 'MONTH13', 24, 1, 261, 8, 8),
+(80, 'MONTH14', 25, 1, 269, 8, 8),
+(80, 'MONTH15', 26, 1, 277, 8, 8),
+(80, 'MONTH16', 27, 1, 285, 8, 8),
+(80, 'MONTH17', 28, 1, 293, 8, 8),
+(80, 'MONTH18', 29, 1, 301, 8, 8),
+(80, 'MONTH19', 30, 1, 309, 8, 8),
+(80, 'MONTH20', 31, 1, 317, 8, 8),
+(80, 'MONTH21', 32, 1, 325, 8, 8),
+(80, 'MONTH22', 33, 1, 333, 8, 8),
+(80, 'MONTH23', 34, 1, 341, 8, 8),
+(80, 'MONTH24', 35, 1, 349, 8, 8),
+(80, 'MONTH25', 36, 1, 357, 8, 8),
+(80, 'MONTH26', 37, 1, 365, 8, 8),
+(80, 'UPDATE_AMOUNT', 38, 1, 373, 8, 8),
+(80, 'DIRECTION', 39, 0, 381, 1, 1),
+(80, 'EDIT_STATUS', 40, 1, 382, 8, 8),
+(80, 'SPARE_STR', 41, 0, 390, 5, 5)
+INSERT INTO dbo.NexusIndexes VALUES (80, 1, 3, 19, 0, 0, 5, 1, 0, 5, 10, 2, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.jcdissec WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.jcdissec WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.jcdissec WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.jcdissec WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.jcdissec WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.jcdissec WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_jcdissecRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.jcdissec WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectEQIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.jcdissec
+WHERE [BRANCH] = @SEGMENT1 AND [CODE] = @SEGMENT2
+ORDER BY [BRANCH], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectNEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.jcdissec
+WHERE NOT ([BRANCH] = @SEGMENT1 AND [CODE] = @SEGMENT2)
+ORDER BY [BRANCH], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectLTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.jcdissec
+WHERE ([BRANCH] < @SEGMENT1)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] < @SEGMENT3)
+ORDER BY [BRANCH] DESC, [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectLEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.jcdissec
+WHERE ([BRANCH] < @SEGMENT1)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] <= @SEGMENT3)
+ORDER BY [BRANCH] DESC, [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectGTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.jcdissec
+WHERE ([BRANCH] > @SEGMENT1)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] > @SEGMENT3)
+ORDER BY [BRANCH], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_jcdissecSelectGEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.jcdissec
+WHERE ([BRANCH] > @SEGMENT1)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([BRANCH] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] >= @SEGMENT3)
+ORDER BY [BRANCH], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_jcdissec_Insert
+    @BRANCH varchar(5),
+    @CODE varchar(10),
+    @DESCRIPTION varchar(30),
+    @CREDIT_BRANCH varchar(5),
+    @CREDIT_ACCOUNT varchar(15),
+    @CREDIT_DESC varchar(30),
+    @DEBIT_BRANCH varchar(5),
+    @DEBIT_ACCOUNT varchar(15),
+    @DEBIT_DESC varchar(30),
+    @MTD_SALES decimal(19,6),
+    @YTD_SALES decimal(19,6),
+    @MONTH01 decimal(19,6),
+    @MONTH02 decimal(19,6),
+    @MONTH03 decimal(19,6),
+    @MONTH04 decimal(19,6),
+    @MONTH05 decimal(19,6),
+    @MONTH06 decimal(19,6),
+    @MONTH07 decimal(19,6),
+    @MONTH08 decimal(19,6),
+    @MONTH09 decimal(19,6),
+    @MONTH10 decimal(19,6),
+    @MONTH11 decimal(19,6),
+    @MONTH12 decimal(19,6),
+    @MONTH13 decimal(19,6),
+    @MONTH14 decimal(19,6),
+    @MONTH15 decimal(19,6),
+    @MONTH16 decimal(19,6),
+    @MONTH17 decimal(19,6),
+    @MONTH18 decimal(19,6),
+    @MONTH19 decimal(19,6),
+    @MONTH20 decimal(19,6),
+    @MONTH21 decimal(19,6),
+    @MONTH22 decimal(19,6),
+    @MONTH23 decimal(19,6),
+    @MONTH24 decimal(19,6),
+    @MONTH25 decimal(19,6),
+    @MONTH26 decimal(19,6),
+    @UPDATE_AMOUNT decimal(19,6),
+    @DIRECTION varchar(1),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(5)
+AS
+INSERT INTO dbo.jcdissec ([BRANCH], [CODE], [DESCRIPTION], [CREDIT_BRANCH], [CREDIT_ACCOUNT], [CREDIT_DESC], [DEBIT_BRANCH], [DEBIT_ACCOUNT], [DEBIT_DESC], [MTD_SALES], [YTD_SALES], [MONTH01], [MONTH02], [MONTH03], [MONTH04], [MONTH05], [MONTH06], [MONTH07], [MONTH08], [MONTH09], [MONTH10], [MONTH11], [MONTH12], [MONTH13], [MONTH14], [MONTH15], [MONTH16], [MONTH17], [MONTH18], [MONTH19], [MONTH20], [MONTH21], [MONTH22], [MONTH23], [MONTH24], [MONTH25], [MONTH26], [UPDATE_AMOUNT], [DIRECTION], [EDIT_STATUS], [SPARE_STR])
+VALUES (@BRANCH, @CODE, @DESCRIPTION, @CREDIT_BRANCH, @CREDIT_ACCOUNT, @CREDIT_DESC, @DEBIT_BRANCH, @DEBIT_ACCOUNT, @DEBIT_DESC, @MTD_SALES, @YTD_SALES, @MONTH01, @MONTH02, @MONTH03, @MONTH04, @MONTH05, @MONTH06, @MONTH07, @MONTH08, @MONTH09, @MONTH10, @MONTH11, @MONTH12, @MONTH13, @MONTH14, @MONTH15, @MONTH16, @MONTH17, @MONTH18, @MONTH19, @MONTH20, @MONTH21, @MONTH22, @MONTH23, @MONTH24, @MONTH25, @MONTH26, @UPDATE_AMOUNT, @DIRECTION, @EDIT_STATUS, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_jcdissec_Update
+    @RECNUM int,
+    @BRANCH varchar(5),
+    @CODE varchar(10),
+    @DESCRIPTION varchar(30),
+    @CREDIT_BRANCH varchar(5),
+    @CREDIT_ACCOUNT varchar(15),
+    @CREDIT_DESC varchar(30),
+    @DEBIT_BRANCH varchar(5),
+    @DEBIT_ACCOUNT varchar(15),
+    @DEBIT_DESC varchar(30),
+    @MTD_SALES decimal(19,6),
+    @YTD_SALES decimal(19,6),
+    @MONTH01 decimal(19,6),
+    @MONTH02 decimal(19,6),
+    @MONTH03 decimal(19,6),
+    @MONTH04 decimal(19,6),
+    @MONTH05 decimal(19,6),
+    @MONTH06 decimal(19,6),
+    @MONTH07 decimal(19,6),
+    @MONTH08 decimal(19,6),
+    @MONTH09 decimal(19,6),
+    @MONTH10 decimal(19,6),
+    @MONTH11 decimal(19,6),
+    @MONTH12 decimal(19,6),
+    @MONTH13 decimal(19,6),
+    @MONTH14 decimal(19,6),
+    @MONTH15 decimal(19,6),
+    @MONTH16 decimal(19,6),
+    @MONTH17 decimal(19,6),
+    @MONTH18 decimal(19,6),
+    @MONTH19 decimal(19,6),
+    @MONTH20 decimal(19,6),
+    @MONTH21 decimal(19,6),
+    @MONTH22 decimal(19,6),
+    @MONTH23 decimal(19,6),
+    @MONTH24 decimal(19,6),
+    @MONTH25 decimal(19,6),
+    @MONTH26 decimal(19,6),
+    @UPDATE_AMOUNT decimal(19,6),
+    @DIRECTION varchar(1),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(5)
+AS
+UPDATE dbo.jcdissec SET [BRANCH] = @BRANCH, [CODE] = @CODE, [DESCRIPTION] = @DESCRIPTION, [CREDIT_BRANCH] = @CREDIT_BRANCH, [CREDIT_ACCOUNT] = @CREDIT_ACCOUNT, [CREDIT_DESC] = @CREDIT_DESC, [DEBIT_BRANCH] = @DEBIT_BRANCH, [DEBIT_ACCOUNT] = @DEBIT_ACCOUNT, [DEBIT_DESC] = @DEBIT_DESC, [MTD_SALES] = @MTD_SALES, [YTD_SALES] = @YTD_SALES, [MONTH01] = @MONTH01, [MONTH02] = @MONTH02, [MONTH03] = @MONTH03, [MONTH04] = @MONTH04, [MONTH05] = @MONTH05, [MONTH06] = @MONTH06, [MONTH07] = @MONTH07, [MONTH08] = @MONTH08, [MONTH09] = @MONTH09, [MONTH10] = @MONTH10, [MONTH11] = @MONTH11, [MONTH12] = @MONTH12, [MONTH13] = @MONTH13, [MONTH14] = @MONTH14, [MONTH15] = @MONTH15, [MONTH16] = @MONTH16, [MONTH17] = @MONTH17, [MONTH18] = @MONTH18, [MONTH19] = @MONTH19, [MONTH20] = @MONTH20, [MONTH21] = @MONTH21, [MONTH22] = @MONTH22, [MONTH23] = @MONTH23, [MONTH24] = @MONTH24, [MONTH25] = @MONTH25, [MONTH26] = @MONTH26, [UPDATE_AMOUNT] = @UPDATE_AMOUNT, [DIRECTION] = @DIRECTION, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_jcdissec_Delete @RECNUM int AS
+DELETE FROM dbo.jcdissec WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_jcdissec_Truncate AS
+DELETE FROM dbo.jcdissec
+RETURN 0
+GO

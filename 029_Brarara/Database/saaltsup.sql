@@ -1,0 +1,155 @@
+-- saaltsup: table class Brarara.Saaltsup (029_Brarara/src/Saaltsup.cs).
+CREATE TABLE dbo.saaltsup (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [STOCK_CODE] varchar(25) NOT NULL DEFAULT '',
+    [SUPPLIER_CODE] varchar(10) NOT NULL DEFAULT '',
+    [SUP_STOCK_CODE] varchar(30) NOT NULL DEFAULT '',
+    [SUP_STOCK_DESC] varchar(60) NOT NULL DEFAULT '',
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [LAST_QUOTE_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [LAST_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [LAST_OS_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [LAST_RATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [LAST_PUR_DATE] datetime NOT NULL DEFAULT '1900-01-01',
+    [LAST_PUR_QTY] decimal(19,6) NOT NULL DEFAULT 0,
+    [PURCHASE_VOLUME] decimal(19,6) NOT NULL DEFAULT 0,
+    [COSTING_UNIT] decimal(19,6) NOT NULL DEFAULT 0,
+    [SUPPLIER_UNIT] varchar(5) NOT NULL DEFAULT '',
+    [RATING] varchar(1) NOT NULL DEFAULT '',
+    [MTD_QTY] decimal(19,6) NOT NULL DEFAULT 0,
+    [MTD_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [YTD_QTY] decimal(19,6) NOT NULL DEFAULT 0,
+    [YTD_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [LY_QTY] decimal(19,6) NOT NULL DEFAULT 0,
+    [LY_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [SUPP_LQUOTE] datetime NOT NULL DEFAULT '1900-01-01',
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_1] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_2] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(100) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (132, 'saaltsup', 384, 0, 27, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(132, 'RECNUM', 0, 1, 0, 4, 4),
+(132, 'STOCK_CODE', 1, 0, 4, 25, 25),
+(132, 'SUPPLIER_CODE', 2, 0, 29, 10, 10),
+(132, 'SUP_STOCK_CODE', 3, 0, 39, 30, 30),
+(132, 'SUP_STOCK_DESC', 4, 0, 69, 60, 60),
+(132, 'BRANCH', 5, 0, 129, 5, 5),
+(132, 'LAST_QUOTE_COST', 6, 1, 134, 8, 8),
+(132, 'LAST_COST', 7, 1, 142, 8, 8),
+(132, 'LAST_OS_COST', 8, 1, 150, 8, 8),
+(132, 'LAST_RATE', 9, 1, 158, 8, 8),
+(132, 'LAST_PUR_DATE', 10, 2, 166, 8, 8),
+(132, 'LAST_PUR_QTY', 11, 1, 174, 8, 8),
+(132, 'PURCHASE_VOLUME', 12, 1, 182, 8, 8),
+(132, 'COSTING_UNIT', 13, 1, 190, 8, 8),
+(132, 'SUPPLIER_UNIT', 14, 0, 198, 5, 5),
+(132, 'RATING', 15, 0, 203, 1, 1),
+(132, 'MTD_QTY', 16, 1, 204, 8, 8),
+(132, 'MTD_COST', 17, 1, 212, 8, 8),
+(132, 'YTD_QTY', 18, 1, 220, 8, 8),
+(132, 'YTD_COST', 19, 1, 228, 8, 8),
+(132, 'LY_QTY', 20, 1, 236, 8, 8),
+(132, 'LY_COST', 21, 1, 244, 8, 8),
+(132, 'SUPP_LQUOTE', 22, 2, 252, 8, 8),
+(132, 'EDIT_STATUS', 23, 1, 260, 8, 8),
+(132, 'SPARE_NUM_1', 24, 1, 268, 8, 8),
+(132, 'SPARE_NUM_2', 25, 1, 276, 8, 8),
+(132, 'SPARE_STR', 26, 0, 284, 100, 100)
+GO
+CREATE PROCEDURE dbo.et_saaltsupSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saaltsup WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saaltsupSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saaltsup WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saaltsupSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saaltsup WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_saaltsupSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saaltsup WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_saaltsupSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saaltsup WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saaltsupSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saaltsup WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saaltsupRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.saaltsup WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_saaltsup_Insert
+    @STOCK_CODE varchar(25),
+    @SUPPLIER_CODE varchar(10),
+    @SUP_STOCK_CODE varchar(30),
+    @SUP_STOCK_DESC varchar(60),
+    @BRANCH varchar(5),
+    @LAST_QUOTE_COST decimal(19,6),
+    @LAST_COST decimal(19,6),
+    @LAST_OS_COST decimal(19,6),
+    @LAST_RATE decimal(19,6),
+    @LAST_PUR_DATE datetime,
+    @LAST_PUR_QTY decimal(19,6),
+    @PURCHASE_VOLUME decimal(19,6),
+    @COSTING_UNIT decimal(19,6),
+    @SUPPLIER_UNIT varchar(5),
+    @RATING varchar(1),
+    @MTD_QTY decimal(19,6),
+    @MTD_COST decimal(19,6),
+    @YTD_QTY decimal(19,6),
+    @YTD_COST decimal(19,6),
+    @LY_QTY decimal(19,6),
+    @LY_COST decimal(19,6),
+    @SUPP_LQUOTE datetime,
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+INSERT INTO dbo.saaltsup ([STOCK_CODE], [SUPPLIER_CODE], [SUP_STOCK_CODE], [SUP_STOCK_DESC], [BRANCH], [LAST_QUOTE_COST], [LAST_COST], [LAST_OS_COST], [LAST_RATE], [LAST_PUR_DATE], [LAST_PUR_QTY], [PURCHASE_VOLUME], [COSTING_UNIT], [SUPPLIER_UNIT], [RATING], [MTD_QTY], [MTD_COST], [YTD_QTY], [YTD_COST], [LY_QTY], [LY_COST], [SUPP_LQUOTE], [EDIT_STATUS], [SPARE_NUM_1], [SPARE_NUM_2], [SPARE_STR])
+VALUES (@STOCK_CODE, @SUPPLIER_CODE, @SUP_STOCK_CODE, @SUP_STOCK_DESC, @BRANCH, @LAST_QUOTE_COST, @LAST_COST, @LAST_OS_COST, @LAST_RATE, @LAST_PUR_DATE, @LAST_PUR_QTY, @PURCHASE_VOLUME, @COSTING_UNIT, @SUPPLIER_UNIT, @RATING, @MTD_QTY, @MTD_COST, @YTD_QTY, @YTD_COST, @LY_QTY, @LY_COST, @SUPP_LQUOTE, @EDIT_STATUS, @SPARE_NUM_1, @SPARE_NUM_2, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_saaltsup_Update
+    @RECNUM int,
+    @STOCK_CODE varchar(25),
+    @SUPPLIER_CODE varchar(10),
+    @SUP_STOCK_CODE varchar(30),
+    @SUP_STOCK_DESC varchar(60),
+    @BRANCH varchar(5),
+    @LAST_QUOTE_COST decimal(19,6),
+    @LAST_COST decimal(19,6),
+    @LAST_OS_COST decimal(19,6),
+    @LAST_RATE decimal(19,6),
+    @LAST_PUR_DATE datetime,
+    @LAST_PUR_QTY decimal(19,6),
+    @PURCHASE_VOLUME decimal(19,6),
+    @COSTING_UNIT decimal(19,6),
+    @SUPPLIER_UNIT varchar(5),
+    @RATING varchar(1),
+    @MTD_QTY decimal(19,6),
+    @MTD_COST decimal(19,6),
+    @YTD_QTY decimal(19,6),
+    @YTD_COST decimal(19,6),
+    @LY_QTY decimal(19,6),
+    @LY_COST decimal(19,6),
+    @SUPP_LQUOTE datetime,
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+UPDATE dbo.saaltsup SET [STOCK_CODE] = @STOCK_CODE, [SUPPLIER_CODE] = @SUPPLIER_CODE, [SUP_STOCK_CODE] = @SUP_STOCK_CODE, [SUP_STOCK_DESC] = @SUP_STOCK_DESC, [BRANCH] = @BRANCH, [LAST_QUOTE_COST] = @LAST_QUOTE_COST, [LAST_COST] = @LAST_COST, [LAST_OS_COST] = @LAST_OS_COST, [LAST_RATE] = @LAST_RATE, [LAST_PUR_DATE] = @LAST_PUR_DATE, [LAST_PUR_QTY] = @LAST_PUR_QTY, [PURCHASE_VOLUME] = @PURCHASE_VOLUME, [COSTING_UNIT] = @COSTING_UNIT, [SUPPLIER_UNIT] = @SUPPLIER_UNIT, [RATING] = @RATING, [MTD_QTY] = @MTD_QTY, [MTD_COST] = @MTD_COST, [YTD_QTY] = @YTD_QTY, [YTD_COST] = @YTD_COST, [LY_QTY] = @LY_QTY, [LY_COST] = @LY_COST, [SUPP_LQUOTE] = @SUPP_LQUOTE, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_NUM_1] = @SPARE_NUM_1, [SPARE_NUM_2] = @SPARE_NUM_2, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_saaltsup_Delete @RECNUM int AS
+DELETE FROM dbo.saaltsup WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_saaltsup_Truncate AS
+DELETE FROM dbo.saaltsup
+RETURN 0
+GO

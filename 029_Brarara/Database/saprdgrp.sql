@@ -1,0 +1,224 @@
+-- saprdgrp: table class Brarara.Saprdgrp (029_Brarara/src/Saprdgrp.cs).
+-- 014 updates FUT_VALUE, FUT_COST, FUT_REBATE and YEAR_PERIOD through plain SQL (ZALROTIX_Base.cs), outside the table class.
+-- Index 1: CODE (013/014, 018/019)
+CREATE TABLE dbo.saprdgrp (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CODE] varchar(5) NOT NULL DEFAULT '',
+    [DESCRIPTION] varchar(20) NOT NULL DEFAULT '',
+    [GROUP_CATEGORY] varchar(5) NOT NULL DEFAULT '',
+    [NEGATIVE] varchar(1) NOT NULL DEFAULT '',
+    [DEF_PC_BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [DEF_PC_SET] varchar(10) NOT NULL DEFAULT '',
+    [BOX_DISCOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN01] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN02] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN03] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN04] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN05] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN06] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN07] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN08] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN09] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN10] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN11] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN12] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN13] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN14] decimal(19,6) NOT NULL DEFAULT 0,
+    [MARGIN15] decimal(19,6) NOT NULL DEFAULT 0,
+    [MTD_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [YTD_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [LY_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [MTD_REBATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [YTD_REBATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [MTD_VALUE] decimal(19,6) NOT NULL DEFAULT 0,
+    [YTD_VALUE] decimal(19,6) NOT NULL DEFAULT 0,
+    [LY_VALUE] decimal(19,6) NOT NULL DEFAULT 0,
+    [COLOUR_REF] varchar(8) NOT NULL DEFAULT '',
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(89) NOT NULL DEFAULT '',
+    [FUT_VALUE] decimal(19,6) NOT NULL DEFAULT 0,
+    [FUT_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [FUT_REBATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [YEAR_PERIOD] decimal(19,6) NOT NULL DEFAULT 0
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (153, 'saprdgrp', 347, 0, 34, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(153, 'RECNUM', 0, 1, 0, 4, 4),
+(153, 'CODE', 1, 0, 4, 5, 5),
+(153, 'DESCRIPTION', 2, 0, 9, 20, 20),
+(153, 'GROUP_CATEGORY', 3, 0, 29, 5, 5),
+(153, 'NEGATIVE', 4, 0, 34, 1, 1),
+(153, 'DEF_PC_BRANCH', 5, 0, 35, 5, 5),
+(153, 'DEF_PC_SET', 6, 0, 40, 10, 10),
+(153, 'BOX_DISCOUNT', 7, 1, 50, 8, 8),
+(153, 'MARGIN01', 8, 1, 58, 8, 8),
+(153, 'MARGIN02', 9, 1, 66, 8, 8),
+(153, 'MARGIN03', 10, 1, 74, 8, 8),
+(153, 'MARGIN04', 11, 1, 82, 8, 8),
+(153, 'MARGIN05', 12, 1, 90, 8, 8),
+(153, 'MARGIN06', 13, 1, 98, 8, 8),
+(153, 'MARGIN07', 14, 1, 106, 8, 8),
+(153, 'MARGIN08', 15, 1, 114, 8, 8),
+(153, 'MARGIN09', 16, 1, 122, 8, 8),
+(153, 'MARGIN10', 17, 1, 130, 8, 8),
+(153, 'MARGIN11', 18, 1, 138, 8, 8),
+(153, 'MARGIN12', 19, 1, 146, 8, 8),
+(153, 'MARGIN13', 20, 1, 154, 8, 8),
+(153, 'MARGIN14', 21, 1, 162, 8, 8),
+(153, 'MARGIN15', 22, 1, 170, 8, 8),
+(153, 'MTD_COST', 23, 1, 178, 8, 8),
+(153, 'YTD_COST', 24, 1, 186, 8, 8),
+(153, 'LY_COST', 25, 1, 194, 8, 8),
+(153, 'MTD_REBATE', 26, 1, 202, 8, 8),
+(153, 'YTD_REBATE', 27, 1, 210, 8, 8),
+(153, 'MTD_VALUE', 28, 1, 218, 8, 8),
+(153, 'YTD_VALUE', 29, 1, 226, 8, 8),
+(153, 'LY_VALUE', 30, 1, 234, 8, 8),
+(153, 'COLOUR_REF', 31, 0, 242, 8, 8),
+(153, 'EDIT_STATUS', 32, 1, 250, 8, 8),
+(153, 'SPARE_STR', 33, 0, 258, 89, 89)
+INSERT INTO dbo.NexusIndexes VALUES (153, 1, 2, 9, 0, 0, 5, 1, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saprdgrp WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saprdgrp WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saprdgrp WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saprdgrp WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saprdgrp WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.saprdgrp WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_saprdgrpRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.saprdgrp WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectEQIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.saprdgrp
+WHERE [CODE] = @SEGMENT1
+ORDER BY [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectNEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.saprdgrp
+WHERE NOT ([CODE] = @SEGMENT1)
+ORDER BY [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectLTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.saprdgrp
+WHERE ([CODE] < @SEGMENT1)
+    OR ([CODE] = @SEGMENT1 AND [RECNUM] < @SEGMENT2)
+ORDER BY [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectLEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.saprdgrp
+WHERE ([CODE] < @SEGMENT1)
+    OR ([CODE] = @SEGMENT1 AND [RECNUM] <= @SEGMENT2)
+ORDER BY [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectGTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.saprdgrp
+WHERE ([CODE] > @SEGMENT1)
+    OR ([CODE] = @SEGMENT1 AND [RECNUM] > @SEGMENT2)
+ORDER BY [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_saprdgrpSelectGEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 int AS
+SELECT TOP 1 * FROM dbo.saprdgrp
+WHERE ([CODE] > @SEGMENT1)
+    OR ([CODE] = @SEGMENT1 AND [RECNUM] >= @SEGMENT2)
+ORDER BY [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_saprdgrp_Insert
+    @CODE varchar(5),
+    @DESCRIPTION varchar(20),
+    @GROUP_CATEGORY varchar(5),
+    @NEGATIVE varchar(1),
+    @DEF_PC_BRANCH varchar(5),
+    @DEF_PC_SET varchar(10),
+    @BOX_DISCOUNT decimal(19,6),
+    @MARGIN01 decimal(19,6),
+    @MARGIN02 decimal(19,6),
+    @MARGIN03 decimal(19,6),
+    @MARGIN04 decimal(19,6),
+    @MARGIN05 decimal(19,6),
+    @MARGIN06 decimal(19,6),
+    @MARGIN07 decimal(19,6),
+    @MARGIN08 decimal(19,6),
+    @MARGIN09 decimal(19,6),
+    @MARGIN10 decimal(19,6),
+    @MARGIN11 decimal(19,6),
+    @MARGIN12 decimal(19,6),
+    @MARGIN13 decimal(19,6),
+    @MARGIN14 decimal(19,6),
+    @MARGIN15 decimal(19,6),
+    @MTD_COST decimal(19,6),
+    @YTD_COST decimal(19,6),
+    @LY_COST decimal(19,6),
+    @MTD_REBATE decimal(19,6),
+    @YTD_REBATE decimal(19,6),
+    @MTD_VALUE decimal(19,6),
+    @YTD_VALUE decimal(19,6),
+    @LY_VALUE decimal(19,6),
+    @COLOUR_REF varchar(8),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(89)
+AS
+INSERT INTO dbo.saprdgrp ([CODE], [DESCRIPTION], [GROUP_CATEGORY], [NEGATIVE], [DEF_PC_BRANCH], [DEF_PC_SET], [BOX_DISCOUNT], [MARGIN01], [MARGIN02], [MARGIN03], [MARGIN04], [MARGIN05], [MARGIN06], [MARGIN07], [MARGIN08], [MARGIN09], [MARGIN10], [MARGIN11], [MARGIN12], [MARGIN13], [MARGIN14], [MARGIN15], [MTD_COST], [YTD_COST], [LY_COST], [MTD_REBATE], [YTD_REBATE], [MTD_VALUE], [YTD_VALUE], [LY_VALUE], [COLOUR_REF], [EDIT_STATUS], [SPARE_STR])
+VALUES (@CODE, @DESCRIPTION, @GROUP_CATEGORY, @NEGATIVE, @DEF_PC_BRANCH, @DEF_PC_SET, @BOX_DISCOUNT, @MARGIN01, @MARGIN02, @MARGIN03, @MARGIN04, @MARGIN05, @MARGIN06, @MARGIN07, @MARGIN08, @MARGIN09, @MARGIN10, @MARGIN11, @MARGIN12, @MARGIN13, @MARGIN14, @MARGIN15, @MTD_COST, @YTD_COST, @LY_COST, @MTD_REBATE, @YTD_REBATE, @MTD_VALUE, @YTD_VALUE, @LY_VALUE, @COLOUR_REF, @EDIT_STATUS, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_saprdgrp_Update
+    @RECNUM int,
+    @CODE varchar(5),
+    @DESCRIPTION varchar(20),
+    @GROUP_CATEGORY varchar(5),
+    @NEGATIVE varchar(1),
+    @DEF_PC_BRANCH varchar(5),
+    @DEF_PC_SET varchar(10),
+    @BOX_DISCOUNT decimal(19,6),
+    @MARGIN01 decimal(19,6),
+    @MARGIN02 decimal(19,6),
+    @MARGIN03 decimal(19,6),
+    @MARGIN04 decimal(19,6),
+    @MARGIN05 decimal(19,6),
+    @MARGIN06 decimal(19,6),
+    @MARGIN07 decimal(19,6),
+    @MARGIN08 decimal(19,6),
+    @MARGIN09 decimal(19,6),
+    @MARGIN10 decimal(19,6),
+    @MARGIN11 decimal(19,6),
+    @MARGIN12 decimal(19,6),
+    @MARGIN13 decimal(19,6),
+    @MARGIN14 decimal(19,6),
+    @MARGIN15 decimal(19,6),
+    @MTD_COST decimal(19,6),
+    @YTD_COST decimal(19,6),
+    @LY_COST decimal(19,6),
+    @MTD_REBATE decimal(19,6),
+    @YTD_REBATE decimal(19,6),
+    @MTD_VALUE decimal(19,6),
+    @YTD_VALUE decimal(19,6),
+    @LY_VALUE decimal(19,6),
+    @COLOUR_REF varchar(8),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_STR varchar(89)
+AS
+UPDATE dbo.saprdgrp SET [CODE] = @CODE, [DESCRIPTION] = @DESCRIPTION, [GROUP_CATEGORY] = @GROUP_CATEGORY, [NEGATIVE] = @NEGATIVE, [DEF_PC_BRANCH] = @DEF_PC_BRANCH, [DEF_PC_SET] = @DEF_PC_SET, [BOX_DISCOUNT] = @BOX_DISCOUNT, [MARGIN01] = @MARGIN01, [MARGIN02] = @MARGIN02, [MARGIN03] = @MARGIN03, [MARGIN04] = @MARGIN04, [MARGIN05] = @MARGIN05, [MARGIN06] = @MARGIN06, [MARGIN07] = @MARGIN07, [MARGIN08] = @MARGIN08, [MARGIN09] = @MARGIN09, [MARGIN10] = @MARGIN10, [MARGIN11] = @MARGIN11, [MARGIN12] = @MARGIN12, [MARGIN13] = @MARGIN13, [MARGIN14] = @MARGIN14, [MARGIN15] = @MARGIN15, [MTD_COST] = @MTD_COST, [YTD_COST] = @YTD_COST, [LY_COST] = @LY_COST, [MTD_REBATE] = @MTD_REBATE, [YTD_REBATE] = @YTD_REBATE, [MTD_VALUE] = @MTD_VALUE, [YTD_VALUE] = @YTD_VALUE, [LY_VALUE] = @LY_VALUE, [COLOUR_REF] = @COLOUR_REF, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_saprdgrp_Delete @RECNUM int AS
+DELETE FROM dbo.saprdgrp WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_saprdgrp_Truncate AS
+DELETE FROM dbo.saprdgrp
+RETURN 0
+GO

@@ -1,0 +1,183 @@
+-- sohisqhd: table class Brarara.Sohisqhd (029_Brarara/src/Sohisqhd.cs).
+CREATE TABLE dbo.sohisqhd (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [QUOTE_NO] varchar(10) NOT NULL DEFAULT '',
+    [DEBTOR] varchar(10) NOT NULL DEFAULT '',
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [SALES_BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [NDQ_FLAG] varchar(1) NOT NULL DEFAULT '',
+    [DATE_RAISED] datetime NOT NULL DEFAULT '1900-01-01',
+    [PERIOD_RAISED] decimal(19,6) NOT NULL DEFAULT 0,
+    [YEAR_RAISED] decimal(19,6) NOT NULL DEFAULT 0,
+    [DEL_DATE] datetime NOT NULL DEFAULT '1900-01-01',
+    [EXPIRY_DATE] datetime NOT NULL DEFAULT '1900-01-01',
+    [CUST_ORDER] varchar(20) NOT NULL DEFAULT '',
+    [RELEASE_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [SALESMAN] varchar(5) NOT NULL DEFAULT '',
+    [WAREHOUSE] varchar(5) NOT NULL DEFAULT '',
+    [EXCHANGE_CODE] varchar(3) NOT NULL DEFAULT '',
+    [PRICE_CODE] decimal(19,6) NOT NULL DEFAULT 0,
+    [DISC_PERCENT] decimal(19,6) NOT NULL DEFAULT 0,
+    [DETAIL_LINES] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX] decimal(19,6) NOT NULL DEFAULT 0,
+    [QUOTE_VALUE] decimal(19,6) NOT NULL DEFAULT 0,
+    [CHARGE_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [CHARGE_RATE] decimal(19,6) NOT NULL DEFAULT 0,
+    [JOB_NO] varchar(10) NOT NULL DEFAULT '',
+    [SALES_ORDER_NO] varchar(10) NOT NULL DEFAULT '',
+    [HISTORY_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [REASON_CODE] varchar(6) NOT NULL DEFAULT '',
+    [REASON_SUBCODE] varchar(6) NOT NULL DEFAULT '',
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_1] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_2] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_3] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_DATE_1] datetime NOT NULL DEFAULT '1900-01-01',
+    [SPARE_STR] varchar(100) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (185, 'sohisqhd', 331, 0, 34, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(185, 'RECNUM', 0, 1, 0, 4, 4),
+(185, 'QUOTE_NO', 1, 0, 4, 10, 10),
+(185, 'DEBTOR', 2, 0, 14, 10, 10),
+(185, 'BRANCH', 3, 0, 24, 5, 5),
+(185, 'SALES_BRANCH', 4, 0, 29, 5, 5),
+(185, 'NDQ_FLAG', 5, 0, 34, 1, 1),
+(185, 'DATE_RAISED', 6, 2, 35, 8, 8),
+(185, 'PERIOD_RAISED', 7, 1, 43, 8, 8),
+(185, 'YEAR_RAISED', 8, 1, 51, 8, 8),
+(185, 'DEL_DATE', 9, 2, 59, 8, 8),
+(185, 'EXPIRY_DATE', 10, 2, 67, 8, 8),
+(185, 'CUST_ORDER', 11, 0, 75, 20, 20),
+(185, 'RELEASE_TYPE', 12, 0, 95, 1, 1),
+(185, 'SALESMAN', 13, 0, 96, 5, 5),
+(185, 'WAREHOUSE', 14, 0, 101, 5, 5),
+(185, 'EXCHANGE_CODE', 15, 0, 106, 3, 3),
+(185, 'PRICE_CODE', 16, 1, 109, 8, 8),
+(185, 'DISC_PERCENT', 17, 1, 117, 8, 8),
+(185, 'DETAIL_LINES', 18, 1, 125, 8, 8),
+(185, 'TAX', 19, 1, 133, 8, 8),
+(185, 'QUOTE_VALUE', 20, 1, 141, 8, 8),
+(185, 'CHARGE_TYPE', 21, 0, 149, 1, 1),
+(185, 'CHARGE_RATE', 22, 1, 150, 8, 8),
+(185, 'JOB_NO', 23, 0, 158, 10, 10),
+(185, 'SALES_ORDER_NO', 24, 0, 168, 10, 10),
+(185, 'HISTORY_TYPE', 25, 0, 178, 1, 1),
+(185, 'REASON_CODE', 26, 0, 179, 6, 6),
+(185, 'REASON_SUBCODE', 27, 0, 185, 6, 6),
+(185, 'EDIT_STATUS', 28, 1, 191, 8, 8),
+(185, 'SPARE_NUM_1', 29, 1, 199, 8, 8),
+(185, 'SPARE_NUM_2', 30, 1, 207, 8, 8),
+(185, 'SPARE_NUM_3', 31, 1, 215, 8, 8),
+(185, 'SPARE_DATE_1', 32, 2, 223, 8, 8),
+(185, 'SPARE_STR', 33, 0, 231, 100, 100)
+GO
+CREATE PROCEDURE dbo.et_sohisqhdSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sohisqhd WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sohisqhdSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sohisqhd WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sohisqhdSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sohisqhd WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sohisqhdSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sohisqhd WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sohisqhdSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sohisqhd WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sohisqhdSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sohisqhd WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sohisqhdRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.sohisqhd WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_sohisqhd_Insert
+    @QUOTE_NO varchar(10),
+    @DEBTOR varchar(10),
+    @BRANCH varchar(5),
+    @SALES_BRANCH varchar(5),
+    @NDQ_FLAG varchar(1),
+    @DATE_RAISED datetime,
+    @PERIOD_RAISED decimal(19,6),
+    @YEAR_RAISED decimal(19,6),
+    @DEL_DATE datetime,
+    @EXPIRY_DATE datetime,
+    @CUST_ORDER varchar(20),
+    @RELEASE_TYPE varchar(1),
+    @SALESMAN varchar(5),
+    @WAREHOUSE varchar(5),
+    @EXCHANGE_CODE varchar(3),
+    @PRICE_CODE decimal(19,6),
+    @DISC_PERCENT decimal(19,6),
+    @DETAIL_LINES decimal(19,6),
+    @TAX decimal(19,6),
+    @QUOTE_VALUE decimal(19,6),
+    @CHARGE_TYPE varchar(1),
+    @CHARGE_RATE decimal(19,6),
+    @JOB_NO varchar(10),
+    @SALES_ORDER_NO varchar(10),
+    @HISTORY_TYPE varchar(1),
+    @REASON_CODE varchar(6),
+    @REASON_SUBCODE varchar(6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_NUM_3 decimal(19,6),
+    @SPARE_DATE_1 datetime,
+    @SPARE_STR varchar(100)
+AS
+INSERT INTO dbo.sohisqhd ([QUOTE_NO], [DEBTOR], [BRANCH], [SALES_BRANCH], [NDQ_FLAG], [DATE_RAISED], [PERIOD_RAISED], [YEAR_RAISED], [DEL_DATE], [EXPIRY_DATE], [CUST_ORDER], [RELEASE_TYPE], [SALESMAN], [WAREHOUSE], [EXCHANGE_CODE], [PRICE_CODE], [DISC_PERCENT], [DETAIL_LINES], [TAX], [QUOTE_VALUE], [CHARGE_TYPE], [CHARGE_RATE], [JOB_NO], [SALES_ORDER_NO], [HISTORY_TYPE], [REASON_CODE], [REASON_SUBCODE], [EDIT_STATUS], [SPARE_NUM_1], [SPARE_NUM_2], [SPARE_NUM_3], [SPARE_DATE_1], [SPARE_STR])
+VALUES (@QUOTE_NO, @DEBTOR, @BRANCH, @SALES_BRANCH, @NDQ_FLAG, @DATE_RAISED, @PERIOD_RAISED, @YEAR_RAISED, @DEL_DATE, @EXPIRY_DATE, @CUST_ORDER, @RELEASE_TYPE, @SALESMAN, @WAREHOUSE, @EXCHANGE_CODE, @PRICE_CODE, @DISC_PERCENT, @DETAIL_LINES, @TAX, @QUOTE_VALUE, @CHARGE_TYPE, @CHARGE_RATE, @JOB_NO, @SALES_ORDER_NO, @HISTORY_TYPE, @REASON_CODE, @REASON_SUBCODE, @EDIT_STATUS, @SPARE_NUM_1, @SPARE_NUM_2, @SPARE_NUM_3, @SPARE_DATE_1, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_sohisqhd_Update
+    @RECNUM int,
+    @QUOTE_NO varchar(10),
+    @DEBTOR varchar(10),
+    @BRANCH varchar(5),
+    @SALES_BRANCH varchar(5),
+    @NDQ_FLAG varchar(1),
+    @DATE_RAISED datetime,
+    @PERIOD_RAISED decimal(19,6),
+    @YEAR_RAISED decimal(19,6),
+    @DEL_DATE datetime,
+    @EXPIRY_DATE datetime,
+    @CUST_ORDER varchar(20),
+    @RELEASE_TYPE varchar(1),
+    @SALESMAN varchar(5),
+    @WAREHOUSE varchar(5),
+    @EXCHANGE_CODE varchar(3),
+    @PRICE_CODE decimal(19,6),
+    @DISC_PERCENT decimal(19,6),
+    @DETAIL_LINES decimal(19,6),
+    @TAX decimal(19,6),
+    @QUOTE_VALUE decimal(19,6),
+    @CHARGE_TYPE varchar(1),
+    @CHARGE_RATE decimal(19,6),
+    @JOB_NO varchar(10),
+    @SALES_ORDER_NO varchar(10),
+    @HISTORY_TYPE varchar(1),
+    @REASON_CODE varchar(6),
+    @REASON_SUBCODE varchar(6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_NUM_3 decimal(19,6),
+    @SPARE_DATE_1 datetime,
+    @SPARE_STR varchar(100)
+AS
+UPDATE dbo.sohisqhd SET [QUOTE_NO] = @QUOTE_NO, [DEBTOR] = @DEBTOR, [BRANCH] = @BRANCH, [SALES_BRANCH] = @SALES_BRANCH, [NDQ_FLAG] = @NDQ_FLAG, [DATE_RAISED] = @DATE_RAISED, [PERIOD_RAISED] = @PERIOD_RAISED, [YEAR_RAISED] = @YEAR_RAISED, [DEL_DATE] = @DEL_DATE, [EXPIRY_DATE] = @EXPIRY_DATE, [CUST_ORDER] = @CUST_ORDER, [RELEASE_TYPE] = @RELEASE_TYPE, [SALESMAN] = @SALESMAN, [WAREHOUSE] = @WAREHOUSE, [EXCHANGE_CODE] = @EXCHANGE_CODE, [PRICE_CODE] = @PRICE_CODE, [DISC_PERCENT] = @DISC_PERCENT, [DETAIL_LINES] = @DETAIL_LINES, [TAX] = @TAX, [QUOTE_VALUE] = @QUOTE_VALUE, [CHARGE_TYPE] = @CHARGE_TYPE, [CHARGE_RATE] = @CHARGE_RATE, [JOB_NO] = @JOB_NO, [SALES_ORDER_NO] = @SALES_ORDER_NO, [HISTORY_TYPE] = @HISTORY_TYPE, [REASON_CODE] = @REASON_CODE, [REASON_SUBCODE] = @REASON_SUBCODE, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_NUM_1] = @SPARE_NUM_1, [SPARE_NUM_2] = @SPARE_NUM_2, [SPARE_NUM_3] = @SPARE_NUM_3, [SPARE_DATE_1] = @SPARE_DATE_1, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sohisqhd_Delete @RECNUM int AS
+DELETE FROM dbo.sohisqhd WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sohisqhd_Truncate AS
+DELETE FROM dbo.sohisqhd
+RETURN 0
+GO

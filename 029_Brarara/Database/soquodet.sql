@@ -1,0 +1,344 @@
+-- soquodet: table class Brarara.Soquodet (029_Brarara/src/Soquodet.cs).
+-- Index 1: QUOTE_NO, LINE_NO (013 ETSQ (GT from LINE_NO 0 while QUOTE_NO equal, as sodetail))
+CREATE TABLE dbo.soquodet (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [QUOTE_NO] varchar(10) NOT NULL DEFAULT '',
+    [LINE_NO] decimal(19,6) NOT NULL DEFAULT 0,
+    [L_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [L_HIST] varchar(1) NOT NULL DEFAULT '',
+    [L_PRINT] varchar(1) NOT NULL DEFAULT '',
+    [STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [DEBTOR] varchar(10) NOT NULL DEFAULT '',
+    [BRANCH] varchar(5) NOT NULL DEFAULT '',
+    [WAREHOUSE] varchar(5) NOT NULL DEFAULT '',
+    [ITEM] varchar(25) NOT NULL DEFAULT '',
+    [DESCRIPTION] varchar(60) NOT NULL DEFAULT '',
+    [QUANTITY] decimal(19,6) NOT NULL DEFAULT 0,
+    [DELIVERY_DATE] datetime NOT NULL DEFAULT '1900-01-01',
+    [DECIMAL_PLACES] decimal(19,6) NOT NULL DEFAULT 0,
+    [ALT_QTY] decimal(19,6) NOT NULL DEFAULT 0,
+    [CONV_FACTOR] decimal(19,6) NOT NULL DEFAULT 0,
+    [PRICE_CODE] decimal(19,6) NOT NULL DEFAULT 0,
+    [PRICE] decimal(19,6) NOT NULL DEFAULT 0,
+    [GROSS] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX] decimal(19,6) NOT NULL DEFAULT 0,
+    [BULK_DISC_PERC] decimal(19,6) NOT NULL DEFAULT 0,
+    [DISC_PERCENT] decimal(19,6) NOT NULL DEFAULT 0,
+    [DISCOUNT] decimal(19,6) NOT NULL DEFAULT 0,
+    [EXTENSION] decimal(19,6) NOT NULL DEFAULT 0,
+    [COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [ORIG_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [CHARGE_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [DISSECTION] varchar(10) NOT NULL DEFAULT '',
+    [DISSECTION_COS] varchar(10) NOT NULL DEFAULT '',
+    [WEIGHT] decimal(19,6) NOT NULL DEFAULT 0,
+    [VOLUME] decimal(19,6) NOT NULL DEFAULT 0,
+    [SUPP_SA_EXTRA] varchar(1) NOT NULL DEFAULT '',
+    [PRICE_OVERRIDE] varchar(1) NOT NULL DEFAULT '',
+    [NES_FLAG] varchar(1) NOT NULL DEFAULT '',
+    [NES_PROD_GROUP] varchar(5) NOT NULL DEFAULT '',
+    [NES_TAX_INCL] varchar(1) NOT NULL DEFAULT '',
+    [NES_COST] decimal(19,6) NOT NULL DEFAULT 0,
+    [NES_UNITS] varchar(5) NOT NULL DEFAULT '',
+    [NES_PROD_CLASS] varchar(5) NOT NULL DEFAULT '',
+    [NES_BRAND] varchar(5) NOT NULL DEFAULT '',
+    [NES_STATUS] varchar(2) NOT NULL DEFAULT '',
+    [NES_FREIGHT_TYPE] varchar(1) NOT NULL DEFAULT '',
+    [NES_FREIGHT_VALUE] decimal(19,6) NOT NULL DEFAULT 0,
+    [NES_FREIGHT_UNIT] decimal(19,6) NOT NULL DEFAULT 0,
+    [LOCATION] varchar(15) NOT NULL DEFAULT '',
+    [USED_PRICE] varchar(1) NOT NULL DEFAULT '',
+    [CUST_PRICE] decimal(19,6) NOT NULL DEFAULT 0,
+    [CUST_QTY] decimal(19,6) NOT NULL DEFAULT 0,
+    [CUST_VOLUME] decimal(19,6) NOT NULL DEFAULT 0,
+    [CUST_DEC_PLACES] decimal(19,6) NOT NULL DEFAULT 0,
+    [PRICING_UNIT] decimal(19,6) NOT NULL DEFAULT 0,
+    [PROMO_PRICE] varchar(1) NOT NULL DEFAULT '',
+    [CONV_FACT_BASE] decimal(19,6) NOT NULL DEFAULT 0,
+    [ALT_QTY_ENTERED] decimal(19,6) NOT NULL DEFAULT 0,
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_1] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_2] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_3] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_4] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_5] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_6] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_DATE_1] datetime NOT NULL DEFAULT '1900-01-01',
+    [SPARE_STR] varchar(100) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (186, 'soquodet', 583, 0, 64, 1)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(186, 'RECNUM', 0, 1, 0, 4, 4),
+(186, 'QUOTE_NO', 1, 0, 4, 10, 10),
+(186, 'LINE_NO', 2, 1, 14, 8, 8),
+(186, 'L_TYPE', 3, 0, 22, 1, 1),
+(186, 'L_HIST', 4, 0, 23, 1, 1),
+(186, 'L_PRINT', 5, 0, 24, 1, 1),
+(186, 'STATUS', 6, 1, 25, 8, 8),
+(186, 'DEBTOR', 7, 0, 33, 10, 10),
+(186, 'BRANCH', 8, 0, 43, 5, 5),
+(186, 'WAREHOUSE', 9, 0, 48, 5, 5),
+(186, 'ITEM', 10, 0, 53, 25, 25),
+(186, 'WH_AND_ITEM', 11, 3, 78, 0, 0),
+(186, 'DESCRIPTION', 12, 0, 78, 60, 60),
+(186, 'QUANTITY', 13, 1, 138, 8, 8),
+(186, 'DELIVERY_DATE', 14, 2, 146, 8, 8),
+(186, 'DECIMAL_PLACES', 15, 1, 154, 8, 8),
+(186, 'ALT_QTY', 16, 1, 162, 8, 8),
+(186, 'CONV_FACTOR', 17, 1, 170, 8, 8),
+(186, 'PRICE_CODE', 18, 1, 178, 8, 8),
+(186, 'PRICE', 19, 1, 186, 8, 8),
+(186, 'GROSS', 20, 1, 194, 8, 8),
+(186, 'TAX', 21, 1, 202, 8, 8),
+(186, 'BULK_DISC_PERC', 22, 1, 210, 8, 8),
+(186, 'DISC_PERCENT', 23, 1, 218, 8, 8),
+(186, 'DISCOUNT', 24, 1, 226, 8, 8),
+(186, 'EXTENSION', 25, 1, 234, 8, 8),
+(186, 'COST', 26, 1, 242, 8, 8),
+(186, 'ORIG_COST', 27, 1, 250, 8, 8),
+(186, 'CHARGE_TYPE', 28, 0, 258, 1, 1),
+(186, 'DISSECTION', 29, 0, 259, 10, 10),
+(186, 'DISSECTION_COS', 30, 0, 269, 10, 10),
+(186, 'WEIGHT', 31, 1, 279, 8, 8),
+(186, 'VOLUME', 32, 1, 287, 8, 8),
+(186, 'SUPP_SA_EXTRA', 33, 0, 295, 1, 1),
+(186, 'PRICE_OVERRIDE', 34, 0, 296, 1, 1),
+(186, 'NES_FLAG', 35, 0, 297, 1, 1),
+(186, 'NES_PROD_GROUP', 36, 0, 298, 5, 5),
+(186, 'NES_TAX_INCL', 37, 0, 303, 1, 1),
+(186, 'NES_COST', 38, 1, 304, 8, 8),
+(186, 'NES_UNITS', 39, 0, 312, 5, 5),
+(186, 'NES_PROD_CLASS', 40, 0, 317, 5, 5),
+(186, 'NES_BRAND', 41, 0, 322, 5, 5),
+(186, 'NES_STATUS', 42, 0, 327, 2, 2),
+(186, 'NES_FREIGHT_TYPE', 43, 0, 329, 1, 1),
+(186, 'NES_FREIGHT_VALUE', 44, 1, 330, 8, 8),
+(186, 'NES_FREIGHT_UNIT', 45, 1, 338, 8, 8),
+(186, 'LOCATION', 46, 0, 346, 15, 15),
+(186, 'USED_PRICE', 47, 0, 361, 1, 1),
+(186, 'CUST_PRICE', 48, 1, 362, 8, 8),
+(186, 'CUST_QTY', 49, 1, 370, 8, 8),
+(186, 'CUST_VOLUME', 50, 1, 378, 8, 8),
+(186, 'CUST_DEC_PLACES', 51, 1, 386, 8, 8),
+(186, 'PRICING_UNIT', 52, 1, 394, 8, 8),
+(186, 'PROMO_PRICE', 53, 0, 402, 1, 1),
+(186, 'CONV_FACT_BASE', 54, 1, 403, 8, 8),
+(186, 'ALT_QTY_ENTERED', 55, 1, 411, 8, 8),
+(186, 'EDIT_STATUS', 56, 1, 419, 8, 8),
+(186, 'SPARE_NUM_1', 57, 1, 427, 8, 8),
+(186, 'SPARE_NUM_2', 58, 1, 435, 8, 8),
+(186, 'SPARE_NUM_3', 59, 1, 443, 8, 8),
+(186, 'SPARE_NUM_4', 60, 1, 451, 8, 8),
+(186, 'SPARE_NUM_5', 61, 1, 459, 8, 8),
+(186, 'SPARE_NUM_6', 62, 1, 467, 8, 8),
+(186, 'SPARE_DATE_1', 63, 2, 475, 8, 8),
+(186, 'SPARE_STR', 64, 0, 483, 100, 100)
+INSERT INTO dbo.NexusIndexes VALUES (186, 1, 3, 22, 0, 0, 10, 1, 1, 10, 8, 2, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.soquodet WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.soquodet WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.soquodet WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.soquodet WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.soquodet WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.soquodet WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_soquodetRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.soquodet WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectEQIndex_1 @SEGMENT1 varchar(10), @SEGMENT2 decimal(19,6), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.soquodet
+WHERE [QUOTE_NO] = @SEGMENT1 AND [LINE_NO] = @SEGMENT2
+ORDER BY [QUOTE_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectNEIndex_1 @SEGMENT1 varchar(10), @SEGMENT2 decimal(19,6), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.soquodet
+WHERE NOT ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] = @SEGMENT2)
+ORDER BY [QUOTE_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectLTIndex_1 @SEGMENT1 varchar(10), @SEGMENT2 decimal(19,6), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.soquodet
+WHERE ([QUOTE_NO] < @SEGMENT1)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] < @SEGMENT2)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] = @SEGMENT2 AND [RECNUM] < @SEGMENT3)
+ORDER BY [QUOTE_NO] DESC, [LINE_NO] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectLEIndex_1 @SEGMENT1 varchar(10), @SEGMENT2 decimal(19,6), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.soquodet
+WHERE ([QUOTE_NO] < @SEGMENT1)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] < @SEGMENT2)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] = @SEGMENT2 AND [RECNUM] <= @SEGMENT3)
+ORDER BY [QUOTE_NO] DESC, [LINE_NO] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectGTIndex_1 @SEGMENT1 varchar(10), @SEGMENT2 decimal(19,6), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.soquodet
+WHERE ([QUOTE_NO] > @SEGMENT1)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] > @SEGMENT2)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] = @SEGMENT2 AND [RECNUM] > @SEGMENT3)
+ORDER BY [QUOTE_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_soquodetSelectGEIndex_1 @SEGMENT1 varchar(10), @SEGMENT2 decimal(19,6), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.soquodet
+WHERE ([QUOTE_NO] > @SEGMENT1)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] > @SEGMENT2)
+    OR ([QUOTE_NO] = @SEGMENT1 AND [LINE_NO] = @SEGMENT2 AND [RECNUM] >= @SEGMENT3)
+ORDER BY [QUOTE_NO], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_soquodet_Insert
+    @QUOTE_NO varchar(10),
+    @LINE_NO decimal(19,6),
+    @L_TYPE varchar(1),
+    @L_HIST varchar(1),
+    @L_PRINT varchar(1),
+    @STATUS decimal(19,6),
+    @DEBTOR varchar(10),
+    @BRANCH varchar(5),
+    @WAREHOUSE varchar(5),
+    @ITEM varchar(25),
+    @DESCRIPTION varchar(60),
+    @QUANTITY decimal(19,6),
+    @DELIVERY_DATE datetime,
+    @DECIMAL_PLACES decimal(19,6),
+    @ALT_QTY decimal(19,6),
+    @CONV_FACTOR decimal(19,6),
+    @PRICE_CODE decimal(19,6),
+    @PRICE decimal(19,6),
+    @GROSS decimal(19,6),
+    @TAX decimal(19,6),
+    @BULK_DISC_PERC decimal(19,6),
+    @DISC_PERCENT decimal(19,6),
+    @DISCOUNT decimal(19,6),
+    @EXTENSION decimal(19,6),
+    @COST decimal(19,6),
+    @ORIG_COST decimal(19,6),
+    @CHARGE_TYPE varchar(1),
+    @DISSECTION varchar(10),
+    @DISSECTION_COS varchar(10),
+    @WEIGHT decimal(19,6),
+    @VOLUME decimal(19,6),
+    @SUPP_SA_EXTRA varchar(1),
+    @PRICE_OVERRIDE varchar(1),
+    @NES_FLAG varchar(1),
+    @NES_PROD_GROUP varchar(5),
+    @NES_TAX_INCL varchar(1),
+    @NES_COST decimal(19,6),
+    @NES_UNITS varchar(5),
+    @NES_PROD_CLASS varchar(5),
+    @NES_BRAND varchar(5),
+    @NES_STATUS varchar(2),
+    @NES_FREIGHT_TYPE varchar(1),
+    @NES_FREIGHT_VALUE decimal(19,6),
+    @NES_FREIGHT_UNIT decimal(19,6),
+    @LOCATION varchar(15),
+    @USED_PRICE varchar(1),
+    @CUST_PRICE decimal(19,6),
+    @CUST_QTY decimal(19,6),
+    @CUST_VOLUME decimal(19,6),
+    @CUST_DEC_PLACES decimal(19,6),
+    @PRICING_UNIT decimal(19,6),
+    @PROMO_PRICE varchar(1),
+    @CONV_FACT_BASE decimal(19,6),
+    @ALT_QTY_ENTERED decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_NUM_3 decimal(19,6),
+    @SPARE_NUM_4 decimal(19,6),
+    @SPARE_NUM_5 decimal(19,6),
+    @SPARE_NUM_6 decimal(19,6),
+    @SPARE_DATE_1 datetime,
+    @SPARE_STR varchar(100)
+AS
+INSERT INTO dbo.soquodet ([QUOTE_NO], [LINE_NO], [L_TYPE], [L_HIST], [L_PRINT], [STATUS], [DEBTOR], [BRANCH], [WAREHOUSE], [ITEM], [DESCRIPTION], [QUANTITY], [DELIVERY_DATE], [DECIMAL_PLACES], [ALT_QTY], [CONV_FACTOR], [PRICE_CODE], [PRICE], [GROSS], [TAX], [BULK_DISC_PERC], [DISC_PERCENT], [DISCOUNT], [EXTENSION], [COST], [ORIG_COST], [CHARGE_TYPE], [DISSECTION], [DISSECTION_COS], [WEIGHT], [VOLUME], [SUPP_SA_EXTRA], [PRICE_OVERRIDE], [NES_FLAG], [NES_PROD_GROUP], [NES_TAX_INCL], [NES_COST], [NES_UNITS], [NES_PROD_CLASS], [NES_BRAND], [NES_STATUS], [NES_FREIGHT_TYPE], [NES_FREIGHT_VALUE], [NES_FREIGHT_UNIT], [LOCATION], [USED_PRICE], [CUST_PRICE], [CUST_QTY], [CUST_VOLUME], [CUST_DEC_PLACES], [PRICING_UNIT], [PROMO_PRICE], [CONV_FACT_BASE], [ALT_QTY_ENTERED], [EDIT_STATUS], [SPARE_NUM_1], [SPARE_NUM_2], [SPARE_NUM_3], [SPARE_NUM_4], [SPARE_NUM_5], [SPARE_NUM_6], [SPARE_DATE_1], [SPARE_STR])
+VALUES (@QUOTE_NO, @LINE_NO, @L_TYPE, @L_HIST, @L_PRINT, @STATUS, @DEBTOR, @BRANCH, @WAREHOUSE, @ITEM, @DESCRIPTION, @QUANTITY, @DELIVERY_DATE, @DECIMAL_PLACES, @ALT_QTY, @CONV_FACTOR, @PRICE_CODE, @PRICE, @GROSS, @TAX, @BULK_DISC_PERC, @DISC_PERCENT, @DISCOUNT, @EXTENSION, @COST, @ORIG_COST, @CHARGE_TYPE, @DISSECTION, @DISSECTION_COS, @WEIGHT, @VOLUME, @SUPP_SA_EXTRA, @PRICE_OVERRIDE, @NES_FLAG, @NES_PROD_GROUP, @NES_TAX_INCL, @NES_COST, @NES_UNITS, @NES_PROD_CLASS, @NES_BRAND, @NES_STATUS, @NES_FREIGHT_TYPE, @NES_FREIGHT_VALUE, @NES_FREIGHT_UNIT, @LOCATION, @USED_PRICE, @CUST_PRICE, @CUST_QTY, @CUST_VOLUME, @CUST_DEC_PLACES, @PRICING_UNIT, @PROMO_PRICE, @CONV_FACT_BASE, @ALT_QTY_ENTERED, @EDIT_STATUS, @SPARE_NUM_1, @SPARE_NUM_2, @SPARE_NUM_3, @SPARE_NUM_4, @SPARE_NUM_5, @SPARE_NUM_6, @SPARE_DATE_1, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_soquodet_Update
+    @RECNUM int,
+    @QUOTE_NO varchar(10),
+    @LINE_NO decimal(19,6),
+    @L_TYPE varchar(1),
+    @L_HIST varchar(1),
+    @L_PRINT varchar(1),
+    @STATUS decimal(19,6),
+    @DEBTOR varchar(10),
+    @BRANCH varchar(5),
+    @WAREHOUSE varchar(5),
+    @ITEM varchar(25),
+    @DESCRIPTION varchar(60),
+    @QUANTITY decimal(19,6),
+    @DELIVERY_DATE datetime,
+    @DECIMAL_PLACES decimal(19,6),
+    @ALT_QTY decimal(19,6),
+    @CONV_FACTOR decimal(19,6),
+    @PRICE_CODE decimal(19,6),
+    @PRICE decimal(19,6),
+    @GROSS decimal(19,6),
+    @TAX decimal(19,6),
+    @BULK_DISC_PERC decimal(19,6),
+    @DISC_PERCENT decimal(19,6),
+    @DISCOUNT decimal(19,6),
+    @EXTENSION decimal(19,6),
+    @COST decimal(19,6),
+    @ORIG_COST decimal(19,6),
+    @CHARGE_TYPE varchar(1),
+    @DISSECTION varchar(10),
+    @DISSECTION_COS varchar(10),
+    @WEIGHT decimal(19,6),
+    @VOLUME decimal(19,6),
+    @SUPP_SA_EXTRA varchar(1),
+    @PRICE_OVERRIDE varchar(1),
+    @NES_FLAG varchar(1),
+    @NES_PROD_GROUP varchar(5),
+    @NES_TAX_INCL varchar(1),
+    @NES_COST decimal(19,6),
+    @NES_UNITS varchar(5),
+    @NES_PROD_CLASS varchar(5),
+    @NES_BRAND varchar(5),
+    @NES_STATUS varchar(2),
+    @NES_FREIGHT_TYPE varchar(1),
+    @NES_FREIGHT_VALUE decimal(19,6),
+    @NES_FREIGHT_UNIT decimal(19,6),
+    @LOCATION varchar(15),
+    @USED_PRICE varchar(1),
+    @CUST_PRICE decimal(19,6),
+    @CUST_QTY decimal(19,6),
+    @CUST_VOLUME decimal(19,6),
+    @CUST_DEC_PLACES decimal(19,6),
+    @PRICING_UNIT decimal(19,6),
+    @PROMO_PRICE varchar(1),
+    @CONV_FACT_BASE decimal(19,6),
+    @ALT_QTY_ENTERED decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_NUM_3 decimal(19,6),
+    @SPARE_NUM_4 decimal(19,6),
+    @SPARE_NUM_5 decimal(19,6),
+    @SPARE_NUM_6 decimal(19,6),
+    @SPARE_DATE_1 datetime,
+    @SPARE_STR varchar(100)
+AS
+UPDATE dbo.soquodet SET [QUOTE_NO] = @QUOTE_NO, [LINE_NO] = @LINE_NO, [L_TYPE] = @L_TYPE, [L_HIST] = @L_HIST, [L_PRINT] = @L_PRINT, [STATUS] = @STATUS, [DEBTOR] = @DEBTOR, [BRANCH] = @BRANCH, [WAREHOUSE] = @WAREHOUSE, [ITEM] = @ITEM, [DESCRIPTION] = @DESCRIPTION, [QUANTITY] = @QUANTITY, [DELIVERY_DATE] = @DELIVERY_DATE, [DECIMAL_PLACES] = @DECIMAL_PLACES, [ALT_QTY] = @ALT_QTY, [CONV_FACTOR] = @CONV_FACTOR, [PRICE_CODE] = @PRICE_CODE, [PRICE] = @PRICE, [GROSS] = @GROSS, [TAX] = @TAX, [BULK_DISC_PERC] = @BULK_DISC_PERC, [DISC_PERCENT] = @DISC_PERCENT, [DISCOUNT] = @DISCOUNT, [EXTENSION] = @EXTENSION, [COST] = @COST, [ORIG_COST] = @ORIG_COST, [CHARGE_TYPE] = @CHARGE_TYPE, [DISSECTION] = @DISSECTION, [DISSECTION_COS] = @DISSECTION_COS, [WEIGHT] = @WEIGHT, [VOLUME] = @VOLUME, [SUPP_SA_EXTRA] = @SUPP_SA_EXTRA, [PRICE_OVERRIDE] = @PRICE_OVERRIDE, [NES_FLAG] = @NES_FLAG, [NES_PROD_GROUP] = @NES_PROD_GROUP, [NES_TAX_INCL] = @NES_TAX_INCL, [NES_COST] = @NES_COST, [NES_UNITS] = @NES_UNITS, [NES_PROD_CLASS] = @NES_PROD_CLASS, [NES_BRAND] = @NES_BRAND, [NES_STATUS] = @NES_STATUS, [NES_FREIGHT_TYPE] = @NES_FREIGHT_TYPE, [NES_FREIGHT_VALUE] = @NES_FREIGHT_VALUE, [NES_FREIGHT_UNIT] = @NES_FREIGHT_UNIT, [LOCATION] = @LOCATION, [USED_PRICE] = @USED_PRICE, [CUST_PRICE] = @CUST_PRICE, [CUST_QTY] = @CUST_QTY, [CUST_VOLUME] = @CUST_VOLUME, [CUST_DEC_PLACES] = @CUST_DEC_PLACES, [PRICING_UNIT] = @PRICING_UNIT, [PROMO_PRICE] = @PROMO_PRICE, [CONV_FACT_BASE] = @CONV_FACT_BASE, [ALT_QTY_ENTERED] = @ALT_QTY_ENTERED, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_NUM_1] = @SPARE_NUM_1, [SPARE_NUM_2] = @SPARE_NUM_2, [SPARE_NUM_3] = @SPARE_NUM_3, [SPARE_NUM_4] = @SPARE_NUM_4, [SPARE_NUM_5] = @SPARE_NUM_5, [SPARE_NUM_6] = @SPARE_NUM_6, [SPARE_DATE_1] = @SPARE_DATE_1, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_soquodet_Delete @RECNUM int AS
+DELETE FROM dbo.soquodet WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_soquodet_Truncate AS
+DELETE FROM dbo.soquodet
+RETURN 0
+GO

@@ -1,0 +1,111 @@
+-- sysdesc: table class Brarara.Sysdesc (029_Brarara/src/Sysdesc.cs).
+-- Index 1: RECORD_TYPE, CODE (013/014, 018/019)
+CREATE TABLE dbo.sysdesc (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [RECORD_TYPE] varchar(5) NOT NULL DEFAULT '',
+    [CODE] varchar(10) NOT NULL DEFAULT '',
+    [DESCRIPTION] varchar(40) NOT NULL DEFAULT '',
+    [VALUE] varchar(40) NOT NULL DEFAULT '',
+    [SPARE_NUM_1] decimal(19,6) NOT NULL DEFAULT 0
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (205, 'sysdesc', 107, 0, 6, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(205, 'RECNUM', 0, 1, 0, 4, 4),
+(205, 'RECORD_TYPE', 1, 0, 4, 5, 5),
+(205, 'CODE', 2, 0, 9, 10, 10),
+(205, 'DESCRIPTION', 3, 0, 19, 40, 40),
+(205, 'VALUE', 4, 0, 59, 40, 40),
+(205, 'SPARE_NUM_1', 5, 1, 99, 8, 8)
+INSERT INTO dbo.NexusIndexes VALUES (205, 1, 3, 19, 0, 0, 5, 1, 0, 5, 10, 2, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysdesc WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysdesc WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysdesc WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysdesc WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysdesc WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysdesc WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysdescRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.sysdesc WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectEQIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysdesc
+WHERE [RECORD_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2
+ORDER BY [RECORD_TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectNEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysdesc
+WHERE NOT ([RECORD_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2)
+ORDER BY [RECORD_TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectLTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysdesc
+WHERE ([RECORD_TYPE] < @SEGMENT1)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] < @SEGMENT3)
+ORDER BY [RECORD_TYPE] DESC, [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectLEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysdesc
+WHERE ([RECORD_TYPE] < @SEGMENT1)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] <= @SEGMENT3)
+ORDER BY [RECORD_TYPE] DESC, [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectGTIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysdesc
+WHERE ([RECORD_TYPE] > @SEGMENT1)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] > @SEGMENT3)
+ORDER BY [RECORD_TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysdescSelectGEIndex_1 @SEGMENT1 varchar(5), @SEGMENT2 varchar(10), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysdesc
+WHERE ([RECORD_TYPE] > @SEGMENT1)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([RECORD_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] >= @SEGMENT3)
+ORDER BY [RECORD_TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysdesc_Insert
+    @RECORD_TYPE varchar(5),
+    @CODE varchar(10),
+    @DESCRIPTION varchar(40),
+    @VALUE varchar(40),
+    @SPARE_NUM_1 decimal(19,6)
+AS
+INSERT INTO dbo.sysdesc ([RECORD_TYPE], [CODE], [DESCRIPTION], [VALUE], [SPARE_NUM_1])
+VALUES (@RECORD_TYPE, @CODE, @DESCRIPTION, @VALUE, @SPARE_NUM_1)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_sysdesc_Update
+    @RECNUM int,
+    @RECORD_TYPE varchar(5),
+    @CODE varchar(10),
+    @DESCRIPTION varchar(40),
+    @VALUE varchar(40),
+    @SPARE_NUM_1 decimal(19,6)
+AS
+UPDATE dbo.sysdesc SET [RECORD_TYPE] = @RECORD_TYPE, [CODE] = @CODE, [DESCRIPTION] = @DESCRIPTION, [VALUE] = @VALUE, [SPARE_NUM_1] = @SPARE_NUM_1
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysdesc_Delete @RECNUM int AS
+DELETE FROM dbo.sysdesc WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysdesc_Truncate AS
+DELETE FROM dbo.sysdesc
+RETURN 0
+GO

@@ -1,0 +1,119 @@
+-- sysexdes: table class Brarara.Sysexdes (029_Brarara/src/sysexdes.cs).
+-- Index 1: TYPE, CODE, LINE_NO (013/014, 018/019 (GT from LINE_NO 0 while TYPE, CODE equal))
+CREATE TABLE dbo.sysexdes (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [TYPE] varchar(1) NOT NULL DEFAULT '',
+    [CODE] varchar(25) NOT NULL DEFAULT '',
+    [LINE_NO] decimal(19,6) NOT NULL DEFAULT 0,
+    [DESCRIPTION] varchar(60) NOT NULL DEFAULT '',
+    [USAGE] varchar(10) NOT NULL DEFAULT '',
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (212, 'sysexdes', 116, 0, 7, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(212, 'RECNUM', 0, 1, 0, 4, 4),
+(212, 'TYPE', 1, 0, 4, 1, 1),
+(212, 'CODE', 2, 0, 5, 25, 25),
+(212, 'LINE_NO', 3, 1, 30, 8, 8),
+(212, 'DESCRIPTION', 4, 0, 38, 60, 60),
+(212, 'USAGE', 5, 0, 98, 10, 10),
+(212, 'EDIT_STATUS', 6, 1, 108, 8, 8)
+INSERT INTO dbo.NexusIndexes VALUES (212, 1, 4, 38, 0, 0, 1, 1, 0, 1, 25, 2, 1, 26, 8, 3, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysexdes WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysexdes WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysexdes WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysexdes WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysexdes WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysexdes WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysexdesRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.sysexdes WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectEQIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.sysexdes
+WHERE [TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3
+ORDER BY [TYPE], [CODE], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectNEIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.sysexdes
+WHERE NOT ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3)
+ORDER BY [TYPE], [CODE], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectLTIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.sysexdes
+WHERE ([TYPE] < @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] < @SEGMENT3)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] < @SEGMENT4)
+ORDER BY [TYPE] DESC, [CODE] DESC, [LINE_NO] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectLEIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.sysexdes
+WHERE ([TYPE] < @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] < @SEGMENT3)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] <= @SEGMENT4)
+ORDER BY [TYPE] DESC, [CODE] DESC, [LINE_NO] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectGTIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.sysexdes
+WHERE ([TYPE] > @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] > @SEGMENT3)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] > @SEGMENT4)
+ORDER BY [TYPE], [CODE], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysexdesSelectGEIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 decimal(19,6), @SEGMENT4 int AS
+SELECT TOP 1 * FROM dbo.sysexdes
+WHERE ([TYPE] > @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] > @SEGMENT3)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE_NO] = @SEGMENT3 AND [RECNUM] >= @SEGMENT4)
+ORDER BY [TYPE], [CODE], [LINE_NO], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysexdes_Insert
+    @TYPE varchar(1),
+    @CODE varchar(25),
+    @LINE_NO decimal(19,6),
+    @DESCRIPTION varchar(60),
+    @USAGE varchar(10),
+    @EDIT_STATUS decimal(19,6)
+AS
+INSERT INTO dbo.sysexdes ([TYPE], [CODE], [LINE_NO], [DESCRIPTION], [USAGE], [EDIT_STATUS])
+VALUES (@TYPE, @CODE, @LINE_NO, @DESCRIPTION, @USAGE, @EDIT_STATUS)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_sysexdes_Update
+    @RECNUM int,
+    @TYPE varchar(1),
+    @CODE varchar(25),
+    @LINE_NO decimal(19,6),
+    @DESCRIPTION varchar(60),
+    @USAGE varchar(10),
+    @EDIT_STATUS decimal(19,6)
+AS
+UPDATE dbo.sysexdes SET [TYPE] = @TYPE, [CODE] = @CODE, [LINE_NO] = @LINE_NO, [DESCRIPTION] = @DESCRIPTION, [USAGE] = @USAGE, [EDIT_STATUS] = @EDIT_STATUS
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysexdes_Delete @RECNUM int AS
+DELETE FROM dbo.sysexdes WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysexdes_Truncate AS
+DELETE FROM dbo.sysexdes
+RETURN 0
+GO

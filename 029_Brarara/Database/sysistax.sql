@@ -1,0 +1,215 @@
+-- sysistax: table class Brarara.Sysistax (029_Brarara/src/TableClasses.2.cs).
+-- Index 1: TYPE, CODE (018/019 Tax)
+CREATE TABLE dbo.sysistax (
+    RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [TYPE] varchar(1) NOT NULL DEFAULT '',
+    [CODE] varchar(25) NOT NULL DEFAULT '',
+    [SUFFIX1] varchar(2) NOT NULL DEFAULT '',
+    [SUFFIX2] varchar(2) NOT NULL DEFAULT '',
+    [SUFFIX3] varchar(2) NOT NULL DEFAULT '',
+    [SUFFIX4] varchar(2) NOT NULL DEFAULT '',
+    [SUFFIX5] varchar(2) NOT NULL DEFAULT '',
+    [SUFFIX6] varchar(2) NOT NULL DEFAULT '',
+    [TAX_CODE1] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_CODE2] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_CODE3] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_CODE4] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_CODE5] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_CODE6] decimal(19,6) NOT NULL DEFAULT 0,
+    [FLAT_VALUE1] decimal(19,6) NOT NULL DEFAULT 0,
+    [FLAT_VALUE2] decimal(19,6) NOT NULL DEFAULT 0,
+    [FLAT_VALUE3] decimal(19,6) NOT NULL DEFAULT 0,
+    [FLAT_VALUE4] decimal(19,6) NOT NULL DEFAULT 0,
+    [FLAT_VALUE5] decimal(19,6) NOT NULL DEFAULT 0,
+    [FLAT_VALUE6] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECOV_RATE_VAL1] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECOV_RATE_VAL2] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECOV_RATE_VAL3] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECOV_RATE_VAL4] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECOV_RATE_VAL5] decimal(19,6) NOT NULL DEFAULT 0,
+    [RECOV_RATE_VAL6] decimal(19,6) NOT NULL DEFAULT 0,
+    [EDIT_STATUS] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_1] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_2] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_NUM_3] decimal(19,6) NOT NULL DEFAULT 0,
+    [SPARE_STR] varchar(100) NOT NULL DEFAULT ''
+)
+GO
+INSERT INTO dbo.NexusTables (TableNumber, TableName, MemoryRecordLength, SystemTable, NumberOfColumns, NumberOfOverlapColumns)
+VALUES (218, 'sysistax', 318, 0, 32, 0)
+INSERT INTO dbo.NexusFields (TableNumber, FieldName, OrdinalPosition, FieldType, FieldOffset, FieldLength, SqlLength) VALUES
+(218, 'RECNUM', 0, 1, 0, 4, 4),
+(218, 'TYPE', 1, 0, 4, 1, 1),
+(218, 'CODE', 2, 0, 5, 25, 25),
+(218, 'SUFFIX1', 3, 0, 30, 2, 2),
+(218, 'SUFFIX2', 4, 0, 32, 2, 2),
+(218, 'SUFFIX3', 5, 0, 34, 2, 2),
+(218, 'SUFFIX4', 6, 0, 36, 2, 2),
+(218, 'SUFFIX5', 7, 0, 38, 2, 2),
+(218, 'SUFFIX6', 8, 0, 40, 2, 2),
+(218, 'TAX_CODE1', 9, 1, 42, 8, 8),
+(218, 'TAX_CODE2', 10, 1, 50, 8, 8),
+(218, 'TAX_CODE3', 11, 1, 58, 8, 8),
+(218, 'TAX_CODE4', 12, 1, 66, 8, 8),
+(218, 'TAX_CODE5', 13, 1, 74, 8, 8),
+(218, 'TAX_CODE6', 14, 1, 82, 8, 8),
+(218, 'FLAT_VALUE1', 15, 1, 90, 8, 8),
+(218, 'FLAT_VALUE2', 16, 1, 98, 8, 8),
+(218, 'FLAT_VALUE3', 17, 1, 106, 8, 8),
+(218, 'FLAT_VALUE4', 18, 1, 114, 8, 8),
+(218, 'FLAT_VALUE5', 19, 1, 122, 8, 8),
+(218, 'FLAT_VALUE6', 20, 1, 130, 8, 8),
+(218, 'RECOV_RATE_VAL1', 21, 1, 138, 8, 8),
+(218, 'RECOV_RATE_VAL2', 22, 1, 146, 8, 8),
+(218, 'RECOV_RATE_VAL3', 23, 1, 154, 8, 8),
+(218, 'RECOV_RATE_VAL4', 24, 1, 162, 8, 8),
+(218, 'RECOV_RATE_VAL5', 25, 1, 170, 8, 8),
+(218, 'RECOV_RATE_VAL6', 26, 1, 178, 8, 8),
+(218, 'EDIT_STATUS', 27, 1, 186, 8, 8),
+(218, 'SPARE_NUM_1', 28, 1, 194, 8, 8),
+(218, 'SPARE_NUM_2', 29, 1, 202, 8, 8),
+(218, 'SPARE_NUM_3', 30, 1, 210, 8, 8),
+(218, 'SPARE_STR', 31, 0, 218, 100, 100)
+INSERT INTO dbo.NexusIndexes VALUES (218, 1, 3, 30, 0, 0, 1, 1, 0, 1, 25, 2, 1, 0, 4, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0)
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectEQIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysistax WHERE RECNUM = @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectNEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysistax WHERE RECNUM <> @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectLTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysistax WHERE RECNUM < @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectLEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysistax WHERE RECNUM <= @INDEXVALUE ORDER BY RECNUM DESC
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectGTIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysistax WHERE RECNUM > @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectGEIndex_0 @INDEXVALUE int AS
+SELECT TOP 1 * FROM dbo.sysistax WHERE RECNUM >= @INDEXVALUE ORDER BY RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysistaxRereadEQIndex_0 @INDEXVALUE int AS
+SELECT * FROM dbo.sysistax WHERE RECNUM = @INDEXVALUE
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectEQIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysistax
+WHERE [TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2
+ORDER BY [TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectNEIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysistax
+WHERE NOT ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2)
+ORDER BY [TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectLTIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysistax
+WHERE ([TYPE] < @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] < @SEGMENT3)
+ORDER BY [TYPE] DESC, [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectLEIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysistax
+WHERE ([TYPE] < @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] <= @SEGMENT3)
+ORDER BY [TYPE] DESC, [CODE] DESC, [RECNUM] DESC
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectGTIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysistax
+WHERE ([TYPE] > @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] > @SEGMENT3)
+ORDER BY [TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysistaxSelectGEIndex_1 @SEGMENT1 varchar(1), @SEGMENT2 varchar(25), @SEGMENT3 int AS
+SELECT TOP 1 * FROM dbo.sysistax
+WHERE ([TYPE] > @SEGMENT1)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
+    OR ([TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [RECNUM] >= @SEGMENT3)
+ORDER BY [TYPE], [CODE], [RECNUM]
+GO
+CREATE PROCEDURE dbo.et_sysistax_Insert
+    @TYPE varchar(1),
+    @CODE varchar(25),
+    @SUFFIX1 varchar(2),
+    @SUFFIX2 varchar(2),
+    @SUFFIX3 varchar(2),
+    @SUFFIX4 varchar(2),
+    @SUFFIX5 varchar(2),
+    @SUFFIX6 varchar(2),
+    @TAX_CODE1 decimal(19,6),
+    @TAX_CODE2 decimal(19,6),
+    @TAX_CODE3 decimal(19,6),
+    @TAX_CODE4 decimal(19,6),
+    @TAX_CODE5 decimal(19,6),
+    @TAX_CODE6 decimal(19,6),
+    @FLAT_VALUE1 decimal(19,6),
+    @FLAT_VALUE2 decimal(19,6),
+    @FLAT_VALUE3 decimal(19,6),
+    @FLAT_VALUE4 decimal(19,6),
+    @FLAT_VALUE5 decimal(19,6),
+    @FLAT_VALUE6 decimal(19,6),
+    @RECOV_RATE_VAL1 decimal(19,6),
+    @RECOV_RATE_VAL2 decimal(19,6),
+    @RECOV_RATE_VAL3 decimal(19,6),
+    @RECOV_RATE_VAL4 decimal(19,6),
+    @RECOV_RATE_VAL5 decimal(19,6),
+    @RECOV_RATE_VAL6 decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_NUM_3 decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+INSERT INTO dbo.sysistax ([TYPE], [CODE], [SUFFIX1], [SUFFIX2], [SUFFIX3], [SUFFIX4], [SUFFIX5], [SUFFIX6], [TAX_CODE1], [TAX_CODE2], [TAX_CODE3], [TAX_CODE4], [TAX_CODE5], [TAX_CODE6], [FLAT_VALUE1], [FLAT_VALUE2], [FLAT_VALUE3], [FLAT_VALUE4], [FLAT_VALUE5], [FLAT_VALUE6], [RECOV_RATE_VAL1], [RECOV_RATE_VAL2], [RECOV_RATE_VAL3], [RECOV_RATE_VAL4], [RECOV_RATE_VAL5], [RECOV_RATE_VAL6], [EDIT_STATUS], [SPARE_NUM_1], [SPARE_NUM_2], [SPARE_NUM_3], [SPARE_STR])
+VALUES (@TYPE, @CODE, @SUFFIX1, @SUFFIX2, @SUFFIX3, @SUFFIX4, @SUFFIX5, @SUFFIX6, @TAX_CODE1, @TAX_CODE2, @TAX_CODE3, @TAX_CODE4, @TAX_CODE5, @TAX_CODE6, @FLAT_VALUE1, @FLAT_VALUE2, @FLAT_VALUE3, @FLAT_VALUE4, @FLAT_VALUE5, @FLAT_VALUE6, @RECOV_RATE_VAL1, @RECOV_RATE_VAL2, @RECOV_RATE_VAL3, @RECOV_RATE_VAL4, @RECOV_RATE_VAL5, @RECOV_RATE_VAL6, @EDIT_STATUS, @SPARE_NUM_1, @SPARE_NUM_2, @SPARE_NUM_3, @SPARE_STR)
+SELECT CAST(SCOPE_IDENTITY() AS int)
+GO
+CREATE PROCEDURE dbo.et_sysistax_Update
+    @RECNUM int,
+    @TYPE varchar(1),
+    @CODE varchar(25),
+    @SUFFIX1 varchar(2),
+    @SUFFIX2 varchar(2),
+    @SUFFIX3 varchar(2),
+    @SUFFIX4 varchar(2),
+    @SUFFIX5 varchar(2),
+    @SUFFIX6 varchar(2),
+    @TAX_CODE1 decimal(19,6),
+    @TAX_CODE2 decimal(19,6),
+    @TAX_CODE3 decimal(19,6),
+    @TAX_CODE4 decimal(19,6),
+    @TAX_CODE5 decimal(19,6),
+    @TAX_CODE6 decimal(19,6),
+    @FLAT_VALUE1 decimal(19,6),
+    @FLAT_VALUE2 decimal(19,6),
+    @FLAT_VALUE3 decimal(19,6),
+    @FLAT_VALUE4 decimal(19,6),
+    @FLAT_VALUE5 decimal(19,6),
+    @FLAT_VALUE6 decimal(19,6),
+    @RECOV_RATE_VAL1 decimal(19,6),
+    @RECOV_RATE_VAL2 decimal(19,6),
+    @RECOV_RATE_VAL3 decimal(19,6),
+    @RECOV_RATE_VAL4 decimal(19,6),
+    @RECOV_RATE_VAL5 decimal(19,6),
+    @RECOV_RATE_VAL6 decimal(19,6),
+    @EDIT_STATUS decimal(19,6),
+    @SPARE_NUM_1 decimal(19,6),
+    @SPARE_NUM_2 decimal(19,6),
+    @SPARE_NUM_3 decimal(19,6),
+    @SPARE_STR varchar(100)
+AS
+UPDATE dbo.sysistax SET [TYPE] = @TYPE, [CODE] = @CODE, [SUFFIX1] = @SUFFIX1, [SUFFIX2] = @SUFFIX2, [SUFFIX3] = @SUFFIX3, [SUFFIX4] = @SUFFIX4, [SUFFIX5] = @SUFFIX5, [SUFFIX6] = @SUFFIX6, [TAX_CODE1] = @TAX_CODE1, [TAX_CODE2] = @TAX_CODE2, [TAX_CODE3] = @TAX_CODE3, [TAX_CODE4] = @TAX_CODE4, [TAX_CODE5] = @TAX_CODE5, [TAX_CODE6] = @TAX_CODE6, [FLAT_VALUE1] = @FLAT_VALUE1, [FLAT_VALUE2] = @FLAT_VALUE2, [FLAT_VALUE3] = @FLAT_VALUE3, [FLAT_VALUE4] = @FLAT_VALUE4, [FLAT_VALUE5] = @FLAT_VALUE5, [FLAT_VALUE6] = @FLAT_VALUE6, [RECOV_RATE_VAL1] = @RECOV_RATE_VAL1, [RECOV_RATE_VAL2] = @RECOV_RATE_VAL2, [RECOV_RATE_VAL3] = @RECOV_RATE_VAL3, [RECOV_RATE_VAL4] = @RECOV_RATE_VAL4, [RECOV_RATE_VAL5] = @RECOV_RATE_VAL5, [RECOV_RATE_VAL6] = @RECOV_RATE_VAL6, [EDIT_STATUS] = @EDIT_STATUS, [SPARE_NUM_1] = @SPARE_NUM_1, [SPARE_NUM_2] = @SPARE_NUM_2, [SPARE_NUM_3] = @SPARE_NUM_3, [SPARE_STR] = @SPARE_STR
+WHERE RECNUM = @RECNUM
+SELECT @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysistax_Delete @RECNUM int AS
+DELETE FROM dbo.sysistax WHERE RECNUM = @RECNUM
+GO
+CREATE PROCEDURE dbo.et_sysistax_Truncate AS
+DELETE FROM dbo.sysistax
+RETURN 0
+GO
