@@ -153,7 +153,7 @@ namespace SqlServerStandIn
                         if (extra != null && extra.TryGetValue(p, out v)) break;
                         v = p.StartsWith("@__") ? null : SqlType.ToSqlite(sc.Get(p).Value); break;
                 }
-                ps[p] = v ?? DBNull.Value;
+                ps[Gen.Sqlite(p)] = v ?? DBNull.Value;
             }
             if (extra != null) foreach (var kv in extra) ps[kv.Key] = kv.Value ?? DBNull.Value;
             return ps;

@@ -36,7 +36,10 @@ namespace SqlServerStandIn
         public Gen(Engine e, Scope s) { eng = e; scope = s; }
 
         /// <summary>A variable as a SQLite parameter (lower case: T-SQL names ignore case, SQLite's don't).</summary>
-        public string P(string name) { var n = name.ToLowerInvariant(); Params.Add(n); return n; }
+        public string P(string name) { var n = name.ToLowerInvariant(); Params.Add(n); return Sqlite(n); }
+
+        /// <summary>A variable's name as a SQLite parameter: T-SQL names may hold '#', which SQLite's may not.</summary>
+        public static string Sqlite(string name) => name.Replace("#", "__x23");
 
         public static string Q(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
         public static string Lit(string s) => s == null ? "NULL" : "'" + s.Replace("'", "''") + "'";
