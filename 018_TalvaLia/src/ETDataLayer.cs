@@ -3744,7 +3744,7 @@ namespace TalvaLia
                     sDocumentServer = LanveTor.Utils.sSqlServerAndCatalog[0];
                     sDocumentDatabase = "NexusDMS";
                     sDocumentUser = LanveTor.Utils.sSqlUserID;
-                    sDocumentPassword = ClsEncryptDecrypt.Encrypt(LanveTor.Utils.sSqlPassword, "ENCRYPTION_KEY_PLACEHOLDER");
+                    sDocumentPassword = ClsEncryptDecrypt.Encrypt(LanveTor.Utils.sSqlPassword, "DOCUMENT_KEY_PLACEHOLDER");
                 }
                 else
                 {
@@ -3779,7 +3779,7 @@ namespace TalvaLia
                 sDocumentServer = LanveTor.Utils.sSqlServerAndCatalog[0];
                 sDocumentDatabase = "NexusDMS";
                 sDocumentUser = LanveTor.Utils.sSqlUserID;
-                sDocumentPassword = ClsEncryptDecrypt.Encrypt(LanveTor.Utils.sSqlPassword, "ENCRYPTION_KEY_PLACEHOLDER");
+                sDocumentPassword = ClsEncryptDecrypt.Encrypt(LanveTor.Utils.sSqlPassword, "DOCUMENT_KEY_PLACEHOLDER");
             }
         }
         #endregion

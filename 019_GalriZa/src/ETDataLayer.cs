@@ -4414,7 +4414,7 @@ namespace GalriZa
                 sDocumentUser = dataacessconfig.DBUserName;
                 // The password is kept encrypted in sDocumentPassword, not as read from the
                 // settings.
-                sDocumentPassword = clsDocumentHandler.ClsEncryptDecrypt.Encrypt(dataacessconfig.DBUserPassword, "ENCRYPTION_KEY_PLACEHOLDER");
+                sDocumentPassword = clsDocumentHandler.ClsEncryptDecrypt.Encrypt(dataacessconfig.DBUserPassword, "DOCUMENT_KEY_PLACEHOLDER");
             }
             catch (System.Exception ex)
             {
