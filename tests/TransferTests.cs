@@ -4,46 +4,49 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Tests
 {
     /// <summary>
-    /// Warehouse transfers (018 TalvaLia, 019 GalriZa) on a back-office database made from the shipped scripts:
-    /// warehouses WH1 (branch B1) and WH2 (branch B2), items ITEM1 and ITEM2 on hand in WH1 at bin BIN1.
+    /// Warehouse transfers (018 TalvaLia, 019 GalriZa) through their entry points, each test on a back-office
+    /// database of its own made from the shipped scripts: branches B1 and B2, warehouses WH1 (B1) and WH2 (B2),
+    /// ITEM1 (10 on hand) and ITEM2 (20, in batch LOT7) in WH1 at bin BIN1, one tax, the number counters.
     /// </summary>
     public class TransferTests : IClassFixture<SqlServerStandInFixture>
     {
         readonly SqlServerStandInFixture server;
-        readonly ITestOutputHelper output;
-        public TransferTests(SqlServerStandInFixture f, ITestOutputHelper o) { server = f; output = o; }
+        public TransferTests(SqlServerStandInFixture f) { server = f; }
 
-        /// <summary>A new database with the seed rows, and a folder whose pfx.ini points at it.</summary>
+        static readonly string Reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
+
+        /// <summary>The seeded database, and a folder whose pfx.ini (018) and NexusSettings.xml (019, and the document
+        /// store of both) point at it.</summary>
         string Nexus(out string database)
         {
             string db = database = "transfer" + Guid.NewGuid().ToString("N").Substring(0, 12);
             server.CreateNexusDatabase(db);
-            Execute(database,
-                "INSERT INTO syscont (COMPANY, DEFAULT_BRANCH, PERIODS, SYSTEM_WIDE_NOS, SA_INSTALL, SO_INSTALL, SA_PERIOD, SA_FIN_YEAR, DR_PERIOD, DR_FIN_YEAR, CR_PERIOD, CR_FIN_YEAR, SO_COST, SO_NEGATIVE, SO_MULTI_WHSE) VALUES ('TEST', 'B1', 12, 'Y', 'Y', 'Y', 1, 2026, 1, 2026, 1, 2026, 'A', 'N', 'Y')",
+            Execute(db,
+                "INSERT INTO syscont (COMPANY, DEFAULT_BRANCH, PERIODS, SYSTEM_WIDE_NOS, SA_INSTALL, SO_INSTALL, SA_PERIOD, SA_FIN_YEAR, DR_PERIOD, DR_FIN_YEAR, CR_PERIOD, CR_FIN_YEAR, SO_COST, SO_NEGATIVE, SO_MULTI_WHSE) " +
+                "VALUES ('TEST', 'B1', 12, 'Y', 'Y', 'Y', 1, 2026, 1, 2026, 1, 2026, 'A', 'N', 'Y')",
                 "INSERT INTO sysnums (WH_TFER_NO, DR_JOURNAL_NO, STOCK_BATCH_NO, INVOICE_NO) VALUES (1001, 5001, 7001, 9001)",
                 "INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, [NATIONAL], PERCENTFLAT, APPLYTOPURCH, APPLYTOSALE, DEFAULTTAXCODE, RATEVAL1, DEFRECOVTYPE) VALUES (1, 'GST', 'Goods tax', 'N', 'P', 'Y', 'Y', 1, 10, 'F')",
                 "INSERT INTO sysbrnch (BRANCH, COMPANY) VALUES ('B1', 'Branch one'), ('B2', 'Branch two')",
                 "INSERT INTO sawhouse (CODE, DESCRIPTION, BRANCH, NAME) VALUES ('WH1', 'Main', 'B1', 'Main store'), ('WH2', 'North', 'B2', 'North store')",
                 "INSERT INTO salocmas (WAREHOUSE, LOCATION) VALUES ('', 'BIN1')",
                 "INSERT INTO samaster (WAREHOUSE, CODE, DESCRIPTION, TYPE, ALLOC_METHOD, STATUS, LOCATION, UNITS, COSTING_UNIT, PRICING_UNIT, AVERAGE_COST, STANDARD_COST, LAST_COST, ON_HAND, AVAILABLE) VALUES " +
-                "('WH1', 'ITEM1', 'Bolt', 'S', 'A', '', 'BIN1', 'EA', 1, 1, 2.5, 2.5, 2.5, 10, 10), ('WH1', 'ITEM2', 'Nut', 'S', 'A', '', 'BIN1', 'EA', 1, 1, 1.25, 1.25, 1.25, 20, 20)",
-                "INSERT INTO sastkloc (WAREHOUSE, STOCK_CODE, BATCH, LOCATION, QUANTITY) VALUES ('WH1', 'ITEM1', '', 'BIN1', 10), ('WH1', 'ITEM2', '', 'BIN1', 20)");
-            string dir = Path.Combine(Path.GetTempPath(), database);
+                "('WH1', 'ITEM1', 'Bolt', 'S', 'A', 'OK', 'BIN1', 'EA', 1, 1, 2.5, 2.5, 2.5, 10, 10), ('WH1', 'ITEM2', 'Nut', 'S', 'F', 'OK', 'BIN1', 'EA', 1, 1, 1.25, 1.25, 1.25, 20, 20)",
+                "INSERT INTO sabatch (WAREHOUSE, STOCK_CODE, BATCH, DESCRIPTION, RCVD_SEQ, DATE_RCVD, COST, ON_HAND, AVAILABLE, LOCATION) VALUES ('WH1', 'ITEM2', 'LOT7', 'Lot 7', 1, '2025-12-01', 1.25, 20, 20, 'BIN1')",
+                "INSERT INTO sastkloc (WAREHOUSE, STOCK_CODE, BATCH, LOCATION, QUANTITY) VALUES ('WH1', 'ITEM1', '', 'BIN1', 10), ('WH1', 'ITEM2', 'LOT7', 'BIN1', 20)");
+            string dir = Path.Combine(Path.GetTempPath(), db);
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "pfx.ini"), $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{database}\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
-            // 019's connection and both versions' document store (the release PDF, table SYDOCMT) come from NexusSettings.xml
-            // beside it; the document store's password is encrypted with the key the callers hand the store.
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NexusSettings.xsd"), Path.Combine(dir, "NexusSettings.xsd"));
+            // 008 takes SQL mode from the sSQLUserID entry; the other readers find the same entry in any case.
+            File.WriteAllText(Path.Combine(dir, "pfx.ini"), $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{db}\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            // The document store's password is encrypted with the key the callers hand the store.
             string pwd = clsDocumentHandler.ClsEncryptDecrypt.Encrypt("standin", "DOCUMENT_KEY_PLACEHOLDER");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NexusSettings.xsd"), Path.Combine(dir, "NexusSettings.xsd"));
             File.WriteAllText(Path.Combine(dir, "NexusSettings.xml"), "<NexusSettings>" + string.Concat(new[] { "NEXUS", "DOCCENTRE" }.Select(id =>
-                $"<DataBaseSettings><ConfigSettingID>{id}</ConfigSettingID><SQLServerName>127.0.0.1</SQLServerName><SQLDatabaseName>{db}</SQLDatabaseName>" +
-                $"<UserName>sa</UserName><Pwd>{pwd}</Pwd><UseIntegratedSecurity>false</UseIntegratedSecurity>" +
-                "<Setting1/><Setting2/><Setting3/><Setting4/><Setting5/></DataBaseSettings>")) + "</NexusSettings>");
+                $"<DataBaseSettings><ConfigSettingID>{id}</ConfigSettingID><SQLServerName>127.0.0.1</SQLServerName><SQLDatabaseName>{db}</SQLDatabaseName><UserName>sa</UserName>" +
+                $"<Pwd>{pwd}</Pwd><UseIntegratedSecurity>false</UseIntegratedSecurity><Setting1/><Setting2/><Setting3/><Setting4/><Setting5/></DataBaseSettings>")) + "</NexusSettings>");
             return dir;
         }
 
@@ -54,35 +57,37 @@ namespace Tests
                     using (var cmd = new SqlCommand(s, c)) cmd.ExecuteNonQuery();
         }
 
-        object[][] Rows(string database, string sql)
+        /// <summary>The rows of a query: fields joined by commas (text trimmed, numbers without trailing zeros), rows by "; ".</summary>
+        string Q(string database, string sql)
         {
             using (var c = server.Open(database))
             using (var cmd = new SqlCommand(sql, c))
             using (var r = cmd.ExecuteReader())
             {
-                var rows = new System.Collections.Generic.List<object[]>();
+                var rows = new System.Collections.Generic.List<string>();
                 while (r.Read())
-                {
-                    var row = new object[r.FieldCount];
-                    r.GetValues(row);
-                    rows.Add(row.Select(v => v is string s ? s.TrimEnd() : v is decimal d ? (object)(d / 1.000000000000000000000000000000000m) : v).ToArray());
-                }
-                return rows.ToArray();
+                    rows.Add(string.Join(",", Enumerable.Range(0, r.FieldCount).Select(i => r[i] is decimal d ? (d / 1.0000000000m).ToString("0.####") : r[i].ToString().TrimEnd())));
+                return string.Join("; ", rows);
             }
         }
 
-        static readonly string[] Options = { "TRANSFER_TYPE", "ALLOCATE_STOCK", "LOCATIONS_PROVIDED", "BATCHES_PROVIDED", "OVERHEADS_TYPE", "TRANSACTION_TYPE", "DATE_SENT", "DATE_RECEIVED", "CANCEL_LINES_TYPE" };
-        static readonly string[] Header = { "TRANSFER_NO", "TO_WAREHOUSE", "TO_BRANCH", "NAME", "ADDRESS1", "ADDRESS2", "ADDRESS3", "SUBURB", "POST_CODE", "COUNTRY", "DEL_INST1", "DEL_INST2",
-            "REFERENCE", "COMMENT1", "COMMENT2", "DATE_RAISED", "REQUESTED_BY", "OVERHEAD_PER", "OVERHEAD_VALUE", "OVERHEAD_TYPE", "SPARE_NUM_1", "SPARE_NUM_2", "SPARE_NUM_3", "SPARE_NUM_4", "SPARE_DATE_1", "SPARE_STR" };
-        static readonly string[] Lines = { "TRANSFER_NO", "LINE_NO", "FROM_WAREHOUSE", "FROM_BRANCH", "STOCK_CODE", "DESCRIPTION", "DATE_REQUIRED", "QTY_REQUESTED", "QTY_ALLOCATED", "QTY_SENT", "QTY_RECEIVED",
-            "OVERHEAD", "SPARE_NUM_1", "SPARE_NUM_2", "SPARE_NUM_3", "SPARE_NUM_4", "SPARE_DATE_1", "SPARE_STR" };
+        /// <summary>The text of the newest document of a type in the document store (SYDOCMT).</summary>
+        string StoredPdf(string database, string documentType)
+        {
+            using (var c = server.Open(database))
+            using (var cmd = new SqlCommand("SELECT FILECONTENT FROM SYDOCMT WHERE DOCUMENTTYPE = @Type ORDER BY RECNUM DESC", c))
+            {
+                cmd.Parameters.AddWithValue("@Type", documentType);
+                using (var pdf = UglyToad.PdfPig.PdfDocument.Open((byte[])cmd.ExecuteScalar()))
+                    return string.Join(" ", pdf.GetPages().Select(p => p.Text));
+            }
+        }
 
-        /// <summary>A table of the given columns (dates, numbers or text by name), its rows given as column, value pairs.</summary>
         static DataTable Table(string name, string[] columns, params object[][] rows)
         {
             var t = new DataTable(name);
             foreach (string c in columns)
-                t.Columns.Add(c, c.Contains("DATE") ? typeof(DateTime) : c.Contains("QTY") || c.Contains("NUM") || c == "LINE_NO" || c == "OVERHEAD" || c == "OVERHEAD_PER" || c == "OVERHEAD_VALUE" ? typeof(decimal) : typeof(string));
+                t.Columns.Add(c, c.Contains("DATE") ? typeof(DateTime) : c.Contains("QTY") || c.Contains("NUM") || c == "LINE_NO" || c == "QUANTITY" || c.StartsWith("OVERHEAD_") && c != "OVERHEAD_TYPE" || c == "OVERHEAD" ? typeof(decimal) : typeof(string));
             foreach (object[] r in rows)
             {
                 DataRow row = t.NewRow();
@@ -92,67 +97,222 @@ namespace Tests
             return t;
         }
 
-        /// <summary>An import as the callers build it: OPTIONS, HEADER and LINES, two lines from WH1 to WH2.</summary>
+        /// <summary>An import as the callers build it (the tables and columns of the import schema): OPTIONS, HEADER, LINES
+        /// (4 of ITEM1 and 6 of ITEM2 from WH1 to WH2, q1 and q2 allocated, sent and received), LOCATIONS and BATCHES.</summary>
         static DataSet Import(string type, string transferNo, decimal q1, decimal q2, params object[] options)
         {
             var ds = new DataSet();
-            ds.Tables.Add(Table("OPTIONS", Options, new object[] { "TRANSFER_TYPE", type, "ALLOCATE_STOCK", "Y", "LOCATIONS_PROVIDED", "N", "BATCHES_PROVIDED", "N", "OVERHEADS_TYPE", "N",
-                "TRANSACTION_TYPE", "N", "DATE_SENT", new DateTime(2026, 1, 5), "DATE_RECEIVED", new DateTime(2026, 1, 6), "CANCEL_LINES_TYPE", "A" }.Concat(options).ToArray()));
-            ds.Tables.Add(Table("HEADER", Header, new object[] { "TRANSFER_NO", transferNo, "TO_WAREHOUSE", "WH2", "TO_BRANCH", "B2", "REFERENCE", "REF1", "DATE_RAISED", new DateTime(2026, 1, 2), "REQUESTED_BY", "TESTER" }));
-            ds.Tables.Add(Table("LINES", Lines,
+            ds.Tables.Add(Table("OPTIONS", new[] { "TRANSFER_TYPE", "ALLOCATE_STOCK", "LOCATIONS_PROVIDED", "BATCHES_PROVIDED", "OVERHEADS_TYPE", "TRANSACTION_TYPE", "DATE_SENT", "DATE_RECEIVED", "CANCEL_LINES_TYPE" },
+                new object[] { "TRANSFER_TYPE", type, "ALLOCATE_STOCK", "Y", "LOCATIONS_PROVIDED", "N", "BATCHES_PROVIDED", "N", "OVERHEADS_TYPE", "N", "TRANSACTION_TYPE", "N",
+                    "DATE_SENT", new DateTime(2026, 1, 5), "DATE_RECEIVED", new DateTime(2026, 1, 6), "CANCEL_LINES_TYPE", "A" }.Concat(options).ToArray()));
+            ds.Tables.Add(Table("HEADER", new[] { "TRANSFER_NO", "TO_WAREHOUSE", "TO_BRANCH", "NAME", "ADDRESS1", "ADDRESS2", "ADDRESS3", "SUBURB", "POST_CODE", "COUNTRY", "DEL_INST1", "DEL_INST2",
+                "REFERENCE", "COMMENT1", "COMMENT2", "DATE_RAISED", "REQUESTED_BY", "OVERHEAD_PER", "OVERHEAD_VALUE", "OVERHEAD_TYPE", "SPARE_NUM_1", "SPARE_NUM_2", "SPARE_NUM_3", "SPARE_NUM_4", "SPARE_DATE_1", "SPARE_STR" },
+                new object[] { "TRANSFER_NO", transferNo, "TO_WAREHOUSE", "WH2", "TO_BRANCH", "B2", "REFERENCE", "REF1", "DATE_RAISED", new DateTime(2026, 1, 2), "REQUESTED_BY", "TESTER" }));
+            ds.Tables.Add(Table("LINES", new[] { "TRANSFER_NO", "LINE_NO", "FROM_WAREHOUSE", "FROM_BRANCH", "STOCK_CODE", "DESCRIPTION", "DATE_REQUIRED", "QTY_REQUESTED", "QTY_ALLOCATED", "QTY_SENT", "QTY_RECEIVED",
+                "OVERHEAD", "SPARE_NUM_1", "SPARE_NUM_2", "SPARE_NUM_3", "SPARE_NUM_4", "SPARE_DATE_1", "SPARE_STR" },
                 new object[] { "TRANSFER_NO", transferNo, "LINE_NO", 1m, "FROM_WAREHOUSE", "WH1", "FROM_BRANCH", "B1", "STOCK_CODE", "ITEM1", "DESCRIPTION", "Bolt", "DATE_REQUIRED", new DateTime(2026, 1, 9),
                     "QTY_REQUESTED", 4m, "QTY_ALLOCATED", q1, "QTY_SENT", q1, "QTY_RECEIVED", q1 },
                 new object[] { "TRANSFER_NO", transferNo, "LINE_NO", 2m, "FROM_WAREHOUSE", "WH1", "FROM_BRANCH", "B1", "STOCK_CODE", "ITEM2", "DESCRIPTION", "Nut", "DATE_REQUIRED", new DateTime(2026, 1, 9),
                     "QTY_REQUESTED", 6m, "QTY_ALLOCATED", q2, "QTY_SENT", q2, "QTY_RECEIVED", q2 }));
+            ds.Tables.Add(Table("LOCATIONS", new[] { "TRANSFER_NO", "LINE_NO", "BATCH", "LOCATION", "QUANTITY" }));
+            ds.Tables.Add(Table("BATCHES", new[] { "TRANSFER_NO", "LINE_NO", "BATCH", "QUANTITY" }));
+            foreach (string child in new[] { "LOCATIONS", "BATCHES" })
+                ds.Relations.Add("LINES_" + child, new[] { ds.Tables["LINES"].Columns["TRANSFER_NO"], ds.Tables["LINES"].Columns["LINE_NO"] },
+                    new[] { ds.Tables[child].Columns["TRANSFER_NO"], ds.Tables[child].Columns["LINE_NO"] }, false);
             return ds;
         }
 
-        static string[] Messages(DataTable errors) =>
-            errors.Rows.Cast<DataRow>().Select(r => (string)r["ErrorMessage"]).ToArray();
+        /// <summary>The error messages (status E) of a job's result.</summary>
+        static string[] Errors(DataSet result) => Errors(result.Tables.Cast<DataTable>().Single(t => t.Columns.Contains("ErrorMessage")));
 
-        void Dump(DataSet ds)
+        static string[] Errors(DataTable errors) =>
+            errors.Rows.Cast<DataRow>().Where(r => (string)r["ErrorStatus"] == "E").Select(r => (string)r["ErrorMessage"]).ToArray();
+
+        const string Lines = "SELECT LINE_NO, STATUS, QTY_REQUESTED, QTY_ALLOCATED, QTY_SENT, QTY_RECEIVED FROM sawatdet ORDER BY LINE_NO";
+        const string Stock = "SELECT WAREHOUSE, CODE, ON_HAND, AVAILABLE, ALLOCATED, IN_TRANSIT_QTY FROM samaster ORDER BY WAREHOUSE, CODE";
+        const string Bins = "SELECT WAREHOUSE, STOCK_CODE, BATCH, QUANTITY, ALLOCATED FROM sastkloc WHERE QUANTITY <> 0 OR ALLOCATED <> 0 ORDER BY WAREHOUSE, STOCK_CODE";
+        const string Batches = "SELECT WAREHOUSE, BATCH, ON_HAND, AVAILABLE FROM sabatch ORDER BY WAREHOUSE";
+
+        /// <summary>Request (nothing allocated), Allocation, Release (the allocated stock, allocation not redone) and Receive.</summary>
+        void RequestAllocationReleaseReceive(Func<DataSet, string, DataSet> request, Func<DataSet, string, DataSet> allocation,
+            Func<DataSet, string, DataSet> release, Func<DataSet, string, DataSet> receive)
         {
-            foreach (DataTable t in ds.Tables)
-                foreach (DataRow r in t.Rows)
-                    output.WriteLine(t.TableName + ": " + string.Join(" | ", r.ItemArray));
+            string nexus = Nexus(out string db);
+
+            Assert.Empty(Errors(request(Import("Q", "", 0m, 0m, "ALLOCATE_STOCK", "N"), nexus)));
+            Assert.Equal("1001,1", Q(db, "SELECT TRANSFER_NO, STATUS FROM sawathea"));
+            Assert.Equal("1,1,4,0,0,0; 2,1,6,0,0,0", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,4,0; WH1,ITEM2,6,0; WH2,ITEM1,0,4; WH2,ITEM2,0,6", Q(db, "SELECT WAREHOUSE, CODE, WH_TRANSFER_OUT, WH_TRANSFER_IN FROM samaster ORDER BY WAREHOUSE, CODE"));
+
+            Assert.Empty(Errors(allocation(Import("A", "1001", 4m, 6m), nexus)));
+            Assert.Equal("1,1,4,4,0,0; 2,1,6,6,0,0", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,,10,4; WH1,ITEM2,LOT7,20,6", Q(db, Bins));
+
+            Assert.Empty(Errors(release(Import("S", "1001", 4m, 6m, "ALLOCATE_STOCK", "N"), nexus)));
+            Assert.Equal("1001,3", Q(db, "SELECT TRANSFER_NO, STATUS FROM sawathea"));
+            Assert.Equal("1,5,4,4,4,0; 2,5,6,6,6,0", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,6,6,0,0; WH1,ITEM2,14,14,0,0; WH2,ITEM1,0,0,0,4; WH2,ITEM2,0,0,0,6", Q(db, Stock));
+            Assert.Equal("WH1,ITEM1,,6,0; WH1,ITEM2,LOT7,14,0", Q(db, Bins));
+            string pdf = StoredPdf(db, "SAWARREL");
+            Assert.Contains("1001", pdf);
+            Assert.Contains("ITEM1", pdf);
+            Assert.Contains("ITEM2", pdf);
+
+            Assert.Empty(Errors(receive(Import("R", "1001", 4m, 6m), nexus)));
+            Assert.Equal("1001,7", Q(db, "SELECT TRANSFER_NO, STATUS FROM sawathea"));
+            Assert.Equal("1,7,4,4,4,4; 2,7,6,6,6,6", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,6,6,0,0; WH1,ITEM2,14,14,0,0; WH2,ITEM1,4,4,0,0; WH2,ITEM2,6,6,0,0", Q(db, Stock));
+            Assert.Equal("WH1,ITEM1,,6,0; WH1,ITEM2,LOT7,14,0; WH2,ITEM1,,4,0; WH2,ITEM2,LOT7,6,0", Q(db, Bins));
+            Assert.Equal("WH1,LOT7,14,14; WH2,LOT7,6,6", Q(db, Batches));
         }
 
-        static readonly string Reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
-
-        void State(string db, string step)
+        // Release returns the PDF it stores through the document store's read, which Mono lacks (SqlFileStream):
+        // the tests read the stored PDF back from SYDOCMT.
+        static DataSet Released(Func<string> initialise, Func<DataSet> import)
         {
-            output.WriteLine("---- " + step);
-            foreach (string sql in new[] { "SELECT 'HEA', TRANSFER_NO, STATUS, ACTIVE, DETAIL_LINES, TRANSFER_VALUE FROM sawathea",
-                "SELECT 'DET', TRANSFER_NO, LINE_NO, STOCK_CODE, STATUS, QTY_REQUESTED, QTY_ALLOCATED, QTY_SENT, QTY_RECEIVED, SEND_ALLOCATED FROM sawatdet",
-                "SELECT 'MAS', WAREHOUSE, CODE, ON_HAND, AVAILABLE, ALLOCATED, WH_TRANSFER_IN, WH_TRANSFER_OUT, WH_TFER_ALLOC, IN_TRANSIT_QTY FROM samaster",
-                "SELECT 'LOC', WAREHOUSE, STOCK_CODE, BATCH, LOCATION, QUANTITY, ALLOCATED FROM sastkloc",
-                "SELECT 'EXT', TYPE, TRAN_TYPE, IN_OUT, TRAN_NO, LINE_NO, SUB_LINE, WAREHOUSE, STOCK_CODE, LOCATION, QUANTITY FROM saextdet",
-                "SELECT 'TRN', * FROM satrans", "SELECT 'DOC', DOCUMENTTYPE, DOCUMENTKEY, REVISION, DOCUMENTNAME, DATALENGTH(FILECONTENT) FROM SYDOCMT" })
-                foreach (var r in Rows(db, sql)) output.WriteLine(string.Join(" | ", r));
-        }
-
-        void Check(DataSet result)
-        {
-            Dump(result);
+            Assert.Equal("OK", initialise());
+            return import();
         }
 
         [Fact]
         public void TalvaLiaRequestAllocationReleaseReceive()
         {
-            string nexus = Nexus(out string db);
-            Check(new TalvaLia.Request().Import(Import("Q", "", 0m, 0m, "ALLOCATE_STOCK", "N"), nexus));
-            State(db, "request");
-            Check(new TalvaLia.Allocation().Import(Import("A", "1001", 4m, 6m), nexus));
-            State(db, "allocation");
             var release = new TalvaLia.Release();
-            Assert.Equal("OK", release.Initialise(nexus, Reports, Reports, string.Empty, true));
-            DataSet released = null;
-            byte[] pdf = release.Import(Import("S", "1001", 4m, 6m), ref released);
-            output.WriteLine("pdf " + (pdf == null ? "null" : pdf.Length.ToString()));
-            Check(released);
-            State(db, "release");
-            Check(new TalvaLia.Receive().Import(Import("R", "1001", 4m, 6m), nexus));
-            State(db, "receive");
+            RequestAllocationReleaseReceive(new TalvaLia.Request().Import, new TalvaLia.Allocation().Import,
+                (ds, nexus) => Released(() => release.Initialise(nexus, Reports, Reports, string.Empty, true), () => { DataSet r = null; release.Import(ds, ref r); return r; }),
+                new TalvaLia.Receive().Import);
+        }
+
+        [Fact]
+        public void GalriZaRequestAllocationReleaseReceive()
+        {
+            var release = new GalriZa.Release();
+            RequestAllocationReleaseReceive(new GalriZa.Request().Import, new GalriZa.Allocation().Import,
+                (ds, nexus) => Released(() => release.Initialise(nexus, Reports, Reports, string.Empty, true), () => { DataSet r = null; release.Import(ds, ref r); return r; }),
+                new GalriZa.Receive().Import);
+        }
+
+        /// <summary>A request allocating its lines, then cancelled: the lines, the allocations and the transfer counts go.</summary>
+        void CancelUndoesAnOpenRequest(Func<DataSet, string, DataSet> request, Func<DataSet, string, DataSet> cancel)
+        {
+            string nexus = Nexus(out string db);
+            Assert.Empty(Errors(request(Import("Q", "", 4m, 6m), nexus)));
+            Assert.Equal("WH1,ITEM1,,10,4; WH1,ITEM2,LOT7,20,6", Q(db, Bins));
+
+            Assert.Empty(Errors(cancel(Import("C", "1001", 4m, 6m), nexus)));
+
+            Assert.Equal("1001,9", Q(db, "SELECT TRANSFER_NO, STATUS FROM sawathea"));
+            Assert.Equal("1,9,4,4,0,0; 2,9,6,6,0,0", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,10,10,0,0; WH1,ITEM2,20,20,0,0; WH2,ITEM1,0,0,0,0; WH2,ITEM2,0,0,0,0", Q(db, Stock));
+            Assert.Equal("0", Q(db, "SELECT SUM(WH_TRANSFER_IN + WH_TRANSFER_OUT + WH_TFER_ALLOC) FROM samaster"));
+            Assert.Equal("WH1,ITEM1,,10,0; WH1,ITEM2,LOT7,20,0", Q(db, Bins));
+            Assert.Equal("WH1,LOT7,20,20", Q(db, Batches));
+            Assert.Equal("0", Q(db, "SELECT COUNT(*) FROM saextdet"));
+        }
+
+        [Fact]
+        public void TalvaLiaCancel() => CancelUndoesAnOpenRequest(new TalvaLia.Request().Import, new TalvaLia.Cancel().ImportCancel);
+
+        [Fact]
+        public void GalriZaCancel() => CancelUndoesAnOpenRequest(new GalriZa.Request().Import, new GalriZa.Cancel().ImportCancel);
+
+        // Direct, as 013 calls it (a journal transfer): request, release and receive in one, dated today.
+        [Fact]
+        public void TalvaLiaDirect()
+        {
+            string nexus = Nexus(out string db);
+            var direct = new TalvaLia.Direct();
+            Assert.Equal("OK", direct.Initialise(nexus, Reports, Reports, string.Empty, false));
+            DataSet result = null;
+            direct.Import(Import("D", "", 4m, 6m, "TRANSACTION_TYPE", "J"), ref result);
+
+            Assert.Empty(Errors(result));
+            Assert.Equal("1001,7", Q(db, "SELECT TRANSFER_NO, STATUS FROM sawathea"));
+            Assert.Equal("1,7,4,4,4,4; 2,7,6,6,6,6", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,6,6,0,0; WH1,ITEM2,14,14,0,0; WH2,ITEM1,4,4,0,0; WH2,ITEM2,6,6,0,0", Q(db, Stock));
+            Assert.Equal("WH1,LOT7,14,14; WH2,LOT7,6,6", Q(db, Batches));
+        }
+
+        // The picking slips of a requested transfer go to the document store and its lines become picked (3).
+        [Fact]
+        public void TalvaLiaPick()
+        {
+            string nexus = Nexus(out string db);
+            Assert.Empty(Errors(new TalvaLia.Request().Import(Import("Q", "", 4m, 6m), nexus)));
+            var pick = new TalvaLia.Pick();
+            Assert.Equal("OK", pick.Initialise(nexus, Reports, Reports));
+            DataSet result = null;
+            pick.Print("1001", ref result);
+
+            Assert.Empty(Errors(result));
+            Assert.Equal("1,3,4,4,0,0; 2,3,6,6,0,0", Q(db, Lines));
+            string slip = StoredPdf(db, "SAWPCRPT");
+            Assert.Contains("1001", slip);
+            Assert.Contains("ITEM1", slip);
+            Assert.Contains("LOT7", slip);
+        }
+
+        // Building 3 kits of 2 x ITEM1 each takes 6 of ITEM1 out of its bin and puts the kits in theirs.
+        [Fact]
+        public void GalriZaBuild()
+        {
+            string nexus = Nexus(out string db);
+            Execute(db, "INSERT INTO samaster (WAREHOUSE, CODE, DESCRIPTION, TYPE, ASSEMBLY, ALLOC_METHOD, LOCATION, UNITS, COSTING_UNIT, PRICING_UNIT) VALUES ('WH1', 'KIT', 'Bolt kit', 'S', 'Y', 'A', 'BIN1', 'EA', 1, 1)",
+                "INSERT INTO sastkloc (WAREHOUSE, STOCK_CODE, BATCH, LOCATION) VALUES ('WH1', 'KIT', '', 'BIN1')",
+                "INSERT INTO saasshea (ASS_CODE, ASS_BATCH, ASS_OCC, ACTIVE) VALUES ('KIT', 'V1', 1, 'Y')",
+                "INSERT INTO saassdet (ASS_CODE, ASS_BATCH, ASS_OCC, LINE_NO, LINE_TYPE, LINE_DESCRIP, QTY) VALUES ('KIT', 'V1', 1, 1, 'S', 'ITEM1', 2)");
+            string result;
+            using (var c = server.Open(db))
+                result = new GalriZa.Build().BuildAssembly("WH1", "KIT", "BIN1", "", "", 3m, "BUILD1", 1, nexus, new SYCLDMOD.SYCLDMOD("TESTER", new DateTime(2026, 1, 7), c));
+
+            Assert.Equal("OK", result);
+            Assert.Equal("ITEM1,4,4; ITEM2,20,20; KIT,3,3", Q(db, "SELECT CODE, ON_HAND, AVAILABLE FROM samaster ORDER BY CODE"));
+            Assert.Equal("WH1,ITEM1,,4,0; WH1,ITEM2,LOT7,20,0; WH1,KIT,,3,0", Q(db, Bins));
+            Assert.Equal("O,ITEM1,6; I,KIT,3", Q(db, "SELECT IN_OUT, STOCK_CODE, QUANTITY FROM saextdet WHERE TYPE = 'B' ORDER BY RECNUM"));
+        }
+
+        // 12 of ITEM1 allocated where WH1 holds 10: the line is refused with the code's message and nothing is written.
+        [Fact]
+        public void GalriZaRequestRefusesALineAboveTheStockOnHand()
+        {
+            string nexus = Nexus(out string db);
+            DataSet import = Import("Q", "", 12m, 6m);
+            import.Tables["LINES"].Rows[0]["QTY_REQUESTED"] = 12m;
+
+            Assert.Equal(new[] { "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)" }, Errors(new GalriZa.Request().Import(import, nexus)));
+            Assert.Equal("0,1001", Q(db, "SELECT (SELECT COUNT(*) FROM sawathea) + (SELECT COUNT(*) FROM sawatdet) + (SELECT COUNT(*) FROM saextdet), (SELECT WH_TFER_NO FROM sysnums)"));
+            Assert.Equal("WH1,ITEM1,10,10,0,0; WH1,ITEM2,20,20,0,0", Q(db, Stock));
+        }
+
+        // An item whose stock status (sysdesc SSTAT, 6th character of its value 'N') forbids transfers is refused.
+        [Fact]
+        public void RequestRefusesAnItemWhoseStatusForbidsTransfers()
+        {
+            string nexus = Nexus(out string db);
+            Execute(db, "INSERT INTO sysdesc (RECORD_TYPE, CODE, VALUE) VALUES ('SSTAT', 'OK', 'YYYYYN')");
+            const string refused = "- This Stock Item cannot be transferred to other warehouses (Table: LINES, Line: 1, Row: 1)";
+
+            Assert.Contains(refused, Errors(new TalvaLia.Request().ValidateData(Import("Q", "", 4m, 6m), nexus)));
+            Assert.Contains(refused, Errors(new GalriZa.Request().ValidateData(Import("Q", "", 4m, 6m), nexus)));
+        }
+
+        // Each job's own option rules, before any row is read.
+        [Fact]
+        public void JobsRefuseOptionsTheirRulesForbid()
+        {
+            string nexus = Nexus(out string db);
+            Assert.Equal(new[] { "Overhead Type in Import Options must be 'D', 'P' or 'N' (Table: OPTIONS)" },
+                Errors(new TalvaLia.Request().ValidateData(Import("Q", "", 4m, 6m, "OVERHEADS_TYPE", "X"), nexus)));
+            DataSet locations = Import("A", "1001", 4m, 6m, "LOCATIONS_PROVIDED", "Y");
+            Assert.Equal(new[] { "No records in Import Locations (Table: LOCATIONS)" }, Errors(new TalvaLia.Allocation().ValidateData(locations, nexus)));
+            var release = new TalvaLia.Release();
+            Assert.Equal("OK", release.Initialise(nexus, Reports, Reports, string.Empty, false));
+            Assert.Equal(new[] { "Transaction Type in Import Options is not 'I' or 'J' - Overhead is not applicable (Table: OPTIONS)" },
+                Errors(release.ValidateData(Import("S", "1001", 4m, 6m, "OVERHEADS_TYPE", "P"))));
+            Assert.Equal(new[] { "Date Received not specified (Table: OPTIONS)" },
+                Errors(new TalvaLia.Receive().ValidateData(Import("R", "1001", 4m, 6m, "DATE_RECEIVED", DBNull.Value), nexus)));
+            Assert.Equal(new[] { "Cancel Lines Types must be 'L', 'A', 'U' or 'S'" },
+                Errors(new TalvaLia.Cancel().ValidateData(Import("C", "1001", 4m, 6m, "CANCEL_LINES_TYPE", "X"), nexus)));
         }
     }
 }

@@ -778,9 +778,8 @@ namespace TalvaLia
                 {
                     _data.Find_Samaster(_data.saextdet.WAREHOUSE, _data.saextdet.STOCK_CODE);
 
-                    // The first record has already been matched above. The loop then runs until
-                    // the GT search finds nothing more; records after it are not checked against
-                    // this line's key.
+                    // The first record has already been matched above; each record after it is
+                    // checked against this line's key the same way.
                     FOUND = true;
 
                     while (FOUND)
@@ -849,6 +848,10 @@ namespace TalvaLia
                         _data.saextdet.Delete();
 
                         _data.saextdet.Find(ref FOUND, GT, 1);
+                        if (FOUND) FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
+                        if (FOUND) FOUND = (_data.saextdet.TRAN_NO.CompareTo(_data.sawatdet.TRANSFER_NO) == 0);
+                        if (FOUND) FOUND = (_data.saextdet.TRAN_TYPE.CompareTo("R") == 0);
+                        if (FOUND) FOUND = (_data.saextdet.TYPE.CompareTo("D") == 0);
                     }
                 }
             }

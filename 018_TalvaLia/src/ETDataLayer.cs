@@ -1042,7 +1042,7 @@ namespace TalvaLia
             this.sysdesc.Clear();
             this.sysdesc.RECORD_TYPE = sRecordType;
             this.sysdesc.CODE = sCode;
-            this.sysdesc.Find(ref FOUND, EQ, NOTUSED);
+            this.sysdesc.Find(ref FOUND, EQ, 1);
 
             return FOUND;
         }

@@ -966,8 +966,8 @@ namespace GalriZa
                     _data.Find_Samaster(_data.saextdet.WAREHOUSE, _data.saextdet.STOCK_CODE);
 
                     // The first record has already matched the key. After that, each delete is
-                    // followed by Find(GT), and the loop continues until nothing more is found.
-                    // Those later records are not re-checked against this line's key.
+                    // followed by Find(GT), and each later record is checked against this line's
+                    // key the same way.
                     FOUND = true;
 
                     while (FOUND)
@@ -1027,6 +1027,10 @@ namespace GalriZa
 
                         _data.saextdet.Delete();
                         _data.saextdet.Find(ref FOUND, GT, 1);
+                        if (FOUND) FOUND = _data.saextdet.LINE_NO == _data.sawatdet.LINE_NO;
+                        if (FOUND) FOUND = _data.saextdet.TRAN_NO.CompareTo(_data.sawatdet.TRANSFER_NO) == 0;
+                        if (FOUND) FOUND = _data.saextdet.TRAN_TYPE.CompareTo("R") == 0;
+                        if (FOUND) FOUND = _data.saextdet.TYPE.CompareTo("D") == 0;
                     }
                 }
             }

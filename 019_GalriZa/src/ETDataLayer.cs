@@ -989,7 +989,7 @@ namespace GalriZa
 			sysdesc.Clear();
 			sysdesc.RECORD_TYPE = sRecordType;
 			sysdesc.CODE = sCode;
-			sysdesc.Find(ref this.FOUND, 1, 0);
+			sysdesc.Find(ref this.FOUND, 1, 1);
 
 			return this.FOUND;
 		}

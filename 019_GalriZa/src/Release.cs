@@ -1112,7 +1112,6 @@ namespace GalriZa
                 // clean position.
                 _data.sawatdet.Clear();
                 _data.sawatdet.Reread();
-                _data.sawathea.Clear();
                 _data.sawathea.Reread();
                 _data.samaster.Clear();
                 _data.samaster.Reread();
