@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Xml;
 
 using Brarara;
 using BridaRex;
@@ -610,35 +609,22 @@ namespace MidaLix
 
         /// <summary>
         /// Reads the document store's connection from NexusSettings.xml (row DOCCENTRE) in
-        /// sSettingsLocation. Without the settings, the Nexus server and user are used with the
-        /// database NexusDMS.
+        /// sSettingsLocation through the settings class, which decrypts its password; the password
+        /// is kept encrypted with the key handed to the document store. Without the settings, the
+        /// Nexus server and user are used with the database NexusDMS.
         /// </summary>
         private void getDocumentDatabase(string sSettingsLocation)
         {
             SqlInterface sqlNexus = this.invoice.dataClass.sqlInterface;
             try
             {
-                string sSchemaFile = Path.Combine(sSettingsLocation, "NexusSettings.xsd");
-                string sXmlFile = Path.Combine(sSettingsLocation, "NexusSettings.xml");
-                if (File.Exists(sSchemaFile) && File.Exists(sXmlFile))
+                if (File.Exists(Path.Combine(sSettingsLocation, "NexusSettings.xml")))
                 {
-                    DataSet dsSettings = new DataSet();
-                    XmlReaderSettings xmlSettings = new XmlReaderSettings();
-                    xmlSettings.DtdProcessing = DtdProcessing.Prohibit;
-                    xmlSettings.XmlResolver = null;
-                    using (XmlReader schemaReader = XmlReader.Create(sSchemaFile, xmlSettings))
-                        dsSettings.ReadXmlSchema(schemaReader);
-                    using (XmlReader xmlReader = XmlReader.Create(sXmlFile, xmlSettings))
-                        dsSettings.ReadXml(xmlReader);
-
-                    foreach (DataRow dr in dsSettings.Tables["DataBaseSettings"].Rows)
-                    {
-                        if (dr["ConfigSettingID"].ToString() != "DOCCENTRE") continue;
-                        this.sDocumentServer = dr["SQLServerName"].ToString();
-                        this.sDocumentDatabase = dr["SQLDatabaseName"].ToString();
-                        this.sDocumentUser = dr["UserName"].ToString();
-                        this.sDocumentPassword = dr["Pwd"].ToString();
-                    }
+                    DataAccessConfiguration dataAccessConfig = new DataAccessConfiguration(Path.Combine(sSettingsLocation, "NexusSettings.xml"), "DOCCENTRE");
+                    this.sDocumentServer = dataAccessConfig.DataSourceName;
+                    this.sDocumentDatabase = dataAccessConfig.DataBaseName;
+                    this.sDocumentUser = dataAccessConfig.DBUserName;
+                    this.sDocumentPassword = clsDocumentHandler.ClsEncryptDecrypt.Encrypt(dataAccessConfig.DBUserPassword, "DOCUMENT_KEY_PLACEHOLDER");
                     if (!this.sDocumentDatabase.Trim().Equals(string.Empty)) return;
                 }
             }

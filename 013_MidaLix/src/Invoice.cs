@@ -369,9 +369,10 @@ namespace MidaLix
         {
             this.invoice.dataClass.logTrace.WriteInformation("MidaLix.Invoice.ZALROTIXTransactionUpdate_Initialise - LogPoint: 50000");
 
-            // The interface is handed to the inner object before the connection check, so the
-            // inner object has it even when the check fails.
-            this.invoice.dataClass.sqlInterface = sqlInterface;
+            // The interface is handed to this object (whose connection the check tests) and to the
+            // inner object before the connection check, so the inner object has it even when the
+            // check fails.
+            this.invoice.dataClass.sqlInterface = this.sqlInterface = sqlInterface;
 
             if (!SQLConnectionOK()) return "No SQL connection";
 
@@ -523,7 +524,7 @@ namespace MidaLix
 
             // As in the update path, the interface is stored on the inner object before the
             // connection check runs.
-            this.invoice.dataClass.sqlInterface = sqlInterface;
+            this.invoice.dataClass.sqlInterface = this.sqlInterface = sqlInterface;
 
             if (!SQLConnectionOK()) return "No SQL connection";
 
