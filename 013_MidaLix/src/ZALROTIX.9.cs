@@ -446,10 +446,8 @@ namespace MidaLix {
 		#region DC01.01 DISASSEMBLE COMPONENTS ONLY
 		private string transferStock(string sFromWarehouse, string sToWarehouse, string sOrderNo, string sStockCode, string sDescription, decimal dcQuantity) {
 			// create a warehouse transfer to move components to the assembly warehouse for order creation
-			string processingFolder = System.Reflection.Assembly.GetExecutingAssembly().CodeBase.Normalize();
-			// CodeBase is a file URI. The DLL name is removed (case-sensitive) and the first 8
-			// characters, the scheme prefix, are stripped to leave a folder path.
-			processingFolder = processingFolder.Replace("MidaLix.DLL", string.Empty).Remove(0,8);
+			// The folder of this assembly, from its CodeBase (a file URI).
+			string processingFolder = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 
 			// The schema is loaded only once. Later calls reuse the tables and only clear their
 			// rows.
