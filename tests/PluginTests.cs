@@ -87,10 +87,17 @@ namespace Tests
     public sealed class NexusShopFixture
     {
         public readonly SqlServerStandInFixture Server = new SqlServerStandInFixture();
+        static bool seeded;
 
         public NexusShopFixture()
         {
             Server.CreateNexus();
+            // Each test class using the shop gets its own fixture: the shop's rows go in once.
+            lock (typeof(NexusShopFixture))
+            {
+                if (seeded) return;
+                seeded = true;
+            }
             using (SqlConnection c = Server.Open("NEXUS"))
                 foreach (string sql in new[]
                 {
@@ -122,6 +129,9 @@ namespace Tests
     {
         readonly SqlServerStandInFixture server;
         public PluginJobTests(NexusShopFixture f) { server = f.Server; }
+
+        /// <summary>The version in the service's settings, which picks the plug-in (and with it 014 FennoRel or 013 MidaLix).</summary>
+        protected virtual NexusVersionEnum Version => NexusVersionEnum.Version_10;
 
         static object Scalar(SqlConnection c, string sql)
         {
@@ -160,10 +170,11 @@ namespace Tests
         /// <summary>A till database (the till's own tables and the service's) whose terminal TILL1 the settings give to the back-office user POS.</summary>
         SqlConnection Till(string database)
         {
+            database += "_" + Version;
             server.CreateTillDatabase(database);
             DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString(database));
             SettingsStore.Instance.ConnectionString = server.ConnectionString(database);
-            SettingsStore.Instance.NexusVersion = NexusVersionEnum.Version_10;
+            SettingsStore.Instance.NexusVersion = Version;
             SettingsStore.Instance.NexusTerminalUsers.Clear();
             SettingsStore.Instance.NexusTerminalUsers.Add(new SettingsTerminalUser { Name = "TILL1", NexusUsername = "pos" });
             SettingsStore.Instance.NexusOrderDebtorSource = NexusOrderContactSourceEnum.CustomerCode;
@@ -259,7 +270,8 @@ namespace Tests
                 Assert.Equal(1, Scalar(nexus, $"SELECT COUNT(*) FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
                 Assert.Equal(new object[] { "DI", 8.8m, 3.3m }, Row(nexus, $"SELECT [TYPE], [NETT], [AMOUNT_PAID] FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
                 string credit = Newtonsoft.Json.Linq.JObject.Parse(state).Value<string>("NexusRefundNo");
-                Assert.Equal(credit, Scalar(nexus, "SELECT CONVERT(varchar(10), CONVERT(int, [CREDIT_NO]) - 1) FROM [sysnums]"));
+                // 014 numbers a credit note in the credit note series, 013 in the invoice series.
+                Assert.Equal(credit, Scalar(nexus, $"SELECT CONVERT(varchar(10), CONVERT(int, [{(Version == NexusVersionEnum.Version_10 ? "CREDIT_NO" : "INVOICE_NO")}]) - 1) FROM [sysnums]"));
                 Assert.Equal(new object[] { "DC", 5.5m, 0.5m, 5.5m }, Row(nexus, $"SELECT t.[TYPE], t.[NETT], t.[TAX], (SELECT SUM([EXTENSION]) FROM [ardetail] d WHERE d.[TRAN_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{credit}'"));
                 Assert.Equal(stockBefore + 1, Scalar(nexus, "SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2'"));
                 Assert.Equal(dueBefore, Scalar(nexus, "SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001'"));
@@ -274,15 +286,17 @@ namespace Tests
             using (SqlConnection till = Till("plugin_payment"))
             using (SqlConnection nexus = server.Open("NEXUS"))
             {
-                Scalar(nexus, "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [EXCHANGE_CODE], [TOTAL_DUE], [CURRENT]) VALUES ('C002', '01', 'C002', '01', '01', 'Corner Store', 'S1', 'LOC', 20, 20)");
-                Scalar(nexus, "INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [BRANCH], [CENTRAL_BRANCH], [SALES_BRANCH], [TYPE], [DATE_RAISED], [PERIOD_RAISED], [YEAR_RAISED], [NETT], [GROSS], [STATE_AMOUNT], [STATUS], [ACTIVE], [EXCHANGE_CODE], [INVOICE_RATE]) VALUES ('INV9', 'C002', 'C002', '01', '01', '01', 'DI', '2026-01-05', 1, 2026, 20, 20, 20, 5, 'N', 'LOC', 1)");
-                Sale(till, "C002", new[] { new object[] { "PLU1", 1, 4.40 } }, new[] { new object[] { 2, 12.50 } });
+                // A debtor and invoice of each plug-in's own, in the one back office.
+                string debtor = Version == NexusVersionEnum.Version_10 ? "C002" : "C095", invoice = Version == NexusVersionEnum.Version_10 ? "INV9" : "INV95";
+                Scalar(nexus, $"INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [EXCHANGE_CODE], [TOTAL_DUE], [CURRENT]) VALUES ('{debtor}', '01', '{debtor}', '01', '01', 'Corner Store', 'S1', 'LOC', 20, 20)");
+                Scalar(nexus, $"INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [BRANCH], [CENTRAL_BRANCH], [SALES_BRANCH], [TYPE], [DATE_RAISED], [PERIOD_RAISED], [YEAR_RAISED], [NETT], [GROSS], [STATE_AMOUNT], [STATUS], [ACTIVE], [EXCHANGE_CODE], [INVOICE_RATE]) VALUES ('{invoice}', '{debtor}', '{debtor}', '01', '01', '01', 'DI', '2026-01-05', 1, 2026, 20, 20, 20, 5, 'N', 'LOC', 1)");
+                Sale(till, debtor, new[] { new object[] { "PLU1", 1, 4.40 } }, new[] { new object[] { 2, 12.50 } });
                 Sale sale = Assert.Single(NexusPosSyncServiceCommon.Sale.LoadUnsent(till, SettingsStore.Instance.TaxRate));
 
-                Nexus.Instance.UploadSinglePayment(till, sale, "pos", "INV9", Assert.Single(sale.Payments));
+                Nexus.Instance.UploadSinglePayment(till, sale, "pos", invoice, Assert.Single(sale.Payments));
 
-                Assert.Equal(new object[] { 12.5m, 7.5m }, Row(nexus, "SELECT [AMOUNT_PAID], (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C002') FROM [artrans] WHERE [TRAN_NO] = 'INV9'"));
-                Assert.Equal(new object[] { "DR", 12.5m, 12.5m }, Row(nexus, "SELECT r.[TYPE], r.[NETT], p.[PAYMENT_TOTAL] FROM [artrans] r INNER JOIN [arpaymnt] p ON p.[TRAN_NO] = r.[TRAN_NO] WHERE p.[INVOICE_NO] = 'INV9'"));
+                Assert.Equal(new object[] { 12.5m, 7.5m }, Row(nexus, $"SELECT [AMOUNT_PAID], (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = '{debtor}') FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
+                Assert.Equal(new object[] { "DR", 12.5m, 12.5m }, Row(nexus, $"SELECT r.[TYPE], r.[NETT], p.[PAYMENT_TOTAL] FROM [artrans] r INNER JOIN [arpaymnt] p ON p.[TRAN_NO] = r.[TRAN_NO] WHERE p.[INVOICE_NO] = '{invoice}'"));
             }
         }
 
@@ -310,5 +324,16 @@ namespace Tests
                 Assert.Equal(new object[] { (decimal)overShort[0] + 2.5m, (decimal)overShort[1] - 1m, 2 }, Row(nexus, $"SELECT (SELECT [MTD_SALES] FROM [ardissec] WHERE [CODE] = '*UO-B1'), (SELECT [MTD_SALES] FROM [ardissec] WHERE [CODE] = '*UOETB1'), (SELECT COUNT(*) FROM [artrans] WHERE [TYPE] = 'DD' AND [RECNUM] > {recnum})"));
             }
         }
+    }
+
+    /// <summary>
+    /// The same jobs through the v9.5 plug-in (013 MidaLix), NexusVersion 9.5 in the service's settings.
+    /// </summary>
+    [Collection("Service settings")]
+    public class PluginV95JobTests : PluginJobTests
+    {
+        public PluginV95JobTests(NexusShopFixture f) : base(f) { }
+
+        protected override NexusVersionEnum Version => NexusVersionEnum.Version_9_5;
     }
 }
