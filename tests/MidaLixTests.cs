@@ -1,6 +1,10 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using Brarara;
 using MidaLix;
 using Xunit;
 
@@ -113,6 +117,275 @@ namespace Tests
             Assert.Equal(3, result.Tables.Count);
             DataRow e = Assert.Single(result.Tables[2].Rows.Cast<DataRow>());
             Assert.Equal("SOIMP200", e["ErrorCode"]);
+        }
+    }
+
+    /// <summary>
+    /// 013's own jobs from their entry points on the shop's back office (NEXUS, see NexusShopFixture), with a debtor
+    /// D013 (price code 1, exchange LOC), ITEM13 in warehouse 01 at bin L1 (50 on hand, cost 6, price 10, GST 10%),
+    /// the assembly KIT13 and its component PART13, held in warehouse 02. Where a caller of 013 hands ZALROTIX or
+    /// ETSQ its connection (their dataClass), the tests do the same.
+    /// </summary>
+    [Collection("Service settings")]
+    public class MidaLixJobTests : IClassFixture<NexusShopFixture>
+    {
+        readonly SqlServerStandInFixture server;
+        static bool seeded;
+        static int orders;
+        static readonly string Folder = AppDomain.CurrentDomain.BaseDirectory, Reports = Path.Combine(Folder, "Reports");
+
+        public MidaLixJobTests(NexusShopFixture f)
+        {
+            server = f.Server;
+            if (seeded) return;
+            seeded = true;
+            using (SqlConnection c = server.Open("NEXUS"))
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [TERMS], [PRICE_CODE], [EXCHANGE_CODE], [EXCHANGE_TYPE], [DEFAULT_BANK], [TAKES_BO], [HOLD]) VALUES ('D013', '01', 'D013', '01', '01', 'Bay Bakery', 'S1', 30, 1, 'LOC', 1, 'B1', 'Y', 'N')",
+                    "INSERT INTO [sysexchn] ([CODE], [SELL_DESC1], [SELL_RATE1], [BUY_RATE1]) VALUES ('LOC', 'Local', 1, 1)",
+                    "INSERT INTO [sawhouse] ([CODE], [DESCRIPTION], [BRANCH]) VALUES ('02', 'Back store', '01')",
+                    "INSERT INTO [samaster] ([WAREHOUSE], [CODE], [DESCRIPTION], [TYPE], [ALLOC_METHOD], [LOCATION], [UNITS], [PROD_GROUP], [SALES_DISS], [COST_DISS], [AVERAGE_COST], [LAST_COST], [STANDARD_COST], [ON_HAND], [AVAILABLE], [PRICE1], [PRICING_UNIT], [COSTING_UNIT], [ASSEMBLY]) VALUES " +
+                    "('01', 'ITEM13', 'Flour 10kg', 'S', 'A', 'L1', 'EA', 'GRP', 'SALES', 'COS', 6, 6, 6, 50, 50, 10, 1, 1, 'N'), ('01', 'KIT13', 'Hamper', 'Q', 'A', 'L1', 'EA', 'GRP', 'SALES', 'COS', 0, 0, 0, 0, 0, 40, 1, 1, 'Y'), " +
+                    "('02', 'PART13', 'Basket', 'Q', 'A', 'L2', 'EA', 'GRP', 'SALES', 'COS', 5, 5, 5, 10, 10, 8, 1, 1, 'N'), ('01', 'PART13', 'Basket', 'Q', 'A', 'L1', 'EA', 'GRP', 'SALES', 'COS', 5, 5, 5, 0, 0, 8, 1, 1, 'N')",
+                    "INSERT INTO [sastkloc] ([WAREHOUSE], [STOCK_CODE], [BATCH], [LOCATION], [QUANTITY]) VALUES ('01', 'ITEM13', '', 'L1', 50), ('02', 'PART13', '', 'L2', 10)",
+                    "INSERT INTO [salocmas] ([WAREHOUSE], [LOCATION]) VALUES ('01', 'L1'), ('02', 'L2')",
+                    // No picking step (orders release from status 1), tax rounded on the line; order, quote and transfer numbers.
+                    "UPDATE [syscont] SET [SO_PICK] = 'N', [DR_TAX_ROUND] = 'E'",
+                    "UPDATE [sysnums] SET [SALES_NO] = 7000, [QUOTE_NO] = 8000, [WH_TFER_NO] = 9000",
+                })
+                    using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
+        }
+
+        static object[] Row(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c))
+            using (SqlDataReader r = cmd.ExecuteReader())
+            {
+                Assert.True(r.Read());
+                var values = new object[r.FieldCount];
+                r.GetValues(values);
+                return values;
+            }
+        }
+
+        /// <summary>The back office's connection as its callers open it: pfx.ini of the working folder.</summary>
+        static SqlInterface Connection()
+        {
+            var sql = new SqlInterface { sSqlPFXINIPath = "." };
+            Assert.True(sql.SQLOpenConnection());
+            return sql;
+        }
+
+        /// <summary>A ZALROTIX or ETSQ given the caller's connection and a trace log (its dataClass).</summary>
+        static T Given<T>(T job)
+        {
+            const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+            object dataClass = typeof(T).GetField("dataClass", Any).GetValue(job);
+            dataClass.GetType().GetField("logTrace", Any).SetValue(dataClass, new EtLogTrace("MidaLixJobTests"));
+            dataClass.GetType().GetField("sqlInterface", Any).SetValue(dataClass, Connection());
+            return job;
+        }
+
+        /// <summary>A row of a typed table: the given column, value pairs, other columns empty, zero or 1900-01-01.</summary>
+        static void Add(DataTable t, params object[] columnsAndValues)
+        {
+            DataRow r = t.NewRow();
+            foreach (DataColumn c in t.Columns)
+                r[c] = c.DataType == typeof(string) ? "" : c.DataType == typeof(DateTime) ? new DateTime(1900, 1, 1) : c.DataType == typeof(bool) ? false : Convert.ChangeType(0, c.DataType);
+            for (int i = 0; i < columnsAndValues.Length; i += 2) r[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            t.Rows.Add(r);
+        }
+
+        static DataTable Errors()
+        {
+            var t = new DataTable("Errors");
+            foreach (string c in new[] { "ErrorCode", "ErrorType", "ErrorMessage", "ErrorStatus" }) t.Columns.Add(c, typeof(string));
+            return t;
+        }
+
+        static string Codes(DataTable errors) => string.Join("; ", errors.Rows.Cast<DataRow>().Select(r => r["ErrorCode"] + " " + r["ErrorMessage"]));
+
+        /// <summary>An order (key ORDER_NO, relation SalesOrder) or quote (QUOTE_NO, relation Quote) import of D013 from warehouse 01:
+        /// lines of item, quantity and line type, priced by the back office.</summary>
+        static DataSet Import(string key, string relation, params object[][] lines)
+        {
+            var ds = new DataSet();
+            DataTable header = ds.Tables.Add("HEADER"), detail = ds.Tables.Add("DETAIL");
+            foreach (string c in new[] { key, "OVERWRITE_SO", "OVERWRITE_SQ", "DEBTOR", "BRANCH", "SALES_BRANCH", "WAREHOUSE", "SALESMAN", "CUST_ORDER", "DELIVERY_RUN", "CARRIER_CODE", "DISC_PERCENT", "STATUS",
+                "DELIVERY_ADDRESS_TYPE", "DELIV_NUM", "DEL_NAME", "DEL_ADDRESS1", "DEL_ADDRESS2", "DEL_ADDRESS3", "DEL_SUBURB", "DEL_POST_CODE", "DEL_COUNTRY", "DEL_INST1", "DEL_INST2", "INC_PRICE", "INC_WAREHOUSE",
+                "SUPPLIED_LINE_NUMBERS", "SUB_SET_NUM", "CHARGE_TYPE", "CHARGE_RATE", "WEBORDERID" })
+                header.Columns.Add(c, typeof(string));
+            foreach (string c in new[] { "DATE_RAISED", "DEL_DATE", "EXPIRY_DATE" }) header.Columns.Add(c, typeof(DateTime));
+            foreach (string c in new[] { key, "CUST_ORDER", "SUB_SET_NUM", "LINE_NUMBER", "LINE_TYPE", "STATUS", "DEBTOR", "BRANCH", "WAREHOUSE", "ITEM", "DESCRIPTION", "PRICE_CODE", "TAX", "DISC_PERCENT",
+                "DISSECTION", "DISSECTION_COS", "BATCH", "COMPONENT_HISTORY", "COMPONENT_PRINT" })
+                detail.Columns.Add(c, typeof(string));
+            detail.Columns.Add("DELIVERY_DATE", typeof(DateTime));
+            foreach (string c in new[] { "QUANTITY", "BO_QTY", "PRICE" }) detail.Columns.Add(c, typeof(decimal));
+            DataRow h = header.NewRow();
+            foreach (DataColumn c in header.Columns) if (c.DataType == typeof(string)) h[c] = "";
+            h["DEBTOR"] = "D013"; h["CUST_ORDER"] = "PO-" + ++orders; h["STATUS"] = "1"; h["DELIVERY_ADDRESS_TYPE"] = "N"; h["INC_PRICE"] = "N"; h["INC_WAREHOUSE"] = "Y"; h["WAREHOUSE"] = "01"; h["SUPPLIED_LINE_NUMBERS"] = "Y";
+            header.Rows.Add(h);
+            foreach (object[] l in lines)
+            {
+                DataRow d = detail.NewRow();
+                foreach (DataColumn c in detail.Columns) if (c.DataType == typeof(string)) d[c] = "";
+                d["LINE_NUMBER"] = (detail.Rows.Count + 1).ToString(); d["LINE_TYPE"] = l[2]; d["STATUS"] = "1"; d["DEBTOR"] = "D013"; d["WAREHOUSE"] = l.Length > 3 ? l[3] : "01"; d["ITEM"] = l[0]; d["QUANTITY"] = Convert.ToDecimal(l[1]); d["PRICE_CODE"] = "1";
+                d["COMPONENT_HISTORY"] = d["COMPONENT_PRINT"] = "Y";
+                detail.Rows.Add(d);
+            }
+            ds.Relations.Add(relation, header.Columns[key], detail.Columns[key]);
+            return ds;
+        }
+
+        /// <summary>A sales order imported through Order as its callers use it (ZALROTIXImport_Initialise, then ImportOrder: ValidateData and MainLoop), stock allocated.</summary>
+        static DataSet ImportOrder(params object[][] lines)
+        {
+            SqlInterface sql = Connection();
+            var order = new Order();
+            Assert.Equal("OK", order.ZALROTIXImport_Initialise(ref sql));
+            return order.ImportOrder(Import("ORDER_NO", "SalesOrder", lines), true);
+        }
+
+        /// <summary>An order of 3 ITEM13 released to an invoice (ZALROTIX: UpdateTransaction_Initialise, ReleaseSalesOrder); its invoice number.</summary>
+        static string ReleasedInvoice()
+        {
+            string order = (string)ImportOrder(new object[] { "ITEM13", 3, "N" }).Tables["SOHEADER"].Rows[0]["ORDER_NO"];
+            ZALROTIX z = Given(new ZALROTIX());
+            Assert.Equal("OK", z.UpdateTransaction_Initialise());
+            var result = new DataSet();
+            result.Tables.Add(Errors());
+            result.Tables.Add("ARTRANS");
+            result.Tables.Add("ARDETAIL");
+            Assert.Equal(1, z.ReleaseSalesOrder(order, ref result));
+            return (string)result.Tables["ARTRANS"].Rows[0]["TRAN_NO"];
+        }
+
+        /// <summary>The released invoice posted through Invoice (ZALROTIXTransactionUpdate_Initialise, UpdateTransaction).</summary>
+        static string PostedInvoice()
+        {
+            string invoice = ReleasedInvoice();
+            SqlInterface sql = Connection();
+            var update = new Invoice();
+            Assert.Equal("OK", update.ZALROTIXTransactionUpdate_Initialise(ref sql));
+            Assert.Empty(update.UpdateTransaction(invoice).Tables["Errors"].Rows);
+            return invoice;
+        }
+
+        // An order of 3 ITEM13 is written priced from the debtor's price code with GST, its stock
+        // allocated at the item's bin, and the order counted against the debtor.
+        [Fact]
+        public void SalesOrderImportWritesTheOrderAndAllocatesItsStock()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                object[] before = Row(nexus, "SELECT m.[AVAILABLE], m.[ALLOCATED], l.[ALLOCATED], (SELECT [UNRELEASED_ORD] FROM [armaster] WHERE [CODE] = 'D013') FROM [samaster] m, [sastkloc] l WHERE m.[CODE] = 'ITEM13' AND l.[STOCK_CODE] = 'ITEM13'");
+
+                DataSet result = ImportOrder(new object[] { "ITEM13", 3, "N" });
+
+                Assert.Empty(result.Tables["Errors"].Rows);
+                string order = (string)result.Tables["SOHEADER"].Rows[0]["ORDER_NO"];
+                Assert.Equal(new object[] { "D013", 1m, 3m, 33m, "ITEM13", 3m, 10m, 30m, 3m, 33m }, Row(nexus, $"SELECT h.[DEBTOR], h.[DETAIL_LINES], h.[TAX], h.[ORDER_VALUE], d.[ITEM], d.[QUANTITY], d.[PRICE], d.[GROSS], d.[TAX], d.[EXTENSION] FROM [soheader] h, [sodetail] d WHERE h.[ORDER_NO] = '{order}' AND d.[ORDER_NO] = '{order}'"));
+                Assert.Equal(new object[] { (decimal)before[0] - 3, (decimal)before[1] + 3, (decimal)before[2] + 3, (decimal)before[3] + 33 }, Row(nexus, "SELECT m.[AVAILABLE], m.[ALLOCATED], l.[ALLOCATED], (SELECT [UNRELEASED_ORD] FROM [armaster] WHERE [CODE] = 'D013') FROM [samaster] m, [sastkloc] l WHERE m.[CODE] = 'ITEM13' AND l.[STOCK_CODE] = 'ITEM13'"));
+                Assert.Equal(new object[] { "L1", 3m, 18m }, Row(nexus, $"SELECT [LOCATION], [QUANTITY], [COST] FROM [saextdet] WHERE [TYPE] = 'D' AND [TRAN_TYPE] = 'O' AND [TRAN_NO] = '{order}'"));
+            }
+        }
+
+        // A line of a stock code the back office does not hold comes back as its own error, and
+        // nothing of the order is written.
+        [Fact]
+        public void AnOrderLineOfAnUnknownStockCodeIsAnErrorAndWritesNothing()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                object[] before = Row(nexus, "SELECT (SELECT COUNT(*) FROM [soheader]), (SELECT COUNT(*) FROM [sodetail]), (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'ITEM13')");
+
+                DataSet result = ImportOrder(new object[] { "ITEM13", 1, "N" }, new object[] { "NOSUCH", 2, "N" });
+
+                Assert.Equal("SOIMP112 Stock code 'NOSUCH' not found at wh:'01', Line no:'2'", Codes(result.Tables["Errors"]));
+                Assert.Equal("E", result.Tables["Errors"].Rows[0]["ErrorStatus"]);
+                Assert.Empty(result.Tables["SOHEADER"].Rows);
+                Assert.Equal(before, Row(nexus, "SELECT (SELECT COUNT(*) FROM [soheader]), (SELECT COUNT(*) FROM [sodetail]), (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'ITEM13')"));
+            }
+        }
+
+        // Released, the order becomes an unposted invoice of its lines (status 1), the order is
+        // marked released with the invoice's number, and the debtor's order turns into an
+        // unprinted invoice.
+        [Fact]
+        public void ReleaseMakesTheOrderAnInvoice()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                object[] before = Row(nexus, "SELECT [UNRELEASED_ORD], [UNPRINTED_INV] FROM [armaster] WHERE [CODE] = 'D013'");
+
+                string invoice = ReleasedInvoice();
+
+                Assert.Equal(new object[] { "DI", "D013", 1m, 30m, 3m, 33m, 18m, "ITEM13", 3m }, Row(nexus, $"SELECT t.[TYPE], t.[DEBTOR], t.[STATUS], t.[GROSS], t.[TAX], t.[NETT], t.[COST], d.[ITEM], d.[QUANTITY] FROM [artrans] t, [ardetail] d WHERE t.[TRAN_NO] = '{invoice}' AND d.[TRAN_NO] = '{invoice}'"));
+                Assert.Equal(6m, Row(nexus, $"SELECT [STATUS] FROM [soheader] WHERE [INVOICE_NO] = '{invoice}'")[0]);
+                Assert.Equal(before, Row(nexus, "SELECT [UNRELEASED_ORD], [UNPRINTED_INV] - 33 FROM [armaster] WHERE [CODE] = 'D013'"));
+            }
+        }
+
+        // Posting the invoice takes its stock out of the bin, books the sale to the debtor, the
+        // item and the ledger (sales, cost of sales, GST) and marks the invoice posted (status 5).
+        [Fact]
+        public void UpdateTransactionPostsTheInvoice()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                object[] before = Row(nexus, "SELECT m.[ON_HAND], m.[MTD_QTY], l.[QUANTITY], a.[TOTAL_DUE], a.[SALES_MTD] FROM [samaster] m, [sastkloc] l, [armaster] a WHERE m.[CODE] = 'ITEM13' AND l.[STOCK_CODE] = 'ITEM13' AND a.[CODE] = 'D013'");
+
+                string invoice = PostedInvoice();
+
+                Assert.Equal(new object[] { (decimal)before[0] - 3, (decimal)before[1] + 3, (decimal)before[2] - 3, (decimal)before[3] + 33, (decimal)before[4] + 30 }, Row(nexus, "SELECT m.[ON_HAND], m.[MTD_QTY], l.[QUANTITY], a.[TOTAL_DUE], a.[SALES_MTD] FROM [samaster] m, [sastkloc] l, [armaster] a WHERE m.[CODE] = 'ITEM13' AND l.[STOCK_CODE] = 'ITEM13' AND a.[CODE] = 'D013'"));
+                Assert.Equal(new object[] { 5m, 30m, 18m, 3m, 3m }, Row(nexus, $@"SELECT t.[STATUS], (SELECT [AMOUNT] FROM [arglint] WHERE [TRAN_NO] = t.[TRAN_NO] AND [DISSECTION] = 'SALES'), (SELECT [AMOUNT] FROM [arglint] WHERE [TRAN_NO] = t.[TRAN_NO] AND [DISSECTION] = 'COS'),
+                    (SELECT [AMOUNT] FROM [arglint] WHERE [TRAN_NO] = t.[TRAN_NO] AND [DISSECTION] = '**TAXGST'), (SELECT [QTY] FROM [satrans] WHERE [REFERENCE] = t.[TRAN_NO] AND [TYPE] = 'SI') FROM [artrans] t WHERE t.[TRAN_NO] = '{invoice}'"));
+            }
+        }
+
+        // The printed invoice (template sainvrpt.frx on the print data 013 fills) is stored in the
+        // document store; its read back needs SqlFileStream, which Mono lacks, so the test reads
+        // the stored PDF.
+        [Fact]
+        public void PrintInvoiceStoresTheInvoiceDocument()
+        {
+            string invoice = PostedInvoice();
+            SqlInterface sql = Connection();
+            var print = new Invoice();
+            Assert.Equal("OK", print.ZALROTIXPrintInvoice_Initialise(Folder, Reports, Reports, ref sql));
+            var result = new DataSet();
+
+            Assert.Throws<TypeLoadException>(() => print.PrintInvoice(invoice, ref result));
+
+            Assert.Empty(result.Tables["Errors"].Rows);
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            using (var cmd = new SqlCommand($"SELECT [FILECONTENT] FROM [SYDOCMT] WHERE [DOCUMENTTYPE] = 'SAINVRPT' AND [DOCUMENTKEY] = '{invoice}'", nexus))
+            using (var pdf = UglyToad.PdfPig.PdfDocument.Open((byte[])cmd.ExecuteScalar()))
+                Assert.StartsWith(invoice + "D013Bay Bakery", string.Join(" ", pdf.GetPages().Select(p => p.Text)));
+        }
+
+        // The credit note's print data: header, lines and totals with the GST line of the forms.
+        [Fact]
+        public void PrintCreditFillsTheCreditNoteForms()
+        {
+            // A refund of one ITEM13 (10.00 and 1.00 GST) back to stock, as the plug-in hands it over.
+            var note = new NexusPosSyncServiceCommon.CreditNote();
+            Add(note.HEADER, "UPDATE_CREDIT_NOTE", true, "INC_PRICE", "Y", "INC_WAREHOUSE", "Y", "SUPPLIED_LINE_NUMBERS", "Y", "CALCULATETAX", "N", "DEBTOR", "D013", "BRANCH", "01", "SALES_BRANCH", "01", "DATE_RAISED", DateTime.Today, "CUST_ORDER", "CR-13", "WAREHOUSE", "01", "EXCHANGE_RATE", 1m);
+            Add(note.DETAIL, "CUST_ORDER", "CR-13", "LINE_NUMBER", 1, "DEBTOR", "D013", "BRANCH", "01", "WAREHOUSE", "01", "ITEM", "ITEM13", "DESCRIPTION", "Flour 10kg", "QUANTITY", 1m, "PRICE_CODE", 1, "PRICE", 10m, "TAX", 1m, "RETURN_STOCK", "Y");
+            SqlInterface sql = Connection();
+            var credit = new Credit();
+            Assert.Equal("OK", credit.ETCredit_Initialise(ref sql));
+            string number = (string)credit.ImportCredit(note).Tables["ARTRANS"].Rows[0]["TRAN_NO"];
+            ZALROTIX z = Given(new ZALROTIX());
+            var forms = new DataSet();
+            Assert.Equal("OK", z.PrintCredit_Initialise(Folder, Reports, ref forms));
+
+            Assert.Equal("OK", z.PrintCredit(number, ref forms));
+
+            Assert.Equal(new object[] { "D013", "Bay Bakery", "CR-13" }, new[] { "debtor", "name", "cust_order" }.Select(c => forms.Tables["SaCreHeader"].Rows[0][c]).ToArray());
+            Assert.Equal(new object[] { "ITEM13", 10m, 10m, 1m, "*", 11m }, new[] { "item", "price", "gross", "tax_value", "tax_flag", "extension" }.Select(c => forms.Tables["SaCreDetails"].Rows[0][c]).ToArray());
+            Assert.Equal(new object[] { "GST", 1m, 11m }, new[] { "tax_id1", "sales_tax1", "nett" }.Select(c => forms.Tables["SaCreTotals"].Rows[0][c]).ToArray());
         }
     }
 }

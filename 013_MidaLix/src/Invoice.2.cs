@@ -104,9 +104,10 @@ namespace MidaLix
 					AllocateStockCL(dtErrors);
 			} // for each detail record
 			// The debtor is read again so that UNPRINTED_INV is added to the current stored value.
-			// NETT is the header total built up by CreateArdetail.
+			// NETT is the header total built up by CreateArdetail; a credit note takes it off, as
+			// its posting puts it back.
 			ARMASTER.Reread();
-			ARMASTER.UNPRINTED_INV += ARTRANS.NETT;
+			ARMASTER.UNPRINTED_INV += sTranType.Equals("DC") ? -ARTRANS.NETT : ARTRANS.NETT;
 			ARMASTER.Save();
 			ARMASTER.Unlock();
 			invoice.dataClass.logTrace.WriteInformation("MidaLix.Invoice.writeInvoice- LogPoint: " + 59999);
