@@ -387,5 +387,111 @@ namespace Tests
             Assert.Equal(new object[] { "ITEM13", 10m, 10m, 1m, "*", 11m }, new[] { "item", "price", "gross", "tax_value", "tax_flag", "extension" }.Select(c => forms.Tables["SaCreDetails"].Rows[0][c]).ToArray());
             Assert.Equal(new object[] { "GST", 1m, 11m }, new[] { "tax_id1", "sales_tax1", "nett" }.Select(c => forms.Tables["SaCreTotals"].Rows[0][c]).ToArray());
         }
+
+        /// <summary>A quote of ITEM13 imported through ETSQ (initVariables, ValidateData, MainLoop); its number.</summary>
+        static string ImportedQuote(int quantity)
+        {
+            ETSQ quote = Given(new ETSQ());
+            Assert.Equal("OK", quote.initVariables());
+            DataSet import = Import("QUOTE_NO", "Quote", new object[] { "ITEM13", quantity, "N" });
+            DataTable errors = Errors();
+            quote.ValidateData(import, ref errors);
+            string number = quote.MainLoop(import, ref errors);
+            Assert.Equal("", Codes(errors));
+            return number;
+        }
+
+        // A quote is written priced like an order, with its tax line, and allocates no stock.
+        [Fact]
+        public void QuoteImportWritesTheQuote()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                object allocated = Row(nexus, "SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'ITEM13'")[0];
+
+                string quote = ImportedQuote(2);
+
+                Assert.Equal(new object[] { "D013", 22m, "ITEM13", 2m, 20m, 2m, 2m, allocated }, Row(nexus, $@"SELECT h.[DEBTOR], h.[QUOTE_VALUE], d.[ITEM], d.[QUANTITY], d.[GROSS], d.[TAX],
+                    (SELECT [AMOUNT] FROM [sysdttax] WHERE [TRAN_TYPE] = 'SQ' AND [CODE] = h.[QUOTE_NO]), (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'ITEM13') FROM [soquohea] h, [soquodet] d WHERE h.[QUOTE_NO] = '{quote}' AND d.[QUOTE_NO] = '{quote}'"));
+            }
+        }
+
+        // Released, the quote becomes a sales order (imported from SalesOrder.xsd's tables), goes to
+        // the quote history with the order's number, and leaves the quote files.
+        [Fact]
+        public void QuoteReleaseMakesTheOrderAndKeepsTheQuoteInHistory()
+        {
+            string quote = ImportedQuote(2);
+            ETSQ release = Given(new ETSQ());
+            Assert.Equal("OK", release.InitialiseRelease(Folder, Folder));
+            DataTable errors = Errors();
+
+            string order = release.ReleaseQuote(quote, "", true, ref errors);
+
+            Assert.Equal("", Codes(errors));
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal(new object[] { "D013", 22m, "ITEM13", 2m, order, "R", 2m, 0, 0 }, Row(nexus, $@"SELECT h.[DEBTOR], h.[ORDER_VALUE], d.[ITEM], d.[QUANTITY], q.[SALES_ORDER_NO], q.[HISTORY_TYPE], (SELECT [QUANTITY] FROM [sohisqdt] WHERE [QUOTE_NO] = q.[QUOTE_NO]),
+                    (SELECT COUNT(*) FROM [soquohea] WHERE [QUOTE_NO] = q.[QUOTE_NO]), (SELECT COUNT(*) FROM [soquodet] WHERE [QUOTE_NO] = q.[QUOTE_NO]) FROM [soheader] h, [sodetail] d, [sohisqhd] q WHERE h.[ORDER_NO] = '{order}' AND d.[ORDER_NO] = '{order}' AND q.[QUOTE_NO] = '{quote}'"));
+        }
+
+        // A cancelled quote leaves no header, lines or tax lines.
+        [Fact]
+        public void CancelQuoteRemovesTheQuote()
+        {
+            string quote = ImportedQuote(1);
+            ETSQ cancel = Given(new ETSQ());
+            Assert.Equal("OK", cancel.InitialiseCancel());
+
+            cancel.CancelQuote(quote);
+
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal(new object[] { 0, 0, 0 }, Row(nexus, $"SELECT (SELECT COUNT(*) FROM [soquohea] WHERE [QUOTE_NO] = '{quote}'), (SELECT COUNT(*) FROM [soquodet] WHERE [QUOTE_NO] = '{quote}'), (SELECT COUNT(*) FROM [sysdttax] WHERE [TRAN_TYPE] = 'SQ' AND [CODE] = '{quote}')"));
+        }
+
+        // The debtor's account as the till asks for it once signed on (015): hold, limit, balance
+        // (due and future), unprinted invoices, account type, terms, and whether the oldest open
+        // invoice is older than the terms. Before sign-on the answer is that no user is logged in.
+        [Fact]
+        public void CreditStatusReportsTheDebtorsAccount()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            using (var cmd = new SqlCommand(@"INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [NAME], [HOLD], [CREDIT_LIMIT], [TOTAL_DUE], [FUTURE], [UNPRINTED_INV], [AGEING_PERIOD], [TERMS]) VALUES ('CS013', '01', 'CS013', 'Late Payer', 'Y', 500, 120, 30, 15, 1, 30);
+                INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [TYPE], [DATE_RAISED], [NETT], [AMOUNT_PAID]) VALUES ('CS1', 'CS013', 'CS013', 'DI', @Raised, 120, 0)", nexus))
+            {
+                cmd.Parameters.AddWithValue("@Raised", DateTime.Today.AddDays(-45));
+                cmd.ExecuteNonQuery();
+            }
+            var invoice = new Invoice();
+            bool onHold = false, overTerms = false;
+            decimal limit = 0, balance = 0, unprinted = 0;
+            int accountType = 0, terms = 0;
+            Assert.Equal("User not logged in", invoice.CreditStatus("CS013", ref onHold, ref limit, ref balance, ref unprinted, ref accountType, ref terms, ref overTerms));
+            Assert.Equal("OK", invoice.NexusLogin("pos"));
+
+            Assert.Equal("OK", invoice.CreditStatus("CS013", ref onHold, ref limit, ref balance, ref unprinted, ref accountType, ref terms, ref overTerms));
+
+            invoice.NexusLogout("pos");
+            Assert.Equal((true, 500m, 150m, 15m, 1, 30, true), (onHold, limit, balance, unprinted, accountType, terms, overTerms));
+        }
+
+        // An assembly built on the order (line type B) whose component line names another
+        // warehouse: the component is moved to the assembly's warehouse by a direct transfer
+        // (018 TalvaLia.Direct, received at once), used up by the build, and the built assembly
+        // allocated to the order.
+        [Fact]
+        public void ComponentFromAnotherWarehouseComesByDirectTransfer()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                object[] before = Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [WAREHOUSE] = '02' AND [CODE] = 'PART13'), (SELECT [ON_HAND] FROM [samaster] WHERE [WAREHOUSE] = '01' AND [CODE] = 'KIT13')");
+
+                DataSet result = ImportOrder(new object[] { "KIT13", 2, "B" }, new object[] { "PART13", 2, "C", "02" });
+
+                Assert.Equal("", Codes(result.Tables["Errors"]));
+                string order = (string)result.Tables["SOHEADER"].Rows[0]["ORDER_NO"];
+                Assert.Equal(new object[] { "01", "02", "PART13", 2m, 2m, 7m }, Row(nexus, $"SELECT h.[TO_WAREHOUSE], d.[FROM_WAREHOUSE], d.[STOCK_CODE], d.[QTY_SENT], d.[QTY_RECEIVED], h.[STATUS] FROM [sawathea] h, [sawatdet] d WHERE h.[REFERENCE] = '{order}' AND d.[TRANSFER_NO] = h.[TRANSFER_NO]"));
+                Assert.Equal(new object[] { (decimal)before[0] - 2, 0m, (decimal)before[1] + 2, 2m }, Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [WAREHOUSE] = '02' AND [CODE] = 'PART13'), (SELECT [ON_HAND] FROM [samaster] WHERE [WAREHOUSE] = '01' AND [CODE] = 'PART13'), (SELECT [ON_HAND] FROM [samaster] WHERE [WAREHOUSE] = '01' AND [CODE] = 'KIT13'), (SELECT [ALLOCATED] FROM [samaster] WHERE [WAREHOUSE] = '01' AND [CODE] = 'KIT13')"));
+            }
+        }
     }
 }
