@@ -1,6 +1,7 @@
 -- armaster: table class Brarara.Armaster (029_Brarara/src/Armaster.cs).
 -- Index 1: CODE (007, 013/014, 017, 018/019)
--- 013 Invoice.CreditStatus reads TERMS and AGEING_PERIOD as whole numbers (Convert.ToInt32 of the value's text).
+-- 014 ZALROTIX.GetPriceExTax reads the price column named "PRICE" + PRICE_CODE (PRICE1 to PRICE15): the code is a whole number.
+-- 013/014 Invoice.CreditStatus reads AGEING_PERIOD and TERMS (days) as whole numbers (Convert.ToInt32 of the value's text).
 CREATE TABLE dbo.armaster (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CODE] varchar(10) NOT NULL DEFAULT '',
@@ -68,7 +69,7 @@ CREATE TABLE dbo.armaster (
     [AGEING_PERIOD] decimal(19,0) NOT NULL DEFAULT 0,
     [RE_AGE] varchar(1) NOT NULL DEFAULT '',
     [DISCOUNT] decimal(19,6) NOT NULL DEFAULT 0,
-    [PRICE_CODE] decimal(19,6) NOT NULL DEFAULT 0,
+    [PRICE_CODE] decimal(19,0) NOT NULL DEFAULT 0,
     [DEPARTMENT] varchar(10) NOT NULL DEFAULT '',
     [CARRIER] varchar(5) NOT NULL DEFAULT '',
     [COMMENT1] varchar(25) NOT NULL DEFAULT '',
@@ -602,7 +603,7 @@ CREATE PROCEDURE dbo.et_armaster_Insert
     @AGEING_PERIOD decimal(19,0),
     @RE_AGE varchar(1),
     @DISCOUNT decimal(19,6),
-    @PRICE_CODE decimal(19,6),
+    @PRICE_CODE decimal(19,0),
     @DEPARTMENT varchar(10),
     @CARRIER varchar(5),
     @COMMENT1 varchar(25),
@@ -844,7 +845,7 @@ CREATE PROCEDURE dbo.et_armaster_Update
     @AGEING_PERIOD decimal(19,0),
     @RE_AGE varchar(1),
     @DISCOUNT decimal(19,6),
-    @PRICE_CODE decimal(19,6),
+    @PRICE_CODE decimal(19,0),
     @DEPARTMENT varchar(10),
     @CARRIER varchar(5),
     @COMMENT1 varchar(25),
