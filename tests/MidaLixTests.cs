@@ -122,7 +122,7 @@ namespace Tests
 
     /// <summary>
     /// 013's own jobs from their entry points on the shop's back office (NEXUS, see NexusShopFixture), with a debtor
-    /// D013 (price code 1, exchange LOC), ITEM13 in warehouse 01 at bin L1 (50 on hand, cost 6, price 10, GST 10%),
+    /// D013 (price code 1), ITEM13 in warehouse 01 at bin L1 (50 on hand, cost 6, price 10, GST 10%),
     /// the assembly KIT13 and its component PART13, held in warehouse 02. Where a caller of 013 hands ZALROTIX or
     /// ETSQ its connection (their dataClass), the tests do the same.
     /// </summary>
@@ -143,16 +143,13 @@ namespace Tests
                 foreach (string sql in new[]
                 {
                     "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [TERMS], [PRICE_CODE], [EXCHANGE_CODE], [EXCHANGE_TYPE], [DEFAULT_BANK], [TAKES_BO], [HOLD]) VALUES ('D013', '01', 'D013', '01', '01', 'Bay Bakery', 'S1', 30, 1, 'LOC', 1, 'B1', 'Y', 'N')",
-                    "INSERT INTO [sysexchn] ([CODE], [SELL_DESC1], [SELL_RATE1], [BUY_RATE1]) VALUES ('LOC', 'Local', 1, 1)",
                     "INSERT INTO [sawhouse] ([CODE], [DESCRIPTION], [BRANCH]) VALUES ('02', 'Back store', '01')",
                     "INSERT INTO [samaster] ([WAREHOUSE], [CODE], [DESCRIPTION], [TYPE], [ALLOC_METHOD], [LOCATION], [UNITS], [PROD_GROUP], [SALES_DISS], [COST_DISS], [AVERAGE_COST], [LAST_COST], [STANDARD_COST], [ON_HAND], [AVAILABLE], [PRICE1], [PRICING_UNIT], [COSTING_UNIT], [ASSEMBLY]) VALUES " +
                     "('01', 'ITEM13', 'Flour 10kg', 'S', 'A', 'L1', 'EA', 'GRP', 'SALES', 'COS', 6, 6, 6, 50, 50, 10, 1, 1, 'N'), ('01', 'KIT13', 'Hamper', 'Q', 'A', 'L1', 'EA', 'GRP', 'SALES', 'COS', 0, 0, 0, 0, 0, 40, 1, 1, 'Y'), " +
                     "('02', 'PART13', 'Basket', 'Q', 'A', 'L2', 'EA', 'GRP', 'SALES', 'COS', 5, 5, 5, 10, 10, 8, 1, 1, 'N'), ('01', 'PART13', 'Basket', 'Q', 'A', 'L1', 'EA', 'GRP', 'SALES', 'COS', 5, 5, 5, 0, 0, 8, 1, 1, 'N')",
                     "INSERT INTO [sastkloc] ([WAREHOUSE], [STOCK_CODE], [BATCH], [LOCATION], [QUANTITY]) VALUES ('01', 'ITEM13', '', 'L1', 50), ('02', 'PART13', '', 'L2', 10)",
                     "INSERT INTO [salocmas] ([WAREHOUSE], [LOCATION]) VALUES ('01', 'L1'), ('02', 'L2')",
-                    // No picking step (orders release from status 1), tax rounded on the line; order, quote and transfer numbers.
-                    "UPDATE [syscont] SET [SO_PICK] = 'N', [DR_TAX_ROUND] = 'E'",
-                    "UPDATE [sysnums] SET [SALES_NO] = 7000, [QUOTE_NO] = 8000, [WH_TFER_NO] = 9000",
+                    "UPDATE [sysnums] SET [QUOTE_NO] = 8000, [WH_TFER_NO] = 9000",
                 })
                     using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
         }
