@@ -1,14 +1,91 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.SqlClient;
 using System.Runtime.Serialization;
 using MireFen;
 using Xunit;
 
 namespace Tests
 {
-    public class PricingTests
+    public class PricingTests : IClassFixture<SqlServerStandInFixture>
     {
+        readonly SqlServerStandInFixture server;
+        public PricingTests(SqlServerStandInFixture f) { server = f; }
+
+        // A back-office database, made once: list prices by price code (PRICE1, PRICE2), the
+        // debtor's special on BOLT in quantity bands (10% under 10 units, 15.00 from 10 on), and
+        // 3% on the product group HW on top of the customer discount; GST 10%, from which D2 is
+        // exempt. Price type F (first match), stock and group discounts (SO_PROD_GROUP B).
+        static readonly Lazy<string> Database = new Lazy<string>(() =>
+        {
+            var server = new SqlServerStandInFixture();
+            server.CreateNexusDatabase("pricing");
+            using (SqlConnection c = server.Open("pricing"))
+            using (var cmd = new SqlCommand(@"
+INSERT INTO syscont (DEFAULT_BRANCH, SO_PROD_GROUP, DR_TAX_ROUND, S2, S6) VALUES ('01', 'B', 'E', REPLICATE(' ', 31) + 'F', REPLICATE(' ', 28) + '4')
+INSERT INTO sysbrnch (BRANCH, DEFAULT_WAREHSE) VALUES ('01', 'W1')
+INSERT INTO armaster (CODE, SALES_BRANCH, PRICE_CODE, DISCOUNT, CUST_CATEGORY) VALUES ('D1', '01', 2, 5, 'RET')
+INSERT INTO armaster (CODE, SALES_BRANCH, PRICE_CODE, DISCOUNT, CUST_CATEGORY, TAX_EXEMPTION1) VALUES ('D2', '01', 1, 0, 'TRD', 'EX-778')
+INSERT INTO saprdgrp (CODE, GROUP_CATEGORY) VALUES ('HW', 'MET')
+INSERT INTO samaster (WAREHOUSE, CODE, PROD_GROUP, PRICING_UNIT, COSTING_UNIT, PRICE1, PRICE2) VALUES ('W1', 'BOLT', 'HW', 1, 1, 20, 18)
+INSERT INTO samaster (WAREHOUSE, CODE, PROD_GROUP, PRICING_UNIT, COSTING_UNIT, PRICE1, PRICE2) VALUES ('W1', 'NUT', 'HW', 1, 1, 10, 9)
+INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, PERCENTFLAT, APPLYTOSALE, APPLYTOPURCH, DEFAULTTAXCODE, RATEVAL1) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 'Y', 1, 10)
+INSERT INTO sysdisct (RECORD_TYPE, KEY_FIELD, STOCK_CODE, DR_DISC, QTY_FROM1, QTY_TO1, TYPE1, DISCOUNT1, QTY_FROM2, TYPE2, DISCOUNT2)
+VALUES ('DS', 'D1', 'BOLT', 'N', 0, 9, 'P', 10, 10, 'T', 15)
+INSERT INTO sysdisct (RECORD_TYPE, PRODUCT_GROUP, DR_DISC, QTY_FROM1, TYPE1, DISCOUNT1) VALUES ('AP', 'HW', 'Y', 0, 'P', 3)", c))
+                cmd.ExecuteNonQuery();
+            return server.ConnectionString("pricing");
+        });
+
+        // The debtor's price for a quantity of a stock item in a warehouse, and CalculateTax on the
+        // line: 5 BOLT for D1 are list price 18 (price code 2) less its special 10%, gross 90.00,
+        // discount 9.00, tax 8.10; D2 is exempt from GST.
+        [Fact]
+        public void DebtorItemExtensionPricesAndTaxesTheLineFromTheBackOfficeTables()
+        {
+            var api = new clsDiscountTax(Database.Value);
+            decimal price = 0, pct = 0, nett = 0, tax = 0, discount = 0, gross = 0;
+            string type = "";
+
+            api.GetDebtorItemExtension("D1", "W1", "BOLT", 5M, new DateTime(2024, 5, 1, 12, 0, 0), ref price, ref pct, ref type, ref nett, ref tax, ref discount, ref gross);
+
+            Assert.Equal((16.2M, 10M, "N"), (price, pct, type));
+            Assert.Equal((90.00M, 9.00M, 8.10M, 89.10M), (gross, discount, tax, nett));
+
+            api.GetDebtorItemExtension("D2", "W1", "BOLT", 5M, new DateTime(2024, 5, 1), ref price, ref pct, ref type, ref nett, ref tax, ref discount, ref gross);
+            Assert.Equal((97.00M, 0M), (nett, tax));
+        }
+
+        // Quantity bands of the debtor's special on the item, which beats the group discount; an
+        // item without a special takes the group's 3% added to the customer discount (D1 5%).
+        [Theory]
+        [InlineData("D1", "BOLT", 9, 18.0, 10.0)]
+        [InlineData("D1", "BOLT", 10, 15.0, 0.0)]
+        [InlineData("D1", "NUT", 10, 9.0, 8.0)]
+        [InlineData("D2", "NUT", 10, 10.0, 3.0)]
+        public void SpecialBandsBeatTheGroupDiscount(string debtor, string item, int quantity, double listOrSpecial, double percent)
+        {
+            var api = new clsDiscountTax(Database.Value);
+            decimal price = 0, pct = 0;
+            string type = "";
+
+            api.GetDebtorItemDiscountPrice(debtor, "W1", item, quantity, new DateTime(2024, 5, 1), ref price, ref pct, ref type);
+
+            Assert.Equal(((decimal)listOrSpecial, (decimal)percent), (price, pct));
+        }
+
+        // A stock code the back office does not hold gets the engine's own answer.
+        [Fact]
+        public void UnknownStockCodeGetsTheEnginesOwnAnswer()
+        {
+            var api = new clsDiscountTax(Database.Value);
+            decimal price = 0, pct = 0;
+            string type = "";
+
+            var ex = Assert.Throws<Exception>(() => api.GetDebtorItemDiscountPrice("D1", "W1", "NOPE", 1M, DateTime.Today, ref price, ref pct, ref type));
+            Assert.Equal("Stock Code 'NOPE' does not exist", ex.Message);
+        }
         // The constructor reads the SYSVARS and SYSCONT rows from the database. Without one, the
         // engine is made without it and given the settings those rows hold.
         static clsDiscountTax Engine(string drTaxRound)

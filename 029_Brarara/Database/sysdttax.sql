@@ -1,11 +1,12 @@
 -- sysdttax: table class Brarara.Sysdttax (029_Brarara/src/Sysdttax.cs).
+-- 016 Systaxsf looks each row's tax up by TAX_INDEX_NO.ToString() ("1" to "6"), so the tax index is held without decimals.
 -- Index 1: TRAN_TYPE, CODE, LINE, TAX_INDEX_NO (009, 013/014, 016, 018/019)
 CREATE TABLE dbo.sysdttax (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [TRAN_TYPE] varchar(2) NOT NULL DEFAULT '',
     [CODE] varchar(30) NOT NULL DEFAULT '',
     [LINE] decimal(19,6) NOT NULL DEFAULT 0,
-    [TAX_INDEX_NO] decimal(19,6) NOT NULL DEFAULT 0,
+    [TAX_INDEX_NO] decimal(19,0) NOT NULL DEFAULT 0,
     [STATE] varchar(5) NOT NULL DEFAULT '',
     [SUFFIX] varchar(2) NOT NULL DEFAULT '',
     [TAX_CODE] decimal(19,6) NOT NULL DEFAULT 0,
@@ -105,17 +106,17 @@ GO
 CREATE PROCEDURE dbo.et_sysdttaxRereadEQIndex_0 @INDEXVALUE int AS
 SELECT * FROM dbo.sysdttax WHERE RECNUM = @INDEXVALUE
 GO
-CREATE PROCEDURE dbo.et_sysdttaxSelectEQIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,6), @SEGMENT5 int AS
+CREATE PROCEDURE dbo.et_sysdttaxSelectEQIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,0), @SEGMENT5 int AS
 SELECT TOP 1 * FROM dbo.sysdttax
 WHERE [TRAN_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE] = @SEGMENT3 AND [TAX_INDEX_NO] = @SEGMENT4
 ORDER BY [TRAN_TYPE], [CODE], [LINE], [TAX_INDEX_NO], [RECNUM]
 GO
-CREATE PROCEDURE dbo.et_sysdttaxSelectNEIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,6), @SEGMENT5 int AS
+CREATE PROCEDURE dbo.et_sysdttaxSelectNEIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,0), @SEGMENT5 int AS
 SELECT TOP 1 * FROM dbo.sysdttax
 WHERE NOT ([TRAN_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE] = @SEGMENT3 AND [TAX_INDEX_NO] = @SEGMENT4)
 ORDER BY [TRAN_TYPE], [CODE], [LINE], [TAX_INDEX_NO], [RECNUM]
 GO
-CREATE PROCEDURE dbo.et_sysdttaxSelectLTIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,6), @SEGMENT5 int AS
+CREATE PROCEDURE dbo.et_sysdttaxSelectLTIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,0), @SEGMENT5 int AS
 SELECT TOP 1 * FROM dbo.sysdttax
 WHERE ([TRAN_TYPE] < @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
@@ -124,7 +125,7 @@ WHERE ([TRAN_TYPE] < @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE] = @SEGMENT3 AND [TAX_INDEX_NO] = @SEGMENT4 AND [RECNUM] < @SEGMENT5)
 ORDER BY [TRAN_TYPE] DESC, [CODE] DESC, [LINE] DESC, [TAX_INDEX_NO] DESC, [RECNUM] DESC
 GO
-CREATE PROCEDURE dbo.et_sysdttaxSelectLEIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,6), @SEGMENT5 int AS
+CREATE PROCEDURE dbo.et_sysdttaxSelectLEIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,0), @SEGMENT5 int AS
 SELECT TOP 1 * FROM dbo.sysdttax
 WHERE ([TRAN_TYPE] < @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] < @SEGMENT2)
@@ -133,7 +134,7 @@ WHERE ([TRAN_TYPE] < @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE] = @SEGMENT3 AND [TAX_INDEX_NO] = @SEGMENT4 AND [RECNUM] <= @SEGMENT5)
 ORDER BY [TRAN_TYPE] DESC, [CODE] DESC, [LINE] DESC, [TAX_INDEX_NO] DESC, [RECNUM] DESC
 GO
-CREATE PROCEDURE dbo.et_sysdttaxSelectGTIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,6), @SEGMENT5 int AS
+CREATE PROCEDURE dbo.et_sysdttaxSelectGTIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,0), @SEGMENT5 int AS
 SELECT TOP 1 * FROM dbo.sysdttax
 WHERE ([TRAN_TYPE] > @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
@@ -142,7 +143,7 @@ WHERE ([TRAN_TYPE] > @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] = @SEGMENT2 AND [LINE] = @SEGMENT3 AND [TAX_INDEX_NO] = @SEGMENT4 AND [RECNUM] > @SEGMENT5)
 ORDER BY [TRAN_TYPE], [CODE], [LINE], [TAX_INDEX_NO], [RECNUM]
 GO
-CREATE PROCEDURE dbo.et_sysdttaxSelectGEIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,6), @SEGMENT5 int AS
+CREATE PROCEDURE dbo.et_sysdttaxSelectGEIndex_1 @SEGMENT1 varchar(2), @SEGMENT2 varchar(30), @SEGMENT3 decimal(19,6), @SEGMENT4 decimal(19,0), @SEGMENT5 int AS
 SELECT TOP 1 * FROM dbo.sysdttax
 WHERE ([TRAN_TYPE] > @SEGMENT1)
     OR ([TRAN_TYPE] = @SEGMENT1 AND [CODE] > @SEGMENT2)
@@ -155,7 +156,7 @@ CREATE PROCEDURE dbo.et_sysdttax_Insert
     @TRAN_TYPE varchar(2),
     @CODE varchar(30),
     @LINE decimal(19,6),
-    @TAX_INDEX_NO decimal(19,6),
+    @TAX_INDEX_NO decimal(19,0),
     @STATE varchar(5),
     @SUFFIX varchar(2),
     @TAX_CODE decimal(19,6),
@@ -199,7 +200,7 @@ CREATE PROCEDURE dbo.et_sysdttax_Update
     @TRAN_TYPE varchar(2),
     @CODE varchar(30),
     @LINE decimal(19,6),
-    @TAX_INDEX_NO decimal(19,6),
+    @TAX_INDEX_NO decimal(19,0),
     @STATE varchar(5),
     @SUFFIX varchar(2),
     @TAX_CODE decimal(19,6),
