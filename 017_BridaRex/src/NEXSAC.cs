@@ -577,14 +577,14 @@ namespace BridaRex
 			if (ARMASTER_SAVE_RECNUM != 0)
 			{
 				ARMASTER.RECNUM = ARMASTER_SAVE_RECNUM;
-				ARMASTER.Find(ref BLEOF, 1, 1);
+				ARMASTER.Find(ref BLEOF, 1, 0);
 			}
 
 			ARTRANS.Clear();
 			if (ARTRANS_SAVE_RECNUM != 0)
 			{
 				ARTRANS.RECNUM = ARTRANS_SAVE_RECNUM;
-				ARTRANS.Find(ref BLEOF, 1, 1);
+				ARTRANS.Find(ref BLEOF, 1, 0);
 			}
 
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.NegStockAdjustmentSub - LogPoint: 59999");
