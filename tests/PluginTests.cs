@@ -13,6 +13,7 @@ namespace Tests
     /// The service's plug-in loader (021 Nexus.cs) with the two plug-ins the build places in
     /// Interfaces/NexusPosSyncServiceInterface_v9_5 and _v10 beside the exe.
     /// </summary>
+    [Collection("SettingsStore")]
     public class PluginTests : IClassFixture<SqlServerStandInFixture>
     {
         readonly SqlServerStandInFixture server;
