@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
 using LanveTor;
@@ -8,8 +9,11 @@ using Xunit;
 namespace Tests
 {
     [Collection("WinForms")]
-    public class ScanfindTests
+    public class ScanfindTests : IClassFixture<SqlServerStandInFixture>
     {
+        readonly SqlServerStandInFixture server;
+        public ScanfindTests(SqlServerStandInFixture f) { server = f; }
+
         private static DataTable Accounts()
         {
             var dt = new DataTable("accounts");
@@ -87,6 +91,47 @@ namespace Tests
             finally
             {
                 Utils.SNexusLocation = savedLocation;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        // With a SQL user in pfx.ini beside production.xml, tables are the back office's SQL
+        // tables, read through their metadata and et_ procedures: the next invoice number of the
+        // system (padded to HI's width) and of a branch with its own numbers (its prefix), each
+        // counter moved on in its table, and the system's given back while it is the last one.
+        [Fact]
+        public void SqlModeFromPfxIniNumbersDocumentsOnTheBackOfficeTables()
+        {
+            server.CreateNexusDatabase("lanvetor");
+            using (SqlConnection c = server.Open("lanvetor"))
+            using (var cmd = new SqlCommand(@"INSERT INTO sysnums (INVOICE_NO, INVOICE_LO, INVOICE_HI) VALUES (41, 1, 99999)
+INSERT INTO sysbrnch (BRANCH, OWN_TRAN_NUMS, TRANS_PREFIX, INVOICE_NO) VALUES ('02', 'Y', 'B', 7)", c))
+                cmd.ExecuteNonQuery();
+            string dir = Path.Combine(Path.GetTempPath(), "ScanfindTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,lanvetor\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            string savedPath = Utils.SProductionXMLPath;
+            try
+            {
+                Utils.SProductionXMLPath = dir;
+                Utils.GetNexusLocation();
+                Assert.True(Utils.useSql);
+
+                Assert.Equal("00041", Utils.GetSystemNumber("INVOICE"));
+                Assert.Equal("00042", Utils.GetSystemNumber("INVOICE"));
+                Assert.True(Utils.DecSystemNumber(42, "INVOICE"));
+                Assert.Equal("B00007", Utils.GetBranchNumber("02", "INVOICE"));
+                using (SqlConnection c = server.Open("lanvetor"))
+                using (var cmd = new SqlCommand("SELECT (SELECT INVOICE_NO FROM sysnums), (SELECT INVOICE_NO FROM sysbrnch)", c))
+                using (SqlDataReader r = cmd.ExecuteReader())
+                {
+                    r.Read();
+                    Assert.Equal((42M, 8M), (r.GetDecimal(0), r.GetDecimal(1)));
+                }
+            }
+            finally
+            {
+                Utils.SProductionXMLPath = savedPath;
                 Directory.Delete(dir, true);
             }
         }
