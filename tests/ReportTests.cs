@@ -1,12 +1,16 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
+using MimeKit;
+using SmtpSink;
 using Xunit;
 using Static = ETFReportHandler.ETFReportHandler;
 
 namespace Tests
 {
+    [Collection("WinForms")]
     public class ReportTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "reporttests" + Guid.NewGuid().ToString("N"));
@@ -117,6 +121,54 @@ namespace Tests
             handler.sSetReportTemplateParameter("Destination", "FILE");
             handler.sSetReportTemplateParameter("FileType", "PDF");
             Assert.False(handler.PrintReportAndAddToDocCentre());
+        }
+
+        // E-mail: the handler reads its settings through 008 from the back office named in
+        // pfx.ini beside production.xml, the output folder from sysvars (ETFRFileOutputLocation,
+        // made when missing) and the mail server from FXEM.INI there; the PDF exported into that
+        // folder goes out as the attachment.
+        [Fact]
+        public void StaticHandlerMailsTheReportFromTheOutputFolderInSysvars()
+        {
+            new SqlServerStandInFixture().CreateNexusDatabase("reportmail");
+            string outputFolder = Path.Combine(dir, "out");
+            using (SqlConnection c = new SqlServerStandInFixture().Open("reportmail"))
+            using (var cmd = new SqlCommand("INSERT INTO sysvars (NAME, VALUE) VALUES ('ETFRFileOutputLocation', @Folder)", c))
+            {
+                cmd.Parameters.AddWithValue("@Folder", outputFolder);
+                cmd.ExecuteNonQuery();
+            }
+            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,reportmail\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            string savedPath = LanveTor.Utils.SProductionXMLPath;
+            try
+            {
+                using (SmtpSinkServer smtp = new SmtpSinkServer())
+                {
+                    File.WriteAllText(Path.Combine(dir, "FXEM.INI"), $"[EMAIL]\r\nServer=127.0.0.1,{smtp.Port}\r\n");
+                    LanveTor.Utils.SProductionXMLPath = dir;
+                    Assert.Equal("", Static.sLoadSchemaFile(Shipped("SAWARREL.xsd")));
+                    AddRelease(Static.AddNewRow, Static.sUpdateRow, Static.sCommitRow);
+                    foreach (var parameter in new[] { ("ReportTemplate", Shipped("sawarrel.frx")), ("Destination", "EMAIL"), ("SuppressProcessBox", "Y"),
+                        ("FileName", "release.pdf"), ("AttachmentType", "PDF"), ("Sender", "stores@example.com"), ("EmailAddress", "branch@example.com"),
+                        ("Subject", "Transfer TR0042"), ("Body", "Release attached.") })
+                        Static.sSetReportTemplateParameter(parameter.Item1, parameter.Item2);
+
+                    Assert.True(Static.PrintReportAndAddToDocCentre());
+
+                    MimeMessage mail = MimeMessage.Load(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(Assert.Single(smtp.Received).Data)));
+                    Assert.Equal("Transfer TR0042", mail.Subject);
+                    MimePart part = (MimePart)mail.Attachments.Single();
+                    Assert.Equal("release.pdf", part.FileName);
+                    string pdf = Path.Combine(dir, "received.pdf");
+                    using (FileStream file = File.Create(pdf)) part.Content.DecodeTo(file);
+                    Assert.Contains("TR0042", PdfText(pdf));
+                }
+                Assert.True(Directory.Exists(outputFolder));
+            }
+            finally
+            {
+                LanveTor.Utils.SProductionXMLPath = savedPath;
+            }
         }
     }
 }
