@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -139,6 +140,35 @@ namespace Tests
             view.RowFilter = frmNexusLookup.BuildRowFilter("d'4*", columns, true);
             Assert.Equal("4", Assert.Single(view.Cast<DataRowView>())["RECNUM"]);
             Assert.Equal(string.Empty, frmNexusLookup.BuildRowFilter("  ", columns, true));
+        }
+
+        // A lookup procedure of the back office, sp_FindAccount, in the dialog on its database: the
+        // accounts of branch 01 under the procedure's title and headings, the seed's words searched;
+        // OK hands back the chosen account's RECNUM.
+        [Fact]
+        public void StoredProcedureLookupListsTheBranchsAccounts()
+        {
+            var server = new SqlServerStandInFixture();
+            server.CreateNexusDatabase("lookups");
+            using (SqlConnection c = server.Open("lookups"))
+            using (var cmd = new SqlCommand("INSERT INTO armaster (CODE, NAME, BRANCH, HOLD) VALUES ('A100', 'Alpha Stores', '01', ''), ('B200', 'Beta Traders', '01', 'Y'), ('C300', 'Beta Gamma', '02', '')", c))
+                cmd.ExecuteNonQuery();
+            var dt = new DataTable();
+            int listed = -1, result = 0;
+            string title = null;
+            string[] headings = null;
+            WithDialog<frmNexusLookup>(form =>
+            {
+                listed = form.dgvRecords.GetItemCount();
+                title = form.Text;
+                headings = form.dgvRecords.Columns.Cast<DataGridViewColumn>().Where(col => col.Visible).Select(col => col.HeaderText).ToArray();
+                form.AcceptButton.PerformClick();
+            }, () => result = NexusLookup.ViewNexusLookup(ref dt, server.ConnectionString("lookups"), "sp_FindAccount", "'01'", "beta", 0, 0));
+
+            Assert.Equal((1, 2), (listed, result));
+            Assert.Equal("Debtor Accounts  (FindAccount )", title);
+            Assert.Equal(new[] { "Code", "Name", "Branch" }, headings);
+            Assert.Equal("B200", Assert.Single(dt.Rows.Cast<DataRow>())["CODE"]);
         }
 
         // The status report lists one row per status in list order, coloured by status, showing
