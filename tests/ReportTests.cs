@@ -1,5 +1,4 @@
 using System;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
@@ -130,22 +129,14 @@ namespace Tests
         [Fact]
         public void StaticHandlerMailsTheReportFromTheOutputFolderInSysvars()
         {
-            new SqlServerStandInFixture().CreateNexusDatabase("reportmail");
-            string outputFolder = Path.Combine(dir, "out");
-            using (SqlConnection c = new SqlServerStandInFixture().Open("reportmail"))
-            using (var cmd = new SqlCommand("INSERT INTO sysvars (NAME, VALUE) VALUES ('ETFRFileOutputLocation', @Folder)", c))
-            {
-                cmd.Parameters.AddWithValue("@Folder", outputFolder);
-                cmd.ExecuteNonQuery();
-            }
-            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,reportmail\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            string nexus = ScanfindTests.SqlModeFolder.Value;
             string savedPath = LanveTor.Utils.SProductionXMLPath;
             try
             {
                 using (SmtpSinkServer smtp = new SmtpSinkServer())
                 {
-                    File.WriteAllText(Path.Combine(dir, "FXEM.INI"), $"[EMAIL]\r\nServer=127.0.0.1,{smtp.Port}\r\n");
-                    LanveTor.Utils.SProductionXMLPath = dir;
+                    File.WriteAllText(Path.Combine(nexus, "FXEM.INI"), $"[EMAIL]\r\nServer=127.0.0.1,{smtp.Port}\r\n");
+                    LanveTor.Utils.SProductionXMLPath = nexus;
                     Assert.Equal("", Static.sLoadSchemaFile(Shipped("SAWARREL.xsd")));
                     AddRelease(Static.AddNewRow, Static.sUpdateRow, Static.sCommitRow);
                     foreach (var parameter in new[] { ("ReportTemplate", Shipped("sawarrel.frx")), ("Destination", "EMAIL"), ("SuppressProcessBox", "Y"),
@@ -163,7 +154,7 @@ namespace Tests
                     using (FileStream file = File.Create(pdf)) part.Content.DecodeTo(file);
                     Assert.Contains("TR0042", PdfText(pdf));
                 }
-                Assert.True(Directory.Exists(outputFolder));
+                Assert.True(Directory.Exists(Path.Combine(nexus, "out")));
             }
             finally
             {

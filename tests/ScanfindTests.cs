@@ -95,6 +95,29 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The back office's database of 008's SQL mode in this run (008 connects once a process,
+        /// so its tests share it), and a folder whose pfx.ini names it: counters of sysnums and of
+        /// branch 02, and 010's report output folder (out, in the folder) in sysvars.
+        /// </summary>
+        internal static readonly Lazy<string> SqlModeFolder = new Lazy<string>(() =>
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "lanvetor" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var server = new SqlServerStandInFixture();
+            server.CreateNexusDatabase("lanvetor");
+            using (SqlConnection c = server.Open("lanvetor"))
+            using (var cmd = new SqlCommand(@"INSERT INTO sysnums (INVOICE_NO, INVOICE_LO, INVOICE_HI) VALUES (41, 1, 99999)
+INSERT INTO sysbrnch (BRANCH, OWN_TRAN_NUMS, TRANS_PREFIX, INVOICE_NO) VALUES ('02', 'Y', 'B', 7)
+INSERT INTO sysvars (NAME, VALUE) VALUES ('ETFRFileOutputLocation', @Output)", c))
+            {
+                cmd.Parameters.AddWithValue("@Output", Path.Combine(dir, "out"));
+                cmd.ExecuteNonQuery();
+            }
+            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,lanvetor\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            return dir;
+        });
+
         // With a SQL user in pfx.ini beside production.xml, tables are the back office's SQL
         // tables, read through their metadata and et_ procedures: the next invoice number of the
         // system (padded to HI's width) and of a branch with its own numbers (its prefix), each
@@ -102,18 +125,10 @@ namespace Tests
         [Fact]
         public void SqlModeFromPfxIniNumbersDocumentsOnTheBackOfficeTables()
         {
-            server.CreateNexusDatabase("lanvetor");
-            using (SqlConnection c = server.Open("lanvetor"))
-            using (var cmd = new SqlCommand(@"INSERT INTO sysnums (INVOICE_NO, INVOICE_LO, INVOICE_HI) VALUES (41, 1, 99999)
-INSERT INTO sysbrnch (BRANCH, OWN_TRAN_NUMS, TRANS_PREFIX, INVOICE_NO) VALUES ('02', 'Y', 'B', 7)", c))
-                cmd.ExecuteNonQuery();
-            string dir = Path.Combine(Path.GetTempPath(), "ScanfindTests" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,lanvetor\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
             string savedPath = Utils.SProductionXMLPath;
             try
             {
-                Utils.SProductionXMLPath = dir;
+                Utils.SProductionXMLPath = SqlModeFolder.Value;
                 Utils.GetNexusLocation();
                 Assert.True(Utils.useSql);
 
@@ -132,7 +147,6 @@ INSERT INTO sysbrnch (BRANCH, OWN_TRAN_NUMS, TRANS_PREFIX, INVOICE_NO) VALUES ('
             finally
             {
                 Utils.SProductionXMLPath = savedPath;
-                Directory.Delete(dir, true);
             }
         }
     }
