@@ -26,12 +26,10 @@ namespace Tests
         static Process Start()
         {
             string dataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
-            var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{FindServer()}\" 1433 \"{dataDir}\"") { UseShellExecute = false });
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
-            {
-                try { process.Kill(); process.WaitForExit(5000); } catch (InvalidOperationException) { }
-                try { Directory.Delete(dataDir, true); } catch (IOException) { }
-            };
+            // The stand-in lives as long as this process: the shell stops it (and removes its data) once the
+            // pipe to its standard input closes, which happens however the test host ends.
+            var process = Process.Start(new ProcessStartInfo("sh", "-c \"dotnet '" + FindServer() + "' 1433 '" + dataDir + "' & cat > /dev/null; kill $!; rm -rf '" + dataDir + "'\"")
+                { UseShellExecute = false, RedirectStandardInput = true });
             for (int i = 0; ; i++)
             {
                 try { using (new TcpClient("127.0.0.1", 1433)) return process; }
