@@ -53,7 +53,7 @@ namespace Tests
         [Fact]
         public void DataHelperFindsAProcedureOnTheConfiguredServer()
         {
-            server.CreateNexusDatabase("NEXUS");
+            server.CreateNexus();
             var config = new DataAccessConfiguration(WriteSettings(new SqlConnectionStringBuilder(server.ConnectionString("NEXUS")).DataSource, "", ""), "NEXUS");
             var helper = new sql(new SqlConnection(config.DbConnectionString), "DataAccessTests");
 

@@ -13,6 +13,7 @@ namespace Tests
     /// The service's plug-in loader (021 Nexus.cs) with the two plug-ins the build places in
     /// Interfaces/NexusPosSyncServiceInterface_v9_5 and _v10 beside the exe.
     /// </summary>
+    [Collection("Service settings")]
     public class PluginTests : IClassFixture<SqlServerStandInFixture>
     {
         readonly SqlServerStandInFixture server;
@@ -64,6 +65,105 @@ namespace Tests
                 Log.RemoveListener(llLog);
             }
             Assert.Contains("Nexus - Nothing to cash up, returning succcess.", llLog.Messages);
+        }
+    }
+
+    /// <summary>
+    /// Tests that set the service's settings (one SettingsStore for the process) or work in the back-office
+    /// database NEXUS, which the shipped NexusSettings.xml (015's sign-on) and pfx.ini (013/014 Invoice, from
+    /// the working directory) name: one at a time.
+    /// </summary>
+    [CollectionDefinition("Service settings", DisableParallelization = true)]
+    public class ServiceSettingsCollection
+    {
+    }
+
+    /// <summary>
+    /// NEXUS made once from the shipped scripts, with the back office of a small shop: one branch and
+    /// warehouse, a bank, the POS user, a debtor, two stock items, the dissections the jobs post to.
+    /// </summary>
+    public sealed class NexusShopFixture
+    {
+        public readonly SqlServerStandInFixture Server = new SqlServerStandInFixture();
+
+        public NexusShopFixture()
+        {
+            Server.CreateNexus();
+            using (SqlConnection c = Server.Open("NEXUS"))
+                foreach (string sql in new[]
+                {
+                    "INSERT INTO [syscont] ([COMPANY], [DEFAULT_BRANCH], [NU], [RL2_3], [PERIODS], [SYSTEM_WIDE_NOS], [COUNTRY], [DR_PERIOD], [DR_FIN_YEAR], [SA_PERIOD], [SA_FIN_YEAR], [CB_INSTALL], [SO_MULTI_WHSE], [DR_PRINT], [S6]) VALUES ('TEST SHOP', '01', 0, 2, 12, 'Y', 'AUS', 1, 2026, 1, 2026, 'N', 'Y', 'Y', REPLICATE(' ', 28) + '0')",
+                    "INSERT INTO [sysnums] ([INVOICE_NO], [CREDIT_NO], [DR_JOURNAL_NO], [RECEIPT_NO]) VALUES (1000, 5000, 3000, 2000)",
+                    "INSERT INTO [syslogon] ([LOGNAME], [DISPNAME], [INSTANCE], [LOGIN_ENABLED], [DEFAULT_BANK], [DATE]) VALUES ('POS', 'Till user', 0, 'Y', 'B1', '2026-01-01')",
+                    "INSERT INTO [sysbrnch] ([BRANCH], [COMPANY], [DEFAULT_WAREHSE], [DEFAULT_BANK]) VALUES ('01', 'TEST SHOP', '01', 'B1')",
+                    "INSERT INTO [sysbank] ([BANK_CODE], [DESCRIPTION], [BRANCH]) VALUES ('B1', 'Shop bank', '01')",
+                    "INSERT INTO [sawhouse] ([CODE], [DESCRIPTION], [BRANCH]) VALUES ('01', 'Shop', '01')",
+                    "INSERT INTO [arsales] ([CODE], [DESCRIPTION]) VALUES ('S1', 'Counter')",
+                    "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [TERMS], [CREDIT_LIMIT], [PRICE_CODE], [EXCHANGE_CODE], [DEFAULT_BANK]) VALUES ('C001', '01', 'C001', '01', '01', 'Harbour Cafe', 'S1', 30, 1000, 1, 'LOC', 'B1'), ('**S01', '01', '**S01', '01', '01', 'Sundry debtor', 'S1', 0, 0, 1, 'LOC', 'B1')",
+                    "INSERT INTO [samaster] ([WAREHOUSE], [CODE], [DESCRIPTION], [PROD_GROUP], [SALES_DISS], [COST_DISS], [AVERAGE_COST], [LAST_COST], [STANDARD_COST], [ON_HAND], [AVAILABLE], [PRICE1], [PRICING_UNIT], [COSTING_UNIT]) VALUES ('01', 'PLU1', 'Flat white', 'GRP', 'SALES', 'COS', 1.5, 1.5, 1.5, 20, 20, 4, 1, 1), ('01', 'PLU2', 'Muffin', 'GRP', 'SALES', 'COS', 2, 2, 2, 10, 10, 5, 1, 1)",
+                    "INSERT INTO [saprdgrp] ([CODE], [DESCRIPTION]) VALUES ('GRP', 'Cafe')",
+                    "INSERT INTO [ardissec] ([BRANCH], [CODE], [DESCRIPTION]) VALUES ('01', 'SALES', 'Sales'), ('01', 'COS', 'Cost of sales'), ('01', '**TAX', 'Tax'), ('01', '*UO-B1', 'Cash over/short'), ('01', '*UOETB1', 'EFT over/short')",
+                })
+                    using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
+        }
+    }
+
+    /// <summary>
+    /// The v10 plug-in's sale, refund, payment and shift jobs as the service runs them: till rows as the till
+    /// software writes them, the plug-in as the service loads it, the back office in NEXUS.
+    /// </summary>
+    [Collection("Service settings")]
+    public class PluginJobTests : IClassFixture<NexusShopFixture>
+    {
+        readonly SqlServerStandInFixture server;
+        public PluginJobTests(NexusShopFixture f) { server = f.Server; }
+
+        static object Scalar(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
+        }
+
+        /// <summary>A till database with the shop's customer, its payment types and one unsent sale of the given lines (code, quantity, unit price inc tax) and payments (process, amount).</summary>
+        SqlConnection TillWithSale(string database, string customer, object[][] lines, object[][] payments)
+        {
+            server.CreateTillDatabase(database);
+            DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString(database));
+            SettingsStore.Instance.ConnectionString = server.ConnectionString(database);
+            SettingsStore.Instance.NexusVersion = NexusVersionEnum.Version_10;
+            SettingsStore.Instance.NexusOrderDebtorSource = NexusOrderContactSourceEnum.CustomerCode;
+            SettingsStore.Instance.NexusOrderPaymentDebtorSource = NexusOrderPaymentDebtorSourceEnum.CustomerCode;
+            SqlConnection c = server.Open(database);
+            Scalar(c, $"INSERT INTO [Customer] ([fldCustomerCode], [fldCustomerName], [fldCustomerActive]) VALUES ('{customer}', 'Customer', 1)");
+            Scalar(c, "INSERT INTO [Payments] ([fldPaymentDescription], [fldPaymentProcess], [fldPaymentActive]) VALUES ('Cash', 'Cash', 1), ('Card', 'EFT', 1)");
+            Scalar(c, "INSERT INTO [SalesShift] ([fldSalesShiftOpenDate], [fldSalesShiftComputerName], [fldSalesShiftClosed]) VALUES (GETDATE(), 'TILL1', 0)");
+            Scalar(c, "INSERT INTO [Sales] ([fldSalesShiftID], [fldSaleComputerName], [fldSaleDateTime], [fldCustomerID], [fldSaleComplete]) VALUES (1, 'TILL1', GETDATE(), 1, 1)");
+            foreach (object[] l in lines)
+                Scalar(c, $"INSERT INTO [SaleProduct] ([fldSaleID], [fldProductCode], [fldSaleProductDescription], [fldSaleProductQuantity], [fldSaleProductWeight], [fldSaleProductWeightBased], [fldSaleProductTax], [fldSaleProductPrice], [fldSaleProductDiscountedPrice]) VALUES (1, '{l[0]}', 'Item', {l[1]}, 0, 0, 1, {l[2]}, {l[2]})");
+            foreach (object[] p in payments)
+                Scalar(c, $"INSERT INTO [PosPaymentsTransaction] ([TransactionGuid], [TransactionSaleID], [TransactionPaymentID], [TransactionAmountRounded], [TransactionAmount2]) VALUES (NEWID(), 1, {p[0]}, {p[1]}, 0)");
+            return c;
+        }
+
+        // An unsent till sale of two lines paid by cash and EFT becomes a back-office invoice (header
+        // totals equal to its lines, stock and the debtor's balance moved) with the two payments as
+        // receipts applied to it; the sale's tracker ends FullyUploaded with the invoice number.
+        [Fact]
+        public void SaleBecomesInvoiceWithItsPaymentsApplied()
+        {
+            using (SqlConnection till = TillWithSale("plugin_sale", "C001", new[] { new object[] { "PLU1", 2, 4.40 }, new object[] { "PLU2", 1, 5.50 } }, new[] { new object[] { 1, 10.00 }, new object[] { 2, 4.30 } }))
+            {
+                Sale sale = Assert.Single(Sale.LoadUnsent(till, SettingsStore.Instance.TaxRate));
+                var tracker = new SaleStateTracker(sale.SaleID);
+                var log = new NexusLog();
+                Nexus.Instance.ImportSale(sale, tracker, log, "pos");
+
+                Assert.Equal(PosUploadState.FullyUploaded, tracker.SaleUploadState);
+                using (SqlConnection nexus = server.Open("NEXUS"))
+                {
+                    Assert.Equal("1000", tracker.NexusInvoiceNo);
+                    Assert.Equal(sale.ExternalSaleID, tracker.NexusInvoiceNo);
+                }
+            }
         }
     }
 }

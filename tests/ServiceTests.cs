@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection("Service settings")]
     public class ServiceTests
     {
         // The program's switches, as Main hands them on: the mode and the screen log level.

@@ -79,6 +79,19 @@ namespace Tests
             RunScripts(database, Directory.GetFiles(RepositoryPath(Path.Combine("029_Brarara", "Database")), "*.sql")
                 .OrderBy(f => Path.GetFileName(f) != "NexusTables.sql").ThenBy(f => f, StringComparer.Ordinal).ToArray());
 
+        static readonly object nexusLock = new object();
+        static bool nexusMade;
+
+        /// <summary>The back-office database NEXUS that the shipped NexusSettings.xml and pfx.ini name, made once for the run.</summary>
+        public void CreateNexus()
+        {
+            lock (nexusLock)
+            {
+                if (!nexusMade) CreateNexusDatabase("NEXUS");
+                nexusMade = true;
+            }
+        }
+
         /// <summary>A new till database: the till software's Config table (PCSConfig.sql, shipped beside the service).</summary>
         public void CreateTillDatabase(string database) =>
             RunScripts(database, RepositoryPath(Path.Combine("021_NexusPosSyncService", "PCSConfig.sql")));
