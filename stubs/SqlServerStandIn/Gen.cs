@@ -384,6 +384,9 @@ namespace SqlServerStandIn
                             _ => throw NotSupported(c)
                         };
                         string l = E(c.FirstExpression, out var lt), r = E(c.SecondExpression, out var rt);
+                        // Text compared with a date is read as a date ('19000101', '2024-05-01 12:00'), as SQL Server converts it.
+                        if ((lt?.IsDate ?? false) && c.SecondExpression is StringLiteral) r = $"tsql_todate({r}, {Lit(lt.Name)})";
+                        if ((rt?.IsDate ?? false) && c.FirstExpression is StringLiteral) l = $"tsql_todate({l}, {Lit(rt.Name)})";
                         // A comparison with no column on either side still compares text without regard to case, as SQL Server does.
                         bool ci = (lt?.IsString ?? false) && (rt?.IsString ?? false) && !(c.FirstExpression is ColumnReferenceExpression) && !(c.SecondExpression is ColumnReferenceExpression);
                         return $"({l} {op} {r}{(ci ? " COLLATE TSQLCI" : "")})";
