@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
 using NexusPosSyncService;
 using NexusPosSyncServiceCommon;
 using Valtatia.Logging;
@@ -9,6 +11,13 @@ using Xunit;
 
 namespace Tests
 {
+    class ListLog : ILogListener
+    {
+        public readonly List<string> Messages = new List<string>();
+        public LogLevel MinLogLevel { get; set; } = LogLevel.Debug;
+        public void WriteEntry(DateTime dtTimestamp, LogLevel llLevel, string strMessage, Exception exException) { lock (Messages) Messages.Add(strMessage + (exException == null ? "" : " " + exException.Message)); }
+    }
+
     /// <summary>
     /// The service's plug-in loader (021 Nexus.cs) with the two plug-ins the build places in
     /// Interfaces/NexusPosSyncServiceInterface_v9_5 and _v10 beside the exe.
@@ -18,13 +27,6 @@ namespace Tests
     {
         readonly SqlServerStandInFixture server;
         public PluginTests(SqlServerStandInFixture f) { server = f; }
-
-        class ListLog : ILogListener
-        {
-            public readonly List<string> Messages = new List<string>();
-            public LogLevel MinLogLevel { get; set; } = LogLevel.Debug;
-            public void WriteEntry(DateTime dtTimestamp, LogLevel llLevel, string strMessage, Exception exException) { lock (Messages) Messages.Add(strMessage); }
-        }
 
         // The version chosen in the settings picks the folder; the plug-in binds to the service's
         // own NexusPosSyncServiceCommon (one copy), and the shift job reaches it: a closed shift
@@ -92,17 +94,19 @@ namespace Tests
             using (SqlConnection c = Server.Open("NEXUS"))
                 foreach (string sql in new[]
                 {
-                    "INSERT INTO [syscont] ([COMPANY], [DEFAULT_BRANCH], [NU], [RL2_3], [PERIODS], [SYSTEM_WIDE_NOS], [COUNTRY], [DR_PERIOD], [DR_FIN_YEAR], [SA_PERIOD], [SA_FIN_YEAR], [CB_INSTALL], [SO_MULTI_WHSE], [DR_PRINT], [S6]) VALUES ('TEST SHOP', '01', 0, 2, 12, 'Y', 'AUS', 1, 2026, 1, 2026, 'N', 'Y', 'Y', REPLICATE(' ', 28) + '0')",
+                    "INSERT INTO [syscont] ([COMPANY], [DEFAULT_BRANCH], [NU], [RL2_3], [PERIODS], [SYSTEM_WIDE_NOS], [COUNTRY], [DR_PERIOD], [DR_FIN_YEAR], [SA_PERIOD], [SA_FIN_YEAR], [CB_INSTALL], [SO_MULTI_WHSE], [SO_COST], [DR_PRINT], [S6]) VALUES ('TEST SHOP', '01', 0, 2, 12, 'Y', 'AUS', 1, 2026, 1, 2026, 'N', 'Y', 'A', 'Y', REPLICATE(' ', 28) + '0')",
                     "INSERT INTO [sysnums] ([INVOICE_NO], [CREDIT_NO], [DR_JOURNAL_NO], [RECEIPT_NO]) VALUES (1000, 5000, 3000, 2000)",
                     "INSERT INTO [syslogon] ([LOGNAME], [DISPNAME], [INSTANCE], [LOGIN_ENABLED], [DEFAULT_BANK], [DATE]) VALUES ('POS', 'Till user', 0, 'Y', 'B1', '2026-01-01')",
                     "INSERT INTO [sysbrnch] ([BRANCH], [COMPANY], [DEFAULT_WAREHSE], [DEFAULT_BANK]) VALUES ('01', 'TEST SHOP', '01', 'B1')",
-                    "INSERT INTO [sysbank] ([BANK_CODE], [DESCRIPTION], [BRANCH]) VALUES ('B1', 'Shop bank', '01')",
+                    "INSERT INTO [sysbank] ([BANK_CODE], [DESCRIPTION], [BRANCH], [RECEIPTS_DISSEC]) VALUES ('B1', 'Shop bank', '01', 'REC')",
+                    "INSERT INTO [arcrdmas] ([CARD_CODE], [NAME], [TYPE], [ELEC_OR_VOUCHER]) VALUES ('EFT', 'EFTPOS', 'D', 'E')",
+                    "INSERT INTO [systaxt] ([INDEXNO], [TAXID], [TAXNAME], [PERCENTFLAT], [APPLYTOSALE], [DEFAULTTAXCODE], [RATEVAL1], [CALCORDER]) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 1, 10, 1)",
                     "INSERT INTO [sawhouse] ([CODE], [DESCRIPTION], [BRANCH]) VALUES ('01', 'Shop', '01')",
                     "INSERT INTO [arsales] ([CODE], [DESCRIPTION]) VALUES ('S1', 'Counter')",
                     "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [TERMS], [CREDIT_LIMIT], [PRICE_CODE], [EXCHANGE_CODE], [DEFAULT_BANK]) VALUES ('C001', '01', 'C001', '01', '01', 'Harbour Cafe', 'S1', 30, 1000, 1, 'LOC', 'B1'), ('**S01', '01', '**S01', '01', '01', 'Sundry debtor', 'S1', 0, 0, 1, 'LOC', 'B1')",
                     "INSERT INTO [samaster] ([WAREHOUSE], [CODE], [DESCRIPTION], [PROD_GROUP], [SALES_DISS], [COST_DISS], [AVERAGE_COST], [LAST_COST], [STANDARD_COST], [ON_HAND], [AVAILABLE], [PRICE1], [PRICING_UNIT], [COSTING_UNIT]) VALUES ('01', 'PLU1', 'Flat white', 'GRP', 'SALES', 'COS', 1.5, 1.5, 1.5, 20, 20, 4, 1, 1), ('01', 'PLU2', 'Muffin', 'GRP', 'SALES', 'COS', 2, 2, 2, 10, 10, 5, 1, 1)",
                     "INSERT INTO [saprdgrp] ([CODE], [DESCRIPTION]) VALUES ('GRP', 'Cafe')",
-                    "INSERT INTO [ardissec] ([BRANCH], [CODE], [DESCRIPTION]) VALUES ('01', 'SALES', 'Sales'), ('01', 'COS', 'Cost of sales'), ('01', '**TAX', 'Tax'), ('01', '*UO-B1', 'Cash over/short'), ('01', '*UOETB1', 'EFT over/short')",
+                    "INSERT INTO [ardissec] ([BRANCH], [CODE], [DESCRIPTION]) VALUES ('01', 'SALES', 'Sales'), ('01', 'COS', 'Cost of sales'), ('01', '**TAX', 'Tax'), ('01', '**TAXGST', 'GST'), ('01', 'REC', 'Receipts'), ('01', '*UO-B1', 'Cash over/short'), ('01', '*UOETB1', 'EFT over/short')",
                 })
                     using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
         }
@@ -110,7 +114,8 @@ namespace Tests
 
     /// <summary>
     /// The v10 plug-in's sale, refund, payment and shift jobs as the service runs them: till rows as the till
-    /// software writes them, the plug-in as the service loads it, the back office in NEXUS.
+    /// software writes them, the daemon's schedule handlers with the plug-in as the service loads it, the back
+    /// office in NEXUS.
     /// </summary>
     [Collection("Service settings")]
     public class PluginJobTests : IClassFixture<NexusShopFixture>
@@ -123,46 +128,107 @@ namespace Tests
             using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
         }
 
-        /// <summary>A till database with the shop's customer, its payment types and one unsent sale of the given lines (code, quantity, unit price inc tax) and payments (process, amount).</summary>
-        SqlConnection TillWithSale(string database, string customer, object[][] lines, object[][] payments)
+        static object[] Row(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c))
+            using (SqlDataReader r = cmd.ExecuteReader())
+            {
+                Assert.True(r.Read());
+                var values = new object[r.FieldCount];
+                r.GetValues(values);
+                return values;
+            }
+        }
+
+        /// <summary>One run of a schedule of the service (NexusSyncDaemon's Triggered handler), with the log it writes.</summary>
+        static List<string> RunSchedule(string strHandler)
+        {
+            var llLog = new ListLog();
+            Log.AddListener(llLog);
+            try
+            {
+                typeof(NexusSyncDaemon).GetMethod(strHandler, BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(FormatterServices.GetUninitializedObject(typeof(NexusSyncDaemon)), new object[] { null, null });
+            }
+            finally
+            {
+                Log.RemoveListener(llLog);
+            }
+            return llLog.Messages;
+        }
+
+        /// <summary>A till database (the till's own tables and the service's) whose terminal TILL1 the settings give to the back-office user POS.</summary>
+        SqlConnection Till(string database)
         {
             server.CreateTillDatabase(database);
             DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString(database));
             SettingsStore.Instance.ConnectionString = server.ConnectionString(database);
             SettingsStore.Instance.NexusVersion = NexusVersionEnum.Version_10;
+            SettingsStore.Instance.NexusTerminalUsers.Clear();
+            SettingsStore.Instance.NexusTerminalUsers.Add(new SettingsTerminalUser { Name = "TILL1", NexusUsername = "pos" });
             SettingsStore.Instance.NexusOrderDebtorSource = NexusOrderContactSourceEnum.CustomerCode;
             SettingsStore.Instance.NexusOrderPaymentDebtorSource = NexusOrderPaymentDebtorSourceEnum.CustomerCode;
             SqlConnection c = server.Open(database);
-            Scalar(c, $"INSERT INTO [Customer] ([fldCustomerCode], [fldCustomerName], [fldCustomerActive]) VALUES ('{customer}', 'Customer', 1)");
             Scalar(c, "INSERT INTO [Payments] ([fldPaymentDescription], [fldPaymentProcess], [fldPaymentActive]) VALUES ('Cash', 'Cash', 1), ('Card', 'EFT', 1)");
+            return c;
+        }
+
+        /// <summary>A completed sale of the customer on TILL1, as the till writes it: lines (code, quantity, unit price inc tax) and payments (payment type, amount).</summary>
+        static void Sale(SqlConnection c, string customer, object[][] lines, object[][] payments)
+        {
+            Scalar(c, $"INSERT INTO [Customer] ([fldCustomerCode], [fldCustomerName], [fldCustomerActive]) VALUES ('{customer}', 'Customer', 1)");
             Scalar(c, "INSERT INTO [SalesShift] ([fldSalesShiftOpenDate], [fldSalesShiftComputerName], [fldSalesShiftClosed]) VALUES (GETDATE(), 'TILL1', 0)");
             Scalar(c, "INSERT INTO [Sales] ([fldSalesShiftID], [fldSaleComputerName], [fldSaleDateTime], [fldCustomerID], [fldSaleComplete]) VALUES (1, 'TILL1', GETDATE(), 1, 1)");
             foreach (object[] l in lines)
                 Scalar(c, $"INSERT INTO [SaleProduct] ([fldSaleID], [fldProductCode], [fldSaleProductDescription], [fldSaleProductQuantity], [fldSaleProductWeight], [fldSaleProductWeightBased], [fldSaleProductTax], [fldSaleProductPrice], [fldSaleProductDiscountedPrice]) VALUES (1, '{l[0]}', 'Item', {l[1]}, 0, 0, 1, {l[2]}, {l[2]})");
             foreach (object[] p in payments)
                 Scalar(c, $"INSERT INTO [PosPaymentsTransaction] ([TransactionGuid], [TransactionSaleID], [TransactionPaymentID], [TransactionAmountRounded], [TransactionAmount2]) VALUES (NEWID(), 1, {p[0]}, {p[1]}, 0)");
-            return c;
         }
 
         // An unsent till sale of two lines paid by cash and EFT becomes a back-office invoice (header
-        // totals equal to its lines, stock and the debtor's balance moved) with the two payments as
-        // receipts applied to it; the sale's tracker ends FullyUploaded with the invoice number.
+        // totals equal to its lines, stock and the debtor's sales moved) with the two payments as
+        // receipts applied to it; the sale's tracker ends FullyUploaded and the till sale, exported,
+        // holds the invoice number.
         [Fact]
-        public void SaleBecomesInvoiceWithItsPaymentsApplied()
+        public void SaleScheduleMakesTheInvoiceAndReceipts()
         {
-            using (SqlConnection till = TillWithSale("plugin_sale", "C001", new[] { new object[] { "PLU1", 2, 4.40 }, new object[] { "PLU2", 1, 5.50 } }, new[] { new object[] { 1, 10.00 }, new object[] { 2, 4.30 } }))
+            using (SqlConnection till = Till("plugin_sale"))
+            using (SqlConnection nexus = server.Open("NEXUS"))
             {
-                Sale sale = Assert.Single(Sale.LoadUnsent(till, SettingsStore.Instance.TaxRate));
-                var tracker = new SaleStateTracker(sale.SaleID);
-                var log = new NexusLog();
-                Nexus.Instance.ImportSale(sale, tracker, log, "pos");
+                Sale(till, "C001", new[] { new object[] { "PLU1", 2, 4.40 }, new object[] { "PLU2", 1, 5.50 } }, new[] { new object[] { 1, 10.00 }, new object[] { 2, 4.30 } });
+                object[] stockBefore = Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2')");
+                decimal salesBefore = (decimal)Scalar(nexus, "SELECT [SALES_MTD] FROM [armaster] WHERE [CODE] = 'C001'");
 
-                Assert.Equal(PosUploadState.FullyUploaded, tracker.SaleUploadState);
-                using (SqlConnection nexus = server.Open("NEXUS"))
-                {
-                    Assert.Equal("1000", tracker.NexusInvoiceNo);
-                    Assert.Equal(sale.ExternalSaleID, tracker.NexusInvoiceNo);
-                }
+                RunSchedule("m_stSaleSync_Triggered");
+
+                string invoice = (string)Scalar(till, "SELECT [ExternalSaleID] FROM [Sales] WHERE [fldSaleID] = 1 AND [fldSaleExported] = 1");
+                Assert.NotNull(invoice);
+                Assert.Contains("\"SaleUploadState\":\"FullyUploaded\"", (string)Scalar(till, "SELECT [State] FROM [PosNexusSyncStates] WHERE [SaleID] = 1"));
+                Assert.Equal(new object[] { "DI", 14.3m, 13m, 1.3m, 14.3m, 14.3m, 14.3m }, Row(nexus, $@"SELECT t.[TYPE], t.[NETT], t.[GROSS], t.[TAX], (SELECT SUM([EXTENSION]) FROM [ardetail] d WHERE d.[TRAN_NO] = t.[TRAN_NO]),
+                    t.[AMOUNT_PAID], (SELECT SUM([PAYMENT_TOTAL]) FROM [arpaymnt] p WHERE p.[INVOICE_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{invoice}'"));
+                Assert.Equal(2, Scalar(nexus, $"SELECT COUNT(*) FROM [artrans] r INNER JOIN [arpaymnt] p ON p.[TRAN_NO] = r.[TRAN_NO] WHERE r.[TYPE] = 'DR' AND p.[INVOICE_NO] = '{invoice}'"));
+                Assert.Equal(stockBefore, Row(nexus, "SELECT (SELECT [ON_HAND] + 2 FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [ON_HAND] + 1 FROM [samaster] WHERE [CODE] = 'PLU2')"));
+                Assert.Equal(salesBefore + 13m, Scalar(nexus, "SELECT [SALES_MTD] FROM [armaster] WHERE [CODE] = 'C001'"));
+            }
+        }
+
+        // A sale for a debtor the back office does not have comes back with the import's error, which
+        // the schedule logs; the sale stays NotUploaded and unsent, and nothing is written.
+        [Fact]
+        public void SaleOfAnUnknownDebtorIsLoggedAndStaysUnsent()
+        {
+            using (SqlConnection till = Till("plugin_nodebtor"))
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                Sale(till, "NOSUCH", new[] { new object[] { "PLU1", 1, 4.40 } }, new[] { new object[] { 1, 4.40 } });
+                int transBefore = (int)Scalar(nexus, "SELECT COUNT(*) FROM [artrans]");
+
+                List<string> lstLog = RunSchedule("m_stSaleSync_Triggered");
+
+                Assert.Contains(lstLog, m => m.Contains("Debtor 'NOSUCH' not found"));
+                Assert.Contains("\"SaleUploadState\":\"NotUploaded\"", (string)Scalar(till, "SELECT [State] FROM [PosNexusSyncStates] WHERE [SaleID] = 1"));
+                Assert.Equal(DBNull.Value, Scalar(till, "SELECT [fldSaleExported] FROM [Sales] WHERE [fldSaleID] = 1"));
+                Assert.Equal(transBefore, Scalar(nexus, "SELECT COUNT(*) FROM [artrans]"));
             }
         }
     }

@@ -324,6 +324,7 @@ namespace FennoRel
                 // SASTKLOC moves to another row.
                 SASTKLOCDef = new Brarara.Sastkloc(ref this.dataClass.sqlInterface);
                 SATRANS = new Brarara.Satrans(ref this.dataClass.sqlInterface);
+                SAHISBUD = new Brarara.Sahisbud(ref this.dataClass.sqlInterface);
                 SAWHOUSE = new Brarara.Sawhouse(ref this.dataClass.sqlInterface);
                 SOBAKORD = new Brarara.Sobakord(ref this.dataClass.sqlInterface);
                 SODETAIL = new Brarara.Sodetail(ref this.dataClass.sqlInterface);
