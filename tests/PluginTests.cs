@@ -231,5 +231,84 @@ namespace Tests
                 Assert.Equal(transBefore, Scalar(nexus, "SELECT COUNT(*) FROM [artrans]"));
             }
         }
+
+        // A sale with a sale line and a refund line is split: the sale part becomes an invoice with the
+        // payment applied, the refund part a credit note ("DC", its stock returned) once refunds are
+        // enabled. With refunds disabled the refund waits and the sale stays unsent; the next run
+        // sends only the credit note and marks the sale exported.
+        [Fact]
+        public void RefundLinesBecomeACreditNoteWhenRefundsAreEnabled()
+        {
+            using (SqlConnection till = Till("plugin_refund"))
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                Sale(till, "C001", new[] { new object[] { "PLU1", 2, 4.40 }, new object[] { "PLU2", -1, 5.50 } }, new[] { new object[] { 1, 3.30 } });
+                SettingsStore.Instance.NexusRefundReturnToStock = true;
+                decimal dueBefore = (decimal)Scalar(nexus, "SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001'");
+                decimal stockBefore = (decimal)Scalar(nexus, "SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2'");
+
+                SettingsStore.Instance.NexusEnableRefunds = false;
+                Assert.Contains("Nexus - Refund defined, but refunds disabled. Ignoring refund.", RunSchedule("m_stSaleSync_Triggered"));
+                Assert.Equal(DBNull.Value, Scalar(till, "SELECT [fldSaleExported] FROM [Sales] WHERE [fldSaleID] = 1"));
+
+                SettingsStore.Instance.NexusEnableRefunds = true;
+                RunSchedule("m_stSaleSync_Triggered");
+                string state = (string)Scalar(till, "SELECT [State] FROM [PosNexusSyncStates] WHERE [SaleID] = 1");
+                Assert.Contains("\"RefundUploadState\":\"FullyUploaded\"", state);
+                string invoice = (string)Scalar(till, "SELECT [ExternalSaleID] FROM [Sales] WHERE [fldSaleID] = 1 AND [fldSaleExported] = 1");
+                Assert.Equal(1, Scalar(nexus, $"SELECT COUNT(*) FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
+                Assert.Equal(new object[] { "DI", 8.8m, 3.3m }, Row(nexus, $"SELECT [TYPE], [NETT], [AMOUNT_PAID] FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
+                string credit = Newtonsoft.Json.Linq.JObject.Parse(state).Value<string>("NexusRefundNo");
+                Assert.Equal(credit, Scalar(nexus, "SELECT CONVERT(varchar(10), CONVERT(int, [CREDIT_NO]) - 1) FROM [sysnums]"));
+                Assert.Equal(new object[] { "DC", 5.5m, 0.5m, 5.5m }, Row(nexus, $"SELECT t.[TYPE], t.[NETT], t.[TAX], (SELECT SUM([EXTENSION]) FROM [ardetail] d WHERE d.[TRAN_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{credit}'"));
+                Assert.Equal(stockBefore + 1, Scalar(nexus, "SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2'"));
+                Assert.Equal(dueBefore, Scalar(nexus, "SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001'"));
+            }
+        }
+
+        // A payment taken at the till for an invoice already in the back office is uploaded on its
+        // own: a receipt applied to that invoice, which the debtor no longer owes.
+        [Fact]
+        public void SinglePaymentIsAppliedToTheGivenInvoice()
+        {
+            using (SqlConnection till = Till("plugin_payment"))
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                Scalar(nexus, "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [EXCHANGE_CODE], [TOTAL_DUE], [CURRENT]) VALUES ('C002', '01', 'C002', '01', '01', 'Corner Store', 'S1', 'LOC', 20, 20)");
+                Scalar(nexus, "INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [BRANCH], [CENTRAL_BRANCH], [SALES_BRANCH], [TYPE], [DATE_RAISED], [PERIOD_RAISED], [YEAR_RAISED], [NETT], [GROSS], [STATE_AMOUNT], [STATUS], [ACTIVE], [EXCHANGE_CODE], [INVOICE_RATE]) VALUES ('INV9', 'C002', 'C002', '01', '01', '01', 'DI', '2026-01-05', 1, 2026, 20, 20, 20, 5, 'N', 'LOC', 1)");
+                Sale(till, "C002", new[] { new object[] { "PLU1", 1, 4.40 } }, new[] { new object[] { 2, 12.50 } });
+                Sale sale = Assert.Single(NexusPosSyncServiceCommon.Sale.LoadUnsent(till, SettingsStore.Instance.TaxRate));
+
+                Nexus.Instance.UploadSinglePayment(till, sale, "pos", "INV9", Assert.Single(sale.Payments));
+
+                Assert.Equal(new object[] { 12.5m, 7.5m }, Row(nexus, "SELECT [AMOUNT_PAID], (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C002') FROM [artrans] WHERE [TRAN_NO] = 'INV9'"));
+                Assert.Equal(new object[] { "DR", 12.5m, 12.5m }, Row(nexus, "SELECT r.[TYPE], r.[NETT], p.[PAYMENT_TOTAL] FROM [artrans] r INNER JOIN [arpaymnt] p ON p.[TRAN_NO] = r.[TRAN_NO] WHERE p.[INVOICE_NO] = 'INV9'"));
+            }
+        }
+
+        // Closed shifts on TILL1: one whose cash and EFT counts differ from the takings is cashed up
+        // (a debtor journal on the branch's sundry debtor for each difference, to the bank's
+        // over/short dissection, with a receipt of the same amount applied to it); one that
+        // balances sends nothing. Both are marked exported.
+        [Fact]
+        public void ShiftScheduleCashesUpTheDifferences()
+        {
+            using (SqlConnection till = Till("plugin_shift"))
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                Scalar(till, "INSERT INTO [SalesShift] ([fldSalesShiftOpenDate], [fldSalesShiftCloseDate], [fldSalesShiftComputerName], [fldSalesShiftClosed]) VALUES (GETDATE(), GETDATE(), 'TILL1', 1), (GETDATE(), GETDATE(), 'TILL1', 1)");
+                Scalar(till, "INSERT INTO [SalesShiftPayments] ([fldSalesShiftID], [fldPaymentID], [fldSalesShiftPaymentDiffrence], [fldSalesShiftPaymentAmount], [fldSalesShiftCountedAmount]) VALUES (1, 1, 2.50, 100, 102.50), (1, 2, -1.00, 40, 39), (2, 1, 0, 100, 100), (2, 2, 0, 40, 40)");
+                int recnum = (int)Scalar(nexus, "SELECT ISNULL(MAX([RECNUM]), 0) FROM [artrans]");
+                object[] overShort = Row(nexus, "SELECT (SELECT [MTD_SALES] FROM [ardissec] WHERE [CODE] = '*UO-B1'), (SELECT [MTD_SALES] FROM [ardissec] WHERE [CODE] = '*UOETB1')");
+
+                RunSchedule("m_stShiftSync_Triggered");
+
+                Assert.Equal(2, Scalar(till, "SELECT COUNT(*) FROM [SalesShift] WHERE [fldSalesShiftExported] = 1"));
+                Assert.Equal(new object[] { "**S01", 2.5m, 2.5m, 2.5m, "**S01", -1m, "*UOETB1 UNDERS/OVERS ADJUSTMENT", 2 }, Row(nexus, $@"SELECT c.[DEBTOR], c.[NETT], c.[AMOUNT_PAID], (SELECT SUM([PAYMENT_TOTAL]) FROM [arpaymnt] p WHERE p.[INVOICE_NO] = c.[TRAN_NO]),
+                    e.[DEBTOR], e.[NETT], e.[DEL_NAME], (SELECT COUNT(*) FROM [artrans] r WHERE r.[TYPE] = 'DR' AND r.[RECNUM] > {recnum})
+                    FROM [artrans] c, [artrans] e WHERE c.[TYPE] = 'DD' AND c.[DEL_NAME] LIKE '*UO-B1 %' AND c.[RECNUM] > {recnum} AND e.[TYPE] = 'DD' AND e.[DEL_NAME] LIKE '*UOETB1 %' AND e.[RECNUM] > {recnum}"));
+                Assert.Equal(new object[] { (decimal)overShort[0] + 2.5m, (decimal)overShort[1] - 1m, 2 }, Row(nexus, $"SELECT (SELECT [MTD_SALES] FROM [ardissec] WHERE [CODE] = '*UO-B1'), (SELECT [MTD_SALES] FROM [ardissec] WHERE [CODE] = '*UOETB1'), (SELECT COUNT(*) FROM [artrans] WHERE [TYPE] = 'DD' AND [RECNUM] > {recnum})"));
+            }
+        }
     }
 }
