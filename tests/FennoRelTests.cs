@@ -1,6 +1,8 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Brarara;
 using FennoRel;
@@ -151,6 +153,151 @@ namespace Tests
             finally
             {
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 014's own jobs from their entry points, on the shop's back office (NEXUS, see NexusShopFixture): the
+    /// caller's connection is handed to ZALROTIX as its Invoice and Order do.
+    /// </summary>
+    [Collection("Service settings")]
+    public class FennoRelJobTests : IClassFixture<NexusShopFixture>
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly SqlServerStandInFixture server;
+        public FennoRelJobTests(NexusShopFixture f) { server = f.Server; }
+
+        static object Scalar(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
+        }
+
+        static object[] Row(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c))
+            using (SqlDataReader r = cmd.ExecuteReader())
+            {
+                Assert.True(r.Read());
+                var values = new object[r.FieldCount];
+                r.GetValues(values);
+                return values;
+            }
+        }
+
+        /// <summary>A ZALROTIX working on NEXUS through the pfx.ini of the working directory.</summary>
+        static ZALROTIX Zalrotix()
+        {
+            var z = new ZALROTIX();
+            object dataClass = z.GetType().GetField("dataClass", Any).GetValue(z);
+            var sql = new SqlInterface { sSqlPFXINIPath = "." };
+            Assert.True(sql.SQLOpenConnection());
+            dataClass.GetType().GetField("logTrace", Any).SetValue(dataClass, new EtLogTrace("FennoRelJobTests"));
+            dataClass.GetType().GetField("sqlInterface", Any).SetValue(dataClass, sql);
+            return z;
+        }
+
+        /// <summary>A table of the given columns, any value.</summary>
+        static DataTable Table(string name, string[] columns)
+        {
+            var t = new DataTable(name);
+            foreach (string c in columns) t.Columns.Add(c, typeof(object));
+            return t;
+        }
+
+        /// <summary>A row from column, value pairs; other columns blank, dates, quantities and prices left null.</summary>
+        static void AddRow(DataTable t, params object[] columnsAndValues)
+        {
+            DataRow r = t.NewRow();
+            foreach (DataColumn c in t.Columns) if (!new[] { "DATE_RAISED", "DEL_DATE", "DELIVERY_DATE", "QUANTITY", "BO_QTY", "PRICE" }.Contains(c.ColumnName)) r[c] = "";
+            for (int i = 0; i < columnsAndValues.Length; i += 2) r[(string)columnsAndValues[i]] = columnsAndValues[i + 1];
+            t.Rows.Add(r);
+        }
+
+        static readonly string[] HeaderColumns = { "ORDER_NO", "OVERWRITE_SO", "DEBTOR", "BRANCH", "SALES_BRANCH", "WAREHOUSE", "SALESMAN", "CUST_ORDER", "CONTACT", "DELIVERY_RUN", "DROP_SEQUENCE", "CARRIER_CODE", "DISC_PERCENT", "STATUS", "HELD", "DELIVERY_ADDRESS_TYPE", "DELIV_NUM", "DEL_NAME", "DEL_ADDRESS1", "DEL_ADDRESS2", "DEL_ADDRESS3", "DEL_SUBURB", "DEL_POST_CODE", "DEL_COUNTRY", "DEL_INST1", "DEL_INST2", "DATE_RAISED", "DEL_DATE", "INC_PRICE", "INC_WAREHOUSE", "CHECK_PRICE", "CUSTOMER_SPECIFIC", "SUPPLIED_LINE_NUMBERS", "SUB_SET_NUM", "CHARGE_TYPE", "CHARGE_RATE", "JOB_NO", "OPERATOR", "CREATED_BY", "EDI_ORDER", "SUPPLIER_ID", "WEBORDERID", "ORDER_SOURCE" };
+        static readonly string[] DetailColumns = { "ORDER_NO", "CUST_ORDER", "SUB_SET_NUM", "LINE_NUMBER", "LINE_TYPE", "STATUS", "DEBTOR", "BRANCH", "WAREHOUSE", "ITEM", "DESCRIPTION", "QUANTITY", "BO_QTY", "PRICE_CODE", "PRICE", "TAX", "DISC_PERCENT", "DISSECTION", "DISSECTION_COS", "DELIVERY_DATE", "BATCH", "SALES_UNIT", "COMPONENT_HISTORY", "COMPONENT_PRINT", "ORIGINAL_LINE" };
+
+        /// <summary>A sales order import as its callers hand it over: HEADER and DETAIL, the lines under their order (relation SalesOrder).</summary>
+        static DataSet OrderImport(string debtor, string custOrder, params object[][] lines)
+        {
+            var ds = new DataSet("SalesOrderImport");
+            DataTable header = Table("HEADER", HeaderColumns), detail = Table("DETAIL", DetailColumns);
+            ds.Tables.Add(header);
+            ds.Tables.Add(detail);
+            AddRow(header, "ORDER_NO", "", "OVERWRITE_SO", "N", "DEBTOR", debtor, "CUST_ORDER", custOrder, "STATUS", "1", "DELIVERY_ADDRESS_TYPE", "N", "INC_PRICE", "N", "INC_WAREHOUSE", "Y", "WAREHOUSE", "01", "SUPPLIED_LINE_NUMBERS", "Y", "DISC_PERCENT", "0", "DROP_SEQUENCE", "0", "OPERATOR", "POS");
+            int line = 0;
+            foreach (object[] l in lines)
+                AddRow(detail, "ORDER_NO", "", "CUST_ORDER", custOrder, "LINE_NUMBER", (++line).ToString(), "LINE_TYPE", "N", "STATUS", "1", "DEBTOR", debtor, "WAREHOUSE", "01", "ITEM", l[0], "QUANTITY", Convert.ToDecimal(l[1]), "PRICE_CODE", "1", "DISC_PERCENT", "0");
+            ds.Relations.Add("SalesOrder", header.Columns["ORDER_NO"], detail.Columns["ORDER_NO"]);
+            return ds;
+        }
+
+        // A sales order import as its callers run it (SOEDIInitialise, ValidateData, MainLoop): the
+        // order is written with its lines priced from the debtor's price code, its totals equal to the
+        // lines, the stock allocated and the debtor's unreleased orders raised.
+        [Fact]
+        public void SalesOrderImportWritesTheOrder()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                ZALROTIX z = Zalrotix();
+                Assert.Equal("OK", z.SOEDIInitialise());
+                DataSet import = OrderImport("C001", "PO-1", new object[] { "PLU1", 3 }, new object[] { "PLU2", 2 });
+                DataTable errors = ReturnSet().Tables["Errors"];
+                z.ValidateData(import, ref errors, "");
+                Assert.Equal("", Errors(errors));
+                object[] before = Row(nexus, "SELECT (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [UNRELEASED_ORD] FROM [armaster] WHERE [CODE] = 'C001')");
+
+                string order = z.MainLoop(import, true, ref errors, "");
+
+                Assert.Equal("", Errors(errors));
+                Assert.Equal(new object[] { "C001", "N", 24.2m, 24.2m, 2.2m, 2 }, Row(nexus, $@"SELECT h.[DEBTOR], h.[HELD], h.[ORDER_VALUE], (SELECT SUM([EXTENSION]) FROM [sodetail] d WHERE d.[ORDER_NO] = h.[ORDER_NO]),
+                    h.[TAX], (SELECT COUNT(*) FROM [sodetail] d WHERE d.[ORDER_NO] = h.[ORDER_NO] AND d.[QUANTITY] = d.[ORD_QTY]) FROM [soheader] h WHERE h.[ORDER_NO] = '{order}'"));
+                Assert.Equal(new object[] { (decimal)before[0] + 3, (decimal)before[1] + 24.2m }, Row(nexus, "SELECT (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [UNRELEASED_ORD] FROM [armaster] WHERE [CODE] = 'C001')"));
+            }
+        }
+
+        /// <summary>The result set the release and the posting fill: ARTRANS, ARDETAIL and the caller's Errors table.</summary>
+        static DataSet ReturnSet()
+        {
+            var ds = new DataSet();
+            ds.Tables.Add(new DataTable("ARTRANS"));
+            ds.Tables.Add(new DataTable("ARDETAIL"));
+            var errors = ds.Tables.Add("Errors");
+            foreach (string c in new[] { "ErrorCode", "ErrorType", "ErrorMessage", "ErrorStatus" })
+                errors.Columns.Add(c, typeof(string));
+            return ds;
+        }
+
+        static string Errors(DataTable errors) => string.Join("; ", errors.Select().Select(r => r["ErrorCode"] + " " + r["ErrorMessage"]));
+
+        // An imported order released to an invoice (UpdateTransaction_Initialise, ReleaseSalesOrder) and
+        // the invoice posted (UpdateTransaction): the invoice's header totals equal its lines, the order
+        // is invoiced, the stock leaves the shelf and the debtor owes the invoice.
+        [Fact]
+        public void OrderIsReleasedToAnInvoiceAndPosted()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                ZALROTIX z = Zalrotix();
+                DataSet import = OrderImport("C001", "PO-2", new object[] { "PLU1", 1 }, new object[] { "PLU2", 1 });
+                DataTable errors = ReturnSet().Tables["Errors"];
+                string order = z.MainLoop(import, true, ref errors, "");
+                Assert.Equal("", Errors(errors));
+                object[] before = Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001')");
+
+                ZALROTIX release = Zalrotix();
+                Assert.Equal("OK", release.UpdateTransaction_Initialise());
+                DataSet result = ReturnSet();
+                release.ReleaseSalesOrder(order, ref result);
+                Assert.Equal("", Errors(result.Tables["Errors"]));
+                string invoice = (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+                Assert.Equal(new object[] { 9.9m, 9.9m }, Row(nexus, $"SELECT [NETT], (SELECT SUM([EXTENSION]) FROM [ardetail] d WHERE d.[TRAN_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{invoice}'"));
+
+                DataSet posted = ReturnSet();
+                Assert.Equal("OK", release.UpdateTransaction(invoice, ref posted));
+                Assert.Equal("", Errors(posted.Tables["Errors"]));
+                Assert.Equal(new object[] { (decimal)before[0] - 1, (decimal)before[1] + 9.9m }, Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001')"));
             }
         }
     }

@@ -1,5 +1,6 @@
 -- armaster: table class Brarara.Armaster (029_Brarara/src/Armaster.cs).
 -- Index 1: CODE (007, 013/014, 017, 018/019)
+-- 014 ZALROTIX.GetPriceExTax reads the price column named "PRICE" + PRICE_CODE (PRICE1 to PRICE15): the code is a whole number.
 CREATE TABLE dbo.armaster (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CODE] varchar(10) NOT NULL DEFAULT '',
@@ -67,7 +68,7 @@ CREATE TABLE dbo.armaster (
     [AGEING_PERIOD] decimal(19,6) NOT NULL DEFAULT 0,
     [RE_AGE] varchar(1) NOT NULL DEFAULT '',
     [DISCOUNT] decimal(19,6) NOT NULL DEFAULT 0,
-    [PRICE_CODE] decimal(19,6) NOT NULL DEFAULT 0,
+    [PRICE_CODE] decimal(19,0) NOT NULL DEFAULT 0,
     [DEPARTMENT] varchar(10) NOT NULL DEFAULT '',
     [CARRIER] varchar(5) NOT NULL DEFAULT '',
     [COMMENT1] varchar(25) NOT NULL DEFAULT '',
@@ -601,7 +602,7 @@ CREATE PROCEDURE dbo.et_armaster_Insert
     @AGEING_PERIOD decimal(19,6),
     @RE_AGE varchar(1),
     @DISCOUNT decimal(19,6),
-    @PRICE_CODE decimal(19,6),
+    @PRICE_CODE decimal(19,0),
     @DEPARTMENT varchar(10),
     @CARRIER varchar(5),
     @COMMENT1 varchar(25),
@@ -843,7 +844,7 @@ CREATE PROCEDURE dbo.et_armaster_Update
     @AGEING_PERIOD decimal(19,6),
     @RE_AGE varchar(1),
     @DISCOUNT decimal(19,6),
-    @PRICE_CODE decimal(19,6),
+    @PRICE_CODE decimal(19,0),
     @DEPARTMENT varchar(10),
     @CARRIER varchar(5),
     @COMMENT1 varchar(25),
