@@ -300,5 +300,39 @@ namespace Tests
                 Assert.Equal(new object[] { (decimal)before[0] - 1, (decimal)before[1] + 9.9m }, Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001')"));
             }
         }
+
+        // Print data of a posted stock invoice and credit note (PrintInvoice_Initialise/PrintInvoice,
+        // PrintCredit_Initialise/PrintCredit): the report's header, one detail row a line and the totals,
+        // from the shipped report schemas; the printed invoice is marked printed (status 2).
+        [Fact]
+        public void PrintDataOfInvoiceAndCredit()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                foreach (string type in new[] { "DI", "DC" })
+                {
+                    Scalar(nexus, $"INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [BRANCH], [CENTRAL_BRANCH], [SALES_BRANCH], [TYPE], [CREATED_IN], [DATE_RAISED], [PERIOD_RAISED], [YEAR_RAISED], [WAREHOUSE], [SALESMAN], [EXCHANGE_CODE], [INVOICE_RATE], [STATUS], [ACTIVE], [GROSS], [TAX], [TAX_AMOUNT1], [NETT], [DETAIL_LINES]) VALUES ('P{type}', 'C001', 'C001', '01', '01', '01', '{type}', 'S', '2026-01-10', 1, 2026, '01', 'S1', 'LOC', 1, 1, 'N', 13, 1.3, 1.3, 14.3, 2)");
+                    Scalar(nexus, $"INSERT INTO [ardetail] ([BRANCH], [DEBTOR], [TRAN_NO], [LINE_NO], [ITEM], [DESCRIPTION], [WAREHOUSE], [ORD_QTY], [QUANTITY], [PRICE], [PRICE_CODE], [PRICING_UNIT], [GROSS], [TAX], [EXTENSION], [DISSECTION]) VALUES ('01', 'C001', 'P{type}', 1, 'PLU1', 'Flat white', '01', 2, 2, 4, 1, 1, 8, 0.8, 8.8, 'SALES'), ('01', 'C001', 'P{type}', 2, 'PLU2', 'Muffin', '01', 1, 1, 5, 1, 1, 5, 0.5, 5.5, 'SALES')");
+                }
+                string reports = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
+
+                ZALROTIX z = Zalrotix();
+                var invoice = new DataSet();
+                Assert.Equal("OK", z.PrintInvoice_Initialise(reports, reports, ref invoice));
+                Assert.Equal("OK", z.PrintInvoice("PDI", ref invoice));
+                Assert.Equal("PDI", Assert.Single(invoice.Tables["SaInvHeader"].Select())["tran_no"]);
+                Assert.Equal(new[] { "PLU1", "PLU2" }, invoice.Tables["SaInvDetails"].Select().Select(r => r["item"].ToString()));
+                DataRow totals = Assert.Single(invoice.Tables["SaInvTotals"].Select());
+                Assert.Equal(new object[] { 14.3m, 1.3m, 13m }, new[] { totals["nett"], totals["tax"], totals["total_value"] });
+                Assert.Equal(2m, Scalar(nexus, "SELECT [STATUS] FROM [artrans] WHERE [TRAN_NO] = 'PDI'"));
+
+                z = Zalrotix();
+                var credit = new DataSet();
+                Assert.Equal("OK", z.PrintCredit_Initialise(reports, reports, ref credit));
+                Assert.Equal("OK", z.PrintCredit("PDC", ref credit));
+                Assert.Equal("PDC", Assert.Single(credit.Tables["SaCreHeader"].Select())["tran_no"]);
+                Assert.Equal(2, credit.Tables["SaCreDetails"].Rows.Count);
+            }
+        }
     }
 }
