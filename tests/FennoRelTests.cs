@@ -334,5 +334,121 @@ namespace Tests
                 Assert.Equal(2, credit.Tables["SaCreDetails"].Rows.Count);
             }
         }
+
+        /// <summary>A ZALROTIX working on the given database.</summary>
+        static ZALROTIX Zalrotix(string connectionString)
+        {
+            ZALROTIX z = new ZALROTIX();
+            object dataClass = z.GetType().GetField("dataClass", Any).GetValue(z);
+            var sql = new SqlInterface { sSqlConnectionString = connectionString };
+            sql.dbConnection.ConnectionString = connectionString;
+            Assert.True(sql.SQLOpenConnection());
+            dataClass.GetType().GetField("logTrace", Any).SetValue(dataClass, new EtLogTrace("FennoRelJobTests"));
+            dataClass.GetType().GetField("sqlInterface", Any).SetValue(dataClass, sql);
+            return z;
+        }
+
+        // The credit check an order's release rests on (CheckUserCredit, nx_CheckDebtorCredit): "N"
+        // releases, "Y" holds. syscont's DR_CREDIT_CHK (DR_SPARE character 2) picks the checks, made on
+        // the central debtor's account: D the credit limit (owed, unreleased and this order against the
+        // limit), T the trading terms (an unpaid invoice older than TERMS days); a debtor on hold or not
+        // found is held.
+        [Fact]
+        public void CreditCheckRules()
+        {
+            server.CreateNexusDatabase("fenno_credit");
+            using (SqlConnection c = server.Open("fenno_credit"))
+            {
+                Scalar(c, "INSERT INTO [syscont] ([COMPANY], [DR_SPARE]) VALUES ('TEST SHOP', ' D')");
+                Scalar(c, @"INSERT INTO [armaster] ([CODE], [CENTRAL_DEBTOR], [HOLD], [CREDIT_LIMIT], [TOTAL_DUE], [UNRELEASED_ORD], [TERMS]) VALUES
+                    ('HEAD', 'HEAD', 'N', 100, 60, 20, 30), ('SHOP', 'HEAD', 'N', 0, 0, 0, 30), ('HELD', 'HELD', 'Y', 0, 0, 0, 30), ('LATE', 'LATE', 'N', 0, 0, 0, 30)");
+                Scalar(c, "INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [TYPE], [DATE_RAISED], [NETT], [AMOUNT_PAID]) VALUES ('OLD1', 'LATE', 'LATE', 'DI', DATEADD(day, -45, GETDATE()), 50, 10)");
+                ZALROTIX z = Zalrotix(server.ConnectionString("fenno_credit"));
+
+                Assert.Equal("N", z.CheckUserCredit("HEAD", 20m));
+                Assert.Equal("Y", z.CheckUserCredit("HEAD", 20.01m));
+                Assert.Equal("Y", z.CheckUserCredit("SHOP", 25m));
+                Assert.Equal("Y", z.CheckUserCredit("HELD", 1m));
+                Assert.Equal("Y", z.CheckUserCredit("NOSUCH", 1m));
+                Assert.Equal("N", z.CheckUserCredit("LATE", 1m));
+
+                Scalar(c, "UPDATE [syscont] SET [DR_SPARE] = ' T'");
+                Assert.Equal("Y", z.CheckUserCredit("LATE", 1m));
+                Assert.Equal("N", z.CheckUserCredit("HEAD", 1000m));
+            }
+        }
+
+        // A debtor's credit status for the logged-in user (NexusLogin, CreditStatus): hold, limit,
+        // balance with future amounts, unprinted invoices, account type and terms from the debtor, and
+        // over terms when an invoice not fully paid is older than its terms.
+        [Fact]
+        public void CreditStatusOfADebtor()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                Scalar(nexus, "INSERT INTO [armaster] ([CODE], [CENTRAL_DEBTOR], [HOLD], [CREDIT_LIMIT], [TOTAL_DUE], [FUTURE], [UNPRINTED_INV], [AGEING_PERIOD], [TERMS]) VALUES ('C005', 'C005', 'Y', 500, 120, 30, 12, 1, 30)");
+                Scalar(nexus, "INSERT INTO [artrans] ([TRAN_NO], [DEBTOR], [CENTRAL_DEBTOR], [TYPE], [DATE_RAISED], [NETT], [AMOUNT_PAID]) VALUES ('C5OLD', 'C005', 'C005', 'DI', DATEADD(day, -40, GETDATE()), 120, 20)");
+                var invoice = new Invoice();
+                Assert.Equal("OK", invoice.NexusLogin("pos"));
+                try
+                {
+                    bool hold = false, overTerms = false;
+                    decimal limit = 0, balance = 0, unprinted = 0;
+                    int type = 0, terms = 0;
+                    Assert.Equal("OK", invoice.CreditStatus("C005", ref hold, ref limit, ref balance, ref unprinted, ref type, ref terms, ref overTerms));
+                    Assert.Equal(new object[] { true, 500m, 150m, 12m, 1, 30, true }, new object[] { hold, limit, balance, unprinted, type, terms, overTerms });
+                    Assert.Equal("Debtor not found", invoice.CreditStatus("NOSUCH", ref hold, ref limit, ref balance, ref unprinted, ref type, ref terms, ref overTerms));
+                }
+                finally
+                {
+                    invoice.NexusLogout("pos");
+                }
+            }
+        }
+
+        // Numbers of the credit notes the refund import writes (Credit.ImportCredit): with per-branch
+        // numbers (syscont SYSTEM_WIDE_NOS N) a branch with its own numbers gives its prefix and its
+        // credit note counter (ETNextBranchNumber); a branch without them, and system-wide numbering,
+        // the company's credit note counter (ETSysnumsNextNumber). Invoice numbers are left alone.
+        [Fact]
+        public void CreditNoteNumbering()
+        {
+            server.CreateNexusDatabase("fenno_numbers");
+            using (SqlConnection c = server.Open("fenno_numbers"))
+            {
+                NexusShopFixture.Seed(c);
+                Scalar(c, "UPDATE [syscont] SET [SYSTEM_WIDE_NOS] = 'N'");
+                Scalar(c, "UPDATE [sysbrnch] SET [OWN_TRAN_NUMS] = 'Y', [TRANS_PREFIX] = 'B', [CREDIT_NO] = 7, [INVOICE_NO] = 70");
+                var numbers = new System.Collections.Generic.List<string>();
+                foreach (string ownNumbers in new[] { "Y", "N" })
+                {
+                    Scalar(c, $"UPDATE [sysbrnch] SET [OWN_TRAN_NUMS] = '{ownNumbers}'");
+                    var sql = new SqlInterface { sSqlConnectionString = server.ConnectionString("fenno_numbers") };
+                    sql.dbConnection.ConnectionString = sql.sSqlConnectionString;
+                    Assert.True(sql.SQLOpenConnection());
+                    var credit = new Credit();
+                    Assert.Equal("OK", credit.ETCredit_Initialise(ref sql));
+                    var note = new NexusPosSyncServiceCommon.CreditNote();
+                    note.HEADER.Rows.Add(note.HEADER.NewHEADERRow());
+                    note.HEADER[0].UPDATE_CREDIT_NOTE = true;
+                    note.HEADER[0].DEBTOR = "C001";
+                    note.HEADER[0].INC_PRICE = "Y";
+                    note.HEADER[0].CALCULATETAX = "N";
+                    note.HEADER[0].DATE_RAISED = DateTime.Today;
+                    var line = note.DETAIL.NewDETAILRow();
+                    line.ITEM = "PLU1";
+                    line.QUANTITY = 1;
+                    line.PRICE = 4;
+                    line.TAX = 0.4m;
+                    note.DETAIL.Rows.Add(line);
+                    DataSet result = credit.ImportCredit(note);
+                    Assert.Equal("", Errors(result.Tables["Errors"]));
+                    numbers.Add(result.Tables["ARTRANS"].Rows[0]["TRAN_NO"].ToString().Trim());
+                    sql.SqlCloseConnection();
+                }
+                Assert.Equal(new[] { "B7", "5000" }, numbers);
+                Assert.Equal(new object[] { 8m, 70m, 5001m, 1000m }, Row(c, "SELECT b.[CREDIT_NO], b.[INVOICE_NO], n.[CREDIT_NO], n.[INVOICE_NO] FROM [sysbrnch] b, [sysnums] n"));
+            }
+        }
     }
 }

@@ -92,26 +92,32 @@ namespace Tests
         {
             Server.CreateNexus();
             using (SqlConnection c = Server.Open("NEXUS"))
-                foreach (string sql in new[]
-                {
-                    "INSERT INTO [syscont] ([COMPANY], [DEFAULT_BRANCH], [NU], [RL2_3], [PERIODS], [SYSTEM_WIDE_NOS], [COUNTRY], [DR_PERIOD], [DR_FIN_YEAR], [SA_PERIOD], [SA_FIN_YEAR], [CB_INSTALL], [SO_MULTI_WHSE], [SO_COST], [DR_PRINT], [DR_TAX_ROUND], [SO_PICK], [S6]) VALUES ('TEST SHOP', '01', 0, 2, 12, 'Y', 'AUS', 1, 2026, 1, 2026, 'N', 'Y', 'A', 'Y', 'E', 'N', REPLICATE(' ', 28) + '0')",
-                    "INSERT INTO [sysnums] ([INVOICE_NO], [CREDIT_NO], [DR_JOURNAL_NO], [RECEIPT_NO], [SALES_NO]) VALUES (1000, 5000, 3000, 2000, 500)",
-                    "INSERT INTO [syslogon] ([LOGNAME], [DISPNAME], [INSTANCE], [LOGIN_ENABLED], [DEFAULT_BANK], [DATE]) VALUES ('POS', 'Till user', 0, 'Y', 'B1', '2026-01-01')",
-                    "INSERT INTO [sysbrnch] ([BRANCH], [COMPANY], [DEFAULT_WAREHSE], [DEFAULT_BANK]) VALUES ('01', 'TEST SHOP', '01', 'B1')",
-                    "INSERT INTO [sysbank] ([BANK_CODE], [DESCRIPTION], [BRANCH], [RECEIPTS_DISSEC]) VALUES ('B1', 'Shop bank', '01', 'REC')",
-                    "INSERT INTO [arcrdmas] ([CARD_CODE], [NAME], [TYPE], [ELEC_OR_VOUCHER]) VALUES ('EFT', 'EFTPOS', 'D', 'E')",
-                    "INSERT INTO [systaxt] ([INDEXNO], [TAXID], [TAXNAME], [PERCENTFLAT], [APPLYTOSALE], [DEFAULTTAXCODE], [RATEVAL1], [CALCORDER]) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 1, 10, 1)",
-                    "INSERT INTO [sawhouse] ([CODE], [DESCRIPTION], [BRANCH]) VALUES ('01', 'Shop', '01')",
-                    "INSERT INTO [sysexchn] ([CODE], [COUNTRY], [BUY_RATE1], [SELL_RATE1]) VALUES ('LOC', 'AUS', 1, 1)",
-                    "INSERT INTO [arsales] ([CODE], [DESCRIPTION]) VALUES ('S1', 'Counter')",
-                    "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [TERMS], [CREDIT_LIMIT], [PRICE_CODE], [EXCHANGE_CODE], [EXCHANGE_TYPE], [DEFAULT_BANK], [HOLD]) VALUES ('C001', '01', 'C001', '01', '01', 'Harbour Cafe', 'S1', 30, 1000, 1, 'LOC', 1, 'B1', 'N'), ('**S01', '01', '**S01', '01', '01', 'Sundry debtor', 'S1', 0, 0, 1, 'LOC', 1, 'B1', 'N')",
-                    "INSERT INTO [samaster] ([WAREHOUSE], [CODE], [DESCRIPTION], [PROD_GROUP], [SALES_DISS], [COST_DISS], [AVERAGE_COST], [LAST_COST], [STANDARD_COST], [ON_HAND], [AVAILABLE], [PRICE1], [PRICING_UNIT], [COSTING_UNIT], [ALLOC_METHOD], [LOCATION]) VALUES ('01', 'PLU1', 'Flat white', 'GRP', 'SALES', 'COS', 1.5, 1.5, 1.5, 20, 20, 4, 1, 1, 'A', 'L1'), ('01', 'PLU2', 'Muffin', 'GRP', 'SALES', 'COS', 2, 2, 2, 10, 10, 5, 1, 1, 'A', 'L1')",
-                    "INSERT INTO [salocmas] ([WAREHOUSE], [LOCATION], [PICK_ORDER]) VALUES ('01', 'L1', 1)",
-                    "INSERT INTO [sastkloc] ([WAREHOUSE], [STOCK_CODE], [BATCH], [LOCATION], [QUANTITY]) VALUES ('01', 'PLU1', '', 'L1', 20), ('01', 'PLU2', '', 'L1', 10)",
-                    "INSERT INTO [saprdgrp] ([CODE], [DESCRIPTION]) VALUES ('GRP', 'Cafe')",
-                    "INSERT INTO [ardissec] ([BRANCH], [CODE], [DESCRIPTION]) VALUES ('01', 'SALES', 'Sales'), ('01', 'COS', 'Cost of sales'), ('01', '**TAX', 'Tax'), ('01', '**TAXGST', 'GST'), ('01', 'REC', 'Receipts'), ('01', '*UO-B1', 'Cash over/short'), ('01', '*UOETB1', 'EFT over/short')",
-                })
-                    using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
+                Seed(c);
+        }
+
+        /// <summary>The shop's rows, into a back-office database made from the shipped scripts.</summary>
+        public static void Seed(SqlConnection c)
+        {
+            foreach (string sql in new[]
+            {
+                "INSERT INTO [syscont] ([COMPANY], [DEFAULT_BRANCH], [NU], [RL2_3], [PERIODS], [SYSTEM_WIDE_NOS], [COUNTRY], [DR_PERIOD], [DR_FIN_YEAR], [SA_PERIOD], [SA_FIN_YEAR], [CB_INSTALL], [SO_MULTI_WHSE], [SO_COST], [DR_PRINT], [DR_TAX_ROUND], [SO_PICK], [S6]) VALUES ('TEST SHOP', '01', 0, 2, 12, 'Y', 'AUS', 1, 2026, 1, 2026, 'N', 'Y', 'A', 'Y', 'E', 'N', REPLICATE(' ', 28) + '0')",
+                "INSERT INTO [sysnums] ([INVOICE_NO], [CREDIT_NO], [DR_JOURNAL_NO], [RECEIPT_NO], [SALES_NO]) VALUES (1000, 5000, 3000, 2000, 500)",
+                "INSERT INTO [syslogon] ([LOGNAME], [DISPNAME], [INSTANCE], [LOGIN_ENABLED], [DEFAULT_BANK], [DATE]) VALUES ('POS', 'Till user', 0, 'Y', 'B1', '2026-01-01')",
+                "INSERT INTO [sysbrnch] ([BRANCH], [COMPANY], [DEFAULT_WAREHSE], [DEFAULT_BANK]) VALUES ('01', 'TEST SHOP', '01', 'B1')",
+                "INSERT INTO [sysbank] ([BANK_CODE], [DESCRIPTION], [BRANCH], [RECEIPTS_DISSEC]) VALUES ('B1', 'Shop bank', '01', 'REC')",
+                "INSERT INTO [arcrdmas] ([CARD_CODE], [NAME], [TYPE], [ELEC_OR_VOUCHER]) VALUES ('EFT', 'EFTPOS', 'D', 'E')",
+                "INSERT INTO [systaxt] ([INDEXNO], [TAXID], [TAXNAME], [PERCENTFLAT], [APPLYTOSALE], [DEFAULTTAXCODE], [RATEVAL1], [CALCORDER]) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 1, 10, 1)",
+                "INSERT INTO [sawhouse] ([CODE], [DESCRIPTION], [BRANCH]) VALUES ('01', 'Shop', '01')",
+                "INSERT INTO [sysexchn] ([CODE], [COUNTRY], [BUY_RATE1], [SELL_RATE1]) VALUES ('LOC', 'AUS', 1, 1)",
+                "INSERT INTO [arsales] ([CODE], [DESCRIPTION]) VALUES ('S1', 'Counter')",
+                "INSERT INTO [armaster] ([CODE], [BRANCH], [CENTRAL_DEBTOR], [CENTRAL_BRANCH], [SALES_BRANCH], [NAME], [SALESMAN], [TERMS], [CREDIT_LIMIT], [PRICE_CODE], [EXCHANGE_CODE], [EXCHANGE_TYPE], [DEFAULT_BANK], [HOLD]) VALUES ('C001', '01', 'C001', '01', '01', 'Harbour Cafe', 'S1', 30, 1000, 1, 'LOC', 1, 'B1', 'N'), ('**S01', '01', '**S01', '01', '01', 'Sundry debtor', 'S1', 0, 0, 1, 'LOC', 1, 'B1', 'N')",
+                "INSERT INTO [samaster] ([WAREHOUSE], [CODE], [DESCRIPTION], [PROD_GROUP], [SALES_DISS], [COST_DISS], [AVERAGE_COST], [LAST_COST], [STANDARD_COST], [ON_HAND], [AVAILABLE], [PRICE1], [PRICING_UNIT], [COSTING_UNIT], [ALLOC_METHOD], [LOCATION]) VALUES ('01', 'PLU1', 'Flat white', 'GRP', 'SALES', 'COS', 1.5, 1.5, 1.5, 20, 20, 4, 1, 1, 'A', 'L1'), ('01', 'PLU2', 'Muffin', 'GRP', 'SALES', 'COS', 2, 2, 2, 10, 10, 5, 1, 1, 'A', 'L1')",
+                "INSERT INTO [salocmas] ([WAREHOUSE], [LOCATION], [PICK_ORDER]) VALUES ('01', 'L1', 1)",
+                "INSERT INTO [sastkloc] ([WAREHOUSE], [STOCK_CODE], [BATCH], [LOCATION], [QUANTITY]) VALUES ('01', 'PLU1', '', 'L1', 20), ('01', 'PLU2', '', 'L1', 10)",
+                "INSERT INTO [saprdgrp] ([CODE], [DESCRIPTION]) VALUES ('GRP', 'Cafe')",
+                "INSERT INTO [ardissec] ([BRANCH], [CODE], [DESCRIPTION]) VALUES ('01', 'SALES', 'Sales'), ('01', 'COS', 'Cost of sales'), ('01', '**TAX', 'Tax'), ('01', '**TAXGST', 'GST'), ('01', 'REC', 'Receipts'), ('01', '*UO-B1', 'Cash over/short'), ('01', '*UOETB1', 'EFT over/short')",
+            })
+                using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
         }
     }
 

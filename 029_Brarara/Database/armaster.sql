@@ -1,6 +1,7 @@
 -- armaster: table class Brarara.Armaster (029_Brarara/src/Armaster.cs).
 -- Index 1: CODE (007, 013/014, 017, 018/019)
 -- 014 ZALROTIX.GetPriceExTax reads the price column named "PRICE" + PRICE_CODE (PRICE1 to PRICE15): the code is a whole number.
+-- 013/014 Invoice.CreditStatus reads AGEING_PERIOD and TERMS (days) as whole numbers (Convert.ToInt32 of the value's text).
 CREATE TABLE dbo.armaster (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CODE] varchar(10) NOT NULL DEFAULT '',
@@ -62,10 +63,10 @@ CREATE TABLE dbo.armaster (
     [CUSTOMER_TYPE] varchar(1) NOT NULL DEFAULT '',
     [PREF_DELIV1] varchar(1) NOT NULL DEFAULT '',
     [PREF_DELIV2] varchar(1) NOT NULL DEFAULT '',
-    [TERMS] decimal(19,6) NOT NULL DEFAULT 0,
+    [TERMS] decimal(19,0) NOT NULL DEFAULT 0,
     [CREDIT_LIMIT] decimal(19,6) NOT NULL DEFAULT 0,
     [FOLLOW_UP] datetime NOT NULL DEFAULT '1900-01-01',
-    [AGEING_PERIOD] decimal(19,6) NOT NULL DEFAULT 0,
+    [AGEING_PERIOD] decimal(19,0) NOT NULL DEFAULT 0,
     [RE_AGE] varchar(1) NOT NULL DEFAULT '',
     [DISCOUNT] decimal(19,6) NOT NULL DEFAULT 0,
     [PRICE_CODE] decimal(19,0) NOT NULL DEFAULT 0,
@@ -596,10 +597,10 @@ CREATE PROCEDURE dbo.et_armaster_Insert
     @CUSTOMER_TYPE varchar(1),
     @PREF_DELIV1 varchar(1),
     @PREF_DELIV2 varchar(1),
-    @TERMS decimal(19,6),
+    @TERMS decimal(19,0),
     @CREDIT_LIMIT decimal(19,6),
     @FOLLOW_UP datetime,
-    @AGEING_PERIOD decimal(19,6),
+    @AGEING_PERIOD decimal(19,0),
     @RE_AGE varchar(1),
     @DISCOUNT decimal(19,6),
     @PRICE_CODE decimal(19,0),
@@ -838,10 +839,10 @@ CREATE PROCEDURE dbo.et_armaster_Update
     @CUSTOMER_TYPE varchar(1),
     @PREF_DELIV1 varchar(1),
     @PREF_DELIV2 varchar(1),
-    @TERMS decimal(19,6),
+    @TERMS decimal(19,0),
     @CREDIT_LIMIT decimal(19,6),
     @FOLLOW_UP datetime,
-    @AGEING_PERIOD decimal(19,6),
+    @AGEING_PERIOD decimal(19,0),
     @RE_AGE varchar(1),
     @DISCOUNT decimal(19,6),
     @PRICE_CODE decimal(19,0),
