@@ -13,7 +13,7 @@ namespace Tests
     /// The service's jobs on databases made from the shipped scripts: PCSConfig.sql and the till schema for
     /// the till (PCS), 029_Brarara/Database for the back office (NEXUS).
     /// </summary>
-    [Collection("SettingsStore")]
+    [Collection("Service settings")]
     public class ServiceJobTests : IClassFixture<SqlServerStandInFixture>
     {
         readonly SqlServerStandInFixture server;
