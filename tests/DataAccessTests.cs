@@ -57,7 +57,7 @@ namespace Tests
             var config = new DataAccessConfiguration(WriteSettings(new SqlConnectionStringBuilder(server.ConnectionString("NEXUS")).DataSource, "", ""), "NEXUS");
             var helper = new sql(new SqlConnection(config.DbConnectionString), "DataAccessTests");
 
-            Assert.True(helper.DoesSqlObjectExists("et_syscont_Truncate", "P"));
+            Assert.True(helper.DoesSqlObjectExists("ETEopSA_Fix_Stock_Ageing", "P"));
             Assert.False(helper.DoesSqlObjectExists("ETEopSA_Missing", "P"));
         }
 

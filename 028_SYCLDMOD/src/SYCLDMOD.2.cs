@@ -400,7 +400,7 @@ namespace SYCLDMOD
             int startPoint2;
             if (moduleCodeNumber == 0 || moduleCodeNumber == 3) /* DR */
             {
-                if (CLNDR_CHECK_AND_REAGE[moduleCodeNumber])
+                if (CLNDR_CHECK_AND_REAGE[3])
                 {
                     ReadSyscontValues();
                     // Year and period are packed as year*100+period for comparison, e.g. year 2024
@@ -452,21 +452,18 @@ namespace SYCLDMOD
                                     docsApp = docsApp + AR_DOCS_APPLIED[startPoint2 - 1];
                                 }
                             }
-                            // A batch is sent only when both the created and the applied list are
-                            // non-empty; a batch where one side has run out (for example 120
-                            // created but 30 applied, so the second batch has created items and no
-                            // applied ones) is built and then skipped without calling the
-                            // procedure.
-                            if (!string.IsNullOrEmpty(docsCre) && !string.IsNullOrEmpty(docsApp))
+                            // A batch is sent while either list still has documents, so a batch
+                            // where one side has run out (for example 120 created but 30 applied)
+                            // is re-aged too.
+                            if (!string.IsNullOrEmpty(docsCre) || !string.IsNullOrEmpty(docsApp))
                             {
-                                sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopAR_Fix_Balances',''");
-                                sqlDataAccessLayer.executeStoredProc("ETEopAR_Fix_Balances '" + EscapeSqlLiteral(docsCre) + "','" + EscapeSqlLiteral(docsApp) + "'," + syscont.DrPeriod + "," + syscont.DrFinancialYear);
-                                sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopAR_Fix_Balances',''");
+                                sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopAR_Fix_Balances',''");
+                                sqlDataAccessLayer.executeNonQuery("ETEopAR_Fix_Balances '" + EscapeSqlLiteral(docsCre) + "','" + EscapeSqlLiteral(docsApp) + "'," + syscont.DrPeriod + "," + syscont.DrFinancialYear);
+                                sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopAR_Fix_Balances',''");
                             }
                         }
                     }
-                    // The flag is cleared by index 3 rather than moduleCodeNumber, so a call with
-                    // 0 still clears the DR flag; but with 0 the check above reads index 0, not 3.
+                    // The flag is read and cleared by index 3, so a call with 0 re-ages DR too.
                     CLNDR_CHECK_AND_REAGE[3] = false;
                 }
                 /* Blank Arrays */
@@ -483,7 +480,7 @@ namespace SYCLDMOD
             }
             if (moduleCodeNumber == 0 || moduleCodeNumber == 4) /* CR */
             {
-                if (CLNDR_CHECK_AND_REAGE[moduleCodeNumber])
+                if (CLNDR_CHECK_AND_REAGE[4])
                 {
                     ReadSyscontValues();
                     if ((syscont.CrFinancialYear * 100 + syscont.CrPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[4])
@@ -526,11 +523,11 @@ namespace SYCLDMOD
                                     docsApp = docsApp + AP_DOCS_APPLIED[startPoint2 - 1];
                                 }
                             }
-                            if (!string.IsNullOrEmpty(docsCre) && !string.IsNullOrEmpty(docsApp))
+                            if (!string.IsNullOrEmpty(docsCre) || !string.IsNullOrEmpty(docsApp))
                             {
-                                sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopAP_Fix_Balances',''");
-                                sqlDataAccessLayer.executeStoredProc("ETEopAP_Fix_Balances '" + EscapeSqlLiteral(docsCre) + "','" + EscapeSqlLiteral(docsApp) + "'," + syscont.CrPeriod + "," + syscont.CrFinancialYear);
-                                sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopAP_Fix_Balances',''");
+                                sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopAP_Fix_Balances',''");
+                                sqlDataAccessLayer.executeNonQuery("ETEopAP_Fix_Balances '" + EscapeSqlLiteral(docsCre) + "','" + EscapeSqlLiteral(docsApp) + "'," + syscont.CrPeriod + "," + syscont.CrFinancialYear);
+                                sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopAP_Fix_Balances',''");
                             }
                         }
                     }
@@ -550,7 +547,7 @@ namespace SYCLDMOD
             }
             if (moduleCodeNumber == 0 || moduleCodeNumber == 2) /* CB */
             {
-                if (CLNDR_CHECK_AND_REAGE[moduleCodeNumber])
+                if (CLNDR_CHECK_AND_REAGE[2])
                 {
                     ReadSyscontValues();
                     if ((syscont.CbFinancialYear * 100 + syscont.CbPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[2])
@@ -577,9 +574,9 @@ namespace SYCLDMOD
                             }
                             if (!string.IsNullOrEmpty(docsCre))
                             {
-                                sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopCB_Fix_Balances',''");
-                                sqlDataAccessLayer.executeStoredProc("ETEopCB_Fix_Balances '" + EscapeSqlLiteral(docsCre) + "'," + syscont.CbPeriod + "," + syscont.CbFinancialYear);
-                                sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopCB_Fix_Balances',''");
+                                sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopCB_Fix_Balances',''");
+                                sqlDataAccessLayer.executeNonQuery("ETEopCB_Fix_Balances '" + EscapeSqlLiteral(docsCre) + "'," + syscont.CbPeriod + "," + syscont.CbFinancialYear);
+                                sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopCB_Fix_Balances',''");
                             }
                         }
                     }
@@ -594,17 +591,16 @@ namespace SYCLDMOD
             }
             if (moduleCodeNumber == 0 || moduleCodeNumber == 5) /* SA */
             {
-                // Unlike the other blocks, SA tests its own flag at index 5 directly, so a call
-                // with 0 still honours the SA flag; stock ageing is not limited to collected
-                // documents.
+                // Like the other blocks, SA tests its own flag (index 5); stock ageing is not
+                // limited to collected documents.
                 if (CLNDR_CHECK_AND_REAGE[5])
                 {
                     ReadSyscontValues();
                     if ((syscont.SaFinancialYear * 100 + syscont.SaPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[5])
                     {
-                        sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopSA_Fix_Stock_Ageing',''");
-                        sqlDataAccessLayer.executeStoredProc("ETEopSA_Fix_Stock_Ageing 0");
-                        sqlDataAccessLayer.executeStoredProc("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopSA_Fix_Stock_Ageing',''");
+                        sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopSA_Fix_Stock_Ageing',''");
+                        sqlDataAccessLayer.executeNonQuery("ETEopSA_Fix_Stock_Ageing 0");
+                        sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopSA_Fix_Stock_Ageing',''");
                     }
                     CLNDR_CHECK_AND_REAGE[5] = false;
                 }

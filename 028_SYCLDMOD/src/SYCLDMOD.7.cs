@@ -288,7 +288,7 @@ namespace SYCLDMOD
             CLNDR_GET_PERIOD_YEAR(CLNDR_DR_MDL_CODE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
             //calculate closed status
             GetModuleStatus(CLNDR_CB_MDL_CODE, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
-            GetModuleStatus(CLNDR_SA_MDL_CODE, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
+            GetModuleStatus(CLNDR_DR_MDL_CODE, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
             // A positive value means the cash book is ahead of AR. The routines after this one
             // rely on this stored value.
             CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] = GetPeriodDifference(CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR
@@ -346,17 +346,17 @@ namespace SYCLDMOD
             if (result > 0)
                 return result;
 
-            // In the same period, both modules step forward one period, whether or not the cash
-            // book is closed. The two branches differ only in order.
+            // In the same period, both modules step forward one period when either one's period
+            // is closed, so they stay in step (as the CB and AP check does).
             if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 0) //CB and DR are in the same period
 		    {			  
-			    if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] == 0) //And CB is open.
+			    if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0) //And CB is closed.
 			    {				  
 			        //Increments the CB and DR periods so that you can raise from one period earlier now
 			        CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
 			        CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
                 }
-                else
+                else if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0) //Or DR is closed.
 			    { 			
 				    CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
 				    CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);

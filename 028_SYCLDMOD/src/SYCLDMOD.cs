@@ -355,7 +355,7 @@ namespace SYCLDMOD
                 do
                 {
                     i++;
-                    if (AR_DOCS_CREATED[i - 1] == getDocumentFullName(documentOwner, documentType, documentNumber))
+                    if (AR_DOCS_APPLIED[i - 1] == getDocumentFullName(documentOwner, documentType, documentNumber))
                     {
                         return i;
                     }
@@ -372,7 +372,7 @@ namespace SYCLDMOD
                 do
                 {
                     i++;
-                    if (AP_DOCS_CREATED[i - 1] == getDocumentFullName(documentOwner, documentType, documentNumber))
+                    if (AP_DOCS_APPLIED[i - 1] == getDocumentFullName(documentOwner, documentType, documentNumber))
                     {
                         return i;
                     }
@@ -431,7 +431,7 @@ namespace SYCLDMOD
                     return;
                 }
                 AR_DOC_APP_CNT++;
-                AR_DOCS_CREATED[AR_DOC_APP_CNT - 1] = getDocumentFullName(documentOwner, documentType, documentNumber);
+                AR_DOCS_APPLIED[AR_DOC_APP_CNT - 1] = getDocumentFullName(documentOwner, documentType, documentNumber);
 
             }
             if (moduleCode == CLNDR_AP_MDL_CHAR_CODE)
@@ -441,7 +441,7 @@ namespace SYCLDMOD
                     return;
                 }
                 AP_DOC_APP_CNT++;
-                AP_DOCS_CREATED[AP_DOC_APP_CNT - 1] = getDocumentFullName(documentOwner, documentType, documentNumber);
+                AP_DOCS_APPLIED[AP_DOC_APP_CNT - 1] = getDocumentFullName(documentOwner, documentType, documentNumber);
 
             }
         }
