@@ -1,3 +1,5 @@
+using System;
+using System.Data.SqlClient;
 using System.Runtime.Serialization;
 using SYCLDMOD.Models;
 using Xunit;
@@ -40,6 +42,148 @@ namespace Tests
             Assert.Equal("AP", calendar.CLNDR_GET_MDL_CHAR_CODE(4));
             Assert.Equal(0, calendar.CLNDR_GET_MDL_CODE("ZZ"));
             Assert.Equal("", calendar.CLNDR_GET_MDL_CHAR_CODE(10));
+        }
+    }
+
+    /// <summary>
+    /// The calendar on the back office's database, made through the constructor that takes the
+    /// caller's connection (014, 019): AR in period 3 of 2024 (open, period 2 has ended), a financial
+    /// year of calendar months.
+    /// </summary>
+    public class CalendarDatabaseTests : IClassFixture<SqlServerStandInFixture>
+    {
+        const int ErrDate = SYCLDMOD.SYCLDMOD.CLNDR_ERR_DATE;
+        readonly SqlServerStandInFixture server;
+        public CalendarDatabaseTests(SqlServerStandInFixture f) { server = f; }
+
+        void Exec(string database, string sql)
+        {
+            using (var c = server.Open(database))
+            using (var cmd = new SqlCommand(sql, c))
+                cmd.ExecuteNonQuery();
+        }
+
+        object[] Row(string database, string sql)
+        {
+            using (var c = server.Open(database))
+            using (var r = new SqlCommand(sql, c).ExecuteReader())
+            {
+                Assert.True(r.Read());
+                var row = new object[r.FieldCount];
+                r.GetValues(row);
+                return row;
+            }
+        }
+
+        SYCLDMOD.SYCLDMOD Calendar(string database, string rows = "")
+        {
+            server.CreateNexusDatabase(database);
+            Exec(database, @"
+INSERT INTO syscont (COMPANY, CB_INSTALL, PERIODS, GL_PERIOD, GL_FIN_YEAR, DR_PERIOD, DR_FIN_YEAR, CB_PERIOD, CB_FIN_YEAR, SA_PERIOD, SA_FIN_YEAR, S4)
+VALUES ('Test', 'N', 12, 3, 2024, 3, 2024, 3, 2024, 3, 2024, '              010101020103010401050106010701080109011001110112    01');
+INSERT INTO sysvars (NAME, VALUE) VALUES ('SY$CALENDAR$PERIOD', 'y');
+INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 2, 3), ('AR', 2024, 3, 0);" + rows);
+            return new SYCLDMOD.SYCLDMOD("TESTER", new DateTime(2024, 3, 15), new SqlConnection(server.ConnectionString(database)));
+        }
+
+        // A date in the open period is taken; one in a period that has closed gets the date error
+        // (and a default date in its place, at the end of the next period since today is later);
+        // one in the next period is taken as a future date. The calendar is made when first read.
+        [Theory]
+        [InlineData("20240315", 0, false)]
+        [InlineData("20240210", ErrDate, true)]
+        [InlineData("20240410", 0, true)]
+        public void DateIsCheckedAgainstTheModulesOpenPeriod(string date, int code, bool future)
+        {
+            var calendar = Calendar("calendar" + date);
+            DateTime raised = DateTime.ParseExact(date, "yyyyMMdd", null);
+
+            Assert.True(calendar.IsCalendarPeriodBeingUsed());
+            Assert.Equal(code, calendar.CLNDR_VALIDATE_MD_DATE(true, calendar.GetDrModuleCodeNumber(), true, raised));
+            Assert.Equal(future, calendar.CLNDR_DR_FUT);
+            Assert.Equal(code == 0 ? raised : new DateTime(2024, 4, 30), calendar.CLNDR_DR_DATE);
+        }
+
+        // Once the open period has closed, the next one takes the dates: a date in the closed
+        // period is refused with its message, and defaults fall in the next period.
+        [Fact]
+        public void ClosedPeriodSendsDatesToTheNextPeriod()
+        {
+            var calendar = Calendar("calendar_closed", "UPDATE sysmdule SET STATUS = 1 WHERE FIN_PERIOD = 3;");
+
+            Assert.Equal(ErrDate, calendar.CLNDR_VALIDATE_MD_DATE(true, 3, false, new DateTime(2024, 3, 15)));
+            Assert.Equal("AR Period has closed", calendar.CLNDR_RET_MSG0);
+            Assert.Equal(new DateTime(2024, 4, 30), calendar.CLNDR_GET_MD_DFLT_DATE(true, 3, false, new DateTime(2024, 3, 15)));
+            Assert.Equal(new DateTime(2024, 4, 2), calendar.CLNDR_GET_MD_DFLT_DATE(true, 3, false, new DateTime(2024, 4, 2)));
+            Assert.True(calendar.CLNDR_DR_FUT);
+        }
+
+        // New periods: the calendar and every module's periods for two years (those before the
+        // module's own ended), and the delayed end-of-period rows of the programs posting in a
+        // period, one instance each, which a closed period does not take.
+        [Fact]
+        public void NewPeriodsAreMadeAndTrackedWhileProgramsPost()
+        {
+            var calendar = Calendar("calendar_new");
+            var other = new SYCLDMOD.SYCLDMOD("TESTER", new DateTime(2024, 3, 15), new SqlConnection(server.ConnectionString("calendar_new")));
+
+            Assert.True(calendar.InsertSysMduleData(2, false));
+            Assert.Equal(new object[] { 24, 216 }, Row("calendar_new", "SELECT (SELECT COUNT(*) FROM sysclndr), (SELECT COUNT(*) FROM sysmdule)"));
+            Assert.Equal(new object[] { new DateTime(2025, 2, 1), new DateTime(2025, 2, 28) },
+                Row("calendar_new", "SELECT START_DATE, END_DATE FROM sysclndr WHERE FIN_YEAR = 2025 AND FIN_PERIOD = 2"));
+            Assert.Equal(new object[] { 3m, 0m }, Row("calendar_new",
+                "SELECT (SELECT STATUS FROM sysmdule WHERE MODULE = 'CB' AND FIN_YEAR = 2024 AND FIN_PERIOD = 2), (SELECT STATUS FROM sysmdule WHERE MODULE = 'CB' AND FIN_YEAR = 2024 AND FIN_PERIOD = 3)"));
+
+            calendar.CLNDR_INITIALISE("Receipts", "", "AR", "");
+            other.CLNDR_INITIALISE("Receipts", "", "AR", "");
+            Assert.Equal(1, calendar.CLNDR_CREATE_DELAY_EOP_RECORD("AR", 3, 2024));
+            Assert.Equal(2, other.CLNDR_CREATE_DELAY_EOP_RECORD("AR", 3, 2024));
+            Assert.Equal(new object[] { "TESTER", "RECEIPTS", 2m, "DELAY-EOP1" },
+                Row("calendar_new", "SELECT [USER], PROGRAM, MAX(INSTANCE), MIN(TYPE) FROM sysmdtrk WHERE MODULE = 'AR' AND FIN_PERIOD = 3 GROUP BY [USER], PROGRAM"));
+            Assert.True(calendar.CLNDR_DELETE_DELAY_EOP_RECORD("AR"));
+            other.CLNDR_DELETE_DELAY_EOP_RECORDS();
+            Assert.Equal(new object[] { 0 }, Row("calendar_new", "SELECT COUNT(*) FROM sysmdtrk"));
+
+            Exec("calendar_new", "UPDATE sysmdule SET STATUS = 1 WHERE MODULE = 'AR' AND FIN_YEAR = 2024 AND FIN_PERIOD = 3");
+            Assert.Equal(-99, calendar.CLNDR_CREATE_DELAY_EOP_RECORD("AR", 3, 2024));
+            Assert.Equal("AR Period 3 of Financial 2024 has already closed", calendar.CLNDR_RET_MSG);
+        }
+
+        // Re-ageing, as 007 runs it: a period end moved AR and stock on to period 4 (ageing the
+        // invoice) while a receipt was written as current and then applied to the invoice by a
+        // second run. The receipt is aged into the new period, the debtor's and the dissection's
+        // balances are worked out again, stock figures roll on, and each fix is logged.
+        [Fact]
+        public void DocumentsWrittenWhileThePeriodMovedOnAreReaged()
+        {
+            var receipt = Calendar("calendar_reage", @"
+INSERT INTO armaster (CODE, BRANCH, [CURRENT], OVER90) VALUES ('D1', '01', -50, 50);
+INSERT INTO artrans (DEBTOR, TRAN_NO, TYPE, NETT, AMOUNT_PAID, STATUS, AGE, PERIOD_RAISED, YEAR_RAISED)
+VALUES ('D1', 'INV1', 'DI', 200, 150, 5, 3, 1, 2024), ('D1', 'R1', 'DR', 200, 150, 5, 0, 3, 2024);
+INSERT INTO arglint (TRAN_NO, LINE_NO, BRANCH, DEBTOR, DISSECTION, TYPE, AMOUNT) VALUES ('R1', 1, '01', 'D1', 'REC', 'DR', 200);
+INSERT INTO ardissec (BRANCH, CODE, MTD_SALES, YTD_SALES) VALUES ('01', 'REC', 200, 200);
+INSERT INTO samaster (WAREHOUSE, CODE, MTD_QTY, FUT_QTY, FUT_VALUE, YEAR_PERIOD) VALUES ('W1', 'S1', 5, 2, 20, 202403);");
+            var apply = new SYCLDMOD.SYCLDMOD("TESTER", new DateTime(2024, 3, 15), new SqlConnection(server.ConnectionString("calendar_reage")));
+
+            receipt.CLNDR_INITIALISE_VARIABLES();
+            receipt.CLNDR_STORE_STARTED_YEAR_PERIOD(true, receipt.GetDrModuleCodeNumber());
+            receipt.CLNDR_STORE_STARTED_YEAR_PERIOD(true, receipt.GetSaModuleCodeNumber());
+            receipt.CLNDR_DOCUMENT_CREATED("AR", "D1", "DR", "R1");
+            apply.CLNDR_INITIALISE_VARIABLES();
+            apply.CLNDR_STORE_STARTED_YEAR_PERIOD(true, apply.GetDrModuleCodeNumber());
+            apply.CLNDR_DOCUMENT_APPLIED("AR", "D1", "DI", "INV1");
+            apply.CLNDR_DOCUMENT_APPLIED("AR", "D1", "DR", "R1");
+            Exec("calendar_reage", "UPDATE syscont SET DR_PERIOD = 4, SA_PERIOD = 4");
+            receipt.CLNDR_CHECK_AND_REAGE_TRANS(receipt.GetReageAllCode());
+            apply.CLNDR_CHECK_AND_REAGE_TRANS(apply.GetDrModuleCodeNumber());
+
+            Assert.Equal(new object[] { 1m, 3m }, Row("calendar_reage",
+                "SELECT (SELECT AGE FROM artrans WHERE TRAN_NO = 'R1'), (SELECT AGE FROM artrans WHERE TRAN_NO = 'INV1')"));
+            Assert.Equal(new object[] { 0m, 0m, -50m, 50m }, Row("calendar_reage", "SELECT TOTAL_DUE, [CURRENT], OVER30, OVER90 FROM armaster"));
+            Assert.Equal(new object[] { 0m, 200m }, Row("calendar_reage", "SELECT MTD_SALES, YTD_SALES FROM ardissec"));
+            Assert.Equal(new object[] { 2m, 20m, 0m, 202404m }, Row("calendar_reage", "SELECT MTD_QTY, MTD_VALUE, FUT_QTY, YEAR_PERIOD FROM samaster"));
+            Assert.Equal(new object[] { 6, "Start ETEopAR_Fix_Balances", "Finish ETEopSA_Fix_Stock_Ageing", "Finish ETEopAR_Fix_Balances" }, Row("calendar_reage",
+                "SELECT COUNT(*), MIN(CASE WHEN RECNUM = 1 THEN MESSAGE END), MIN(CASE WHEN RECNUM = 4 THEN MESSAGE END), MIN(CASE WHEN RECNUM = 6 THEN MESSAGE END) FROM sysmsglg WHERE LOGNAME = 'TESTER' AND PROGRAM = 'SYCLDMOD'"));
         }
     }
 }

@@ -1,9 +1,10 @@
 -- sysmdtrk: table class Brarara.Sysmdtrk (029_Brarara/src/Sysmdtrk.cs).
+-- 028 (SysModuleTrackRepository) sends FIN_YEAR as decimal(4,0) and FIN_PERIOD as decimal(2,0), also when it writes again a row it has read back.
 CREATE TABLE dbo.sysmdtrk (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [MODULE] varchar(5) NOT NULL DEFAULT '',
-    [FIN_YEAR] decimal(19,6) NOT NULL DEFAULT 0,
-    [FIN_PERIOD] decimal(19,6) NOT NULL DEFAULT 0,
+    [FIN_YEAR] decimal(4,0) NOT NULL DEFAULT 0,
+    [FIN_PERIOD] decimal(2,0) NOT NULL DEFAULT 0,
     [USER] varchar(10) NOT NULL DEFAULT '',
     [PROGRAM] varchar(50) NOT NULL DEFAULT '',
     [INSTANCE] decimal(19,6) NOT NULL DEFAULT 0,
@@ -65,8 +66,8 @@ SELECT * FROM dbo.sysmdtrk WHERE RECNUM = @INDEXVALUE
 GO
 CREATE PROCEDURE dbo.et_sysmdtrk_Insert
     @MODULE varchar(5),
-    @FIN_YEAR decimal(19,6),
-    @FIN_PERIOD decimal(19,6),
+    @FIN_YEAR decimal(4,0),
+    @FIN_PERIOD decimal(2,0),
     @USER varchar(10),
     @PROGRAM varchar(50),
     @INSTANCE decimal(19,6),
@@ -89,8 +90,8 @@ GO
 CREATE PROCEDURE dbo.et_sysmdtrk_Update
     @RECNUM int,
     @MODULE varchar(5),
-    @FIN_YEAR decimal(19,6),
-    @FIN_PERIOD decimal(19,6),
+    @FIN_YEAR decimal(4,0),
+    @FIN_PERIOD decimal(2,0),
     @USER varchar(10),
     @PROGRAM varchar(50),
     @INSTANCE decimal(19,6),

@@ -1,0 +1,134 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// AR receipts (007) as 013/014 post them: CreateReceipt for the debtor, then ApplyToInvoice, with
+    /// calendar periods and the cash book on. 007 reaches the calendar (028) through NexusSettings.xml
+    /// beside the 005 assembly, so each job runs in a second application domain from a copy of the
+    /// test's folder whose settings name the test's database.
+    /// </summary>
+    public class ReceiptTests : IClassFixture<SqlServerStandInFixture>
+    {
+        readonly SqlServerStandInFixture server;
+        public ReceiptTests(SqlServerStandInFixture f) { server = f; }
+
+        void Seed(string database)
+        {
+            server.CreateNexusDatabase(database);
+            using (var c = server.Open(database))
+            using (var cmd = new SqlCommand(@"
+INSERT INTO syscont (COMPANY, CB_INSTALL, CR_INSTALL, PERIODS, SYSTEM_WIDE_NOS, GL_PERIOD, GL_FIN_YEAR, DR_PERIOD, DR_FIN_YEAR, CB_PERIOD, CB_FIN_YEAR, SA_PERIOD, SA_FIN_YEAR, S4)
+VALUES ('Test', 'Y', 'N', 12, 'Y', 3, 2024, 3, 2024, 3, 2024, 3, 2024, '              010101020103010401050106010701080109011001110112    01');
+INSERT INTO sysvars (NAME, VALUE) VALUES ('SY$CALENDAR$PERIOD', 'Y');
+INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 3, 0), ('CB', 2024, 3, 0);
+INSERT INTO sysnums (RECEIPT_NO) VALUES (500);
+INSERT INTO sysbrnch (BRANCH, DEFAULT_BANK) VALUES ('01', 'BNK');
+INSERT INTO sysbank (BANK_CODE, BRANCH, RECEIPTS_DISSEC, CURR_BATCH_NO, BALANCE) VALUES ('BNK', '01', 'REC', 7, 1000);
+INSERT INTO ardissec (BRANCH, CODE, DESCRIPTION) VALUES ('01', 'REC', 'Receipts');
+INSERT INTO armaster (CODE, BRANCH, CENTRAL_DEBTOR, NAME, TOTAL_DUE, OVER30) VALUES ('D1', '01', 'D1', 'Debtor One', 200, 200);
+INSERT INTO artrans (DEBTOR, CENTRAL_DEBTOR, BRANCH, TRAN_NO, TYPE, NETT, STATUS, AGE, DATE_RAISED, PERIOD_RAISED, YEAR_RAISED)
+VALUES ('D1', 'D1', '01', 'INV1', 'DI', 200, 5, 1, '2024-02-10', 2, 2024)", c))
+                cmd.ExecuteNonQuery();
+        }
+
+        object[] Row(string database, string sql)
+        {
+            using (var c = server.Open(database))
+            using (var r = new SqlCommand(sql, c).ExecuteReader())
+            {
+                if (!r.Read()) return null;
+                var row = new object[r.FieldCount];
+                r.GetValues(row);
+                return row;
+            }
+        }
+
+        /// <summary>Runs a job in its own application domain, with NexusSettings naming the database.</summary>
+        static string[] InNexusDomain(string database, string connectionString, CrossAppDomainDelegate job)
+        {
+            string shipped = AppDomain.CurrentDomain.BaseDirectory;
+            string folder = Path.Combine(Path.GetTempPath(), database + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(shipped).Where(f => f.EndsWith(".dll") || f.EndsWith(".xsd")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            File.WriteAllText(Path.Combine(folder, "NexusSettings.xml"), File.ReadAllText(Path.Combine(shipped, "NexusSettings.xml"))
+                .Replace("<SQLDatabaseName>NEXUS</SQLDatabaseName>", "<SQLDatabaseName>" + database + "</SQLDatabaseName>"));
+
+            AppDomain domain = AppDomain.CreateDomain(database, null, new AppDomainSetup { ApplicationBase = folder });
+            try
+            {
+                domain.SetData("connection", connectionString);
+                domain.DoCallBack(job);
+                return (string[])domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ReceiptIsWrittenWithItsBankRowsAndAppliedToTheOpenInvoice()
+        {
+            Seed("receipts");
+
+            string[] result = InNexusDomain("receipts", server.ConnectionString("receipts"), ReceiptJobs.ReceiptAndApply);
+
+            Assert.Equal(new[] { "", "500", "" }, result);
+            Assert.Equal(new object[] { "DR", 150m, 150m, 0m, 3m, new DateTime(2024, 3, 15) },
+                Row("receipts", "SELECT TYPE, NETT, AMOUNT_PAID, AGE, PERIOD_RAISED, DATE_RAISED FROM artrans WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { 150m }, Row("receipts", "SELECT AMOUNT_PAID FROM artrans WHERE TRAN_NO = 'INV1'"));
+            Assert.Equal(new object[] { 50m, 0m, 50m, 150m }, Row("receipts", "SELECT TOTAL_DUE, [CURRENT], OVER30, LAST_PAYMENT FROM armaster"));
+            Assert.Equal(new object[] { "REC", 150m, 150m }, Row("receipts", "SELECT g.DISSECTION, g.AMOUNT, d.MTD_SALES FROM arglint g JOIN ardissec d ON d.BRANCH = g.BRANCH AND d.CODE = g.DISSECTION WHERE g.TRAN_NO = '500'"));
+            Assert.Equal(new object[] { 1150m, 150m }, Row("receipts", "SELECT BALANCE, MTD_INCOME FROM sysbank"));
+            Assert.Equal(new object[] { "BNK", 150m, "I", 3m }, Row("receipts", "SELECT BANK_ACCOUNT, AMOUNT, TYPE, PERIOD FROM cbhistry WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { "1", 150m, 7m }, Row("receipts", "SELECT PAYMENT_TYPE, AMOUNT, BATCH_NO FROM ardepsit WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { "INV1", 150m }, Row("receipts", "SELECT INVOICE_NO, INVOICE_TOTAL FROM arpaymnt WHERE TRAN_NO = '500'"));
+            // The calendar was made from syscont when the period was first looked up; the delay
+            // end-of-period records of the receipt are gone again.
+            Assert.Equal(new object[] { new DateTime(2024, 3, 1), new DateTime(2024, 3, 31) },
+                Row("receipts", "SELECT START_DATE, END_DATE FROM sysclndr WHERE FIN_YEAR = 2024 AND FIN_PERIOD = 3"));
+            Assert.Equal(new object[] { 0 }, Row("receipts", "SELECT COUNT(*) FROM sysmdtrk"));
+        }
+
+        [Fact]
+        public void ReceiptForADebtorThatDoesNotExistIsRefused()
+        {
+            Seed("receipts_nodebtor");
+
+            string[] result = InNexusDomain("receipts_nodebtor", server.ConnectionString("receipts_nodebtor"), ReceiptJobs.UnknownDebtor);
+
+            Assert.Equal(new[] { "Cannot find receipt debtor", "" }, result);
+            Assert.Equal(new object[] { 1 }, Row("receipts_nodebtor", "SELECT COUNT(*) FROM artrans"));
+        }
+    }
+
+    // Runs in the second domain (which holds no test framework), as 013/014 post a till receipt.
+    static class ReceiptJobs
+    {
+        static string Connection => (string)AppDomain.CurrentDomain.GetData("connection");
+
+        public static void ReceiptAndApply()
+        {
+            var receipts = new ETARReceiptsX64.ARReceiptsX64(Connection, 0);
+            string receiptNumber = "";
+            string created = receipts.CreateReceipt("OP", "D1", "REF1", new DateTime(2024, 3, 15), 150m, false, ref receiptNumber, "BNK", "CASH");
+            string applied = receipts.ApplyToInvoice("INV1", receiptNumber, "DR", new DateTime(2024, 3, 15), 150m);
+            AppDomain.CurrentDomain.SetData("result", new[] { created, receiptNumber, applied });
+        }
+
+        public static void UnknownDebtor()
+        {
+            string receiptNumber = "";
+            string created = new ETARReceiptsX64.ARReceiptsX64(Connection, 0)
+                .CreateReceipt("OP", "NOSUCH", "REF1", new DateTime(2024, 3, 15), 150m, false, ref receiptNumber, "BNK", "CASH");
+            AppDomain.CurrentDomain.SetData("result", new[] { created, receiptNumber });
+        }
+    }
+}
