@@ -17,7 +17,7 @@ namespace Tests
         readonly SqlServerStandInFixture server;
         public ReceiptTests(SqlServerStandInFixture f) { server = f; }
 
-        void Seed(string database)
+        void Seed(string database, string more = "")
         {
             server.CreateNexusDatabase(database);
             using (var c = server.Open(database))
@@ -32,7 +32,7 @@ INSERT INTO sysbank (BANK_CODE, BRANCH, RECEIPTS_DISSEC, CURR_BATCH_NO, BALANCE)
 INSERT INTO ardissec (BRANCH, CODE, DESCRIPTION) VALUES ('01', 'REC', 'Receipts');
 INSERT INTO armaster (CODE, BRANCH, CENTRAL_DEBTOR, NAME, TOTAL_DUE, OVER30) VALUES ('D1', '01', 'D1', 'Debtor One', 200, 200);
 INSERT INTO artrans (DEBTOR, CENTRAL_DEBTOR, BRANCH, TRAN_NO, TYPE, NETT, STATUS, AGE, DATE_RAISED, PERIOD_RAISED, YEAR_RAISED)
-VALUES ('D1', 'D1', '01', 'INV1', 'DI', 200, 5, 1, '2024-02-10', 2, 2024)", c))
+VALUES ('D1', 'D1', '01', 'INV1', 'DI', 200, 5, 1, '2024-02-10', 2, 2024)" + more, c))
                 cmd.ExecuteNonQuery();
         }
 
@@ -98,6 +98,38 @@ VALUES ('D1', 'D1', '01', 'INV1', 'DI', 200, 5, 1, '2024-02-10', 2, 2024)", c))
         }
 
         [Fact]
+        public void CardReceiptWritesItsSurchargeInvoiceWithItsTaxRowsAndGoesToTheChequeRegister()
+        {
+            // A VISA card with a 1.5% surcharge on GST dissections; tax rounds to cents ('E', 2 places).
+            Seed("receipts_card", @";
+UPDATE syscont SET DR_TAX_ROUND = 'E', S6 = REPLICATE(' ', 28) + '2', COUNTRY = 'AUS';
+UPDATE sysnums SET INVOICE_NO = 900;
+INSERT INTO arcrdmas (CARD_CODE, TYPE, SURCHARGE, SUR_DISSECTION) VALUES ('VISA', 'C', 1.5, 'SUR');
+INSERT INTO ardissec (BRANCH, CODE, DESCRIPTION) VALUES ('01', 'SUR', 'Card surcharge'), ('01', '**TAXGST', 'GST collected');
+INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, PERCENTFLAT, APPLYTOSALE, DEFAULTTAXCODE, RATEVAL1) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 1, 10)");
+
+            string[] result = InNexusDomain("receipts_card", server.ConnectionString("receipts_card"), ReceiptJobs.CardReceipt);
+
+            // 200.00 at 1.5% is a 3.00 surcharge: 2.73 plus 0.27 GST, paid by the 203.00 receipt.
+            Assert.Equal(new[] { "", "500" }, result);
+            Assert.Equal(new object[] { "DI", 2.73m, 3m, 3m, 0.27m, "500" },
+                Row("receipts_card", "SELECT TYPE, GROSS, NETT, AMOUNT_PAID, TAX_AMOUNT1, CUST_ORDER FROM artrans WHERE TRAN_NO = '900'"));
+            Assert.Equal(new object[] { 2.73m, 3m }, Row("receipts_card", "SELECT GROSS, EXTENSION FROM ardetail WHERE TRAN_NO = '900'"));
+            Assert.Equal(new object[] { "DI", 1m, "SUR", 0.27m }, Row("receipts_card", "SELECT TRAN_TYPE, TAX_INDEX_NO, DISSECTION, AMOUNT FROM sysdttax WHERE CODE = '900'"));
+            Assert.Equal(new object[] { "SUR", 2.73m, "**TAXGST", 0.27m },
+                Row("receipts_card", "SELECT s.DISSECTION, s.AMOUNT, t.DISSECTION, t.AMOUNT FROM arglint s JOIN arglint t ON t.TRAN_NO = s.TRAN_NO AND t.LINE_NO = 999.01 WHERE s.TRAN_NO = '900' AND s.LINE_NO = 1"));
+            Assert.Equal(new object[] { 2.73m, 0.27m },
+                Row("receipts_card", "SELECT s.MTD_SALES, t.MTD_SALES FROM ardissec s, ardissec t WHERE s.CODE = 'SUR' AND t.CODE = '**TAXGST'"));
+            Assert.Equal(new object[] { "DR", 203m }, Row("receipts_card", "SELECT TYPE, NETT FROM artrans WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { "900", 203m, 3m }, Row("receipts_card", "SELECT INVOICE_NO, PAYMENT_TOTAL, INVOICE_TOTAL FROM arpaymnt WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { 1203m }, Row("receipts_card", "SELECT BALANCE FROM sysbank"));
+            Assert.Equal(new object[] { 203m }, Row("receipts_card", "SELECT AMOUNT FROM cbhistry WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { "*500", "BNK", "D1", 203m, "I", "N", 7m },
+                Row("receipts_card", "SELECT CHEQUE_NO, BANK_ACCOUNT, CREDITOR, AMOUNT, INC_OR_EXP, PRESENTED, BATCH_NO FROM apchqreg WHERE TRAN_NO = '500'"));
+            Assert.Equal(new object[] { 0 }, Row("receipts_card", "SELECT COUNT(*) FROM ardepsit"));
+        }
+
+        [Fact]
         public void ReceiptForADebtorThatDoesNotExistIsRefused()
         {
             Seed("receipts_nodebtor");
@@ -121,6 +153,14 @@ VALUES ('D1', 'D1', '01', 'INV1', 'DI', 200, 5, 1, '2024-02-10', 2, 2024)", c))
             string created = receipts.CreateReceipt("OP", "D1", "REF1", new DateTime(2024, 3, 15), 150m, false, ref receiptNumber, "BNK", "CASH");
             string applied = receipts.ApplyToInvoice("INV1", receiptNumber, "DR", new DateTime(2024, 3, 15), 150m);
             AppDomain.CurrentDomain.SetData("result", new[] { created, receiptNumber, applied });
+        }
+
+        public static void CardReceipt()
+        {
+            string receiptNumber = "";
+            string created = new ETARReceiptsX64.ARReceiptsX64(Connection, 0)
+                .CreateReceipt("OP", "D1", "REF1", new DateTime(2024, 3, 15), 200m, false, ref receiptNumber, "BNK", "VISA");
+            AppDomain.CurrentDomain.SetData("result", new[] { created, receiptNumber });
         }
 
         public static void UnknownDebtor()
