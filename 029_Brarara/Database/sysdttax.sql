@@ -1,6 +1,6 @@
 -- sysdttax: table class Brarara.Sysdttax (029_Brarara/src/Sysdttax.cs).
--- Index 1: TRAN_TYPE, CODE, LINE, TAX_INDEX_NO (009, 013/014, 016, 018/019)
 -- 016 Systaxsf looks each row's tax up by TAX_INDEX_NO.ToString() ("1" to "6"), so the tax index is held without decimals.
+-- Index 1: TRAN_TYPE, CODE, LINE, TAX_INDEX_NO (009, 013/014, 016, 018/019)
 CREATE TABLE dbo.sysdttax (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [TRAN_TYPE] varchar(2) NOT NULL DEFAULT '',
