@@ -406,10 +406,10 @@ namespace Tests
             }
         }
 
-        // Numbers of the credit notes the refund import writes (Credit.ImportCredit): with per-branch
-        // numbers (syscont SYSTEM_WIDE_NOS N) a branch with its own numbers gives its prefix and its
-        // credit note counter (ETNextBranchNumber); a branch without them, and system-wide numbering,
-        // the company's credit note counter (ETSysnumsNextNumber). Invoice numbers are left alone.
+        // Numbers of the credit notes the refund import writes (Credit.ImportCredit), from the invoice
+        // series: with per-branch numbers (syscont SYSTEM_WIDE_NOS N) a branch with its own numbers gives
+        // its prefix and its counter (ETNextBranchNumber); a branch without them, the company's counter
+        // (ETSysnumsNextNumber).
         [Fact]
         public void CreditNoteNumbering()
         {
@@ -418,7 +418,7 @@ namespace Tests
             {
                 NexusShopFixture.Seed(c);
                 Scalar(c, "UPDATE [syscont] SET [SYSTEM_WIDE_NOS] = 'N'");
-                Scalar(c, "UPDATE [sysbrnch] SET [OWN_TRAN_NUMS] = 'Y', [TRANS_PREFIX] = 'B', [CREDIT_NO] = 7, [INVOICE_NO] = 70");
+                Scalar(c, "UPDATE [sysbrnch] SET [OWN_TRAN_NUMS] = 'Y', [TRANS_PREFIX] = 'B', [INVOICE_NO] = 70");
                 var numbers = new System.Collections.Generic.List<string>();
                 foreach (string ownNumbers in new[] { "Y", "N" })
                 {
@@ -446,8 +446,8 @@ namespace Tests
                     numbers.Add(result.Tables["ARTRANS"].Rows[0]["TRAN_NO"].ToString().Trim());
                     sql.SqlCloseConnection();
                 }
-                Assert.Equal(new[] { "B7", "5000" }, numbers);
-                Assert.Equal(new object[] { 8m, 70m, 5001m, 1000m }, Row(c, "SELECT b.[CREDIT_NO], b.[INVOICE_NO], n.[CREDIT_NO], n.[INVOICE_NO] FROM [sysbrnch] b, [sysnums] n"));
+                Assert.Equal(new[] { "B70", "1000" }, numbers);
+                Assert.Equal(new object[] { 71m, 1001m }, Row(c, "SELECT b.[INVOICE_NO], n.[INVOICE_NO] FROM [sysbrnch] b, [sysnums] n"));
             }
         }
     }

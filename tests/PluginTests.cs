@@ -255,7 +255,7 @@ namespace Tests
         // A sale with a sale line and a refund line is split: the sale part becomes an invoice with the
         // payment applied, the refund part a credit note ("DC", its stock returned) once refunds are
         // enabled. With refunds disabled the refund waits and the sale stays unsent; the next run
-        // sends only the credit note and marks the sale exported.
+        // sends only the credit note and marks the sale exported. Posted, both leave the unprinted total as it was.
         [Fact]
         public void RefundLinesBecomeACreditNoteWhenRefundsAreEnabled()
         {
@@ -265,6 +265,7 @@ namespace Tests
                 Sale(till, "C001", new[] { new object[] { "PLU1", 2, 4.40 }, new object[] { "PLU2", -1, 5.50 } }, new[] { new object[] { 1, 3.30 } });
                 SettingsStore.Instance.NexusRefundReturnToStock = true;
                 decimal dueBefore = (decimal)Scalar(nexus, "SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001'");
+                decimal unprintedBefore = (decimal)Scalar(nexus, "SELECT [UNPRINTED_INV] FROM [armaster] WHERE [CODE] = 'C001'");
                 decimal stockBefore = (decimal)Scalar(nexus, "SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2'");
 
                 SettingsStore.Instance.NexusEnableRefunds = false;
@@ -279,11 +280,12 @@ namespace Tests
                 Assert.Equal(1, Scalar(nexus, $"SELECT COUNT(*) FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
                 Assert.Equal(new object[] { "DI", 8.8m, 3.3m }, Row(nexus, $"SELECT [TYPE], [NETT], [AMOUNT_PAID] FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
                 string credit = Newtonsoft.Json.Linq.JObject.Parse(state).Value<string>("NexusRefundNo");
-                // 014 numbers a credit note in the credit note series, 013 in the invoice series.
-                Assert.Equal(credit, Scalar(nexus, $"SELECT CONVERT(varchar(10), CONVERT(int, [{(Version == NexusVersionEnum.Version_10 ? "CREDIT_NO" : "INVOICE_NO")}]) - 1) FROM [sysnums]"));
+                // 013 and 014 number a credit note in the invoice series.
+                Assert.Equal(credit, Scalar(nexus, "SELECT CONVERT(varchar(10), CONVERT(int, [INVOICE_NO]) - 1) FROM [sysnums]"));
                 Assert.Equal(new object[] { "DC", 5.5m, 0.5m, 5.5m }, Row(nexus, $"SELECT t.[TYPE], t.[NETT], t.[TAX], (SELECT SUM([EXTENSION]) FROM [ardetail] d WHERE d.[TRAN_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{credit}'"));
                 Assert.Equal(stockBefore + 1, Scalar(nexus, "SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2'"));
                 Assert.Equal(dueBefore, Scalar(nexus, "SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = 'C001'"));
+                Assert.Equal(unprintedBefore, Scalar(nexus, "SELECT [UNPRINTED_INV] FROM [armaster] WHERE [CODE] = 'C001'"));
             }
         }
 

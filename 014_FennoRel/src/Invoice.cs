@@ -282,8 +282,8 @@ namespace FennoRel
             // Update arMaster with unprinted information
             ARMASTER.Reread();
             // This runs after the header is deactivated so the NETT added reflects all imported
-            // lines.
-            ARMASTER.UNPRINTED_INV = ARMASTER.UNPRINTED_INV + ARTRANS.NETT;
+            // lines; a credit note takes it off, as its posting puts it back.
+            ARMASTER.UNPRINTED_INV = ARMASTER.UNPRINTED_INV + (sTranType.Equals("DC") ? -ARTRANS.NETT : ARTRANS.NETT);
             ARMASTER.Save();
             ARMASTER.Unlock();
 

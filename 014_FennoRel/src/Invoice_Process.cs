@@ -368,19 +368,17 @@ namespace FennoRel
             invoice.dataClass.logTrace.WriteInformation("FennoRel.Invoice.getNextInvoiceNumber - LogPoint: 50000 - LogPoint: 50000");
             var getNextInvoiceNumberRet = string.Empty;
 
-            // A credit note ("DC") takes the next number of the credit note series.
-            string sNumberType = sTranType.Equals("DC") ? "CREDIT_NO" : "INVOICE_NO";
             try
             {
                 if (SYSCONT.SYSTEM_WIDE_NOS.Equals("N"))
                 {
-                    getNextInvoiceNumberRet = TranNUM.IncBrnchNum(sNumberType,
+                    getNextInvoiceNumberRet = TranNUM.IncBrnchNum("INVOICE_NO",
                     bCyretro ? SALES_BRANCH : BRANCH,
                     SALES_BRANCH, string.Empty);
                 }
                 else
                 {
-                    getNextInvoiceNumberRet = TranNUM.IncSysNum(sNumberType);
+                    getNextInvoiceNumberRet = TranNUM.IncSysNum("INVOICE_NO");
                 }
             }
             catch (Exception ex)
