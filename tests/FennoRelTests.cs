@@ -7,6 +7,7 @@ using System.Reflection;
 using Brarara;
 using FennoRel;
 using Xunit;
+using static Tests.SqlServerStandInFixture;
 
 namespace Tests
 {
@@ -167,23 +168,6 @@ namespace Tests
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly SqlServerStandInFixture server;
         public FennoRelJobTests(NexusShopFixture f) { server = f.Server; }
-
-        static object Scalar(SqlConnection c, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
-        }
-
-        static object[] Row(SqlConnection c, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, c))
-            using (SqlDataReader r = cmd.ExecuteReader())
-            {
-                Assert.True(r.Read());
-                var values = new object[r.FieldCount];
-                r.GetValues(values);
-                return values;
-            }
-        }
 
         /// <summary>A ZALROTIX working on NEXUS through the pfx.ini of the working directory.</summary>
         static ZALROTIX Zalrotix()

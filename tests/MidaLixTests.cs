@@ -7,6 +7,7 @@ using System.Reflection;
 using Brarara;
 using MidaLix;
 using Xunit;
+using static Tests.SqlServerStandInFixture;
 
 namespace Tests
 {
@@ -152,18 +153,6 @@ namespace Tests
                     "UPDATE [sysnums] SET [QUOTE_NO] = 8000, [WH_TFER_NO] = 9000",
                 })
                     using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
-        }
-
-        static object[] Row(SqlConnection c, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, c))
-            using (SqlDataReader r = cmd.ExecuteReader())
-            {
-                Assert.True(r.Read());
-                var values = new object[r.FieldCount];
-                r.GetValues(values);
-                return values;
-            }
         }
 
         /// <summary>The back office's connection as its callers open it: pfx.ini of the working folder.</summary>

@@ -8,6 +8,7 @@ using NexusPosSyncService;
 using NexusPosSyncServiceCommon;
 using Valtatia.Logging;
 using Xunit;
+using static Tests.SqlServerStandInFixture;
 
 namespace Tests
 {
@@ -141,23 +142,6 @@ namespace Tests
 
         /// <summary>The version in the service's settings, which picks the plug-in (and with it 014 FennoRel or 013 MidaLix).</summary>
         protected virtual NexusVersionEnum Version => NexusVersionEnum.Version_10;
-
-        static object Scalar(SqlConnection c, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
-        }
-
-        static object[] Row(SqlConnection c, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, c))
-            using (SqlDataReader r = cmd.ExecuteReader())
-            {
-                Assert.True(r.Read());
-                var values = new object[r.FieldCount];
-                r.GetValues(values);
-                return values;
-            }
-        }
 
         /// <summary>One run of a schedule of the service (NexusSyncDaemon's Triggered handler), with the log it writes.</summary>
         static List<string> RunSchedule(string strHandler)

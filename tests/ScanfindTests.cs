@@ -102,10 +102,9 @@ namespace Tests
         /// </summary>
         internal static readonly Lazy<string> SqlModeFolder = new Lazy<string>(() =>
         {
-            string dir = Path.Combine(Path.GetTempPath(), "lanvetor" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
             var server = new SqlServerStandInFixture();
             server.CreateNexusDatabase("lanvetor");
+            string dir = server.PfxIniFolder("lanvetor");
             using (SqlConnection c = server.Open("lanvetor"))
             using (var cmd = new SqlCommand(@"INSERT INTO sysnums (INVOICE_NO, INVOICE_LO, INVOICE_HI) VALUES (41, 1, 99999)
 INSERT INTO sysbrnch (BRANCH, OWN_TRAN_NUMS, TRANS_PREFIX, INVOICE_NO) VALUES ('02', 'Y', 'B', 7)
@@ -114,7 +113,6 @@ INSERT INTO sysvars (NAME, VALUE) VALUES ('ETFRFileOutputLocation', @Output)", c
                 cmd.Parameters.AddWithValue("@Output", Path.Combine(dir, "out"));
                 cmd.ExecuteNonQuery();
             }
-            File.WriteAllText(Path.Combine(dir, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,lanvetor\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
             return dir;
         });
 

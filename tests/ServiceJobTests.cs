@@ -64,9 +64,7 @@ namespace Tests
             server.CreateTillDatabase("jobs_products_pcs");
             DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString("jobs_products_pcs"));
             server.CreateNexusDatabase("jobs_products_nexus");
-            string strIniFolder = Path.Combine(Path.GetTempPath(), "jobs_products" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(strIniFolder);
-            File.WriteAllText(Path.Combine(strIniFolder, "pfx.ini"), "[ConnectInfo]\r\nsSqlConnect=127.0.0.1,jobs_products_nexus\r\nsSqlUserID=sa\r\nsSqlPassword=standin\r\n");
+            string strIniFolder = server.PfxIniFolder("jobs_products_nexus");
             SettingsStore.Instance.NexusVersion = NexusVersionEnum.Version_10;
             SettingsStore.Instance.NexusDiscountDebtor = "CASH";
             SettingsStore.Instance.NexusWarehouseCode = "01";

@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Reflection;
 using Brarara;
 using Xunit;
+using static Tests.SqlServerStandInFixture;
 
 namespace Tests
 {
@@ -36,11 +37,6 @@ namespace Tests
 
             Assert.Equal(-1, signon.RemoteProgramStart("ADMIN", "SalesAPI", false));
             Assert.Contains("SqlException", signon.GlobalError);
-        }
-    
-        static object Scalar(SqlConnection c, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
         }
 
         // Remote sign-on takes one of the registered seats (syscont RL2_3) and makes an instance

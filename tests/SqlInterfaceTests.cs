@@ -17,10 +17,7 @@ namespace Tests
         static SqlInterface OpenNexus(SqlServerStandInFixture server, string database)
         {
             server.CreateNexusDatabase(database);
-            string folder = Path.Combine(Path.GetTempPath(), database + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "pfx.ini"), $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{database}\r\nsSqlUserID=sa\r\nsSqlPassword=standin\r\n");
-            return new SqlInterface { sSqlPFXINIPath = folder };
+            return new SqlInterface { sSqlPFXINIPath = server.PfxIniFolder(database) };
         }
 
         // A table class on the shipped database: rows saved through et_sysvars_Insert/_Update, found on

@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
+using static Tests.SqlServerStandInFixture;
 
 namespace Tests
 {
@@ -62,6 +63,25 @@ namespace Tests
             return c;
         }
 
+        /// <summary>The first column of the first row of a query.</summary>
+        public static object Scalar(SqlConnection c, string sql, SqlTransaction tx = null)
+        {
+            using (var cmd = new SqlCommand(sql, c, tx)) return cmd.ExecuteScalar();
+        }
+
+        /// <summary>The first row of a query, which must have one.</summary>
+        public static object[] Row(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c))
+            using (SqlDataReader r = cmd.ExecuteReader())
+            {
+                Assert.True(r.Read());
+                var values = new object[r.FieldCount];
+                r.GetValues(values);
+                return values;
+            }
+        }
+
         /// <summary>Runs script files as the README's loader does: batch by batch, split at GO lines.</summary>
         public void RunScripts(string database, params string[] files)
         {
@@ -90,6 +110,16 @@ namespace Tests
             }
         }
 
+        /// <summary>A new folder whose pfx.ini names the database on the stand-in (sSQLUserID as 008 spells it;
+        /// 029 reads the entry in any case).</summary>
+        public string PfxIniFolder(string database)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), database + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "pfx.ini"), $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{database}\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            return folder;
+        }
+
         /// <summary>A new till database: the till software's Config table (PCSConfig.sql, shipped beside the service).</summary>
         public void CreateTillDatabase(string database) =>
             RunScripts(database, RepositoryPath(Path.Combine("021_NexusPosSyncService", "PCSConfig.sql")));
@@ -99,11 +129,6 @@ namespace Tests
     {
         readonly SqlServerStandInFixture server;
         public SqlServerStandInTests(SqlServerStandInFixture f) { server = f; }
-
-        static object Scalar(SqlConnection c, string sql, SqlTransaction tx = null)
-        {
-            using (var cmd = new SqlCommand(sql, c, tx)) return cmd.ExecuteScalar();
-        }
 
         [Fact]
         public void ParameterisedQueryGivesBackExactDecimalsDatesAndMatchesTextWithoutCase()

@@ -37,10 +37,7 @@ namespace Tests
                 "('WH1', 'ITEM1', 'Bolt', 'S', 'A', 'OK', 'BIN1', 'EA', 1, 1, 2.5, 2.5, 2.5, 10, 10), ('WH1', 'ITEM2', 'Nut', 'S', 'F', 'OK', 'BIN1', 'EA', 1, 1, 1.25, 1.25, 1.25, 20, 20)",
                 "INSERT INTO sabatch (WAREHOUSE, STOCK_CODE, BATCH, DESCRIPTION, RCVD_SEQ, DATE_RCVD, COST, ON_HAND, AVAILABLE, LOCATION) VALUES ('WH1', 'ITEM2', 'LOT7', 'Lot 7', 1, '2025-12-01', 1.25, 20, 20, 'BIN1')",
                 "INSERT INTO sastkloc (WAREHOUSE, STOCK_CODE, BATCH, LOCATION, QUANTITY) VALUES ('WH1', 'ITEM1', '', 'BIN1', 10), ('WH1', 'ITEM2', 'LOT7', 'BIN1', 20)");
-            string dir = Path.Combine(Path.GetTempPath(), db);
-            Directory.CreateDirectory(dir);
-            // 008 takes SQL mode from the sSQLUserID entry; the other readers find the same entry in any case.
-            File.WriteAllText(Path.Combine(dir, "pfx.ini"), $"[ConnectInfo]\r\nsSqlConnect=127.0.0.1,{db}\r\nsSQLUserID=sa\r\nsSqlPassword=standin\r\n");
+            string dir = server.PfxIniFolder(db);
             // The document store's password is encrypted with the key the callers hand the store.
             string pwd = clsDocumentHandler.ClsEncryptDecrypt.Encrypt("standin", "DOCUMENT_KEY_PLACEHOLDER");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NexusSettings.xsd"), Path.Combine(dir, "NexusSettings.xsd"));
