@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using LanveTor;
 using Xunit;
@@ -42,6 +43,43 @@ namespace Tests
 
             Assert.Equal(1, current);
             Assert.Equal(DialogResult.OK, result);
+        }
+
+        // The SQL path, given an OLE DB connection string (handed on to SqlClient under Mono): the rows of
+        // a back-office table in index order, the count shown, the row at the seed's key, a starts-with
+        // search on the first shown column, and OK gives back the chosen row's id (the hidden column).
+        [Fact]
+        public void SqlPathShowsTheTablesRowsAndReturnsTheChosenRow()
+        {
+            server.CreateNexusDatabase("scanfind");
+            using (SqlConnection c = server.Open("scanfind"))
+                SqlServerStandInFixture.Scalar(c, "INSERT INTO armaster (CODE, NAME) VALUES ('C300', 'Gamma'), ('A100', 'Alpha'), ('B200', 'Beta'), ('B210', 'Beta Two')");
+            string count = null, rows = null;
+            int atSeed = -1, atSearch = -1;
+            object chosen = null;
+            DialogResult result = DialogResult.None;
+            LookupTests.WithDialog<scanfind>(form =>
+            {
+                count = form.Controls.Find("txtRecCount", true)[0].Text;
+                rows = string.Join(",", ((DataView)form.dataGrid1.DataSource).Cast<DataRowView>().Select(r => r["CODE"]));
+                atSeed = form.dataGrid1.CurrentRowIndex;
+                form.Controls.Find("txtStartsWith", true)[0].Text = "c";
+                atSearch = form.dataGrid1.CurrentRowIndex;
+                ((IButtonControl)form.Controls.Find("btnOK", true)[0]).PerformClick();
+            }, () =>
+            {
+                var dialog = new scanfind("Debtors", "Provider=SQLOLEDB;Data Source=127.0.0.1;Initial Catalog=scanfind;User ID=sa;Password=standin",
+                    "armaster", "RECNUM, CODE, NAME", "", "CODE", "CODE >= 'B2'", false);
+                result = dialog.ShowDialog();
+                chosen = dialog.dataGrid1[dialog.dataGrid1.CurrentRowIndex, 0];
+            });
+
+            Assert.Equal("4 of 4", count);
+            Assert.Equal("A100,B200,B210,C300", rows);
+            Assert.Equal(1, atSeed);
+            Assert.Equal(3, atSearch);
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(1, chosen);
         }
 
         // The data location comes from production.xml; SQL mode is on only when its pfx.ini names

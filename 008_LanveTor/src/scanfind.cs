@@ -63,8 +63,7 @@ namespace LanveTor
         internal int sqlIDValue = 0;
         internal int currentPage = 0;
         internal int recordCount = 0;
-        // Created by the SQL path only: Mono has no OLE DB, its OleDbConnection constructor throws.
-        internal OleDbConnection dbConnection;
+        internal OleDbConnection dbConnection = new OleDbConnection();
         internal bool distinctUsed = false;
         internal bool clearTxtStartsWith = true;
         internal bool txtChangeEvent = false;
@@ -164,7 +163,6 @@ namespace LanveTor
             if (!datFilesTrue)
             {
                 // display number of records using sqlQuery
-                dbConnection = new OleDbConnection();
                 dbConnection.ConnectionString = connectionToDb;
                 OleDbCommand dbCommand = new OleDbCommand("select count(*) from " + tableName, dbConnection);
                 dbConnection.Open();
