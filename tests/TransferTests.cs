@@ -37,13 +37,11 @@ namespace Tests
                 "('WH1', 'ITEM1', 'Bolt', 'S', 'A', 'OK', 'BIN1', 'EA', 1, 1, 2.5, 2.5, 2.5, 10, 10), ('WH1', 'ITEM2', 'Nut', 'S', 'F', 'OK', 'BIN1', 'EA', 1, 1, 1.25, 1.25, 1.25, 20, 20)",
                 "INSERT INTO sabatch (WAREHOUSE, STOCK_CODE, BATCH, DESCRIPTION, RCVD_SEQ, DATE_RCVD, COST, ON_HAND, AVAILABLE, LOCATION) VALUES ('WH1', 'ITEM2', 'LOT7', 'Lot 7', 1, '2025-12-01', 1.25, 20, 20, 'BIN1')",
                 "INSERT INTO sastkloc (WAREHOUSE, STOCK_CODE, BATCH, LOCATION, QUANTITY) VALUES ('WH1', 'ITEM1', '', 'BIN1', 10), ('WH1', 'ITEM2', 'LOT7', 'BIN1', 20)");
-            string dir = server.PfxIniFolder(db);
-            // The document store's password is encrypted with the key the callers hand the store.
-            string pwd = clsDocumentHandler.ClsEncryptDecrypt.Encrypt("standin", "DOCUMENT_KEY_PLACEHOLDER");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NexusSettings.xsd"), Path.Combine(dir, "NexusSettings.xsd"));
-            File.WriteAllText(Path.Combine(dir, "NexusSettings.xml"), "<NexusSettings>" + string.Concat(new[] { "NEXUS", "DOCCENTRE" }.Select(id =>
-                $"<DataBaseSettings><ConfigSettingID>{id}</ConfigSettingID><SQLServerName>127.0.0.1</SQLServerName><SQLDatabaseName>{db}</SQLDatabaseName><UserName>sa</UserName>" +
-                $"<Pwd>{pwd}</Pwd><UseIntegratedSecurity>false</UseIntegratedSecurity><Setting1/><Setting2/><Setting3/><Setting4/><Setting5/></DataBaseSettings>")) + "</NexusSettings>");
+            string dir = server.PfxIniFolder(db), shipped = AppDomain.CurrentDomain.BaseDirectory;
+            // The shipped settings, with only the database name pointed at this test's database.
+            File.Copy(Path.Combine(shipped, "NexusSettings.xsd"), Path.Combine(dir, "NexusSettings.xsd"));
+            File.WriteAllText(Path.Combine(dir, "NexusSettings.xml"), File.ReadAllText(Path.Combine(shipped, "NexusSettings.xml"))
+                .Replace("<SQLDatabaseName>NEXUS</SQLDatabaseName>", "<SQLDatabaseName>" + db + "</SQLDatabaseName>"));
             return dir;
         }
 
@@ -268,18 +266,27 @@ namespace Tests
             Assert.Equal("O,ITEM1,6; I,KIT,3", Q(db, "SELECT IN_OUT, STOCK_CODE, QUANTITY FROM saextdet WHERE TYPE = 'B' ORDER BY RECNUM"));
         }
 
-        // 12 of ITEM1 allocated where WH1 holds 10: the line is refused with the code's message and nothing is written.
-        [Fact]
-        public void GalriZaRequestRefusesALineAboveTheStockOnHand()
+        // 12 of ITEM1 allocated from BIN1, where WH1 holds 10: the line is refused with the code's message and nothing is written.
+        void RequestRefusesALineAboveTheStockOnHand(Func<DataSet, string, DataSet> request, string refused)
         {
             string nexus = Nexus(out string db);
-            DataSet import = Import("Q", "", 12m, 6m);
+            DataSet import = Import("Q", "", 12m, 6m, "LOCATIONS_PROVIDED", "Y");
             import.Tables["LINES"].Rows[0]["QTY_REQUESTED"] = 12m;
+            import.Tables["LOCATIONS"].Rows.Add("", 1m, "", "BIN1", 12m);
 
-            Assert.Equal(new[] { "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)" }, Errors(new GalriZa.Request().Import(import, nexus)));
+            Assert.Equal(new[] { refused }, Errors(request(import, nexus)));
             Assert.Equal("0,1001", Q(db, "SELECT (SELECT COUNT(*) FROM sawathea) + (SELECT COUNT(*) FROM sawatdet) + (SELECT COUNT(*) FROM saextdet), (SELECT WH_TFER_NO FROM sysnums)"));
             Assert.Equal("WH1,ITEM1,10,10,0,0; WH1,ITEM2,20,20,0,0", Q(db, Stock));
+            Assert.Equal("WH1,ITEM1,,10,0; WH1,ITEM2,LOT7,20,0", Q(db, Bins));
         }
+
+        [Fact]
+        public void TalvaLiaRequestRefusesALineAboveTheStockOnHand() =>
+            RequestRefusesALineAboveTheStockOnHand(new TalvaLia.Request().Import, "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)");
+
+        [Fact]
+        public void GalriZaRequestRefusesALineAboveTheStockOnHand() =>
+            RequestRefusesALineAboveTheStockOnHand(new GalriZa.Request().Import, "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)");
 
         // An item whose stock status (sysdesc SSTAT, 6th character of its value 'N') forbids transfers is refused.
         [Fact]

@@ -420,6 +420,7 @@ namespace TalvaLia {
 													}
 
 													Decimal nTotalLocationQuantity;
+													_data.READ_BATCH_CODE = string.Empty;
 													_data.Validate_Locations(iIndex, rowLocations, dsImport, out nTotalLocationQuantity);
 													if (nTotalLocationQuantity != _data.READ_QTY_ALLOCATED) {
 														_data.WriteError("E212 Total number of Location Quantity does not match the Line Quantity.", "LINES", iIndex);
