@@ -331,10 +331,9 @@ namespace Tests
         }
 
         // The printed invoice (template sainvrpt.frx on the print data 013 fills) is stored in the
-        // document store; its read back needs SqlFileStream, which Mono lacks, so the test reads
-        // the stored PDF.
+        // document store and read back from it.
         [Fact]
-        public void PrintInvoiceStoresTheInvoiceDocument()
+        public void PrintInvoiceReturnsTheStoredInvoiceDocument()
         {
             string invoice = PostedInvoice();
             SqlInterface sql = Connection();
@@ -342,12 +341,10 @@ namespace Tests
             Assert.Equal("OK", print.ZALROTIXPrintInvoice_Initialise(Folder, Reports, Reports, ref sql));
             var result = new DataSet();
 
-            Assert.Throws<TypeLoadException>(() => print.PrintInvoice(invoice, ref result));
+            byte[] document = print.PrintInvoice(invoice, ref result);
 
             Assert.Empty(result.Tables["Errors"].Rows);
-            using (SqlConnection nexus = server.Open("NEXUS"))
-            using (var cmd = new SqlCommand($"SELECT [FILECONTENT] FROM [SYDOCMT] WHERE [DOCUMENTTYPE] = 'SAINVRPT' AND [DOCUMENTKEY] = '{invoice}'", nexus))
-            using (var pdf = UglyToad.PdfPig.PdfDocument.Open((byte[])cmd.ExecuteScalar()))
+            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(document))
                 Assert.StartsWith(invoice + "D013Bay Bakery", string.Join(" ", pdf.GetPages().Select(p => p.Text)));
         }
 

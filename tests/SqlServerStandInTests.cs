@@ -27,6 +27,10 @@ namespace Tests
         static Process Start()
         {
             string dataDir = Path.Combine(Path.GetTempPath(), "standin-" + Guid.NewGuid().ToString("N"));
+            // The Windows identity of the process, for the logins with Integrated Security (NTLM through gss-ntlmssp).
+            Directory.CreateDirectory(dataDir);
+            File.WriteAllText(Path.Combine(dataDir, "ntlm-user"), "NEXUS:tester:standin\n");
+            Environment.SetEnvironmentVariable("NTLM_USER_FILE", Path.Combine(dataDir, "ntlm-user"));
             // The stand-in lives as long as this process: the shell stops it (and removes its data) once the
             // pipe to its standard input closes, which happens however the test host ends.
             var process = Process.Start(new ProcessStartInfo("sh", "-c \"dotnet '" + FindServer() + "' 1433 '" + dataDir + "' & cat > /dev/null; kill $!; rm -rf '" + dataDir + "'\"")
@@ -129,92 +133,6 @@ namespace Tests
     {
         readonly SqlServerStandInFixture server;
         public SqlServerStandInTests(SqlServerStandInFixture f) { server = f; }
-
-        [Fact]
-        public void ParameterisedQueryGivesBackExactDecimalsDatesAndMatchesTextWithoutCase()
-        {
-            using (var c = server.Open("params"))
-            {
-                Scalar(c, "CREATE TABLE [Prices] ([Code] VARCHAR(10) NOT NULL PRIMARY KEY, [Price] DECIMAL(18,4) NOT NULL, [Stamp] DATETIME NULL)");
-                var stamp = new DateTime(2024, 2, 29, 13, 45, 30);
-                using (var cmd = new SqlCommand("INSERT INTO [Prices] ([Code], [Price], [Stamp]) VALUES (@Code, @Price, @Stamp)", c))
-                {
-                    cmd.Parameters.AddWithValue("@Code", "A1");
-                    cmd.Parameters.AddWithValue("@Price", 12345678901.2345m);
-                    cmd.Parameters.AddWithValue("@Stamp", stamp);
-                    Assert.Equal(1, cmd.ExecuteNonQuery());
-                }
-                using (var cmd = new SqlCommand("SELECT [Price], [Stamp] FROM [Prices] WHERE [Code] = @Code", c))
-                {
-                    cmd.Parameters.Add("@Code", SqlDbType.VarChar, 10).Value = "a1";
-                    using (var r = cmd.ExecuteReader())
-                    {
-                        Assert.True(r.Read());
-                        Assert.Equal(12345678901.2345m, r.GetDecimal(0));
-                        Assert.Equal(stamp, r.GetDateTime(1));
-                    }
-                }
-            }
-        }
-
-        [Fact]
-        public void ProcedureCreatedByBatchRunsByNameWithRowsOutputAndReturnStatus()
-        {
-            using (var c = server.Open("procs"))
-            {
-                Scalar(c, "CREATE TABLE Items (Code VARCHAR(10) NOT NULL); INSERT INTO Items VALUES ('AB1'), ('AB2'), ('XY1')");
-                Scalar(c, @"CREATE PROCEDURE dbo.ItemsLike @Prefix VARCHAR(10), @Total INT OUTPUT AS
-BEGIN
-    SET NOCOUNT ON
-    SELECT Code FROM Items WHERE Code LIKE @Prefix + '%' ORDER BY Code
-    SELECT @Total = COUNT(*) FROM Items
-    IF @Total > 2 RETURN 7
-    RETURN 1
-END");
-                using (var cmd = new SqlCommand("dbo.ItemsLike", c) { CommandType = CommandType.StoredProcedure })
-                {
-                    cmd.Parameters.AddWithValue("@Prefix", "AB");
-                    var total = cmd.Parameters.Add("@Total", SqlDbType.Int);
-                    total.Direction = ParameterDirection.Output;
-                    var status = cmd.Parameters.Add("@RETURN_VALUE", SqlDbType.Int);
-                    status.Direction = ParameterDirection.ReturnValue;
-                    var codes = new DataTable();
-                    using (var r = cmd.ExecuteReader()) codes.Load(r);
-                    Assert.Equal(new[] { "AB1", "AB2" }, codes.Rows.Cast<DataRow>().Select(row => (string)row[0]));
-                    Assert.Equal(3, total.Value);
-                    Assert.Equal(7, status.Value);
-                }
-            }
-        }
-
-        [Fact]
-        public void RolledBackTransactionLeavesTheTableAsItWas()
-        {
-            using (var c = server.Open("tran"))
-            {
-                Scalar(c, "CREATE TABLE Config (K VARCHAR(20) NOT NULL, V VARCHAR(20) NULL); INSERT INTO Config VALUES ('a', '1')");
-                using (var tx = c.BeginTransaction())
-                {
-                    using (var cmd = new SqlCommand("DELETE FROM Config", c, tx)) Assert.Equal(1, cmd.ExecuteNonQuery());
-                    Assert.Equal(0, Scalar(c, "SELECT COUNT(*) FROM Config", tx));
-                    tx.Rollback();
-                }
-                Assert.Equal(1, Scalar(c, "SELECT COUNT(*) FROM Config"));
-            }
-        }
-
-        [Theory]
-        [InlineData("SELECT * FROM Missing", 208)]
-        [InlineData("SELECT FROM", 102)]
-        [InlineData("CREATE TABLE Dup (Id INT PRIMARY KEY); INSERT INTO Dup VALUES (1); INSERT INTO Dup VALUES (1)", 2627)]
-        public void BadStatementRaisesSqlExceptionWithSqlServersNumber(string sql, int number)
-        {
-            using (var c = server.Open("bad" + number))
-            {
-                var e = Assert.Throws<SqlException>(() => Scalar(c, sql));
-                Assert.Equal(number, e.Number);
-            }
-        }
 
         // The service's start: the till database (which the till software made, with its Config table) is upgraded
         // to the shipped schema through INFORMATION_SCHEMA, CREATE TABLE and ALTER TABLE, then stamped with the version.

@@ -68,16 +68,12 @@ namespace Tests
             }
         }
 
-        /// <summary>The text of the newest document of a type in the document store (SYDOCMT).</summary>
-        string StoredPdf(string database, string documentType)
+        /// <summary>The text of a PDF a job returned, which must be one.</summary>
+        static string PdfText(byte[] pdf)
         {
-            using (var c = server.Open(database))
-            using (var cmd = new SqlCommand("SELECT FILECONTENT FROM SYDOCMT WHERE DOCUMENTTYPE = @Type ORDER BY RECNUM DESC", c))
-            {
-                cmd.Parameters.AddWithValue("@Type", documentType);
-                using (var pdf = UglyToad.PdfPig.PdfDocument.Open((byte[])cmd.ExecuteScalar()))
-                    return string.Join(" ", pdf.GetPages().Select(p => p.Text));
-            }
+            Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4));
+            using (var document = UglyToad.PdfPig.PdfDocument.Open(pdf))
+                return string.Join(" ", document.GetPages().Select(p => p.Text));
         }
 
         static DataTable Table(string name, string[] columns, params object[][] rows)
@@ -150,10 +146,6 @@ namespace Tests
             Assert.Equal("1,5,4,4,4,0; 2,5,6,6,6,0", Q(db, Lines));
             Assert.Equal("WH1,ITEM1,6,6,0,0; WH1,ITEM2,14,14,0,0; WH2,ITEM1,0,0,0,4; WH2,ITEM2,0,0,0,6", Q(db, Stock));
             Assert.Equal("WH1,ITEM1,,6,0; WH1,ITEM2,LOT7,14,0", Q(db, Bins));
-            string pdf = StoredPdf(db, "SAWARREL");
-            Assert.Contains("1001", pdf);
-            Assert.Contains("ITEM1", pdf);
-            Assert.Contains("ITEM2", pdf);
 
             Assert.Empty(Errors(receive(Import("R", "1001", 4m, 6m), nexus)));
             Assert.Equal("1001,7", Q(db, "SELECT TRANSFER_NO, STATUS FROM sawathea"));
@@ -163,12 +155,18 @@ namespace Tests
             Assert.Equal("WH1,LOT7,14,14; WH2,LOT7,6,6", Q(db, Batches));
         }
 
-        // Release returns the PDF it stores through the document store's read, which Mono lacks (SqlFileStream):
-        // the tests read the stored PDF back from SYDOCMT.
-        static DataSet Released(Func<string> initialise, Func<DataSet> import)
+        delegate byte[] ReleaseImport(DataSet import, ref DataSet result);
+
+        // Release returns the PDF it stored in the document store (SAWARREL): the release of 1001 with both items.
+        static DataSet Released(Func<string> initialise, ReleaseImport import, DataSet ds)
         {
             Assert.Equal("OK", initialise());
-            return import();
+            DataSet result = null;
+            string pdf = PdfText(import(ds, ref result));
+            Assert.Contains("1001", pdf);
+            Assert.Contains("ITEM1", pdf);
+            Assert.Contains("ITEM2", pdf);
+            return result;
         }
 
         [Fact]
@@ -176,7 +174,7 @@ namespace Tests
         {
             var release = new TalvaLia.Release();
             RequestAllocationReleaseReceive(new TalvaLia.Request().Import, new TalvaLia.Allocation().Import,
-                (ds, nexus) => Released(() => release.Initialise(nexus, Reports, Reports, string.Empty, true), () => { DataSet r = null; release.Import(ds, ref r); return r; }),
+                (ds, nexus) => Released(() => release.Initialise(nexus, Reports, Reports, string.Empty, true), release.Import, ds),
                 new TalvaLia.Receive().Import);
         }
 
@@ -185,7 +183,7 @@ namespace Tests
         {
             var release = new GalriZa.Release();
             RequestAllocationReleaseReceive(new GalriZa.Request().Import, new GalriZa.Allocation().Import,
-                (ds, nexus) => Released(() => release.Initialise(nexus, Reports, Reports, string.Empty, true), () => { DataSet r = null; release.Import(ds, ref r); return r; }),
+                (ds, nexus) => Released(() => release.Initialise(nexus, Reports, Reports, string.Empty, true), release.Import, ds),
                 new GalriZa.Receive().Import);
         }
 
@@ -230,7 +228,8 @@ namespace Tests
             Assert.Equal("WH1,LOT7,14,14; WH2,LOT7,6,6", Q(db, Batches));
         }
 
-        // The picking slips of a requested transfer go to the document store and its lines become picked (3).
+        // The picking slip of a requested transfer goes to the document store and comes back; its lines and header
+        // become picked (3), the header released (ACTIVE N) and stamped picked today.
         [Fact]
         public void TalvaLiaPick()
         {
@@ -239,11 +238,11 @@ namespace Tests
             var pick = new TalvaLia.Pick();
             Assert.Equal("OK", pick.Initialise(nexus, Reports, Reports));
             DataSet result = null;
-            pick.Print("1001", ref result);
+            string slip = PdfText(pick.Print("1001", ref result).Single());
 
             Assert.Empty(Errors(result));
             Assert.Equal("1,3,4,4,0,0; 2,3,6,6,0,0", Q(db, Lines));
-            string slip = StoredPdf(db, "SAWPCRPT");
+            Assert.Equal("1001,3,N,0,0", Q(db, "SELECT TRANSFER_NO, STATUS, ACTIVE, DATEDIFF(day, FIRST_PICKED, GETDATE()), DATEDIFF(day, LAST_PICKED, GETDATE()) FROM sawathea"));
             Assert.Contains("1001", slip);
             Assert.Contains("ITEM1", slip);
             Assert.Contains("LOT7", slip);

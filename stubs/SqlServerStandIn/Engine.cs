@@ -89,6 +89,17 @@ namespace SqlServerStandIn
             colCache.Clear();
         }
 
+        /// <summary>&lt;varbinary column&gt;.PathName(): a file of the data folder holding the value (the FILESTREAM container),
+        /// named by its content; written whole under another name first, so a reader never sees part of it.</summary>
+        public string FileStreamPath(byte[] value)
+        {
+            if (value == null) return null;
+            string dir = Path.Combine(dataDir == ":memory:" ? Path.GetTempPath() : dataDir, Database.ToLowerInvariant() + ".filestream");
+            string path = Path.Combine(Directory.CreateDirectory(dir).FullName, Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(value)));
+            if (!File.Exists(path)) { string part = path + "." + Guid.NewGuid().ToString("N"); File.WriteAllBytes(part, value); File.Move(part, path, true); }
+            return path;
+        }
+
         public void Dispose() { try { conn?.Dispose(); } catch { } }
 
         /// <summary>The reset a pooled re-open asks for: open transaction rolled back, temp tables dropped, options back.</summary>
@@ -146,6 +157,7 @@ namespace SqlServerStandIn
                 {
                     case "@__rowcount": v = RowCount; break;
                     case "@__trancount": v = (long)TranCount; break;
+                    case "@__trancontext": v = TranCount > 0 ? TranDescriptor : null; break;
                     case "@__error": v = 0L; break;
                     case "@__errmsg": v = sc.Caught?.Message; break;
                     case "@__errnum": v = (long?)sc.Caught?.Number; break;

@@ -183,6 +183,7 @@ namespace SqlServerStandIn
             c.CreateFunction("tsql_getutcdate", () => SqlType.FormatDate(DateTime.UtcNow), false);
             c.CreateFunction("tsql_newid", () => Guid.NewGuid().ToString().ToUpperInvariant(), false);
             c.CreateFunction("tsql_identity", () => e.LastIdentity, false);
+            c.CreateFunction<byte[], string>("tsql_pathname", e.FileStreamPath);
             c.CreateFunction<string, object, object, object>("tsql_dateadd", DateAdd);
             c.CreateFunction<string, object, object, object>("tsql_datediff", DateDiff);
             c.CreateFunction<string, object, object>("tsql_datepart", DatePart);

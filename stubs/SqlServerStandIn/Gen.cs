@@ -280,6 +280,9 @@ namespace SqlServerStandIn
                 case "YEAR": case "MONTH": case "DAY": t = SqlType.Int; return $"tsql_datepart('{name.ToLowerInvariant()}', {Arg(f, 0)})";
                 case "NEWID": t = SqlType.Guid; return "tsql_newid()";
                 case "SCOPE_IDENTITY": t = SqlType.Identity; return "tsql_identity()";
+                case "PATHNAME" when f.CallTarget is MultiPartIdentifierCallTarget ct:
+                    t = SqlType.NVarCharMax; return $"tsql_pathname({E(new ColumnReferenceExpression { MultiPartIdentifier = ct.MultiPartIdentifier })})";
+                case "GET_FILESTREAM_TRANSACTION_CONTEXT": t = SqlType.VarBinaryMax; Params.Add("@__trancontext"); return "@__trancontext";
                 case "LEN": t = SqlType.Int; return $"length(rtrim({Arg(f, 0)}))";
                 case "DATALENGTH": t = SqlType.Int; return $"length({Arg(f, 0)})";
                 case "SUBSTRING": t = TypeOrNull(ps[0]); return $"substr({Arg(f, 0)}, {Arg(f, 1)}, {Arg(f, 2)})";

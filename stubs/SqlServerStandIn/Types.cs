@@ -492,8 +492,9 @@ namespace SqlServerStandIn
                     }
                 case 0xF1:
                     {
+                        // UTF-16 that may begin with a byte-order mark, which SQL Server does not keep in the xml value.
                         var data = ReadPlp(r);
-                        return data == null ? null : Encoding.Unicode.GetString(data);
+                        return data == null ? null : Encoding.Unicode.GetString(data).TrimStart('\uFEFF');
                     }
                 default:
                     throw new NotSupportedException($"parameter type 0x{t:X2}");
