@@ -265,27 +265,52 @@ namespace Tests
             Assert.Equal("O,ITEM1,6; I,KIT,3", Q(db, "SELECT IN_OUT, STOCK_CODE, QUANTITY FROM saextdet WHERE TYPE = 'B' ORDER BY RECNUM"));
         }
 
-        // 12 of ITEM1 allocated from BIN1, where WH1 holds 10: the line is refused with the code's message and nothing is written.
-        void RequestRefusesALineAboveTheStockOnHand(Func<DataSet, string, DataSet> request, string refused)
+        // 12 of ITEM1 from BIN1, where WH1 holds 10: a request allocating it, then the allocation and the release of a
+        // request of 12, are each refused with the code's message, and nothing is written, allocated or moved.
+        void JobsRefuseALineAboveTheStockOnHand(Func<DataSet, string, DataSet> request, Func<DataSet, string, DataSet> allocation, Func<DataSet, string, DataSet> release)
         {
             string nexus = Nexus(out string db);
-            DataSet import = Import("Q", "", 12m, 6m, "LOCATIONS_PROVIDED", "Y");
-            import.Tables["LINES"].Rows[0]["QTY_REQUESTED"] = 12m;
-            import.Tables["LOCATIONS"].Rows.Add("", 1m, "", "BIN1", 12m);
+            Func<string, string, string, DataSet> twelve = (type, transferNo, located) =>
+            {
+                DataSet import = Import(type, transferNo, 12m, 6m, "LOCATIONS_PROVIDED", located, "ALLOCATE_STOCK", located);
+                import.Tables["LINES"].Rows[0]["QTY_REQUESTED"] = 12m;
+                import.Tables["LOCATIONS"].Rows.Add(transferNo, 1m, "", "BIN1", 12m);
+                import.Tables["LOCATIONS"].Rows.Add(transferNo, 2m, "LOT7", "BIN1", 6m);
+                return import;
+            };
+            const string refused = "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)";
 
-            Assert.Equal(new[] { refused }, Errors(request(import, nexus)));
+            Assert.Equal(new[] { refused }, Errors(request(twelve("Q", "", "Y"), nexus)));
             Assert.Equal("0,1001", Q(db, "SELECT (SELECT COUNT(*) FROM sawathea) + (SELECT COUNT(*) FROM sawatdet) + (SELECT COUNT(*) FROM saextdet), (SELECT WH_TFER_NO FROM sysnums)"));
-            Assert.Equal("WH1,ITEM1,10,10,0,0; WH1,ITEM2,20,20,0,0", Q(db, Stock));
+            Assert.Empty(Errors(request(twelve("Q", "", "N"), nexus)));
+            foreach (var job in new[] { allocation, release })
+                Assert.Equal(new[] { refused }, Errors(job(twelve(job == allocation ? "A" : "S", "1001", "Y"), nexus)));
+            Assert.Equal("1,1,12,0,0,0; 2,1,6,0,0,0", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,10,10,0,0; WH1,ITEM2,20,20,0,0; WH2,ITEM1,0,0,0,0; WH2,ITEM2,0,0,0,0", Q(db, Stock));
             Assert.Equal("WH1,ITEM1,,10,0; WH1,ITEM2,LOT7,20,0", Q(db, Bins));
         }
 
         [Fact]
-        public void TalvaLiaRequestRefusesALineAboveTheStockOnHand() =>
-            RequestRefusesALineAboveTheStockOnHand(new TalvaLia.Request().Import, "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)");
+        public void TalvaLiaJobsRefuseALineAboveTheStockOnHand() =>
+            JobsRefuseALineAboveTheStockOnHand(new TalvaLia.Request().Import, new TalvaLia.Allocation().Import, (ds, nexus) =>
+            {
+                var release = new TalvaLia.Release();
+                Assert.Equal("OK", release.Initialise(nexus, Reports, Reports, string.Empty, false));
+                DataSet result = null;
+                release.Import(ds, ref result);
+                return result;
+            });
 
         [Fact]
-        public void GalriZaRequestRefusesALineAboveTheStockOnHand() =>
-            RequestRefusesALineAboveTheStockOnHand(new GalriZa.Request().Import, "Not enough quantity available (Table: LOCATIONS, Line: 1, Location: BIN1, Row: 1)");
+        public void GalriZaJobsRefuseALineAboveTheStockOnHand() =>
+            JobsRefuseALineAboveTheStockOnHand(new GalriZa.Request().Import, new GalriZa.Allocation().Import, (ds, nexus) =>
+            {
+                var release = new GalriZa.Release();
+                Assert.Equal("OK", release.Initialise(nexus, Reports, Reports, string.Empty, false));
+                DataSet result = null;
+                release.Import(ds, ref result);
+                return result;
+            });
 
         // An item whose stock status (sysdesc SSTAT, 6th character of its value 'N') forbids transfers is refused.
         [Fact]

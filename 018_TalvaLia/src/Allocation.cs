@@ -417,6 +417,7 @@ namespace TalvaLia
                                                                                                                             {
                                                                                                                                 //'Attempt to validate a single Location
                                                                                                                                 decimal TotalLocations;
+                                                                                                                                _data.READ_BATCH_CODE = string.Empty;
                                                                                                                                 _data.Validate_Locations(i, LocsRows, dsImport, out TotalLocations);
 
                                                                                                                                 //'Confirm that total match line qty

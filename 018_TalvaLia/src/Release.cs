@@ -632,6 +632,7 @@ namespace TalvaLia
 											}
 
 											decimal TOTAL_LOCATION_QTY;
+											_data.READ_BATCH_CODE = string.Empty;
 											_data.Validate_Locations( row, drLocations, dsImport, out TOTAL_LOCATION_QTY );
 											if( TOTAL_LOCATION_QTY != _data.READ_QTY_ALLOCATED )
 											{
