@@ -283,8 +283,8 @@ namespace Tests
             Assert.Equal(new[] { refused }, Errors(request(twelve("Q", "", "Y"), nexus)));
             Assert.Equal("0,1001", Q(db, "SELECT (SELECT COUNT(*) FROM sawathea) + (SELECT COUNT(*) FROM sawatdet) + (SELECT COUNT(*) FROM saextdet), (SELECT WH_TFER_NO FROM sysnums)"));
             Assert.Empty(Errors(request(twelve("Q", "", "N"), nexus)));
-            foreach (var job in new[] { allocation, release })
-                Assert.Equal(new[] { refused }, Errors(job(twelve(job == allocation ? "A" : "S", "1001", "Y"), nexus)));
+            Assert.Equal(new[] { refused }, Errors(allocation(twelve("A", "1001", "Y"), nexus)));
+            Assert.Equal(new[] { refused }, Errors(release(twelve("S", "1001", "Y"), nexus)));
             Assert.Equal("1,1,12,0,0,0; 2,1,6,0,0,0", Q(db, Lines));
             Assert.Equal("WH1,ITEM1,10,10,0,0; WH1,ITEM2,20,20,0,0; WH2,ITEM1,0,0,0,0; WH2,ITEM2,0,0,0,0", Q(db, Stock));
             Assert.Equal("WH1,ITEM1,,10,0; WH1,ITEM2,LOT7,20,0", Q(db, Bins));

@@ -3730,6 +3730,8 @@ namespace TalvaLia
         // return the data access parameters from the document handling config file
         internal void getDocumentDatabase(string sSettingsLocation)
         {
+            DataSet dsdataSettings = new DataSet();
+
             try
             {
                 string xsschemaFile = Path.Combine(sSettingsLocation, "NexusSettings.xsd");
@@ -3746,12 +3748,31 @@ namespace TalvaLia
                 }
                 else
                 {
-                    // The settings' password, decrypted by 005, is handed to the store in the store's own cipher.
-                    DataAccessConfiguration dataacessconfig = new DataAccessConfiguration(xmlFile, "DOCCENTRE");
-                    sDocumentServer = dataacessconfig.DataSourceName;
-                    sDocumentDatabase = dataacessconfig.DataBaseName;
-                    sDocumentUser = dataacessconfig.DBUserName;
-                    sDocumentPassword = ClsEncryptDecrypt.Encrypt(dataacessconfig.DBUserPassword, "DOCUMENT_KEY_PLACEHOLDER");
+                    XmlReaderSettings xmlSettings = new XmlReaderSettings();
+                    // DTDs are refused and no resolver is set, so reading the settings cannot
+                    // fetch external files.
+                    xmlSettings.DtdProcessing = DtdProcessing.Prohibit;
+                    xmlSettings.XmlResolver = null;
+
+                    using (XmlReader schemaReader = XmlReader.Create(xsschemaFile, xmlSettings))
+                    {
+                        dsdataSettings.ReadXmlSchema(schemaReader);
+                    }
+                    using (XmlReader xmlReader = XmlReader.Create(xmlFile, xmlSettings))
+                    {
+                        dsdataSettings.ReadXml(xmlReader);
+                    }
+
+                    // If several DOCCENTRE rows exist, the last one wins.
+                    foreach (DataRow dr in dsdataSettings.Tables["DataBaseSettings"].AsEnumerable()
+                                .Where(myRow => myRow.Field<string>("ConfigSettingID") == "DOCCENTRE"))
+                    {
+                        sDocumentServer = (string)dr["SQLServerName"];
+                        sDocumentDatabase = (string)dr["SQLDatabaseName"];
+                        sDocumentUser = (string)dr["UserName"];
+                        // Pwd is in 005's cipher: read through DataAccessConfiguration, handed on in the store's own cipher (as 019).
+                        sDocumentPassword = ClsEncryptDecrypt.Encrypt(new DataAccessConfiguration(xmlFile, "DOCCENTRE").DBUserPassword, "DOCUMENT_KEY_PLACEHOLDER");
+                    }
                 }
             }
             catch (Exception)
