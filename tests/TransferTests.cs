@@ -244,6 +244,11 @@ namespace Tests
             Assert.Contains("1001", slip);
             Assert.Contains("ITEM1", slip);
             Assert.Contains("LOT7", slip);
+
+            // A reprint leaves the header at status 3; it returns one slip and stores a second revision.
+            result = null;
+            Assert.Contains("1001", PdfText(pick.RePrint("1001", ref result).Single()));
+            Assert.Equal("0; 1", Q(db, "SELECT REVISION FROM SYDOCMT WHERE DOCUMENTTYPE = 'SAWPCRPT' AND DOCUMENTKEY = '1001' ORDER BY REVISION"));
         }
 
         // Building 3 kits of 2 x ITEM1 each takes 6 of ITEM1 out of its bin and puts the kits in theirs.
