@@ -246,7 +246,6 @@ namespace Tests
             Assert.Contains("LOT7", slip);
 
             // A reprint leaves the header at status 3; it returns one slip and stores a second revision.
-            result = null;
             Assert.Contains("1001", PdfText(pick.RePrint("1001", ref result).Single()));
             Assert.Equal("0; 1", Q(db, "SELECT REVISION FROM SYDOCMT WHERE DOCUMENTTYPE = 'SAWPCRPT' AND DOCUMENTKEY = '1001' ORDER BY REVISION"));
         }
