@@ -168,6 +168,9 @@ namespace Tests
             DatabaseUpgrade.UpgradeDatabasePCS(server.ConnectionString(database));
             SettingsStore.Instance.ConnectionString = server.ConnectionString(database);
             SettingsStore.Instance.NexusVersion = Version;
+            // The plug-in's INI folder (its credit notes' pfx.ini, naming NEXUS), whatever settings.xml an earlier run left.
+            SettingsStore.Instance.NexusINIPath = Path.GetDirectoryName(typeof(Nexus).Assembly.Location);
+            Nexus.Instance.Initialize(SettingsStore.Instance.NexusINIPath);
             SettingsStore.Instance.NexusTerminalUsers.Clear();
             SettingsStore.Instance.NexusTerminalUsers.Add(new SettingsTerminalUser { Name = "TILL1", NexusUsername = "pos" });
             SettingsStore.Instance.NexusOrderDebtorSource = NexusOrderContactSourceEnum.CustomerCode;
