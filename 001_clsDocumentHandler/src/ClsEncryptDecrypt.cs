@@ -46,7 +46,7 @@ namespace clsDocumentHandler
             FileStream fin = new FileStream(fileIn, FileMode.Open,
                                             FileAccess.Read);
             FileStream fout = new FileStream(fileOut,
-                                  FileMode.OpenOrCreate, FileAccess.Write);
+                                  FileMode.Create, FileAccess.Write);
 
 
             PasswordDeriveBytes pd = new PasswordDeriveBytes(Password, new byte[]{0x50, 0x4c, 0x41, 0x43,
@@ -121,7 +121,7 @@ namespace clsDocumentHandler
             FileStream fin = new FileStream(fileIn, FileMode.Open,
                                            FileAccess.Read);
             FileStream fout = new FileStream(fileOut,
-                                   FileMode.OpenOrCreate, FileAccess.Write);
+                                   FileMode.Create, FileAccess.Write);
 
 
             PasswordDeriveBytes pd = new PasswordDeriveBytes(Password, new byte[]{0x50, 0x4c, 0x41, 0x43,
