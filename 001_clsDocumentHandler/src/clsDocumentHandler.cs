@@ -661,7 +661,7 @@ namespace clsDocumentHandler
                     }
                 case "ARPAYMNT":
                     {
-                        sql = "SELECT TOP 1 PERIOD_RAISED, YEAR_RAISED FROM aptrans WHERE TRAN_NO = '" + documentKey + "'";
+                        sql = "SELECT TOP 1 PERIOD_RAISED, YEAR_RAISED FROM artrans WHERE TRAN_NO = '" + documentKey + "'";
                         break;
                     }
                 case "ARTRANS":
@@ -786,7 +786,7 @@ namespace clsDocumentHandler
         {
             string functionReturnValue = string.Empty;
 
-            string sNewPassword = DecryptPassword(_sPwd);
+            string sNewPassword = AlreadyDecrypted ? _sPwd : DecryptPassword(_sPwd);
             if (sNewPassword.Equals("EXCEPTION_ERROR"))
             {
                 throw new Exception("Error decrypting password");
@@ -868,6 +868,7 @@ namespace clsDocumentHandler
                         //Code to roll back the transaction as soon as the exception occurs
                         bWriteToErrorLog("clsDocumentHandler:GetDocument:Transaction Rolled Back");
                         transaction.Rollback();
+                        throw;
                     }
                 }
             }
@@ -962,7 +963,7 @@ namespace clsDocumentHandler
             try
             {
                 SqlTransaction transaction;
-                string sNewPassword = DecryptPassword(_sPwd);
+                string sNewPassword = AlreadyDecrypted ? _sPwd : DecryptPassword(_sPwd);
                 if (sNewPassword.Equals("EXCEPTION_ERROR"))
                 {
                     throw new Exception("Error decrypting password");
@@ -1005,6 +1006,7 @@ namespace clsDocumentHandler
                     {
                         bWriteToErrorLog(DateTime.Now.ToString() + " \t Error while trying to retrieve document. Error message is " + ex.Message);
                         transaction.Rollback();
+                        throw;
                     }
                     finally {
                         sqlConn.Close();
