@@ -57,7 +57,7 @@ namespace clsEmailLog
         {
             System.IO.FileStream fin = new System.IO.FileStream(fileIn, System.IO.FileMode.Open,
                 System.IO.FileAccess.Read);
-            System.IO.FileStream fout = new System.IO.FileStream(fileOut, System.IO.FileMode.OpenOrCreate,
+            System.IO.FileStream fout = new System.IO.FileStream(fileOut, System.IO.FileMode.Create,
                 System.IO.FileAccess.Write);
             PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password,
                 new byte[]
@@ -126,7 +126,7 @@ namespace clsEmailLog
         {
             System.IO.FileStream fin = new System.IO.FileStream(fileIn, System.IO.FileMode.Open,
                 System.IO.FileAccess.Read);
-            System.IO.FileStream fout = new System.IO.FileStream(fileOut, System.IO.FileMode.OpenOrCreate,
+            System.IO.FileStream fout = new System.IO.FileStream(fileOut, System.IO.FileMode.Create,
                 System.IO.FileAccess.Write);
             PasswordDeriveBytes pdb = new PasswordDeriveBytes(Password,
                 new byte[]
