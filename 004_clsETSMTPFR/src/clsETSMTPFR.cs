@@ -277,9 +277,17 @@ namespace clsETSMTPFR
                         return smtp.SendEmailAsync(sSenderAddress, lstToAddresses, lstCCAddresses, lstBCCAddresses, sSubject, sBody, lstAttachments, NexusUser);
                     });
 
-                    // The boolean result is not checked, so after a false return the files are
-                    // still deleted and success is still logged.
+                    // After a false return the files are kept and the failure is logged and
+                    // returned.
                     bool SendIt = oTaskSmtp.Result;
+                    if (!SendIt)
+                    {
+                        sErrorMsg.Add("NxSmtp send failed");
+                        WriteToErrorLog("NxSmtp send failed");
+                        _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
+                            "NxSmtp send failed", string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report error to EmailLog
+                        return sErrorMsg;
+                    }
 
                     // A failing File.Delete jumps to the outer handler, which logs an error even
                     // though the message was already handed to the helper.
