@@ -27,10 +27,11 @@ namespace clsETSMTPFR
                     {
                         if (n2.Name.ToString() == "clsETSMTPFR.Properties.Settings") // We know the app from here
                         {
-                            // Every child needs a name attribute. A comment node or a duplicate
+                            // Comment nodes are skipped. Every element child needs a name attribute. A duplicate
                             // name throws here, and later duplicates are not silently replaced.
                             foreach (XmlNode n3 in n2.ChildNodes)
                             {
+                                if (n3.NodeType != XmlNodeType.Element) continue; // Only setting elements carry attributes
                                 XmlAttributeCollection attributeCollection = n3.Attributes; // Get Attributes to collection
                                 dictResult.Add(attributeCollection["name"].InnerText, n3.InnerText.ToString()); // Create keyvalue pair for easy reference later
                             }
