@@ -320,6 +320,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 // The error is logged and rethrown when ThrowErrorsUpTheChain is set. Otherwise
                 // CloseOnError may end the process, and if it does not, the list built so far is
                 // returned.
@@ -359,11 +360,11 @@ namespace DataIntegration
                     if (dbReader.HasRows)
                     {
                         var fieldCount = dbReader.FieldCount;
-                        var propertyCount = typeof(T).GetProperties().Length;
+                        var propertyCount = typeof(T).GetProperties().Count(p => !Attribute.IsDefined(p, typeof(NotMapped)));
 
                         // This check runs in the opposite direction from
                         // ExecuteSqlQueryToNamedClass. Extra query columns are allowed, but more
-                        // properties than columns throws. The property count includes NotMapped
+                        // properties than columns throws. The property count excludes NotMapped
                         // properties.
                         if (propertyCount > fieldCount)
                         {
@@ -579,6 +580,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, StoredProcedureName);
                 if (ThrowErrorsUpTheChain) { throw; }
                 CloseOnError();
@@ -1531,11 +1533,11 @@ namespace DataIntegration
             {
                 if (CloseOnException)
                 {
-                    // Exits the process with code 0, which reports success. This happens only when
+                    // Exits the process with code 1, which reports failure. This happens only when
                     // ThrowErrorsUpTheChain is false and CloseOnException is true. With the
                     // defaults, both true, the exception is rethrown before this method is
                     // reached.
-                    Environment.Exit(0);
+                    Environment.Exit(1);
                 }
             }
         }
@@ -1620,6 +1622,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 Log.WriteCritical("Data Connect Error: " + ex.Message + Environment.NewLine + "Sql Query: " + SqlQuery);
                 if (ThrowErrorsUpTheChain) { throw; }
             }
