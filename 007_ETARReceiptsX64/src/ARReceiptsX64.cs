@@ -259,6 +259,7 @@ namespace ETARReceiptsX64
         private string CreateReceipt(string sOperator, string sDebtor, string sReference, DateTime dtTmeReceiptDate, string sOrderNumber, string sInvoiceNumber, decimal dcAmount, decimal dcSettlement, string sSettlementDissection, bool bApplyToOldest, ref string sPassedReceiptNumber, ref string sPassedSettlementNumber, bool bAdjustTax, string sBank, string sCreditCard, bool bCalendarModulePassed, ref SYCLDMOD.SYCLDMOD sysCalendarModule, DateTime dtLogonDate)
         {
             bApplyToMany = false;
+            this.dcSurchargeAmount = 0.00M;
             sPassedOperator = sOperator;
             sNexusUser = sOperator;
             // A zero amount returns success before any table is opened and before a receipt number
@@ -489,6 +490,11 @@ namespace ETARReceiptsX64
             // The number is drawn once per call. With SYSTEM_WIDE_NOS "N" it is per branch,
             // otherwise from the system-wide sequence.
             this.sReceiptNumber = this.GetOrderNumber(this.armaster.BRANCH, this.armaster.BRANCH, "RECEIPT", this.syscont.SYSTEM_WIDE_NOS);
+            if (this.sReceiptNumber == string.Empty)
+            {
+                this.DeleteEopRecords(ref sysCalendarModule);
+                return "Cannot get receipt number";
+            }
             string sReturn = String.Empty;
             // CASH and CHEQUE are never looked up as card codes. Only other non-blank codes must
             // exist in ARCRDMAS.
@@ -664,6 +670,11 @@ namespace ETARReceiptsX64
             this.PriceDiscTaxAPI.GetArmaster(this.armaster.CENTRAL_DEBTOR.TrimEnd(null));
             this.PriceDiscTaxAPI.InitTaxHeaderData("C", this.armaster.BRANCH);
             this.sInvoiceNumber = this.GetOrderNumber(this.armaster.BRANCH, this.armaster.BRANCH, "INVOICE", this.syscont.SYSTEM_WIDE_NOS);
+            if (this.sInvoiceNumber == string.Empty)
+            {
+                this.PriceDiscTaxCloseConnection();
+                return "Cannot get invoice number";
+            }
             this.artrans.Clear();
             // RECNUM 0 makes the Save insert a new row.
             this.artrans.RECNUM = 0;
@@ -732,18 +743,20 @@ namespace ETARReceiptsX64
             PriceDiscTaxAPI.InitTaxDetailData("C", "R", ardissec.CODE, 1, priceEx, 0.00M, ref LinePriceIncTax, ref LineExTaxNet, ref LineTaxExceptNVatSales, ref LineTaxOnlyNVatSales);
 
             // Rounding in the tax step can make the inclusive price differ from the surcharge by a
-            // few cents. The loop moves tax amounts one cent at a time until they agree. Worked
+            // few cents. The loop moves tax amounts one cent at a time until they agree or no taxed entry remains. Worked
             // case: inclusive 3.01 against a surcharge of 3.00 gives adjust 0.01, so 0.01 comes
             // off the first taxed entry.
             decimal adjust = LinePriceIncTax - dcSurchargeAmount;
             while (adjust != 0)
             {
+                bool bAdjusted = false;
                 for (int i = 0; i < this.PriceDiscTaxAPI.taxTab.Count; i++)
                 {
                     MireFen.IndividualTaxes taxtab = (MireFen.IndividualTaxes)this.PriceDiscTaxAPI.taxTab[i];
                     // Only real, non-exempt entries that already carry tax are nudged.
                     if (taxtab.TAXCODE > 0 && taxtab.EXEMPTION == "" && taxtab.TAXAMOUNT > 0)
                     {
+                        bAdjusted = true;
                         if (adjust > 0)
                         {
                             taxtab.TAXAMOUNT = taxtab.TAXAMOUNT - 0.01M;
@@ -759,6 +772,10 @@ namespace ETARReceiptsX64
                             break;
                         }
                     }
+                }
+                if (bAdjusted == false)
+                {
+                    break;
                 }
             }
             // The line is forced to the exact surcharge, so the invoice total matches what the
@@ -1306,6 +1323,10 @@ namespace ETARReceiptsX64
         private string createSettlementDiscount(DateTime dtTmeReceiptDate, string sTranReference, string sDissection, decimal dcAmount, ref SYCLDMOD.SYCLDMOD sysCalendarModule)
         {
             this.sSettlementNumber = this.GetOrderNumber(this.armaster.BRANCH, this.armaster.SALES_BRANCH, "RECEIPT", this.syscont.SYSTEM_WIDE_NOS);
+            if (this.sSettlementNumber == string.Empty)
+            {
+                return "Cannot get settlement number";
+            }
             string sReturn = this.createArtrans(sSettlementNumber, "DS", sTranReference, dtTmeReceiptDate.Date, dcAmount, ref sysCalendarModule);
             if (sReturn != string.Empty)
             {
@@ -1371,6 +1392,7 @@ namespace ETARReceiptsX64
         {
             sNexusUser = sOperator;
             sReceiptNo = "";
+            this.dcSurchargeAmount = 0.00M;
             // A blank receipt number starts a new receipt. Otherwise this amount is added to that
             // receipt's existing rows.
             if (sReceiptNoToUpdate.TrimEnd(null).Equals(string.Empty))
@@ -2340,6 +2362,10 @@ namespace ETARReceiptsX64
             {
                 this.sReceiptNumber = this.GetOrderNumber(this.armaster.BRANCH, this.armaster.SALES_BRANCH, "RECEIPT", this.syscont.SYSTEM_WIDE_NOS);
                 this.sReceiptTranNumber = this.sReceiptNumber;
+                if (this.sReceiptNumber == string.Empty)
+                {
+                    return "Cannot get receipt number";
+                }
             }
             string sReturn = this.createArtrans(this.sReceiptNumber, "DR", sTranReference, dtTmeReceiptDate.Date, dcAmount, ref sysCalendarModule);
             if (sReturn != string.Empty)
@@ -3317,17 +3343,10 @@ namespace ETARReceiptsX64
                 this.dbCommandSqlStoredProcedure.Prepare();
                 sReturnValue = System.Convert.ToString(this.dbCommandSqlStoredProcedure.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // The full exception text is returned only in debug mode.
-                if (this.inDebug > 0)
-                {
-                    sReturnValue = "Error in ExecuteSqlETNextBranchNumber" + ex.ToString();
-                }
-                else
-                {
-                    sReturnValue = "Error in ExecuteSqlETNextBranchNumber";
-                }
+                // An empty number is returned when the sequence cannot be read.
+                sReturnValue = string.Empty;
             }
 
             return sReturnValue;
@@ -3347,16 +3366,9 @@ namespace ETARReceiptsX64
                 this.dbCommandSqlStoredProcedure.Prepare();
                 sReturnValue = System.Convert.ToString(this.dbCommandSqlStoredProcedure.ExecuteScalar());
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                if (this.inDebug > 0)
-                {
-                    sReturnValue = "Error in ExecuteSqlETSysnumsNextNumber" + ex.ToString();
-                }
-                else
-                {
-                    sReturnValue = "Error in ExecuteSqlETSysnumsNextNumber";
-                }
+                sReturnValue = string.Empty;
             }
             return sReturnValue;
         }
