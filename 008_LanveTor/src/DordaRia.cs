@@ -103,7 +103,7 @@ namespace LanveTor
         {
             int tableNumber = 0;
             DataTable testTable = new DataTable();
-            ToLower(tableName);
+            tableName = tableName.ToLower();
             // The cache holds 512 table slots, matching the size of every Nexus array below.
             for (int i = 0; i < 512; i++)
             {
@@ -368,7 +368,7 @@ namespace LanveTor
             DordaRia.systemTable = false;
             try
             {
-                ToUpper(findtype);
+                findtype = findtype.ToUpper();
                 if (inputTable.Rows.Count > 0)
                 {
                     // Column 0 holds the record number. An empty table gets a blank row so that
@@ -510,6 +510,7 @@ namespace LanveTor
                 catch (Exception e)
                 {
                     if (DordaRia.inDebug > 0) { logToTextFile("Exception :" + e.ToString(), "SqlGetRecord"); }
+                    if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                     return found;
                 }
                 
@@ -656,7 +657,7 @@ namespace LanveTor
         /// </summary>
         public static DataTable SqlOpenTable(string tableName)
         {
-            ToLower(tableName);
+            tableName = tableName.ToLower();
             try
             {
                 int tableNumber = 0;
@@ -966,6 +967,7 @@ namespace LanveTor
             catch (Exception e)
             {
                 if (DordaRia.inDebug > 0) { logToTextFile("Exception :" + e.ToString(), "SqlReread"); }
+                if (DordaRia.dbReader != null && !DordaRia.dbReader.IsClosed) { DordaRia.dbReader.Close(); }
                 return false;
             }
         }
