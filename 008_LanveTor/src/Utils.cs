@@ -292,10 +292,9 @@ namespace LanveTor
 		public string SA_Installed{ get { GetModules(); return sSA_Installed; } }
 		public string SO_Installed{ get { GetModules(); return sSO_Installed; } }
 		/// <summary>
-		/// This property does not call GetModules. It returns "" until GetModules or another
-		/// _Installed property has loaded the row.
+		/// Like the other _Installed properties, this one loads the row through GetModules first.
 		/// </summary>
-		public string PO_Installed{ get { return sPO_Installed; } }
+		public string PO_Installed{ get { GetModules(); return sPO_Installed; } }
 		public string JC_Installed{ get { GetModules(); return sJC_Installed; } }
 		public string PR_Installed{ get { GetModules(); return sPR_Installed; } }
 		public string FA_Installed{ get { GetModules(); return sFA_Installed; } }
@@ -800,6 +799,10 @@ namespace LanveTor
                     throw new Exception(NexusTables.PFXError[retVal] + " :" + sNexusLocation + sTableName);
                 }
                 retVal = Powerflex.PclLock(fileHandle);
+                if (retVal != 0)
+                {
+                    throw new Exception(NexusTables.PFXError[retVal] + " :" + sNexusLocation + sTableName);
+                }
                 retVal = Powerflex.PclPutFieldByName(sTableName + "_" + "RECNUM", FieldList, Encoding.ASCII.GetBytes(recordNumber.ToString()));
                 retVal = Powerflex.PclFind(fileHandle, 1, 0);
                 // A failed find releases the lock before throwing, so a missing record does not
@@ -2926,7 +2929,10 @@ namespace LanveTor
                         RereadTable(ref localSysbrnchDT);
                         lastNumber = System.Convert.ToInt32(localSysbrnchDT.Rows[0][docType.ToUpper() + "_NO"]);
                         prefixCharacter = localSysbrnchDT.Rows[0]["TRANS_PREFIX"].ToString();
-                        if (lastNumber - 1 == Convert.ToInt32(sBranchNum.Replace(prefixCharacter, "")))
+                        string sTrimmedPrefix = prefixCharacter.Trim();
+                        string sNumberPart = sTrimmedPrefix.Length > 0 ? sBranchNum.Trim().Replace(sTrimmedPrefix, "") : sBranchNum.Trim();
+                        int iBranchNum;
+                        if (int.TryParse(sNumberPart.Trim(), out iBranchNum) && lastNumber - 1 == iBranchNum)
                         {
                             localSysbrnchDT.Rows[0][docType.ToUpper() + "_NO"] = lastNumber - 1;
                             SaveRecord(ref localSysbrnchDT, false);
