@@ -969,7 +969,8 @@ namespace LanveTor
                     }
                     else if(DataRow[cmbFields.Text].GetType() == typeof(decimal))
                     {
-                        if (Convert.ToDecimal(DataRow[cmbFields.Text]).CompareTo(Convert.ToDecimal(soldaseedindex)) > 0)
+                        decimal seedValue;
+                        if (decimal.TryParse(soldaseedindex, out seedValue) && Convert.ToDecimal(DataRow[cmbFields.Text]).CompareTo(seedValue) > 0)
                             {
                                 if (dvI > 0)
                                      dataGrid1.CurrentRowIndex = dvI;
