@@ -2181,9 +2181,12 @@ namespace MireFen
 
             bool foundADCMPQT = false;
 
-            // This uses the incoming GDReturnPrice. Unless a box discount just set it, that is
-            // whatever the caller passed by ref.
-            GDReturnPriceWD = Decimal.Round(GDReturnPrice - (GDReturnPrice * (DebtorDiscPerc / 100.00M)), Disc_NexgdNumPlaces, MidpointRounding.AwayFromZero);
+            // Without a box discount, this uses the incoming GDReturnPrice, which is whatever the
+            // caller passed by ref.
+            if (!(UnitsPerOuter > decimal.One && Quantity % UnitsPerOuter == decimal.Zero))
+            {
+                GDReturnPriceWD = Decimal.Round(GDReturnPrice - (GDReturnPrice * (DebtorDiscPerc / 100.00M)), Disc_NexgdNumPlaces, MidpointRounding.AwayFromZero);
+            }
 
             if ("SB".Contains(Disc_So_Prod_Group))
             {
@@ -2997,8 +3000,8 @@ namespace MireFen
                                 iPrice = Math.Round(iPrice, 2, MidpointRounding.AwayFromZero);
                                 // When the price is not already a multiple of the rounding step,
                                 // it is moved to one. For example, with a step of 0.05, 18.02
-                                // becomes 18.00 with Y, 18.05 with U and 18.00 with D. U adds one
-                                // step to the nearest multiple, so it can go a full step above.
+                                // becomes 18.00 with Y, 18.05 with U and 18.00 with D. U moves up
+                                // to the next multiple and D down to the one below.
                                 if (iPrice / Disc_GDQDPriceRound != (decimal)Convert.ToInt32(iPrice / Disc_GDQDPriceRound))
                                 {
                                     switch (Disc_GDQDPriceRType)
@@ -3008,10 +3011,10 @@ namespace MireFen
                                             iPrice = Disc_GDQDPriceRound * iPriceNearestDisc;
                                             break;
                                         case "U":
-                                            iPrice = (decimal)(Convert.ToInt32(Math.Round((iPrice / Disc_GDQDPriceRound), 0)) + 1) * Disc_GDQDPriceRound;
+                                            iPrice = Math.Ceiling(iPrice / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                             break;
                                         case "D":
-                                            iPrice = (decimal)(Convert.ToInt32(Math.Round((iPrice / Disc_GDQDPriceRound), 0))) * Disc_GDQDPriceRound;
+                                            iPrice = Math.Floor(iPrice / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                             break;
                                     }
 
@@ -3029,21 +3032,19 @@ namespace MireFen
                                                 iPrice_WD = Disc_GDQDPriceRound * iPriceNearest;
                                                 break;
                                             case "U":
-                                                iPrice_WD = (decimal)(Convert.ToInt32
-                                                    (Math.Round(iPrice_WD / Disc_GDQDPriceRound, 0)) + 1) * Disc_GDQDPriceRound;
+                                                iPrice_WD = Math.Ceiling(iPrice_WD / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                                 break;
                                             case "D":
-                                                iPrice_WD = (decimal)(Convert.ToInt32
-                                                    (Math.Round(iPrice_WD / Disc_GDQDPriceRound, 0))) * Disc_GDQDPriceRound;
+                                                iPrice_WD = Math.Floor(iPrice_WD / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                                 break;
                                         }
                                     }
                                 }
-                                else
+                                else if (passedDiscountTable.Rows[counter][0].ToString() != "Y")
                                 {
-                                    // The price was already on the step, so the discounted price
-                                    // is set equal to it and any customer discount on this row is
-                                    // dropped.
+                                    // The price was already on the step, so when this row does
+                                    // not use the customer discount the discounted price is set
+                                    // equal to it.
                                     iPrice_WD = iPrice;
                                 }
                             }
@@ -3175,12 +3176,10 @@ namespace MireFen
                                             iPrice = Disc_GDQDPriceRound * iPriceNearestDisc;
                                             break;
                                         case "U":
-                                            iPrice = (decimal)(Convert.ToInt32(Math.Round((iPrice / Disc_GDQDPriceRound),
-                                                0)) + 1) * Disc_GDQDPriceRound;
+                                            iPrice = Math.Ceiling(iPrice / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                             break;
                                         case "D":
-                                            iPrice = (decimal)(Convert.ToInt32(Math.Round((iPrice / Disc_GDQDPriceRound),
-                                                0))) * Disc_GDQDPriceRound;
+                                            iPrice = Math.Floor(iPrice / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                             break;
                                     }
                                 }
@@ -3196,12 +3195,10 @@ namespace MireFen
                                                 iPrice_WD = Disc_GDQDPriceRound * iPriceNearest;
                                                 break;
                                             case "U":
-                                                iPrice_WD = (decimal)(Convert.ToInt32(Math.Round((iPrice_WD /
-                                                    Disc_GDQDPriceRound), 0)) + 1) * Disc_GDQDPriceRound;
+                                                iPrice_WD = Math.Ceiling(iPrice_WD / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                                 break;
                                             case "D":
-                                                iPrice_WD = (decimal)(Convert.ToInt32(Math.Round((iPrice_WD /
-                                                    Disc_GDQDPriceRound), 0))) * Disc_GDQDPriceRound;
+                                                iPrice_WD = Math.Floor(iPrice_WD / Disc_GDQDPriceRound) * Disc_GDQDPriceRound;
                                                 break;
                                         }
                                     }
@@ -3254,9 +3251,8 @@ namespace MireFen
                         }
                         break;
                     case "H":
-                        // Under H, the comparison is against the stored price before discount and
-                        // not the one after discount.
-                        if ((iPrice_WD) >= passedGDReturnPrice)
+                        // Under H, the comparison is against the stored price after discount.
+                        if ((iPrice_WD) >= passedGDReturnPrice_WD)
                         {
                             passedGDReturnPrice = iPrice;
                             passedGDReturnPrice_WD = iPrice_WD;
@@ -4099,9 +4095,8 @@ namespace MireFen
                     }
                 }
 
-                // A flat tax with no item override and no exemption also goes through the
-                // percentage path, so its table rate is used as a percent of price.
-                if ((iTax.PERCENTFLAT == "P") || ((iTax.PERCENTFLAT == "F") && (sysistaxFlatValue[Ind - 1] == decimal.Zero) && (iTax.EXEMPTION == "")))
+                // Only percentage taxes go through the percentage path.
+                if (iTax.PERCENTFLAT == "P")
                 {
                     // This flag is always false, so the else branch is the one that runs.
                     bool useLineQtyTaxCalc = false;
