@@ -871,9 +871,9 @@ namespace ETFReportHandler
             catch (Exception ex)
             {
                 functionReturnValue = false;
-                // A failed write is thrown, not reported through the return value. A call made
-                // from inside another catch therefore replaces that catch's own error.
-                throw new Exception("Error writing to log file:ex:" + ex.Message);
+                // A failed write is reported through the return value, not thrown, so a call made
+                // from inside another catch keeps that catch's own error.
+                Debug.WriteLine("Error writing to log file:ex:" + ex.Message);
             }
             finally { }
             return functionReturnValue;
@@ -1336,6 +1336,7 @@ namespace ETFReportHandler
                                 case "XLRAW":
                                     //Name is changed to .xlsx for the raw data export
                                     sFileName = sFileName.Replace(".xlraw".ToUpper(), ".xlsx".ToUpper());
+                                    sFileName = sFileName.Replace(".xlraw", ".xlsx");
                                     // Writes the raw DataSet tables, not the rendered report, so
                                     // no Prepare is needed.
                                     CreateExcelFile.CreateExcelDocument(dsFastReport, sFileName);
@@ -2173,6 +2174,7 @@ namespace ETFReportHandler
                     _frmProcessingBox.Close();
                 }
                 _frmProcessingBox.Dispose();
+                _frmProcessingBox = null;
 
                 // fileData holds this job's PDF only because PrintToDocCentre made
                 // PrintReportRoutine render it before the output step.
@@ -2183,12 +2185,12 @@ namespace ETFReportHandler
                     MemoryStream xmsSchema = new MemoryStream();
                     dsFastReport.WriteXmlSchema(xmsSchema);
                     byte[] xmsSchemaBytes = xmsSchema.ToArray();
-                    _sXSDFile = System.Text.Encoding.ASCII.GetString(xmsSchemaBytes);
+                    _sXSDFile = System.Text.Encoding.UTF8.GetString(xmsSchemaBytes);
 
                     MemoryStream xmsXMLData = new MemoryStream();
                     dsFastReport.WriteXml(xmsXMLData);
                     xmsSchemaBytes = xmsXMLData.ToArray();
-                    _sXMLFile = System.Text.Encoding.ASCII.GetString(xmsSchemaBytes);
+                    _sXMLFile = System.Text.Encoding.UTF8.GetString(xmsSchemaBytes);
 
                     if (bDebugMode) bWriteToErrorLog("PrintReportAndAddToDocCentre (no parameters) sSQLSever: " + sSQLSever);
                     if (bDebugMode) bWriteToErrorLog("PrintReportAndAddToDocCentre (no parameters) sDatabase: " + sDatabase);
@@ -2255,9 +2257,7 @@ namespace ETFReportHandler
             if (DtSysvars == null || DtSysvars.Columns.Count < 1)
             {
                 bWriteToErrorLog("Can not connect to Nexus:GetSysvars:Check production.xml");
-                // Exit ends the whole host process, so a caller never receives the empty string
-                // below.
-                System.Environment.Exit(0);
+                // The caller receives an empty string, as for a name with no match.
                 return "";
             }
 
