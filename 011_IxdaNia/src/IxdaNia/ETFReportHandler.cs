@@ -762,10 +762,7 @@ namespace IxdaNia
 
 			try
 			{
-				res = PrintReportRoutine(sReportTemplate, sPrinter
-		, sReportName, sFileName, sFileType
-		, sSender, sEmailAddress, sAttachmentType
-		, sSubject, sBody, sDestination, iNoCopies);
+				res = PrintReportRoutine(sReportTemplate, sReportName, sFileName, iNoCopies);
 			}
 			catch (Exception e)
 			{
@@ -1146,6 +1143,7 @@ namespace IxdaNia
 					// this component. This changes the current directory for the whole process.
 					Environment.CurrentDirectory = sStartupPath;
 					if (sTempDir.StartsWith(".")) sTempDir = System.IO.Path.GetFullPath(sTempDir);
+					if (sFileName.Trim().Equals(string.Empty)) sFileName = Path.Combine(sTempDir, sTempFileName + ".tif");
 					sAttachmentType = sAttachmentType.ToUpper();
 
 					try
@@ -1167,8 +1165,8 @@ namespace IxdaNia
 					EmailExportInstance.Export = imageExport;
 					try
 					{
-						// The fax goes out as a TIFF written to the name the caller passed, and
-						// that name is handed to the fax program.
+						// The fax goes out as a TIFF written to the name the caller passed, or to
+						// the temporary name, and that name is handed to the fax program.
 						frReport.Export(imageExport, sFileName);
 					}
 					catch (Exception e)
@@ -2117,7 +2115,7 @@ namespace IxdaNia
 				}
 
 				//Email the file
-				if (sMAPI == "Y")
+				if (sMAPI == "Y" && "|XML|GIF|HTM|JPG|XLS|XLSX|PPTX|DOC|DOCX|PDF|".Contains("|" + sAttachmentType + "|"))
 				{
 					string sEmailTemp;
 
