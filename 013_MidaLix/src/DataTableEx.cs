@@ -35,7 +35,7 @@ namespace MidaLix
       }
 
       dtTable.Rows.Add(drDataRow);
-      dtTable.AcceptChanges();
+      drDataRow.AcceptChanges();
 
       return (drDataRow);
     }
@@ -53,7 +53,7 @@ namespace MidaLix
       }
 
       dtTable.Rows.Add(drReturnRow);
-      dtTable.AcceptChanges();
+      drReturnRow.AcceptChanges();
     }
 	}
 }
