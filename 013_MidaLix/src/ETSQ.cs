@@ -520,6 +520,7 @@ namespace MidaLix
 				// existing quote, and a new import must not reuse one.
 				OVERWRITE_SQ = ImportDataSet.Tables["HEADER"].Rows[0]["OVERWRITE_SQ"].ToString().ToUpper() == "Y";
 				SUPPLIED_LINE_NUMBERS = ImportDataSet.Tables["HEADER"].Rows[0]["SUPPLIED_LINE_NUMBERS"].ToString().ToUpper() == "Y";
+				INC_WAREHOUSE = ImportDataSet.Tables["HEADER"].Rows[0]["INC_WAREHOUSE"].ToString().ToUpper() == "Y";
 
 				if ((int)dataClass.ExecuteScalar("SELECT COUNT(*) FROM SOQUOHEA WHERE [QUOTE_NO] = @Param", ImportDataSet.Tables["HEADER"].Rows[0]["QUOTE_NO"].ToString().ToUpper().Trim()) == 0) {
 					if (OVERWRITE_SQ) {
@@ -1425,6 +1426,7 @@ namespace MidaLix
 
 							}
 						}
+						ORDER_OK = !ORDER_FOUND;
 						if (!ORDER_OK) CheckToCancelquote();
 					}
 				}
@@ -1582,42 +1584,40 @@ namespace MidaLix
 					}
 
 					if (!USE_ARDELIV && USE_SUPPLIED_ADDRESS) {
-						// The length test uses the untrimmed value, but the cut is applied after
-						// TrimEnd. If trailing spaces make the value look too long, Substring can
-						// throw on the shorter trimmed string.
-						if (READ_DEL_NAME.Length > SOQUOHEA.MaxLength("DEL_NAME")) {
+						// Supplied values are trimmed, then cut to the column's maximum length.
+						if (READ_DEL_NAME.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_NAME")) {
 							SOQUOHEA.DEL_NAME = READ_DEL_NAME.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_NAME"));
 						} else SOQUOHEA.DEL_NAME = READ_DEL_NAME.TrimEnd();
 
-						if (READ_DEL_ADDRESS1.Length > SOQUOHEA.MaxLength("DEL_ADDRESS1")) {
+						if (READ_DEL_ADDRESS1.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_ADDRESS1")) {
 							SOQUOHEA.DEL_ADDRESS1 = READ_DEL_ADDRESS1.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_ADDRESS1"));
 						} else SOQUOHEA.DEL_ADDRESS1 = READ_DEL_ADDRESS1.TrimEnd();
 
-						if (READ_DEL_ADDRESS2.Length > SOQUOHEA.MaxLength("DEL_ADDRESS2")) {
+						if (READ_DEL_ADDRESS2.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_ADDRESS2")) {
 							SOQUOHEA.DEL_ADDRESS2 = READ_DEL_ADDRESS2.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_ADDRESS2"));
 						} else SOQUOHEA.DEL_ADDRESS2 = READ_DEL_ADDRESS2.TrimEnd();
 
-						if (READ_DEL_ADDRESS3.Length > SOQUOHEA.MaxLength("DEL_ADDRESS3")) {
+						if (READ_DEL_ADDRESS3.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_ADDRESS3")) {
 							SOQUOHEA.DEL_ADDRESS3 = READ_DEL_ADDRESS3.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_ADDRESS3"));
 						} else SOQUOHEA.DEL_ADDRESS3 = READ_DEL_ADDRESS3.TrimEnd();
 
-						if (READ_DEL_SUBURB.Length > SOQUOHEA.MaxLength("DEL_SUBURB")) {
+						if (READ_DEL_SUBURB.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_SUBURB")) {
 							SOQUOHEA.DEL_SUBURB = READ_DEL_SUBURB.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_SUBURB"));
 						} else SOQUOHEA.DEL_SUBURB = READ_DEL_SUBURB.TrimEnd();
 
-						if (READ_DEL_POST_CODE.Length > SOQUOHEA.MaxLength("DEL_POST_CODE")) {
+						if (READ_DEL_POST_CODE.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_POST_CODE")) {
 							SOQUOHEA.DEL_POST_CODE = READ_DEL_POST_CODE.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_POST_CODE"));
 						} else SOQUOHEA.DEL_POST_CODE = READ_DEL_POST_CODE.TrimEnd();
 
-						if (READ_DEL_COUNTRY.Length > SOQUOHEA.MaxLength("DEL_COUNTRY")) {
+						if (READ_DEL_COUNTRY.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_COUNTRY")) {
 							SOQUOHEA.DEL_COUNTRY = READ_DEL_COUNTRY.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_COUNTRY"));
 						} else SOQUOHEA.DEL_COUNTRY = READ_DEL_COUNTRY.TrimEnd();
 
-						if (READ_DEL_INST1.Length > SOQUOHEA.MaxLength("DEL_INST1")) {
+						if (READ_DEL_INST1.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_INST1")) {
 							SOQUOHEA.DEL_INST1 = READ_DEL_INST1.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_INST1"));
 						} else SOQUOHEA.DEL_INST1 = READ_DEL_INST1.TrimEnd();
 
-						if (READ_DEL_INST2.Length > SOQUOHEA.MaxLength("DEL_INST2")) {
+						if (READ_DEL_INST2.TrimEnd().Length > SOQUOHEA.MaxLength("DEL_INST2")) {
 							SOQUOHEA.DEL_INST2 = READ_DEL_INST2.TrimEnd().Substring(0, SOQUOHEA.MaxLength("DEL_INST2"));
 						} else SOQUOHEA.DEL_INST2 = READ_DEL_INST2.TrimEnd();
 					}
@@ -1644,9 +1644,9 @@ namespace MidaLix
 
 					SOQUOHEA.COMMISSION = ARSALES.COMMISSION;
 					SOQUOHEA.DEPARTMENT = ARMASTER.DEPARTMENT.TrimEnd();
-					// This overwrites the carrier set from the import or defaults above with the
-					// debtor's carrier.
-					SOQUOHEA.CARRIER = ARMASTER.CARRIER.TrimEnd();
+					// The debtor's carrier is used only when no carrier was imported or defaulted
+					// above.
+					if (READ_CARRIER.TrimEnd() == "") SOQUOHEA.CARRIER = ARMASTER.CARRIER.TrimEnd();
 
 					if (SYSEXCHN.CODE.TrimEnd() != ARMASTER.EXCHANGE_CODE.TrimEnd()) {
 						SYSEXCHN.Clear();
@@ -2215,19 +2215,23 @@ namespace MidaLix
 		public void CancelQuote(string QUOTE_NO)
 		{
 		    dataClass.logTrace.WriteInformation("MidaLix.ETSQ.CancelQuote - QUOTE NO: " + QUOTE_NO.TrimEnd() + " - LogPoint: 50000");
-			bTablesOpened = false;
-			try {
-				SYSVARS.Open();
-			} catch (Exception ex) {
-				dataClass.logTrace.WriteException(ex);
-				throw new Exception("ETSQ.CancelQuote: Error opening SYSVARS table - Ex:" + ex.Message.ToString());
-			}
+			// When called during an import, SYSVARS is already open and stays open for the caller.
+			bool bCallerTablesOpened = bTablesOpened;
+			if (!bCallerTablesOpened) {
+				bTablesOpened = false;
+				try {
+					SYSVARS.Open();
+				} catch (Exception ex) {
+					dataClass.logTrace.WriteException(ex);
+					throw new Exception("ETSQ.CancelQuote: Error opening SYSVARS table - Ex:" + ex.Message.ToString());
+				}
 
-			if (SYSVARS.TableNumber() < 1) {
-				throw new Exception("ETSQ.CancelQuote: Error opening SYSVARS table");
-			}
+				if (SYSVARS.TableNumber() < 1) {
+					throw new Exception("ETSQ.CancelQuote: Error opening SYSVARS table");
+				}
 
-			bTablesOpened = true;
+				bTablesOpened = true;
+			}
 
 			try {
 				SYSVARS.Clear();
@@ -2241,7 +2245,7 @@ namespace MidaLix
 				dataClass.logTrace.WriteException(ex);
 				TranUpdateException("ETSQ.CancelQuote: Ex:" + ex.Message.ToString());
 			}
-			CloseQuoteCancelTables();
+			if (!bCallerTablesOpened) CloseQuoteCancelTables();
 		    dataClass.logTrace.WriteInformation("MidaLix.ETSQ.CancelQuote - LogPoint: 59999");
 		} // end CancelQuote
 
@@ -2269,6 +2273,7 @@ namespace MidaLix
 			SAMASTER.Clear();
 			SAMASTER.CODE = READ_ITEM;
 
+			if (MULTI_WAREHOUSE && INC_WAREHOUSE) LINE_WAREHOUSE = READ_WAREHOUSE;
 			if (MULTI_WAREHOUSE) SAMASTER.WAREHOUSE = LINE_WAREHOUSE;
 
 			SAMASTER.Find(ref FOUND, 1, 1);
@@ -2535,10 +2540,10 @@ namespace MidaLix
 				}
 				// History rows have already been written at this point, even when the order import
 				// reports errors.
-				if (iErrorCount > 0) return sOrderNumber;
+				if (iErrorCount > 0) { closeQuoteTables(); return sOrderNumber; }
 
 				rc = RemoveQuoteFromQuotationFiles(sQuoteNumber);
-				if (rc.Equals(string.Empty)) return sOrderNumber;
+				if (rc.Equals(string.Empty)) { closeQuoteTables(); return sOrderNumber; }
 				AddError(ref dtErrors, "SQREL104", "Client data error", "Error removing released quote - " + rc, "E");
 				dataClass.logTrace.WriteCritical("Error removing released quote - " + rc);
 
@@ -2610,6 +2615,7 @@ namespace MidaLix
 
 
 			try {
+				dsSOImport.Clear();
 				DataRow drHeaderRow = dsSOImport.Tables["HEADER"].NewRow();
 				drHeaderRow["OVERWRITE_SO"] = "N";
 				drHeaderRow["INC_PRICE"] = "Y";
