@@ -578,6 +578,7 @@ nThisGross - nThisDiscount, ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL)
 			catch (Exception e) {
 			invoice.dataClass.logTrace.WriteException(e);
 			AddError(ref dtErrors, "INVIMP400", "Client data error", "getNextInvoiceNumber: Ex: " + e.Message.ToString(), "E");
+			TranUpdateException("MidaLix.Invoice.getNextInvoiceNumber: Ex: " + e.Message.ToString());
 			}
 			invoice.dataClass.logTrace.WriteInformation("MidaLix.Invoice.getNextInvoiceNumber - LogPoint: " + 59999);
 			return nextTran;
@@ -661,7 +662,8 @@ nThisGross - nThisDiscount, ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL)
 			decimal oldLastCost = SAMASTER.LAST_COST;
 			// The unit cost is the line cost divided by the absolute quantity, so its sign follows
 			// the line cost.
-			NexSAC.CALC_NEW_STOCK_AVG_COST_DOWN(ARDETAIL.QUANTITY, thisCost / Math.Abs(ARDETAIL.QUANTITY), ref unused, ref SYSCONT, ref SAMASTER);
+			if (ARDETAIL.QUANTITY != 0)
+				NexSAC.CALC_NEW_STOCK_AVG_COST_DOWN(ARDETAIL.QUANTITY, thisCost / Math.Abs(ARDETAIL.QUANTITY), ref unused, ref SYSCONT, ref SAMASTER);
 
 			SAMASTER.Save();
 			if (SAMASTER.TYPE != "N")
