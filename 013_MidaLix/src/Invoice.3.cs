@@ -41,7 +41,7 @@ namespace MidaLix
 
             if (!bCashUpInitialised)
             {
-                // This runs only once per instance. It opens every table and loads SYSCONT, whose
+                // This runs whenever the tables are not open. It opens every table and loads SYSCONT, whose
                 // financial year and period stamp each journal.
                 s = ZALROTIXCashUp_Initialise(ref sqlInterface);
                 if (!s.Equals("OK")) return s;
@@ -127,6 +127,8 @@ namespace MidaLix
                     return "Cash Adjustment receipt could not be created";
 
                 s = arReceipts.ApplyToInvoice(sJournalNumber, e, "DR", ARTRANS.DATE_RAISED, dcCash);
+                if (!s.Trim().Equals(string.Empty))
+                    return s;
             }
 
             if (!dcEFT.Equals(0))
@@ -167,6 +169,9 @@ namespace MidaLix
             ARDEPSIT.Close();
             ARPAYMNT.Close();
             CBHISTRY.Close();
+            bCashUpInitialised = false;
+            if (sqlInterface.dbConnection.State == ConnectionState.Open)
+                sqlInterface.SqlCloseConnection();
 
             return "OK";
         }
@@ -177,6 +182,7 @@ namespace MidaLix
             // Get next DR journal number
 
             sJournalNumber = ExecuteSqlETSysnumsNextNumber("DR_JOURNAL_NO");
+            if (sJournalNumber.Trim().Equals(string.Empty)) return;
 
             // Write journal
 
@@ -265,15 +271,15 @@ namespace MidaLix
         private string ExecuteSqlETSysnumsNextNumber(string strDocumentType)
         {
             // Purpose:	Execute the SQL stored procedure that hands out the next document number
-            // Returns:	The next number, or an error text
+            // Returns:	The next number, or an empty string
 
             string strRetValue = string.Empty;
 
             // Name of the Nexus stored procedure
             string strStoredProcedure = "ETSysnumsNextNumber";
 
-            // On any failure the error text is returned in place of the number, so callers get a
-            // non-empty string either way.
+            // On any failure the error text is logged and an empty string is returned in place of
+            // the number.
             try
             {
                 // Link reader with sql command and stored procedure
@@ -292,7 +298,8 @@ namespace MidaLix
             }
             catch (Exception ex)
             {
-                strRetValue = "Error in ExecuteSqlETSysnumsNextNumber" + ex.ToString();
+                invoice.dataClass.logTrace.WriteCritical("Error in ExecuteSqlETSysnumsNextNumber" + ex.ToString());
+                strRetValue = string.Empty;
             }
 
             return strRetValue;
@@ -487,7 +494,6 @@ namespace MidaLix
             if (!SQLConnectionOK()) return "No SQL connection";
 
             // At this point all databases are initialized.
-            bCashUpInitialised = true;
 
             invoice.dataClass.logTrace.WriteInformation("ValraTo.invoice.ZALROTIXCashup_Initialise - LogPoint: 59999");
 
@@ -550,6 +556,8 @@ namespace MidaLix
 
             arReceipts = new ETARReceiptsX64.ARReceiptsX64(sqlInterface.sSqlConnectionString, 0);
 
+            bCashUpInitialised = true;
+
             return "OK";
         }
 
@@ -561,6 +569,9 @@ namespace MidaLix
 
             // Each receipt call builds its own SqlInterface and replaces the shared one used by
             // CashUp and CreditStatus.
+            if (sqlInterface != null && sqlInterface.dbConnection != null && sqlInterface.dbConnection.State == ConnectionState.Open)
+                sqlInterface.SqlCloseConnection();
+            bCashUpInitialised = false;
             sqlInterface = new SqlInterface();
             sqlInterface.sSqlPFXINIPath = ".";
 
