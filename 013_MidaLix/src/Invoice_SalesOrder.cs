@@ -459,12 +459,14 @@ namespace MidaLix
                 SASTKLOCDef.Find(ref FOUND, 1, 1);
                 if (NEGATIVE_STOCK)
                 {
-                    if (FOUND) SASTKLOCDef.Reread();
-                    // This runs even when BL_QTY is already zero or the location cap is reached,
-                    // and can then write a zero-quantity pick line.
-                    BL_L_COUNT++;
-                    DOING_NEGATIVE = true;
-                    CreateExtDetNoBatchDefltLocnCL();
+                    // Skipped when the line is already filled or the location cap is reached.
+                    if (BL_QTY > 0.0M && BL_L_COUNT < MAX_LOCATIONS)
+                    {
+                        if (FOUND) SASTKLOCDef.Reread();
+                        BL_L_COUNT++;
+                        DOING_NEGATIVE = true;
+                        CreateExtDetNoBatchDefltLocnCL();
+                    }
                 }
                 else
                 {
@@ -632,6 +634,8 @@ namespace MidaLix
             SAEXTDET.DATE = System.DateTime.Now.Date;
             SAEXTDET.TRAN_NO = ARDETAIL.TRAN_NO;
             SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
+            SAEXTDET.SUB_LINE = BL_SUB_LINE;
+            BL_SUB_LINE++;
             if (MULTI_WAREHOUSE) SAEXTDET.WAREHOUSE = SAMASTER.WAREHOUSE;
             SAEXTDET.STOCK_CODE = SAMASTER.CODE;
             SAEXTDET.BATCH = SABATCH.BATCH;
