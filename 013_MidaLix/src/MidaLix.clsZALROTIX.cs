@@ -558,7 +558,7 @@ namespace MidaLix
                 dcIncupdatCost = DecimalEx.Round(dcIncupdatCost, 4);
                 if ( !dcIncupdatCost.Equals(ARDETAIL.COST) )
                 {
-                    ARTRANS.COST = ARTRANS.COST - ( ARDETAIL.COST + dcIncupdatCost );
+                    ARTRANS.COST = ARTRANS.COST - ARDETAIL.COST + dcIncupdatCost;
                     ( ( Brarara.AbstractTable ) ARTRANS ).Save();
                     ARDETAIL.COST = dcIncupdatCost;
                     ( ( Brarara.AbstractTable ) ARDETAIL ).Save();
