@@ -295,9 +295,9 @@ namespace MidaLix
 
                 // "P" children share the revised backorder in read order. With 6 owing and
                 // children of 4, 4 and 4, the first is kept, the second is cut to 2 and the third
-                // is deleted. "P" children of every line on the order are included, not just this
-                // one.
-                if (SADEPEND.CHILD_TYPE.CompareTo("P") == 0)
+                // is deleted. Only "P" children of this line are included, not those of other
+                // lines on the order.
+                if (SADEPEND.PARENT_LINE_NO == SODETAIL.LINE_NO && SADEPEND.CHILD_TYPE.CompareTo("P") == 0)
                 {
                     if (dReleasedQty >= dRevisedBackOrder)
                     {
