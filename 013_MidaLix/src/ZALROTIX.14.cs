@@ -458,13 +458,13 @@ namespace MidaLix
 					// The released totals are moved from open order value into invoiced value. For
 					// example, releasing 120 takes ORDER_VALUE from 500 to 380 and INVOICED_VALUE
 					// from 0 to 120.
-					sSQLUpdate.Append("[ORDER_VALUE] = [ORDER_VALUE] - " + ORDER_VALUE_RELEASED.ToString() + ", ");
-					sSQLUpdate.Append("[VOLUME] = [VOLUME] - " + ORDER_VOLUME_RELEASED.ToString() + ", ");
-					sSQLUpdate.Append("[WEIGHT] = [WEIGHT] - " + ORDER_WEIGHT_RELEASED.ToString() + ", ");
-					sSQLUpdate.Append("[INVOICED_VALUE] = [INVOICED_VALUE] + " + ORDER_VALUE_RELEASED.ToString() + ", ");
+					sSQLUpdate.Append("[ORDER_VALUE] = [ORDER_VALUE] - " + ORDER_VALUE_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+					sSQLUpdate.Append("[VOLUME] = [VOLUME] - " + ORDER_VOLUME_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+					sSQLUpdate.Append("[WEIGHT] = [WEIGHT] - " + ORDER_WEIGHT_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+					sSQLUpdate.Append("[INVOICED_VALUE] = [INVOICED_VALUE] + " + ORDER_VALUE_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
 				}
 				sSQLUpdate.Append("[INVOICE_NO] = @Param1, ");
-				sSQLUpdate.Append("[TOTL_CARTON_QTY] = " + CTN_COUNT.ToString() + ", ");
+				sSQLUpdate.Append("[TOTL_CARTON_QTY] = " + CTN_COUNT.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
 				sSQLUpdate.Append("[ACTIVE] = 'N' ");
 				sSQLUpdate.Append("WHERE [ORDER_NO] = @Param2");
 
