@@ -212,6 +212,7 @@ namespace MidaLix {
                 else if (nDebitAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] - " + dPayApplied.ToString() + " ");
                 else if (nDebitAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] - " + dPayApplied.ToString() + " ");
                 else if (nDebitAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] - " + dPayApplied.ToString() + " ");
+                else if (sSQLUpdate.ToString().EndsWith(", ")) { sSQLUpdate.Length -= 2; sSQLUpdate.Append(" "); }
             }
             sSQLUpdate.Append("WHERE [CODE] = @Param");
             dataClass.ExecuteNonQuery(sSQLUpdate.ToString(), sCentralDebtor);
@@ -275,7 +276,7 @@ namespace MidaLix {
                     ARTRANS.Save();
                 }
                 SavePaymentHistory(sReceiptNo, sCentralDebtor, sArmasterType, sChildType, dCreditNett, dPayApplied, dCreditRate, dCreditDetRate);
-                if (!bFutureApply && (nDebitDetAge != nCreditAge) || sChildType != "C") {
+                if (!bFutureApply && ((nDebitDetAge != nCreditAge) || sChildType != "C")) {
                     ApplyUpdateCentralDebtor(sCentralDebtor, sChildType, nDebitDetAge, nCreditAge, dPayApplied);
                 }
             }
