@@ -312,6 +312,8 @@ namespace MidaLix
 			// Builds a dd/MM/yyyy string from the 4-character ddMM value. Convert.ToDateTime
 			// parses with the current culture, so this relies on a day-first date format.
 			sPrevPeriodDate = sPrevPeriodDate.Insert(2, "/");
+			if (!DateTime.IsLeapYear(iNextYear) && sPrevPeriodDate.StartsWith("29/02/"))
+				sPrevPeriodDate = "28/02/" + sYear;
 
 			dNextPeriodDate = Convert.ToDateTime(sPrevPeriodDate);	
 
