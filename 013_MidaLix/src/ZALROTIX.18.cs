@@ -232,6 +232,7 @@ namespace MidaLix
             {
                 sSQLSelect.Length = 0;
                 sSQLSelect.Append("SELECT name FROM SYS.columns where object_id = OBJECT_ID('saextdet')");
+                SAEXTDET_COLUMNS = "";
 
                 DbCommand.CommandType = CommandType.Text;
                 DbCommand.CommandText = sSQLSelect.ToString();
@@ -303,6 +304,13 @@ namespace MidaLix
                 bFound = false;
                 try
                 {
+                    // Per-line accumulators are reset here. The batch and layer summaries and the
+                    // negative-stock cost adjustment must not carry over from the previous line.
+                    uiCNSAC_C_Adj = 0;
+                    BLSum.Clear();
+                    LSum.Clear();
+
+                    bDoCredit = false;
 
                     #region Stock Lines
                     /*
@@ -323,10 +331,9 @@ namespace MidaLix
                             // stock to allocate.
                             if (ARDETAIL.DISSECTION != "/O" && !ARDETAIL.ITEM.StartsWith("/F") && ARDETAIL.DISSECTION != "/M")
                             {
-                                // This branch is only reached with a negative quantity. As a
-                                // result, bDoCredit becomes true here only for an invoice (a
-                                // returned line on a DI). On a credit it stays false.
-                                if (ARDETAIL.QUANTITY < 0)
+                                // bDoCredit becomes true for a negative line on an invoice (a
+                                // returned line on a DI) or a positive line on a credit.
+                                if (ARDETAIL.QUANTITY != 0)
                                 {
                                     if (bInvoice)
                                         bDoCredit = ARDETAIL.QUANTITY < 0;
@@ -412,14 +419,6 @@ namespace MidaLix
                     // their fields.
                     ARTRANS.Reread();
                     ARDETAIL.Reread();
-
-                    // Per-line accumulators are reset here. The batch and layer summaries and the
-                    // negative-stock cost adjustment must not carry over from the previous line.
-                    uiCNSAC_C_Adj = 0;
-                    BLSum.Clear();
-                    LSum.Clear();
-
-                    bDoCredit = false;
 
                     bStockLineNoUpdate = ARDETAIL.UPDATE_SA_QTY.Equals("N");
                     
