@@ -337,8 +337,9 @@ namespace MidaLix
                 #region Standard Tax
                 // The difference is spread one cent at a time, round-robin over the rates that
                 // have a non-zero amount, so no zero rate picks up tax. In the example, the first
-                // non-zero rate becomes 3.34. The loop only runs while the difference is positive.
-                while (dcLocTaxLocTotl > 0)
+                // non-zero rate becomes 3.34. The loop only runs while the difference is positive
+                // and at least one rate has a non-zero amount.
+                while (dcLocTaxLocTotl > 0 && Array.Exists(dcTaxDetail, d => d != 0))
                 {
                     for (i = 0; i < 6; i++)
                     {
