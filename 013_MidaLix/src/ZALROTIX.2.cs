@@ -203,7 +203,7 @@ namespace MidaLix {
       if (!FOUND)
       {
         AddError(ref dtErrors, "SOIMP104",
-          "Client data error", "Sales Branch '" + ImportDataSet.Tables["HEADER"].Rows[0]["SALES_BRANCH"].ToString().Trim().ToUpper() + "' not found", "E"
+          "Client data error", "Sales Branch '" + READ_SALES_BRANCH_HEADER.Trim().ToUpper() + "' not found", "E"
         );
       }
       if (!ImportDataSet.Tables["HEADER"].Rows[0]["DELIVERY_RUN"].ToString().TrimEnd(new char[0]).Equals(string.Empty))
@@ -509,7 +509,7 @@ namespace MidaLix {
         if (INC_WAREHOUSE && MULTI_WAREHOUSE)
         {
           // Items with the /C, /M, /F or /O prefixes are not looked up in stock.
-          if (!"/C|/M|/F|/O".Contains(sItemPrefix.Trim()))
+          if (!(sItemPrefix.StartsWith("/") && "/C|/M|/F|/O".Contains(sItemPrefix)))
           {
             if (CUST_SC_EXISTS) FOUND = dataClass.SAMASTER_FIND(ImportDataSet.Tables["DETAIL"].Rows[iRow]["WAREHOUSE"].ToString().ToUpper(), READ_ITEM.Trim());
             else FOUND = dataClass.SAMASTER_FIND(ImportDataSet.Tables["DETAIL"].Rows[iRow]["WAREHOUSE"].ToString().ToUpper(), ImportDataSet.Tables["DETAIL"].Rows[iRow]["ITEM"].ToString().ToUpper());
