@@ -215,9 +215,8 @@ namespace MidaLix
             // before currency conversion.
             ARHISDET.COST = (ARDETAIL.COST - dcRebateAmount + dcFreightFactor) * iSign;
 
-            // The rebate is divided by the invoice rate while cost below is multiplied by it, so
-            // INVOICE_RATE must be non-zero.
-            ARHISDET.REBATE_AMOUNT = DecimalEx.Round(dcRebateAmount / ARTRANS.INVOICE_RATE, 4) * iSign;
+            // The rebate is multiplied by the invoice rate, in the same direction as cost below.
+            ARHISDET.REBATE_AMOUNT = DecimalEx.Round(dcRebateAmount * ARTRANS.INVOICE_RATE, 4) * iSign;
             ARHISDET.FREIGHT_FACTOR = dcFreightFactor * iSign;
 
             ARHISDET.CUST_VOLUME = ARDETAIL.CUST_VOLUME;
