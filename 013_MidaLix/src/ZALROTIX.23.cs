@@ -117,10 +117,9 @@ namespace MidaLix
                 {
                     // Despite the name, dcCost totals the QUANTITY of the run.
                     dcCost = dcCost + ((Batch_Locn_Summary)BLSum[iItem]).QUANTITY;
-                    // dcCostX adds the absolute running quantity after each step, not each entry's
-                    // own quantity. Example: quantities 2 then 3 make dcCost 2 then 5, so dcCostX
-                    // = 2 + 5 = 7. With a single entry it equals |quantity|.
-                    dcCostX = dcCostX + Math.Abs(dcCost);
+                    // dcCostX adds each entry's own absolute quantity. Example: quantities 2 then 3
+                    // give dcCostX = 2 + 3 = 5. With a single entry it equals |quantity|.
+                    dcCostX = dcCostX + Math.Abs(((Batch_Locn_Summary)BLSum[iItem]).QUANTITY);
                     // Despite the name, dcPrice totals the COST of the run, in money.
                     dcPrice = dcPrice + ((Batch_Locn_Summary)BLSum[iItem]).COST;
                     iItem++;
@@ -308,6 +307,10 @@ namespace MidaLix
                                             }
                                             SqlCommandARDEBSTKUpdate1.CommandText = sSQLUpdateARDEBSTKUpdate1LD3;
                                         }
+                                        else
+                                        {
+                                            SqlCommandARDEBSTKUpdate1.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKUpdate1;
+                                        }
                                     }
                                 }
                                 // Connection and transaction are assigned on every call, so the
@@ -488,6 +491,10 @@ namespace MidaLix
                                             }
                                             SqlCommandARDEBSTKUpdate2.CommandText = sSQLUpdateARDEBSTKUpdate2LD3;
                                         }
+                                        else
+                                        {
+                                            SqlCommandARDEBSTKUpdate2.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKUpdate2;
+                                        }
                                     }
                                 }
                                 SqlCommandARDEBSTKUpdate2.Connection = dataClass.sqlInterface.dbConnection;
@@ -620,6 +627,10 @@ namespace MidaLix
                                             sSQLUpdateARDEBSTKUpdate5LD3 = sSQLUpdate.ToString();
                                         }
                                         SqlCommandARDEBSTKUpdate5.CommandText = sSQLUpdateARDEBSTKUpdate5LD3;
+                                    }
+                                    else
+                                    {
+                                        SqlCommandARDEBSTKUpdate5.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKOthers + sSQLUpdateARDEBSTKCondition;
                                     }
                                 }
                             }
