@@ -118,11 +118,12 @@ namespace MidaLix
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateProductGroup - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd() + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
 
             string s_CODE = SAMASTER.PROD_GROUP.TrimEnd();
+            string sItem = ARDETAIL.ITEM.TrimEnd();
             // Freight, miscellaneous and other items are pooled into fixed group codes instead of
             // the product's own group.
-            if (IsFreight(s_CODE)) s_CODE = "****F";
-            else if (IsMisc(s_CODE)) s_CODE = "****M";
-            else if (IsOther(s_CODE)) s_CODE = "****O";
+            if (IsFreight(sItem)) s_CODE = "****F";
+            else if (IsMisc(sItem)) s_CODE = "****M";
+            else if (IsOther(sItem)) s_CODE = "****O";
 
             string sDescription = "";
 
