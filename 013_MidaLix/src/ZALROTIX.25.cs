@@ -106,7 +106,7 @@ namespace MidaLix
             else
             {
                 // SQL Update for better performance where multiple multi-linked records exist.
-                if (SQLUpdateARMASTERCostsSales == "")
+                if (SQLUpdateARMASTERCostsSales == "" || SQLUpdateARMASTERCostsSales.Contains("FUTURE") != FUTURE_PERIOD)
                 {
                     sSQLUpdate.Length = 0;
                     sSQLUpdate.Append("UPDATE ARMASTER SET ");
@@ -200,7 +200,7 @@ namespace MidaLix
             else
             {
                 // SQL Update for better performance where multiple multi-linked records exist.
-                if (SQLUpdateARSALESCostsSales == "")
+                if (SQLUpdateARSALESCostsSales == "" || SQLUpdateARSALESCostsSales.Contains("FUTURE") != FUTURE_PERIOD)
                 {
                     sSQLUpdate.Length = 0;
                     sSQLUpdate.Append("UPDATE ARSALES SET ");
