@@ -103,7 +103,7 @@ namespace MidaLix
 				if (ARDETAIL.QUANTITY > 0)
 					drwResult["special_price"] = ARDETAIL.PRICE;
 
-				drwResult["amount"] = (ARDETAIL.EXTENSION - ARDETAIL.EXTENSION);
+				drwResult["amount"] = ARDETAIL.EXTENSION;
 
 				PriceDiscTaxAPI.ReadTaxDetailData("C", ARTRANS.TYPE, ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO, "", ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), this.SYSDTTAX);
 
@@ -582,7 +582,7 @@ namespace MidaLix
 								ARMASTER.OVER90 +
 								ARMASTER.OVER60 +
 								ARMASTER.OVER30;
-			drwResult["overdue_1"] = splGetFormatAmount3(dSubTotal);
+			drwResult["overdue_1"] = splGetFormatAmount3(dSubTotal - ARMASTER.CURRENT);
 
 			drwResult["over4"] = ARMASTER.OVER120;
 			drwResult["over4_str"] = splGetOver4Str((int)ARMASTER.AGEING_PERIOD);
