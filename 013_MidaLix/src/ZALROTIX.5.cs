@@ -61,7 +61,7 @@ namespace MidaLix
 			{
 				// An order number already in history can never be reused, so ORDER_OK is cleared.
 				FOUND = ARHISHEA_Exists(READ_ORDER_NO);
-				ORDER_OK = !FOUND;
+				ORDER_OK = ORDER_OK && !FOUND;
 				IN_HISTORY = FOUND;
 			}
 
@@ -382,9 +382,9 @@ namespace MidaLix
 						}
 						else
 						{
-							// The length is checked before TrimEnd, so trailing spaces alone can
+							// The length is checked after TrimEnd, so trailing spaces alone do not
 							// trigger the cut. The result still fits the column.
-							if (READ_DEL_INST1.Length > SOHEADER.MaxLength("DEL_INST1"))
+							if (READ_DEL_INST1.TrimEnd().Length > SOHEADER.MaxLength("DEL_INST1"))
 							{
 								SOHEADER.DEL_INST1 = READ_DEL_INST1.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_INST1"));
 							}
@@ -503,7 +503,7 @@ namespace MidaLix
 
 					SOHEADER.COMMISSION = dataClass.arsales_COMMISSION;
 					SOHEADER.DEPARTMENT = ARMASTER.DEPARTMENT;
-					SOHEADER.CARRIER_CODE = ARMASTER.CARRIER;
+					SOHEADER.CARRIER_CODE = READ_CARRIER.TrimEnd();
 					// SYSEXCHN is only read again when the code changes, so one debtor's currency
 					// is not looked up again for every order.
 					if (SYSEXCHN.CODE != ARMASTER.EXCHANGE_CODE.TrimEnd())
