@@ -433,7 +433,7 @@ this.SODETAIL.CUST_PRICE = this.SODETAIL.PRICE / this.SODETAIL.PRICING_UNIT;
 // recorded.
 if (this.SAMASTER.CONV_FACTOR != 0m)
 {
-this.SODETAIL.ALT_QTY = this.getAltQuantity(this.READ_ORD_QTY - this.READ_CUST_BO_QTY);
+this.SODETAIL.ALT_QTY = this.getAltQuantity(this.READ_ORD_QTY - this.READ_BO_QTY);
 this.SODETAIL.CONV_FACTOR = this.SAMASTER.CONV_FACTOR;
 }
 this.AllocateStockCL(dtErrors);
