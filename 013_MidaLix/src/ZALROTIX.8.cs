@@ -31,7 +31,7 @@ namespace MidaLix
             else
                 sSQLSelect.Append("SUM(SAEXTDET.[QUANTITY]) AS [SUMM_QUANTITY] ");
             sSQLSelect.Append("FROM SAEXTDET ");
-            sSQLSelect.Append("LEFT JOIN SABATCH ON SABATCH.[WAREHOUSE] = SAEXTDET.[WAREHOUSE] AND SABATCH.[STOCK_CODE] = SAEXTDET.[STOCK_CODE] ");
+            sSQLSelect.Append("LEFT JOIN SABATCH ON SABATCH.[WAREHOUSE] = SAEXTDET.[WAREHOUSE] AND SABATCH.[STOCK_CODE] = SAEXTDET.[STOCK_CODE] AND SABATCH.[BATCH] = SAEXTDET.[BATCH] ");
             sSQLSelect.Append("WHERE SAEXTDET.[TYPE] = @Type AND SAEXTDET.[TRAN_TYPE] = @TranType AND SAEXTDET.[TRAN_NO] = @TranNo AND SAEXTDET.[LINE_NO] = @LineNo ");
             if (ALLOC_METHOD == "E")
             {
