@@ -221,7 +221,7 @@ namespace MidaLix
                 if (ARDETAIL.QUANTITY > 0)
                     dRDetail["special_price"] = ARDETAIL.PRICE;
 
-                dRDetail["amount"] = ARDETAIL.EXTENSION - ARDETAIL.EXTENSION;
+                dRDetail["amount"] = ARDETAIL.EXTENSION;
 
                 //The following is required to fill-in TAX data items - in the same 
                 //way they were filled-in by the software creating the transaction.
@@ -560,13 +560,13 @@ namespace MidaLix
                 SAEXTDET.Find(ref bOkay, 5, 1);
 
                 if (bOkay)
-                    bOkay = !SAEXTDET.TYPE.Equals((ARDETAIL.L_SRL.Equals("Y") ? "S" : "D"));
+                    bOkay = SAEXTDET.TYPE.Equals((ARDETAIL.L_SRL.Equals("Y") ? "S" : "D"));
                 if (bOkay)
-                    bOkay = !SAEXTDET.TRAN_TYPE.Equals("I");
+                    bOkay = SAEXTDET.TRAN_TYPE.Equals("I");
                 if (bOkay)
-                    bOkay = !SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
+                    bOkay = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
                 if (bOkay)
-                    bOkay = !SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
+                    bOkay = SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
             }
             dsStockCredit.Tables["SaCreExtraDesc"].AcceptChanges();
         }
