@@ -602,9 +602,9 @@ namespace MidaLix
       if (DO_CRED_CALC) sSQLSelect.Append("SUM(ABS(SAEXTDET.[QUANTITY])) AS [SUMM_QUANTITY] ");
       else sSQLSelect.Append("SUM(SAEXTDET.[QUANTITY]) AS [SUMM_QUANTITY] ");
       sSQLSelect.Append("FROM SAEXTDET ");
-      // SABATCH is joined on warehouse and stock code only, not on batch. The ordering by expiry
+      // SABATCH is joined on warehouse, stock code and batch. The ordering by expiry
       // date for method "E", then received date and sequence, decides the order of the summaries.
-      sSQLSelect.Append("LEFT JOIN SABATCH ON SABATCH.[WAREHOUSE] = SAEXTDET.[WAREHOUSE] AND SABATCH.[STOCK_CODE] = SAEXTDET.[STOCK_CODE] ");
+      sSQLSelect.Append("LEFT JOIN SABATCH ON SABATCH.[WAREHOUSE] = SAEXTDET.[WAREHOUSE] AND SABATCH.[STOCK_CODE] = SAEXTDET.[STOCK_CODE] AND SABATCH.[BATCH] = SAEXTDET.[BATCH] ");
       sSQLSelect.Append("WHERE SAEXTDET.[TYPE] = @Type AND SAEXTDET.[TRAN_TYPE] = @TranType AND SAEXTDET.[TRAN_NO] = @TranNo AND SAEXTDET.[LINE_NO] = @LineNo ");
       if (ALLOC_METHOD == "E")
       {
