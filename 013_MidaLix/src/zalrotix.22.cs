@@ -274,6 +274,10 @@ namespace MidaLix
                                     }
                                     SqlCommandARDEBSTKUpdate1.CommandText = sSQLUpdateARDEBSTKUpdate1LD3;
                                 }
+                                else
+                                {
+                                    SqlCommandARDEBSTKUpdate1.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKUpdate1;
+                                }
 
                                 // The connection and transaction are set on every call, so the
                                 // UPDATE runs inside the caller's current transaction.
@@ -453,6 +457,10 @@ namespace MidaLix
                                     }
                                     SqlCommandARDEBSTKUpdate2.CommandText = sSQLUpdateARDEBSTKUpdate2LD3;
                                 }
+                                else
+                                {
+                                    SqlCommandARDEBSTKUpdate2.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKUpdate2;
+                                }
 
                                 SqlCommandARDEBSTKUpdate2.Connection = dataClass.sqlInterface.dbConnection;
                                 SqlCommandARDEBSTKUpdate2.Transaction = dataClass.sqlInterface.dbSqlTran;
@@ -605,6 +613,10 @@ namespace MidaLix
                                         sSQLUpdateARDEBSTKUpdate3LD3 = sSQLUpdate.ToString();
                                     }
                                     SqlCommandARDEBSTKUpdate3.CommandText = sSQLUpdateARDEBSTKUpdate3LD3;
+                                }
+                                else
+                                {
+                                    SqlCommandARDEBSTKUpdate3.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKUpdate3;
                                 }
 
                                 SqlCommandARDEBSTKUpdate3.Connection = dataClass.sqlInterface.dbConnection;
@@ -761,6 +773,10 @@ namespace MidaLix
                                     }
                                     SqlCommandARDEBSTKUpdate4.CommandText = sSQLUpdateARDEBSTKUpdate4LD3;
                                 }
+                                else
+                                {
+                                    SqlCommandARDEBSTKUpdate4.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKUpdate4;
+                                }
 
                                 SqlCommandARDEBSTKUpdate4.Connection = dataClass.sqlInterface.dbConnection;
                                 SqlCommandARDEBSTKUpdate4.Transaction = dataClass.sqlInterface.dbSqlTran;
@@ -886,6 +902,10 @@ namespace MidaLix
                                 sSQLUpdateARDEBSTKUpdate5LD3 = sSQLUpdate.ToString();
                             }
                             SqlCommandARDEBSTKUpdate5.CommandText = sSQLUpdateARDEBSTKUpdate5LD3;
+                        }
+                        else
+                        {
+                            SqlCommandARDEBSTKUpdate5.CommandText = "UPDATE ARDEBSTK SET " + sSQLUpdateARDEBSTKOthers + sSQLUpdateARDEBSTKCondition;
                         }
 
                         SqlCommandARDEBSTKUpdate5.Connection = dataClass.sqlInterface.dbConnection;
