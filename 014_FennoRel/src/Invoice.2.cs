@@ -355,7 +355,7 @@ namespace FennoRel
             // record is not saved in this method.
             SABATCH.ALLOCATED = SABATCH.ALLOCATED + SAEXTDET.QUANTITY;
             SABATCH.AVAILABLE = SABATCH.AVAILABLE - SAEXTDET.QUANTITY;
-            SABATCH.LAST_DATE = sysCalendarModule.CLNDR_SA_DATE.Value.Date;
+            SABATCH.LAST_DATE = SAEXTDET.DATE;
             BL_QTY -= SAEXTDET.QUANTITY;
             BL_COST = SAEXTDET.COST + BL_COST;
             invoice.dataClass.logTrace.WriteInformation("FennoRel.Invoice.CreateExtdetCL - LogPoint: 59999");
