@@ -24,7 +24,8 @@ namespace FennoRel
             if (dcCash.Equals(0) && dcEFT.Equals(0) && dcCheque.Equals(0) && dcCard.Equals(0))
                 return sReturn;
 
-            // Tables and the receipt helper are opened once per instance; later calls reuse them.
+            // Tables and the receipt helper are opened on first use, and again after a completed
+            // cash-up has closed them.
             if (!bCashUpInitialised)
             {
                 sReturn = ZALROTIXCashUp_Initialise(ref sqlInterface);
@@ -278,10 +279,15 @@ namespace FennoRel
                     return "Cash Adjustment receipt could not be created";
                 }
 
-                // The ApplyToInvoice result is not checked here; it only becomes the return value
-                // if it is the last tender posted and is not blank.
+                // A non-blank ApplyToInvoice result is treated as an error and ends the cash-up.
                 sReturn =
                     arReceipts.ApplyToInvoice(sDRJournalNumber, sReceiptNumber, "DR", ARTRANS.DATE_RAISED, dcCash);
+
+                if (!sReturn.Trim().Equals(""))
+                {
+                    DeleteEopRecords(ref sysCalendarModule);
+                    return "Cash Adjustment receipt could not be applied" + sReturn;
+                }
             }
 
             if (!dcEFT.Equals(0))
@@ -387,6 +393,7 @@ namespace FennoRel
             ARDEPSIT.Close();
             ARPAYMNT.Close();
             CBHISTRY.Close();
+            bCashUpInitialised = false;
 
             // A blank sReturn from the last ApplyToInvoice is reported as "OK".
             if (!sReturn.Trim().Equals(""))
@@ -405,9 +412,14 @@ namespace FennoRel
             ref SYCLDMOD.SYCLDMOD sysCalendarModule)
         {
             #region SET FINANCIAL YEAR AND PERIOD
-            // The next journal number comes from the number store; on error the returned text is
-            // used as the number, so the caller's blank check does not catch it.
+            // The next journal number comes from the number store; on error the number is left
+            // blank and nothing is written, so the caller's blank check catches it.
             sJournalNumber = ExecuteSqlETSysnumsNextNumber("DR_JOURNAL_NO");
+            if (sJournalNumber.StartsWith("Error in ExecuteSqlETSysnumsNextNumber"))
+            {
+                sJournalNumber = "";
+                return;
+            }
 
             ARTRANS.Clear();
             ARTRANS.TRAN_NO = sJournalNumber;
@@ -682,8 +694,8 @@ namespace FennoRel
 
         /// <summary>
         /// Opens the connection and all tables used by the cash-up, and builds the receipt helper.
-        /// bCashUpInitialised is set before the tables open, so a failure in table opening still
-        /// leaves it set.
+        /// bCashUpInitialised is set only once all tables have opened and the receipt helper is
+        /// built.
         /// </summary>
         public string ZALROTIXCashUp_Initialise(ref SqlInterface sqlInterface)
         {
@@ -706,8 +718,6 @@ namespace FennoRel
 
             if (!SQLConnectionOK())
                 return "No SQL connection";
-
-            bCashUpInitialised = true;
 
             invoice.dataClass.logTrace.WriteInformation("ValraTo.invoice.ZALROTIXCashup_Initialise - LogPoint: 59999");
 
@@ -764,6 +774,8 @@ namespace FennoRel
             #endregion CHECK CALENDAR CONTROL CODE SET UP
 
             arReceipts = new ARReceiptsX64(sqlInterface.sSqlConnectionString, 0);
+
+            bCashUpInitialised = true;
  
             return "OK";
 
