@@ -106,7 +106,7 @@ namespace FennoRel
                         // The keyed line discount is dropped unless the result is a best price or
                         // a bulk or volume discount. That stops a manual percentage being stacked
                         // on top of a rule price.
-                        if (!bBest && sDiscType != "B" && sDiscType != "V") LINE_DISC_PERCENT = 0;
+                        if (!bBest && sDiscType != "B" && sDiscType != "V") LINE_DISC_PERCENT = ARDETAIL.DISC_PERCENT = 0;
 
                         // Only these discount types replace the price and percentage. Bulk and
                         // volume types only set bBulkDisc and keep the price code price.
@@ -462,8 +462,8 @@ namespace FennoRel
             //    ' Allocate from three places
             ARTRANS.Reread();
 
-            // Method "M" and every item that is not both "A" and type "U" draw from batches. An
-            // SO_COST of "F" also forces batches. Only the "A" type "U" items fall through to
+            // Method "M", every item that is not "A" and every type "U" item draw from batches. An
+            // SO_COST of "F" also forces batches. Only "A" items of another type fall through to
             // locations.
             if (SAMASTER.ALLOC_METHOD == "M")
             {
@@ -471,7 +471,7 @@ namespace FennoRel
                 SelectFromBatchesCL(ref sysCalendarModule);
             }
                 //* Add a concession for Fabricated Items from Batches
-            else if (SAMASTER.ALLOC_METHOD != "A" && SAMASTER.TYPE != "U" || SYSCONT.SO_COST == "F")
+            else if (SAMASTER.ALLOC_METHOD != "A" || SAMASTER.TYPE == "U" || SYSCONT.SO_COST == "F")
             {
                 SAMASTER.Reread();
                 SelectFromBatchesCL(ref sysCalendarModule);
@@ -489,11 +489,12 @@ namespace FennoRel
             decimal mOldAvgCost = SAMASTER.AVERAGE_COST;
             decimal mOldLastCost = SAMASTER.LAST_COST;
             // The average cost is brought down by the absolute quantity at the line's unit cost,
-            // so credit lines cost the same way as sales. A line quantity of zero would divide by
-            // zero here.
-            NexSAC.CALC_NEW_STOCK_AVG_COST_DOWN(Math.Abs(ARDETAIL.QUANTITY),
-                ARDETAIL.COST / Math.Abs(ARDETAIL.QUANTITY),
-                ref nNewStockCost, ref SYSCONT, ref SAMASTER);
+            // so credit lines cost the same way as sales. A line quantity of zero leaves the
+            // average cost as it is.
+            if (ARDETAIL.QUANTITY != 0)
+                NexSAC.CALC_NEW_STOCK_AVG_COST_DOWN(Math.Abs(ARDETAIL.QUANTITY),
+                    ARDETAIL.COST / Math.Abs(ARDETAIL.QUANTITY),
+                    ref nNewStockCost, ref SYSCONT, ref SAMASTER);
             SAMASTER.Save();
 
             //'We record the cost change 
@@ -531,7 +532,7 @@ namespace FennoRel
             bool bWeCreatedIt = false;
 
             //    ' Start with balance of quantity
-            BL_QTY = ARDETAIL.QUANTITY;
+            BL_QTY = ARDETAIL.QUANTITY - ARDETAIL.BO_QTY;
             // Locations are keyed by batch except for "A" items that are not type "U".
             LOCATIONS_FOR_BATCHES = SAMASTER.ALLOC_METHOD != "A" || SAMASTER.TYPE == "U";
 
