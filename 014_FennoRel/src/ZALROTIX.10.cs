@@ -344,9 +344,9 @@ namespace FennoRel
                                     if (FOUND && LOCATIONS_FOR_BATCHES)
                                         FOUND = SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd();
                                     if (FOUND)
-                                        FOUND = SASTKLOC.STOCK_CODE == SAMASTER.CODE;
+                                        FOUND = SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
                                     if (FOUND && MULTI_WAREHOUSE)
-                                        FOUND = SASTKLOC.WAREHOUSE == SAMASTER.WAREHOUSE;
+                                        FOUND = SASTKLOC.WAREHOUSE.TrimEnd() == SAMASTER.WAREHOUSE.TrimEnd();
                                 }
                             }
 
