@@ -432,7 +432,7 @@ namespace FennoRel
 
                 if (!READ_DISSECTION.TrimEnd().Equals(string.Empty))
                 {
-                    errMsg = sValidateDissection(READ_BRANCH_DETAIL, READ_DISSECTION);
+                    errMsg = sValidateDissection(SODETAIL.BRANCH, READ_DISSECTION);
                 }
 
                 // An invalid dissection is dropped, so the stock item's default ledger code is
@@ -632,6 +632,9 @@ namespace FennoRel
                 while (FoundDetail)
                 {
                     currentLine = SODETAIL.LINE_NO;
+                    batchedItems = 0;
+                    lsItems = 0;
+                    BLSum.Clear();
                     // Freight, /O, /C and /M lines hold no stock of their own, so they get no
                     // batch or location lookup. /M is still treated as stock further down for
                     // dependents.
@@ -659,9 +662,8 @@ namespace FennoRel
                                 // batches or unit cost items
                                 GET_BL_SUMM_FOR_BATCHED_OR_UNIT_ITEM("D", "O", SODETAIL.ORDER_NO.TrimEnd(), SODETAIL.LINE_NO, dataClass.samaster_ALLOC_METHOD, false);
                                 dataClass.logTrace.WriteVersbose("MidaLix.ZALROTIX.CancelStockLevelsCL - LogPoint: 10004.00");
-                                // The counts are passed to CancelStockLevelsCL. They are not reset
-                                // for each line, so a line that skips the lookup carries the
-                                // previous line's values.
+                                // The counts are passed to CancelStockLevelsCL. They are reset
+                                // for each line, so a line that skips the lookup passes zero.
                                 batchedItems = BLSum.Count;
 
 
