@@ -116,7 +116,7 @@ namespace FennoRel
 					decimal dOldOnHand = SAMASTER.ON_HAND;
 
 					// A unit cost whose sign follows dQty: 6.00 / -5 = -1.20.
-					decimal dCostAdj = dCost / dQty;
+					decimal dCostAdj = dQty != 0M ? dCost / dQty : 0M;
 					// Under standard costing, a "Q" item with ALLOC_METHOD "A" uses its average
 					// cost instead.
 					if (SYSCONT.SO_COST.Equals("S") && SAMASTER.TYPE.Equals("Q") && SAMASTER.ALLOC_METHOD.Equals("A"))
