@@ -268,6 +268,7 @@ namespace FennoRel
                     if (!sysCalendarModule.CLNDR_SPROCS_EXIST(sysCalendarModule.GetDrModuleCodeNumber()) || !sysCalendarModule.CLNDR_SPROCS_EXIST(sysCalendarModule.GetSaModuleCodeNumber()))
                     {
                         AddError(ref dtErrors, "SOREL207", "Client data error", "SYCLDMOD Could not find stored procedures for SA and AR. " + sysCalendarModule.CLNDR_RET_MSGS, "E");
+                        UnlockSoheader();
                         return 0;
                     }
                     sysCalendarModule.CLNDR_DELAY_EOP_ERR_COUNT[sysCalendarModule.GetDrModuleCodeNumber()] = 0;
@@ -278,6 +279,7 @@ namespace FennoRel
                         if (iSetPeriodResult > 0 && iSetPeriodResult != sysCalendarModule.GetCalendarErrorDateCode())
                         {
                             AddError(ref dtErrors, "SOREL208", "Client data error", "SYCLDMOD Error setting date & period for AR and SA module - " + sysCalendarModule.CLNDR_RET_MSGS, "E");
+                            UnlockSoheader();
                             return 0;
                         }
 
@@ -292,6 +294,7 @@ namespace FennoRel
                             if (delayeop)
                             {
                                 AddError(ref dtErrors, "SOREL209", "Client data error", "SYCLDMOD Error creating delay EOP record for AR module - " + sysCalendarModule.CLNDR_RET_MSGS, "E");
+                                UnlockSoheader();
                                 return 0;
                             }
                             if (!sysCalendarModule.CLNDR_DELAY_EOP_RECORD_CREATED()) continue;
@@ -303,6 +306,7 @@ namespace FennoRel
                         {
                             sysCalendarModule.CLNDR_DELETE_DELAY_EOP_RECORD(sysCalendarModule.GetDrModuleCode());
                             AddError(ref dtErrors, "SOREL210", "Client data error", "SYCLDMOD Error creating delay EOP record for SA module - " + sysCalendarModule.CLNDR_RET_MSGS, "E");
+                            UnlockSoheader();
                             return 0;
                         }
                         if (sysCalendarModule.CLNDR_DELAY_EOP_RECORD_CREATED()) break;
