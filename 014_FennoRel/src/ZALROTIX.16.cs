@@ -508,7 +508,7 @@ Else if qty on more than one dependency, sets to 0, due to release of partial/al
                         }
                     }
                 }
-                if (SADEPEND.CHILD_TYPE.CompareTo("P") == 0)
+                if (SADEPEND.PARENT_LINE_NO == SODETAIL.LINE_NO && SADEPEND.CHILD_TYPE.CompareTo("P") == 0)
                 {
                     if (nDepQty >= nBoQty)
                     {
