@@ -433,10 +433,10 @@ public partial class ZALROTIX
                 sSQLUpdate.Append("[DATE_REL_CAN] = '" + string.Format("{0:yyyy-MM-dd}", DateTime.Now.Date) + "', ");
             if (!SKIP_TRANS)
             {
-                sSQLUpdate.Append("[ORDER_VALUE] = [ORDER_VALUE] - " + ORDER_VALUE_RELEASED.ToString() + ", ");
-                sSQLUpdate.Append("[VOLUME] = [VOLUME] - " + ORDER_VOLUME_RELEASED.ToString() + ", ");
-                sSQLUpdate.Append("[WEIGHT] = [WEIGHT] - " + ORDER_WEIGHT_RELEASED.ToString() + ", ");
-                sSQLUpdate.Append("[INVOICED_VALUE] = [INVOICED_VALUE] + " + ORDER_VALUE_RELEASED.ToString() + ", ");
+                sSQLUpdate.Append("[ORDER_VALUE] = [ORDER_VALUE] - " + ORDER_VALUE_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                sSQLUpdate.Append("[VOLUME] = [VOLUME] - " + ORDER_VOLUME_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                sSQLUpdate.Append("[WEIGHT] = [WEIGHT] - " + ORDER_WEIGHT_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                sSQLUpdate.Append("[INVOICED_VALUE] = [INVOICED_VALUE] + " + ORDER_VALUE_RELEASED.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
             }
             sSQLUpdate.Append("[INVOICE_NO] = @Param1, ");
             // The carton total is written even when the invoice was cancelled.
