@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Globalization;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
@@ -233,18 +234,18 @@ namespace FennoRel
                     if (sChildType != "C") sSQLUpdate.Append(",");
                     if (nCreditAge >= 0 && nCreditAge <= 4)
                     {
-                        if (nCreditAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] + " + dPayApplied.ToString() + " "); 
-                        else if (nCreditAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] + " + dPayApplied.ToString() + " "); 
-                        else if (nCreditAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] + " + dPayApplied.ToString() + " "); 
-                        else if (nCreditAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] + " + dPayApplied.ToString() + " "); 
-                        else if (nCreditAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] + " + dPayApplied.ToString() + " ");
+                        if (nCreditAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] + " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " "); 
+                        else if (nCreditAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] + " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " "); 
+                        else if (nCreditAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] + " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " "); 
+                        else if (nCreditAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] + " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " "); 
+                        else if (nCreditAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] + " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " ");
                         if (nDebitAge >= 0 && nDebitAge <= 4) sSQLUpdate.Append(",");
                     }
-                    if (nDebitAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] - " + dPayApplied.ToString() + " ");
-                    else if (nDebitAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] - " + dPayApplied.ToString() + " ");
-                    else if (nDebitAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] - " + dPayApplied.ToString() + " ");
-                    else if (nDebitAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] - " + dPayApplied.ToString() + " ");
-                    else if (nDebitAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] - " + dPayApplied.ToString() + " ");
+                    if (nDebitAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] - " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " ");
+                    else if (nDebitAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] - " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " ");
+                    else if (nDebitAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] - " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " ");
+                    else if (nDebitAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] - " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " ");
+                    else if (nDebitAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] - " + dPayApplied.ToString(CultureInfo.InvariantCulture) + " ");
                 }
                 sSQLUpdate.Append("WHERE [CODE] = @Param");
                 dataClass.ExecuteNonQuery(sSQLUpdate.ToString(), sCentralDebtor);
@@ -404,7 +405,7 @@ namespace FennoRel
                 SADEPEND.Clear();
                 SADEPEND.Reread();
                 sSQLDelete.Length = 0;
-                sSQLDelete.Append("DELETE SADEPEND FROM SADEPEND DEPN ");
+                sSQLDelete.Append("DELETE DEPN FROM SADEPEND DEPN ");
                 sSQLDelete.Append("LEFT JOIN ARTRANS [TRAN] ON DEPN.[CHILD_ID] = [TRAN].[TRAN_NO] ");
                 sSQLDelete.Append("WHERE DEPN.[RECORD_TYPE] = 'L' AND DEPN.[PARENT_TYPE] = 'S' AND DEPN.[PARENT_ID] = @Param AND ");
                 sSQLDelete.Append("((DEPN.[CHILD_TYPE] = 'R') OR (DEPN.[CHILD_TYPE] = 'C')) AND (([TRAN].[TRAN_NO] IS NULL) OR ");
