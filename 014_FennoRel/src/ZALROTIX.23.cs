@@ -373,6 +373,9 @@ namespace FennoRel
             // reading day first, the same order as the "28/02/" literal below.
             d_start = d_start + "/" + s_year;
             d_start = d_start.Insert(2, "/");
+            DateTime dParsedStart;
+            if (!DateTime.TryParse(d_start, out dParsedStart) && d_start.StartsWith("29/02", StringComparison.Ordinal))
+                d_start = "28/02/" + s_year;
             OpenDate = Convert.ToDateTime(d_start);
 
             // When a 29 February start is found in a non-leap year, 28 February of the same year
@@ -638,19 +641,21 @@ namespace FennoRel
                         if (Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("YEAR_PERIOD")]) <
                             SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD)
                         {
-                            // The FUT values replace both MTD and YTD. Receipts have only an MTD
+                            // The FUT values replace MTD. They are added to YTD within the same
+                            // financial year and replace YTD in a new one. Receipts have only an MTD
                             // column.
+                            bool bSameYear = Math.Floor(Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("YEAR_PERIOD")]) / 100) == SYSCONT.SA_FIN_YEAR;
                             if (SAMASTER.Ordinal("FUT_COST") != -1) SAMASTER.MTD_COST = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_COST")]);
-                            if (SAMASTER.Ordinal("FUT_COST") != -1) SAMASTER.YTD_COST = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_COST")]);
+                            if (SAMASTER.Ordinal("FUT_COST") != -1) SAMASTER.YTD_COST = (bSameYear ? SAMASTER.YTD_COST : 0) + Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_COST")]);
                             if (SAMASTER.Ordinal("FUT_REBATE") != -1) SAMASTER.MTD_REBATE = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_REBATE")]);
-                            if (SAMASTER.Ordinal("FUT_REBATE") != -1) SAMASTER.YTD_REBATE = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_REBATE")]);
+                            if (SAMASTER.Ordinal("FUT_REBATE") != -1) SAMASTER.YTD_REBATE = (bSameYear ? SAMASTER.YTD_REBATE : 0) + Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_REBATE")]);
                             if (SAMASTER.Ordinal("FUT_VALUE") != -1) SAMASTER.MTD_VALUE = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_VALUE")]);
-                            if (SAMASTER.Ordinal("FUT_VALUE") != -1) SAMASTER.YTD_VALUE = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_VALUE")]);
+                            if (SAMASTER.Ordinal("FUT_VALUE") != -1) SAMASTER.YTD_VALUE = (bSameYear ? SAMASTER.YTD_VALUE : 0) + Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_VALUE")]);
                             if (SAMASTER.Ordinal("FUT_QTY") != -1) SAMASTER.MTD_QTY = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_QTY")]);
-                            if (SAMASTER.Ordinal("FUT_QTY") != -1) SAMASTER.YTD_QTY = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_QTY")]);
+                            if (SAMASTER.Ordinal("FUT_QTY") != -1) SAMASTER.YTD_QTY = (bSameYear ? SAMASTER.YTD_QTY : 0) + Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_QTY")]);
                             if (SAMASTER.Ordinal("FUT_RECEIPTS") != -1) SAMASTER.MTD_RECEIPTS = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_RECEIPTS")]);
                             if (SAMASTER.Ordinal("FUT_COMP_QTY") != -1) SAMASTER.MTD_COMP_QTY = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_COMP_QTY")]);
-                            if (SAMASTER.Ordinal("FUT_COMP_QTY") != -1) SAMASTER.YTD_COMP_QTY = Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_COMP_QTY")]);
+                            if (SAMASTER.Ordinal("FUT_COMP_QTY") != -1) SAMASTER.YTD_COMP_QTY = (bSameYear ? SAMASTER.YTD_COMP_QTY : 0) + Convert.ToDecimal(SAMASTER[SAMASTER.Ordinal("FUT_COMP_QTY")]);
 
                             // The FUT buckets are zeroed and YEAR_PERIOD is stamped after copying,
                             // so the same row is not aged twice.
