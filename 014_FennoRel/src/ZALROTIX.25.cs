@@ -350,12 +350,13 @@ namespace FennoRel
                 DbCommand.Connection = dataClass.sqlInterface.dbConnection;
                 DbCommand.Transaction = null;
                 dataReader = DbCommand.ExecuteReader(CommandBehavior.Default);
+                this.SAEXTDET_COLUMNS = "";
                 if (dataReader.HasRows)
                 {
                     while (dataReader.Read())
                     {
-                        // This appends to SAEXTDET_COLUMNS without clearing it first, so a second
-                        // call on the same instance adds the column list again.
+                        // This appends to SAEXTDET_COLUMNS, which is cleared before the loop, so
+                        // each call builds the column list once.
                         this.SAEXTDET_COLUMNS = (string)this.SAEXTDET_COLUMNS + "[" + dataReader.GetString(0) + "],";
                     }
                 }
@@ -658,10 +659,9 @@ namespace FennoRel
                         {
                             if (!(ARDETAIL.DISSECTION == "/O" || ARDETAIL.ITEM.StartsWith("/F") || ARDETAIL.DISSECTION == "/M"))
                             {
-                                // Only lines with a negative quantity get here, so bDoCredit can
-                                // only be true on an invoice. For a credit, the test for a
-                                // quantity above zero is always false.
-                                if (ARDETAIL.QUANTITY < 0.00M)
+                                // Lines with a quantity get here. bDoCredit is true for a negative
+                                // quantity on an invoice or a positive quantity on a credit.
+                                if (ARDETAIL.QUANTITY != 0.00M)
                                 {
                                     if (bInvoice)
                                         bDoCredit = ARDETAIL.QUANTITY < 0.00M;
