@@ -368,12 +368,12 @@ namespace FennoRel
                 dcDiff = dcLocalTranSaleAmount - dcLocalTotalTaxAmount;
 
                 // Foreign tax is converted per slot and in total, and the two are rounded
-                // separately, so the slots can fall short of the total. For example, three slots
+                // separately, so the slots can fall short of or exceed the total. For example, three slots
                 // of 10.00 at rate 3 give 3.33 each (9.99), while the total 30.00 gives 10.00. The
-                // 0.01 gap goes to the first non-zero slot, which becomes 3.34. Each pass adds one
-                // cent to each non-zero slot in order until the gap is used up. If every slot is
-                // zero, the gap is dropped.
-                while (dcDiff > 0 && dcLocalTaxAmounts.Any(a => a != 0))
+                // 0.01 gap goes to the first non-zero slot, which becomes 3.34. Each pass adds or
+                // removes one cent on each non-zero slot in order until the gap is used up. If every
+                // slot is zero, the gap is dropped.
+                while (dcDiff != 0 && dcLocalTaxAmounts.Any(a => a != 0))
                 {
                     for (iRtn = 0; iRtn < 6; iRtn++)
                     {
