@@ -292,7 +292,7 @@ namespace FennoRel
             // invoice rate and rounded to 4 places.
             if (!IsFreight(ARHISDET.STOCK_CODE)) ARHISDET.COST = this.DecimalEx.Round(ARHISDET.COST * ARTRANS.INVOICE_RATE, 4);
             ARHISDET.COST_HEAD = ARTRANS.COST_HEAD;
-            if (ARDETAIL.COST_HEAD.Equals(string.Empty)) ARHISDET.COST_HEAD = ARDETAIL.COST_HEAD;
+            if (!ARDETAIL.COST_HEAD.Trim().Equals(string.Empty)) ARHISDET.COST_HEAD = ARDETAIL.COST_HEAD;
             ARHISDET.MD_COMMISSION = ARDETAIL.MD_COMMISSION;
             ARHISDET.DATE_RAISED = ARTRANS.DATE_RAISED;
             ARHISDET.DELIVERY_DATE = ARDETAIL.DELIVERY_DATE;
