@@ -231,7 +231,7 @@ namespace FennoRel
             if (!FOUND)
             {
                 AddError(ref dtErrors, "SOIMP104", "Client data error",
-                    "Sales Branch '" + ImportDataSet.Tables["HEADER"].Rows[0]["SALES_BRANCH"].ToString().Trim().ToUpper() + "' not found", "E");
+                    "Sales Branch '" + READ_SALES_BRANCH_HEADER.Trim().ToUpper() + "' not found", "E");
             }
             //*** Check valid delivery aturn code
             if (!ImportDataSet.Tables["HEADER"].Rows[0]["DELIVERY_RUN"].ToString().TrimEnd().Equals(string.Empty))
@@ -545,7 +545,7 @@ namespace FennoRel
 
                 if (INC_WAREHOUSE && MULTI_WAREHOUSE)
                 {
-                    if (!("/C|/M|/F|/O".Contains(sSUTest.Trim())))
+                    if (!("/C|/M|/F|/O".Contains(sSUTest)))
                     {
                         if (CUST_SC_EXISTS)
                             FOUND = dataClass.SAMASTER_FIND(ImportDataSet.Tables["DETAIL"].Rows[iDetailCounter]["WAREHOUSE"].ToString().ToUpper(), READ_ITEM.Trim());
@@ -578,7 +578,7 @@ namespace FennoRel
                 }
                 else
                 {
-                    if (!("/C|/M|/F|/O".Contains(sSUTest.Trim())))
+                    if (!("/C|/M|/F|/O".Contains(sSUTest)))
                     {
                         if (CUST_SC_EXISTS)
                             FOUND = dataClass.SAMASTER_FIND(READ_ITEM);
@@ -608,7 +608,7 @@ namespace FennoRel
                     AddError(ref dtErrors, "SOIMP114", "Client data error",
                         "Can not accept /M stock code", "E");
                 }
-                if (!("/C|/M|/F|/O".Contains(sSUTest.Trim())))
+                if (!("/C|/M|/F|/O".Contains(sSUTest)))
                 {
                     // Without a customer mapping, decimal places come from the stock item.
                     if (!CUST_SC_EXISTS && dataClass.SAMASTER_Found) iCustDecPlaces = (UInt16)dataClass.samaster_DECIMAL_PLACES;
@@ -653,7 +653,7 @@ namespace FennoRel
                     }
                 }
                 //*** Check if wee hgave found a valid stock item
-                if (!bComponent && dataClass.SAMASTER_Found && !("/C|/M|/F|/O".Contains(sSUTest.Trim())))
+                if (!bComponent && dataClass.SAMASTER_Found && !("/C|/M|/F|/O".Contains(sSUTest)))
                 {
                     // Prices are checked only on non-component lines whose stock item was found
                     // and only when CHECK_PRICE is not N. Comparing samaster_CODE with READ_ITEM
@@ -721,9 +721,11 @@ namespace FennoRel
                         PriceDiscTaxAPI.InitTaxHeaderData("C", READ_SALES_BRANCH_HEADER);
                         dataClass.logTrace.WriteVersbose("MidaLix.ZALROTIX.CheckPrice - LogPoint: 11002");
                         PriceDiscTaxAPI.ClearSamasterFieldsValue();
+                        if (INC_WAREHOUSE && MULTI_WAREHOUSE) READ_WAREHOUSE = ImportDataSet.Tables["DETAIL"].Rows[iDetailCounter]["WAREHOUSE"].ToString().Trim().ToUpper();
                         // READ_WAREHOUSE is passed by reference, so GetSamaster may change it.
                         PriceDiscTaxAPI.GetSamaster(READ_ITEM, ref READ_WAREHOUSE);
 
+                        USED_PRICE = string.Empty;
                         //*** Calculate if there is a contract/rebate price for the item
                         if (PriceDiscTaxAPI.ContractRebatePrice(READ_DEBTOR, PriceDiscTaxAPI.armasterCustCategory, PriceDiscTaxAPI.armasterUserCategory,
                             READ_ITEM, System.DateTime.Now.Date, ref dcQtyPrice))
