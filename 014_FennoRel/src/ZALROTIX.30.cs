@@ -349,8 +349,8 @@ namespace FennoRel
                         dataClass.logTrace.WriteVersbose("MidaLix.ZALROTIX.updateStockMaster - LogPoint: 10011.00");
                         // dcUnitValue is the local net price per unit. For example, gross 120,
                         // discount 20, rate 2 and quantity 5 give (120 − 20) / 2 / 5 = 10. A zero
-                        // quantity or rate would throw here.
-                        decimal dcUnitValue = (ARDETAIL.GROSS - ARDETAIL.DISCOUNT) /
+                        // rate would throw here; a zero quantity gives a unit value of zero.
+                        decimal dcUnitValue = ARDETAIL.QUANTITY == 0 ? 0m : (ARDETAIL.GROSS - ARDETAIL.DISCOUNT) /
                             ARTRANS.INVOICE_RATE / ARDETAIL.QUANTITY;
 
                         while (s < c)
