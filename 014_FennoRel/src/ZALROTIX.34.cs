@@ -92,7 +92,7 @@ namespace FennoRel
                 if (ARDETAIL.QUANTITY > Convert.ToDecimal("0"))
                     rw["special_price"] = ARDETAIL.PRICE;
 
-                rw["amount"] = ARDETAIL.EXTENSION - ARDETAIL.EXTENSION;
+                rw["amount"] = ARDETAIL.EXTENSION;
 
                 PriceDiscTaxAPI.ReadTaxDetailData("C", ARTRANS.TYPE, ARDETAIL.TRAN_NO,
                     ARDETAIL.LINE_NO, "", ARDETAIL,
@@ -384,18 +384,19 @@ namespace FennoRel
 
             if (IsComment(ARDETAIL.ITEM) && dsStockInvoice.Tables["SaInvDetails"].Rows.Count > 1)
             {
-                if (dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 1]["order_no"].ToString().TrimEnd().Equals(ARDETAIL.ORDER_NO.TrimEnd()))
+                if (dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 2]["order_no"].ToString().TrimEnd().Equals(ARDETAIL.ORDER_NO.TrimEnd()))
                 {
-                    if (IsComment(dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 1]["dissection"].ToString()))
+                    if (IsComment(dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 2]["dissection"].ToString()))
                     {
-                        nParentLine = Convert.ToInt32(dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 1]["parentline"].ToString());
+                        nParentLine = Convert.ToInt32(dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 2]["parentline"].ToString());
                     }
                     else
                     {
-                        var v = Convert.ToDecimal(dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 1]["lineno"].ToString());
+                        var v = Convert.ToDecimal(dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 2]["lineno"].ToString());
                         nParentLine = Math.Truncate(v);
                     }
 
+                    dsStockInvoice.Tables["SaInvDetails"].Rows[dsStockInvoice.Tables["SaInvDetails"].Rows.Count - 1]["parentline"] = nParentLine;
                     dsStockInvoice.Tables["SaInvDetails"].AcceptChanges();
                 }
             }
