@@ -130,7 +130,7 @@ namespace FennoRel
             drSaInvTotals["total_amount_1"] = dcarmOver4to1;
             // Excludes the current bucket.
             drSaInvTotals["overdue"] = ARMASTER.OVER120 + ARMASTER.OVER90 + ARMASTER.OVER60 + ARMASTER.OVER30;
-            drSaInvTotals["overdue_1"] = splGetFormatAmount3(dcarmOver4to1);
+            drSaInvTotals["overdue_1"] = splGetFormatAmount3(ARMASTER.OVER120 + ARMASTER.OVER90 + ARMASTER.OVER60 + ARMASTER.OVER30);
 
             drSaInvTotals["over4"] = ARMASTER.OVER120;
             drSaInvTotals["over4_str"] = splGetOver4Str((int)ARMASTER.AGEING_PERIOD);
@@ -218,7 +218,7 @@ namespace FennoRel
                 // Period names are read from SYSCONT by offset from the PERIOD_NAME_1 ordinal, so
                 // the name fields must be consecutive.
                 return "CURRENT AS AT " +
-                    Convert.ToString(SYSCONT[this.syscont_PERIOD_NAME_1_Ord + lNewPeriod]);
+                    Convert.ToString(SYSCONT[this.syscont_PERIOD_NAME_1_Ord + lNewPeriod - 1]);
             }
 
             else if ( ARMASTER.TERMS.Equals(0) ) return "Payment on delivery";
@@ -787,7 +787,7 @@ namespace FennoRel
 
             if (ARDETAIL.CONV_FACTOR > 0)
             {
-                dcQuantity = ARDETAIL.CONV_FACTOR;
+                dcQuantity = dcQuantity * ARDETAIL.CONV_FACTOR;
                 decimalPlaces = (int)SAMASTER.ALT_DEC_PLACES;
             }  //  if (ARDETAIL.CONV_FACTOR > 0)
 
