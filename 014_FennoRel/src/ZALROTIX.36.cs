@@ -74,7 +74,7 @@ namespace FennoRel
                     {
                         sDecPlaces += "0";
                     }
-                    sQuantity = decimal.Truncate(dColQuantity).ToString() + "." + sDecPlaces;
+                    sQuantity = (dColQuantity < 0 ? "-" : "") + Math.Abs(decimal.Truncate(dColQuantity)).ToString() + "." + sDecPlaces;
                 }
             }
             return sQuantity;
@@ -300,7 +300,7 @@ namespace FennoRel
         /// <summary>
         /// Price per customer volume becomes price per base pricing unit, rounded at
         /// iPriceDecPlaces. 10.00 for volume 3 with unit 1 at 2 places is 333.33 hundredths. 'N'
-        /// and 'D' give 3.33, and any other flag truncates and then adds one step, giving 3.34.
+        /// and 'D' give 3.33, and any other flag rounds up to the next step, giving 3.34.
         /// </summary>
         private decimal ConvtCustToBasePrice_Private(decimal dcCustPrice, decimal dcCustVolume, decimal dcBasePricingUnit, ushort iPriceDecPlaces, char cToBasePriRnd)
         {
@@ -311,7 +311,7 @@ namespace FennoRel
                 dcBasePrice = Math.Round(dcBasePrice, 0, MidpointRounding.AwayFromZero);                                
             else if (cToBasePriRnd.Equals('D'))
                 dcBasePrice = decimal.Truncate(dcBasePrice);
-            else
+            else if (dcBasePrice != decimal.Truncate(dcBasePrice))
                 dcBasePrice = decimal.Truncate(dcBasePrice) + 1;
 
             dcBasePrice /= (decimal)Math.Pow(10, iPriceDecPlaces);
@@ -344,7 +344,7 @@ namespace FennoRel
                     dcCustPrice = Math.Round(dcCustPrice, 0, MidpointRounding.AwayFromZero);
                 else if (cFrBasePriRnd.Equals('D'))
                     dcCustPrice = decimal.Truncate(dcCustPrice);
-                else
+                else if (dcCustPrice != decimal.Truncate(dcCustPrice))
                     dcCustPrice = decimal.Truncate(dcCustPrice) + 1;
 
                 dcCustPrice /= (decimal)Math.Pow(10, iPriceDecPlaces);
