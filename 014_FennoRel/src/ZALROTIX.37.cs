@@ -452,7 +452,7 @@ namespace FennoRel
                 // The special price is filled only for a positive quantity; otherwise the column
                 // is left unset.
                 if (ARDETAIL.QUANTITY > 0.00M) NewRowInsert["special_price"] = ARDETAIL.PRICE;
-                NewRowInsert["amount"] = (ARDETAIL.EXTENSION - ARDETAIL.EXTENSION);
+                NewRowInsert["amount"] = ARDETAIL.EXTENSION;
 
                 PriceDiscTaxAPI.ReadTaxDetailData("C", ARTRANS.TYPE, ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO, "", ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), SYSDTTAX);
 
