@@ -189,10 +189,10 @@ drStockCredit["qty_extn"] = getExtendedQty_E(ARDETAIL.QUANTITY+ARDETAIL.BO_QTY, 
                 dsStockCredit.Tables["SaCreBatches"].Rows.Add(drStockCredit);
 
                 ((Brarara.AbstractTable)SAEXTDET).Find(ref serialLine, 5, 1);
-                if (serialLine) serialLine = !SAEXTDET.TYPE.Equals((ARDETAIL.L_SRL.Equals("Y") ? "S" : "D"));
-                if (serialLine) serialLine = !SAEXTDET.TRAN_TYPE.Equals("I");
-                if (serialLine) serialLine = !SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
-                if (serialLine) serialLine = !SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
+                if (serialLine) serialLine = SAEXTDET.TYPE.Equals((ARDETAIL.L_SRL.Equals("Y") ? "S" : "D"));
+                if (serialLine) serialLine = SAEXTDET.TRAN_TYPE.Equals("I");
+                if (serialLine) serialLine = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
+                if (serialLine) serialLine = SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
             }
             dsStockCredit.Tables["SaCreExtraDesc"].AcceptChanges();
         }
