@@ -535,15 +535,14 @@ namespace FennoRel
                 {
                     READ_TAX_AMOUNT6 = 0.00M;
                 }
-                // The branch is taken from the first HEADER row, not from this line's parent
-                // order.
-                READ_BRANCH_HEADER = importDataSet.Tables["HEADER"].Rows[0]["BRANCH"].ToString().ToUpper();
+                // The branch is taken from this line's parent order header.
+                READ_BRANCH_HEADER = headerRecordInProcess["BRANCH"].ToString().ToUpper();
                 READ_BRANCH_DETAIL = importDataSet.Tables["DETAIL"].Rows[detailRecordInProcess]["BRANCH"].ToString().ToUpper();
                 // When no sales branch is supplied, SA_Sales_Branch_Def picks the source. "W"
                 // takes the branch of the loaded warehouse, "C" takes the debtor's sales branch,
                 // and anything else leaves it blank. A blank result then falls back to the header
                 // branch.
-                if (!importDataSet.Tables["HEADER"].Columns.Contains("SALES_BRANCH") || importDataSet.Tables["HEADER"].Rows[0]["SALES_BRANCH"].ToString().Trim().Equals(string.Empty))
+                if (!importDataSet.Tables["HEADER"].Columns.Contains("SALES_BRANCH") || headerRecordInProcess["SALES_BRANCH"].ToString().Trim().Equals(string.Empty))
                 {
                     if (SA_Sales_Branch_Def == "W" && dataClass.SAWHOUSE_Found)
                         READ_SALES_BRANCH_HEADER = dataClass.sawhouse_BRANCH.Trim();
@@ -557,7 +556,7 @@ namespace FennoRel
                 }
                 else
                 {
-                    READ_SALES_BRANCH_HEADER = importDataSet.Tables["HEADER"].Rows[0]["SALES_BRANCH"].ToString().ToUpper();
+                    READ_SALES_BRANCH_HEADER = headerRecordInProcess["SALES_BRANCH"].ToString().ToUpper();
                 }
 
                 if (importDataSet.Tables["DETAIL"].Columns.Contains("SALES_UNIT"))
