@@ -266,6 +266,7 @@ namespace FennoRel
                             if (OVERWRITE_SO != true)
                             {
                                 AddError(ref dtErrors, "SOIMP305", "Client data error", "Order No '" + importDataSet.Tables["HEADER"].Rows[0]["ORDER_NO"].ToString().ToUpper().Trim() + "' already exists", "E");
+                                ORDER_OK = false;
                             }
                             else
                             {
@@ -577,7 +578,7 @@ namespace FennoRel
                     // length, and blank fields stay blank.
                     if (!USE_ARDELIV && USE_SUPPLIED_ADDRESS)
                     {
-                        if (READ_DEL_NAME.Length > SOHEADER.MaxLength("DEL_NAME"))
+                        if (READ_DEL_NAME.TrimEnd().Length > SOHEADER.MaxLength("DEL_NAME"))
                         {
                             SOHEADER.DEL_NAME = READ_DEL_NAME.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_NAME"));
                         }
@@ -667,8 +668,8 @@ namespace FennoRel
 
                     SOHEADER.COMMISSION = dataClass.arsales_COMMISSION;
                     SOHEADER.DEPARTMENT = ARMASTER.DEPARTMENT;
-                    // This overwrites the carrier set earlier from the import.
-                    SOHEADER.CARRIER_CODE = ARMASTER.CARRIER;
+                    // The carrier is the imported one, or the debtor's default when none was supplied.
+                    SOHEADER.CARRIER_CODE = READ_CARRIER.TrimEnd();
 
                     // The exchange record is only re-read when the cached code differs. When it
                     // does not differ, the rates come from the record already loaded.
