@@ -534,7 +534,7 @@ public partial class ZALROTIX
 						// exists, which also avoids working with a zero factor.
 						if (!SAMASTER.CONV_FACTOR.Equals(0M))
 						{
-							SODETAIL.ALT_QTY = this.getAltQuantity(this.READ_ORD_QTY - this.READ_CUST_BO_QTY);
+							SODETAIL.ALT_QTY = this.getAltQuantity(this.READ_ORD_QTY - this.READ_BO_QTY);
 							SODETAIL.CONV_FACTOR = this.SAMASTER.CONV_FACTOR;
 						}
 
