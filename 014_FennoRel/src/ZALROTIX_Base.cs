@@ -144,7 +144,10 @@ namespace FennoRel
                     // YEAR_PERIOD is compared as year*100+period; for year 2024 period 3 the key
                     // is 202403. A match means the group's totals are already on the transaction
                     // period, so the line is posted to MTD/YTD rather than to future totals.
-                    if ((SAPRDGRP.Ordinal("YEAR_PERIOD") != -1)) IU_SAPRDGRP_AGED = Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("YEAR_PERIOD")]) == ARTRANS.YEAR_RAISED * 100 + ARTRANS.PERIOD_RAISED;
+                    // For an existing group row the in-memory record is not loaded, so the dated
+                    // SQL updates below decide between future and current totals.
+                    if (columns.Count != 0) IU_SAPRDGRP_AGED = false;
+                    else if ((SAPRDGRP.Ordinal("YEAR_PERIOD") != -1)) IU_SAPRDGRP_AGED = Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("YEAR_PERIOD")]) == ARTRANS.YEAR_RAISED * 100 + ARTRANS.PERIOD_RAISED;
                     IU_SAPRDGRP_FUT = !IU_SAPRDGRP_AGED;
                 }
             }
@@ -357,9 +360,9 @@ namespace FennoRel
             // instead of the transaction raise date.
             if (sysCalendarModule.IsCalendarPeriodBeingUsed()) SATRANS.DATE = sysCalendarModule.CLNDR_SA_DATE.Value.Date;
             SATRANS.QTY = ARDETAIL.QUANTITY;
-            // This is the unit cost, total cost divided by quantity. A zero quantity would throw a
-            // DivideByZeroException, because these fields are decimal.
-            SATRANS.COST = ARDETAIL.COST / ARDETAIL.QUANTITY;
+            // This is the unit cost, total cost divided by quantity. A zero quantity keeps the
+            // line's cost as is, since decimal division by zero would throw.
+            SATRANS.COST = (ARDETAIL.QUANTITY != 0) ? ARDETAIL.COST / ARDETAIL.QUANTITY : ARDETAIL.COST;
             SATRANS.REFERENCE = ARDETAIL.TRAN_NO;
             SATRANS.LINE_NO = ARDETAIL.LINE_NO;
             if (bInvoice)
