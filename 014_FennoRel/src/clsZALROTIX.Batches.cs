@@ -100,11 +100,10 @@ namespace FennoRel
                 while (true)
                 {
                     dcLocBatQty = dcLocBatQty + ((Batch_Locn_Summary)BLSum[iIx]).QUANTITY;
-                    // This adds the absolute value of the running total, not of each entry. With
-                    // quantities 2 and 3 the steps add |2| and then |5|, giving 7 rather than 5,
-                    // so an invoice rebate on grouped entries is taken on this figure and not on
-                    // the net quantity.
-                    dcLocBatQtyAbs = dcLocBatQtyAbs + System.Math.Abs(dcLocBatQty);
+                    // This adds the absolute value of each entry. With quantities 2 and -3 it
+                    // gives 5 while the net quantity is -1, so an invoice rebate on grouped
+                    // entries is taken on this figure and not on the net quantity.
+                    dcLocBatQtyAbs = dcLocBatQtyAbs + System.Math.Abs(((Batch_Locn_Summary)BLSum[iIx]).QUANTITY);
                     dcLocBatCost = dcLocBatCost + ((Batch_Locn_Summary)BLSum[iIx]).COST;
 
                     iIx++;
