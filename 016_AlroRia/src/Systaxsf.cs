@@ -340,7 +340,7 @@ public class Systaxsf
 	    }
 	  else
 	    {
-		Checked_Override = "N";
+		Checked_Override = "";
 	    }
 	  }
 	else if(Field_No==Field_Tax_Amount)
