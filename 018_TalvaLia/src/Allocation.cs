@@ -239,6 +239,10 @@ namespace TalvaLia
                                                                                 {
                                                                                     _data.WriteError("E201 Line not found on Warehouse Transfer Details", "LINES", i);
                                                                                 }
+                                                                                else if ((_data.sawatdet.STOCK_CODE.CompareTo("/C") == 0) && (_data.READ_ITEM_CODE.CompareTo("/C") != 0))
+                                                                                {
+                                                                                    _data.WriteError("E206 Stock Code does not match the code on Warehouse Transfer Details", "LINES", i);
+                                                                                }
                                                                                 else if (_data.sawatdet.STOCK_CODE.CompareTo("/C") != 0)
                                                                                 {
 
