@@ -2170,9 +2170,9 @@ namespace TalvaLia
             {
                 int iRecnumTmp = this.sawhouse.RECNUM;
 
-                // A loaded sawhouse record is treated as usable without checking that its code
-                // matches. A lookup is only made when no record is loaded and the code differs.
-                FOUND = this.sawhouse.RECNUM != 0 || this.sawhouse.CODE.CompareTo(samaster.WAREHOUSE) == 0;
+                // A loaded sawhouse record is used only when its code matches. Otherwise a lookup
+                // is made.
+                FOUND = this.sawhouse.RECNUM != 0 && this.sawhouse.CODE.CompareTo(samaster.WAREHOUSE) == 0;
                 if (!FOUND)
                 {
                     FOUND = this.Find_Sawhouse(samaster.WAREHOUSE);
@@ -2351,6 +2351,7 @@ namespace TalvaLia
                             READ_BATCH_CODE, READ_LOCN_CODE) && !NEGATIVE_STOCK)
                         {
                             bValid = false;
+                            WriteError("E304 Location does not exist", "LOCATIONS", iLocnIndex);
                         }
                     }
                 }
