@@ -84,7 +84,7 @@ namespace TalvaLia
             }
 
             if (!StringEx.IsBlank(_data.TEMPLATE_PASSED) &&
-                !File.Exists(Path.Combine(_data.TEMPLATE_PATH, _data.TEMPLATE_PASSED)))
+                !File.Exists(Path.Combine(_data.TEMPLATE_PATH, _data.TEMPLATE_PASSED.ToLower() + @".frx")))
             {
                 return "Error: Specified Picking Slip Report Template does not exist in the specified Template Folder";
             }
@@ -450,6 +450,7 @@ namespace TalvaLia
 
                 #region PICKING REPORT HEADER
 
+                dsPick.Clear();
                 WritePickingReportHeader();
 
                 #endregion
@@ -541,7 +542,8 @@ namespace TalvaLia
                                             DataRow creltline = curow[0];
 
                                             if (_data.saextdet.PICK_SEQ < DataColumnEx.GetInt32(creltline, "Pick_Seq") ||
-                                                _data.saextdet.LOCATION.CompareTo(DataColumnEx.GetString(creltline, "Location")) < 0)
+                                                (_data.saextdet.PICK_SEQ == DataColumnEx.GetInt32(creltline, "Pick_Seq") &&
+                                                 _data.saextdet.LOCATION.CompareTo(DataColumnEx.GetString(creltline, "Location")) < 0))
                                             {
                                                 creltline["Pick_Seq"] = _data.saextdet.PICK_SEQ;
                                                 creltline["Location"] = _data.saextdet.LOCATION;
@@ -1182,9 +1184,8 @@ namespace TalvaLia
         {
             // CREATE REPORT
             if (StringEx.IsBlank(sReportTemplate)) SetReportTemplate();
-            // The full dsPick data set is handed to the report. Rows added for earlier transfers
-            // and warehouses in the same run are never cleared, so they are also present in this
-            // data set.
+            // The full dsPick data set is handed to the report. It is cleared before each slip's
+            // header is written, so it holds only the rows of this slip.
             ETFReportHandler.ETFReportHandler.dsFastReport = dsPick;
             ETFReportHandler.ETFReportHandler.ExportDocumentToDocCentre(sReportTemplate, "SAWPCRPT", string.Empty,
                     1, _data.sDocumentServer, _data.sDocumentDatabase, _data.sDocumentUser, _data.sDocumentPassword, "DOCUMENT_KEY_PLACEHOLDER", 2011.12m,
