@@ -136,6 +136,8 @@ namespace TalvaLia
                 // released pass without error E202.
                 _data.DIRECT_MULTI = _data.DIRECT;
 
+                this.Setup_Serials_Table();
+
                 _data.InitialiseRequest(sPathToProductionXML);
 
                 if (_data.dtErrors.Rows.Count > 0)
@@ -2302,8 +2304,8 @@ namespace TalvaLia
         {
             if (!WHT_CREATE_J) return;
             // Journal numbers are cleared so each sending branch gets its own journals in direct
-            // multi mode. This only happens when the branch equals the last one seen.
-            if (_data.DIRECT && _data.DIRECT_MULTI && _data.sawatdet.FROM_BRANCH.CompareTo(LAST_SEND_BRANCH) == 0)
+            // multi mode. This only happens when the branch differs from the last one seen.
+            if (_data.DIRECT && _data.DIRECT_MULTI && _data.sawatdet.FROM_BRANCH.CompareTo(LAST_SEND_BRANCH) != 0)
             {
                 DR_JOURNAL = "";
                 CR_JOURNAL = "";
