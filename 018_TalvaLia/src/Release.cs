@@ -1641,10 +1641,10 @@ namespace TalvaLia
 		private void Do_Split()
 		{
 			_data.sawatdet.Reread();
-			// For example, with 10 requested and 6 sent, the original line keeps 6 and a new
+			// For example, with 10 requested and 6 allocated, the original line keeps 6 and a new
 			// unallocated line at status 1 takes the remaining 4.
-			decimal IMPORT_QTY = _data.sawatdet.QTY_REQUESTED - _data.READ_QTY_SENT;
-			_data.sawatdet.QTY_REQUESTED = _data.READ_QTY_SENT;
+			decimal IMPORT_QTY = _data.sawatdet.QTY_REQUESTED - _data.sawatdet.QTY_ALLOCATED;
+			_data.sawatdet.QTY_REQUESTED = _data.sawatdet.QTY_ALLOCATED;
 			_data.sawatdet.Save();
 
 			_data.sawathea.Reread();
@@ -2562,7 +2562,7 @@ namespace TalvaLia
 		{
 			Tax.sstArgGet( iTAXHEADERDATAAR, ref Tax.taxHeaderData, Tax.dttaxHeaderData );
 			Tax.sstArgGet( iTAXDETAILDEF1AR, ref Tax.taxDetailDef1, Tax.dttaxDetailDef1 );
-			Tax.sstArgGet( iTAXHEADERDATAAR, ref Tax.taxDetailData, Tax.dttaxDetailData );
+			Tax.sstArgGet( iTAXDETAILDATAAR, ref Tax.taxDetailData, Tax.dttaxDetailData );
 
 			Tax.sctInitTaxDetailData( @"C", @"S", _data.samaster.CODE, _data.ardetail.QUANTITY, _data.ardetail.PRICE,
 				_data.ardetail.DISC_PERCENT, out THIS_NETT_AR, out THIS_TAX_AR, out THIS_DISC_AR, out THIS_GROSS_AR);
@@ -3091,7 +3091,7 @@ namespace TalvaLia
 
 		/// <summary>
 		/// A passed template takes priority, then the operator's form setting, then "sawarrel". The
-		/// name is lower-cased and ".frx" is added.
+		/// name from the form setting is lower-cased and ".frx" is added.
 		/// </summary>
 		private void SetReportTemplate()
 		{
@@ -3112,7 +3112,7 @@ namespace TalvaLia
 				sCompanyReportName = _data.TEMPLATE_PASSED;
 			}
 
-			sCompanyReportName = StringEx.IsBlank(sCompanyReportName) ? "sawarrel.frx" : sCompanyReportName.ToLower() + ".frx";
+			sCompanyReportName = StringEx.IsBlank(sCompanyReportName) ? "sawarrel.frx" : (StringEx.IsBlank(_data.TEMPLATE_PASSED) ? sCompanyReportName.ToLower() + ".frx" : sCompanyReportName);
 			sReportTemplate = Path.Combine( _data.TEMPLATE_PATH, sCompanyReportName );
 		}
 
