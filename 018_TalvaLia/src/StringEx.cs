@@ -108,7 +108,7 @@ namespace TalvaLia
         /// </summary>
         internal static string Insert(this string String, string Target, int Position, int TargetLength)
         {
-            if (String.Equals(string.Empty)) return String;
+            if (String.Equals(string.Empty)) return Target;
             if (Position <= 0) return String;
             if (TargetLength <= 0) return String;
             if (Position > Target.Length)
