@@ -1246,8 +1246,8 @@ namespace TalvaLia
 			taxDetailData.AcceptChanges();
 
 
-			if (Convert.ToInt32(taxDetailData["iApplicable" + idx.ToString()]) != 9) {
-				_data.Find_Sysistax(sISCode, sISCode);
+			if (Convert.ToInt32(taxDetailData["iApplicable" + idx.ToString()]) != -9) {
+				_data.Find_Sysistax(sISType, sISCode);
 
 				// A stock item with no tax record of its own falls back to the record for its
 				// sales or stock-receipt dissection.
@@ -1376,7 +1376,7 @@ namespace TalvaLia
 										taxDetailData["nPrice" + idx.ToString()] = Math.Round(_data.samaster.LAST_COST, 2, MidpointRounding.AwayFromZero);
 										break;
 									default:
-										taxDetailData["nPrice" + idx.ToString()] = Math.Round(_data.samaster.PRICES(idx), 2, MidpointRounding.AwayFromZero);
+										taxDetailData["nPrice" + idx.ToString()] = Math.Round(_data.samaster.PRICES(iPriceCode), 2, MidpointRounding.AwayFromZero);
 										break;
 								}
 							} else {
@@ -3119,6 +3119,7 @@ namespace TalvaLia
 					_data.sysdttax.PRICE = dPrice;
 					_data.sysdttax.AMOUNT = dAmount;
 					_data.sysdttax.NR_AMOUNT = dNRAmount;
+					_data.sysdttax.EX_AMOUNT = dExAmount;
 					_data.sysdttax.RECOV_RATE_VAL = dRecovRateVal;
 					_data.sysdttax.AMOUNT_OVERRIDE = sAmountOverride;
 					_data.sysdttax.QTY_OVERRIDE_F = sQtyOverrideFlag;
