@@ -613,7 +613,9 @@ namespace GalriZa
                     _data.READ_ITEM_CODE = DataColumnEx.GetString(row, "STOCK_CODE");
                     _data.READ_QTY_ALLOCATED = DataColumnEx.GetDecimal(row, "QTY_ALLOCATED");
 
-                    if (_data.READ_ITEM_CODE.CompareTo("/C") != 0)
+                    if (_data.READ_ITEM_CODE.CompareTo("/C") != 0 &&
+                            _data.Find_Sawatdet(_data.READ_TRANSFER_NO, _data.READ_LINE_NO) &&
+                            _data.sawatdet.STOCK_CODE.CompareTo("/C") != 0)
                     {
                         // Validation has already proved these lookups succeed. They are repeated
                         // only to load the records for this line.
