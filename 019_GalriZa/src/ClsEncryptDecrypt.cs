@@ -116,7 +116,7 @@ namespace GalriZa
 		{
 			// First we are going to open the file streams 
 			FileStream fsIn = new FileStream(fileIn, FileMode.Open, FileAccess.Read);
-			FileStream fsOut = new FileStream(fileOut, FileMode.OpenOrCreate,
+			FileStream fsOut = new FileStream(fileOut, FileMode.Create,
 									FileAccess.Write);
 
 			// Then we are going to derive a Key and an IV from the
@@ -263,7 +263,7 @@ namespace GalriZa
 				FileMode.Open, FileAccess.Read);
 
 			FileStream fsOut = new FileStream(fileOut,
-				FileMode.OpenOrCreate, FileAccess.Write);
+				FileMode.Create, FileAccess.Write);
 
 			// Then we are going to derive a Key and an IV from the
 			// Password and create an algorithm 
