@@ -2376,7 +2376,7 @@ namespace GalriZa
 				// lookup may move sawhouse.
 				nCount = sawhouse.RECNUM;
 
-				FOUND = sawhouse.RECNUM != 0 || sawhouse.CODE.CompareTo(samaster.WAREHOUSE) == 0;
+				FOUND = sawhouse.RECNUM != 0 && sawhouse.CODE.CompareTo(samaster.WAREHOUSE) == 0;
 				if (!FOUND)
 				{
 					FOUND = Find_Sawhouse(samaster.WAREHOUSE);
@@ -5367,10 +5367,9 @@ namespace GalriZa
 							sabatch.Save();
 							sabatch.Unlock();
 						}
-						// The return value is not used here. SAVE_COST_CHANGE decides whether the
-						// prepared cost-change row is completed and saved.
-						Write_Cost_Change(nAvgCostOld, samaster.AVERAGE_COST, nLastCostOld, samaster.LAST_COST, sysCalendarModule);
-						if (SAVE_COST_CHANGE)
+						// The cost-change row is completed and saved only when one was prepared
+						// and SAVE_COST_CHANGE is set.
+						if (Write_Cost_Change(nAvgCostOld, samaster.AVERAGE_COST, nLastCostOld, samaster.LAST_COST, sysCalendarModule) && SAVE_COST_CHANGE)
 						{
 							sacstchg.TRAN_TYPE = "SB";
 							sacstchg.CHG_TYPE = "O";
@@ -5464,8 +5463,7 @@ namespace GalriZa
 				{
 					updateStockLevel(sWarehouse.TrimEnd(), sStockCode.TrimEnd(), sBatch, sLocation, dQuantity, dQuantity, 0, false);
 				}
-				Write_Cost_Change(nAvgCostOld2, samaster.AVERAGE_COST, nLastCostOld2, samaster.LAST_COST, sysCalendarModule);
-				if (SAVE_COST_CHANGE)
+				if (Write_Cost_Change(nAvgCostOld2, samaster.AVERAGE_COST, nLastCostOld2, samaster.LAST_COST, sysCalendarModule) && SAVE_COST_CHANGE)
 				{
 					sacstchg.TRAN_TYPE = "SB";
 					sacstchg.CHG_TYPE = "I";
@@ -5534,8 +5532,8 @@ namespace GalriZa
 				sabatch.SOURCE = "WT";
 				sabatch.REFERENCE = sTransferNumber;
 				sabatch.EXPIRY_DATE = Convert.ToDateTime("1900-01-01");
-				// COST, ON_HAND and AVAILABLE are those of the whole build.
-				sabatch.COST = nTot_extdet_cost;
+				// COST is per costing unit; ON_HAND and AVAILABLE are those of the whole build.
+				sabatch.COST = System.Math.Round((nTot_extdet_cost / dQuantity) * samaster.COSTING_UNIT, 4, MidpointRounding.AwayFromZero);
 				sabatch.ON_HAND = dQuantity;
 				sabatch.AVAILABLE = dQuantity;
 				sabatch.CONV_FACTOR = 1.0M;
