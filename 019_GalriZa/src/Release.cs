@@ -155,9 +155,9 @@ namespace GalriZa
 
                 // A blank template name passes here. SetReportTemplate later picks one from
                 // sysforms or falls back to sawarrel.frx.
-                if (!StringEx.IsBlank(_data.TEMPLATE_PASSED) && !File.Exists(Path.Combine(_data.TEMPLATE_PATH, _data.TEMPLATE_PASSED)))
+                if (!StringEx.IsBlank(_data.TEMPLATE_PASSED) && !File.Exists(Path.Combine(_data.TEMPLATE_PATH, _data.TEMPLATE_PASSED.ToLower() + ".frx")))
                 {
-                    return "Error: Specified Release Report Template does not exist in the specified Template Folder: '" + Path.Combine(_data.TEMPLATE_PATH, _data.TEMPLATE_PASSED) + "'";
+                    return "Error: Specified Release Report Template does not exist in the specified Template Folder: '" + Path.Combine(_data.TEMPLATE_PATH, _data.TEMPLATE_PASSED.ToLower() + ".frx") + "'";
                 }
             }
 
@@ -1253,8 +1253,9 @@ namespace GalriZa
 
                             if (_data.READ_QTY_ALLOCATED != decimal.Zero)
                             {
-                                // Must allocate again, import it IS 'force' or doesn't match
-                                if (_data.READ_ALLOCATE_STOCK.CompareTo("Y") == 0
+                                // Must allocate again, nothing allocated or previous allocation reversed above
+                                if (_data.sawatdet.QTY_ALLOCATED == decimal.Zero
+                                    || (_data.Locns_For_Batches() ? _data.READ_BATCHES_PROVIDED.CompareTo("Y") == 0 : _data.READ_LOCATIONS_PROVIDED.CompareTo("Y") == 0)
                                     || _data.sawatdet.QTY_ALLOCATED != _data.READ_QTY_ALLOCATED)
                                 {
                                     // LocnsAllocated is cleared so this line starts with no
@@ -1893,6 +1894,7 @@ namespace GalriZa
         #region Write Release Report
         private void WriteReleaseReportHeader()
         {
+            if (!bPrintReleaseReport) return;
             DataRow dr = dsRelease.Tables["WarehouseRelHeader"].NewRow();
 
             dr.SetInt32("ReportId", 1);
@@ -1919,6 +1921,7 @@ namespace GalriZa
 
         private void WriteReleaseReportBody()
         {
+            if (!bPrintReleaseReport) return;
             DataRow dr = dsRelease.Tables["WarehouseRelBody"].NewRow();
 
             dr.SetInt32("ReportId", 1);
@@ -1955,6 +1958,7 @@ namespace GalriZa
         /// </summary>
         private void WriteReleaseReportBodyExtraDesc()
         {
+            if (!bPrintReleaseReport) return;
             _data.sysexdes.Clear();
             _data.sysexdes.TYPE = "S";
             _data.sysexdes.CODE = _data.sawatdet.STOCK_CODE;
@@ -1991,6 +1995,7 @@ namespace GalriZa
 
         private void WriteReleaseReportBody2()
         {
+            if (!bPrintReleaseReport) return;
             DataRow dr = dsRelease.Tables["WarehouseRelBody2"].NewRow();
 
             dr.SetInt32("ReportId", 1);
@@ -2018,6 +2023,7 @@ namespace GalriZa
 
         private void WriteReleaseReportTotal(int iTotal)
         {
+            if (!bPrintReleaseReport) return;
             DataRow dr = dsRelease.Tables["WarehouseRelTotals"].NewRow();
 
             dr.SetInt32("ReportId", 1);
@@ -2041,8 +2047,8 @@ namespace GalriZa
 
             _data.sawatdet.Reread();
             nOrigReqdQty = _data.sawatdet.QTY_REQUESTED;
-            nNewReqdQty = nOrigReqdQty - _data.READ_QTY_SENT;
-            _data.sawatdet.QTY_REQUESTED = _data.READ_QTY_SENT;
+            nNewReqdQty = nOrigReqdQty - _data.sawatdet.QTY_ALLOCATED;
+            _data.sawatdet.QTY_REQUESTED = _data.sawatdet.QTY_ALLOCATED;
             _data.sawatdet.Save();
 
             _data.sawathea.Reread();
@@ -2200,10 +2206,10 @@ namespace GalriZa
 
             _data.samaster.AVAILABLE += _data.sawatdet.QTY_ALLOCATED;
             _data.samaster.ALLOCATED -= _data.sawatdet.QTY_ALLOCATED;
-            // The transfer-out and transfer-allocated counts drop by the requested quantity, while
-            // allocated drops by the quantity actually allocated.
+            // The transfer-out count drops by the requested quantity, while allocated and
+            // transfer-allocated drop by the quantity actually allocated.
             _data.samaster.WH_TRANSFER_OUT -= _data.sawatdet.QTY_REQUESTED;
-            _data.samaster.WH_TFER_ALLOC -= _data.sawatdet.QTY_REQUESTED;
+            _data.samaster.WH_TFER_ALLOC -= _data.sawatdet.QTY_ALLOCATED;
             _data.samaster.Save();
 
             if (_data.Write_Cost_Change(nStockAvgCost,
@@ -3790,14 +3796,15 @@ namespace GalriZa
 
                 if (_data.arsales.YEAR_PERIOD < (_data.syscont.DR_FIN_YEAR * 100 + _data.syscont.DR_PERIOD))
                 {
+                    bool bSameYear = decimal.Truncate(_data.arsales.YEAR_PERIOD / 100) == _data.syscont.DR_FIN_YEAR;
                     _data.arsales.MTD_SALES = _data.arsales.FUTURE_SALES;
-                    _data.arsales.YTD_SALES = _data.arsales.FUTURE_SALES;
+                    _data.arsales.YTD_SALES = (bSameYear ? _data.arsales.YTD_SALES : decimal.Zero) + _data.arsales.FUTURE_SALES;
                     _data.arsales.MTD_COST = _data.arsales.FUTURE_COST;
-                    _data.arsales.YTD_COST = _data.arsales.FUTURE_COST;
+                    _data.arsales.YTD_COST = (bSameYear ? _data.arsales.YTD_COST : decimal.Zero) + _data.arsales.FUTURE_COST;
                     _data.arsales.MTD_REBATE = _data.arsales.FUTURE_REBATE;
-                    _data.arsales.YTD_REBATE = _data.arsales.FUTURE_REBATE;
+                    _data.arsales.YTD_REBATE = (bSameYear ? _data.arsales.YTD_REBATE : decimal.Zero) + _data.arsales.FUTURE_REBATE;
                     _data.arsales.MTD_FACTOR = _data.arsales.FUTURE_FACTOR;
-                    _data.arsales.YTD_FACTOR = _data.arsales.FUTURE_FACTOR;
+                    _data.arsales.YTD_FACTOR = (bSameYear ? _data.arsales.YTD_FACTOR : decimal.Zero) + _data.arsales.FUTURE_FACTOR;
 
                     _data.arsales.FUTURE_SALES = decimal.Zero;
                     _data.arsales.FUTURE_COST = decimal.Zero;
