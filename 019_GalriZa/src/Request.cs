@@ -167,7 +167,7 @@ namespace GalriZa
                if (_data.READ_OVERHEAD_PER == 0.00M)
                {
                   _data.READ_OVERHEAD_VALUE = droHeader.GetDecimal(Data.COL_OVERHEAD_VALUE);
-                  if (_data.ValidField(
+                  if (!_data.ValidField(
                      _data.ValidDecimalField("E113 Overhead Value", _data.READ_OVERHEAD_VALUE, _data.LowestLimit(0, 2, 1), _data.HighestLimit(6, 2, 1), 2, ref _data.sErrorMessage),
                      _data.sErrorMessage, Data.TABLE_HEADER, 0)) { return _data.GetReturnDT(); }
                }
@@ -1378,8 +1378,8 @@ namespace GalriZa
                     if (Math.Round(dOldWhAvgCost, 2, MidpointRounding.AwayFromZero) != 0.00M)
                     {
                         // Create new Average Cost Adjustment record for change of cost to avg cost
-                        _data.Calc_New_Avg_Neg_Stock_Adjustment(dOldWhAvgCost, _data.samaster.WAREHOUSE, _data.sawatdet.TRANSFER_NO,
-                            _data.sawatdet.LINE_NO, ref dOldWhAvgCost, sysCalendarModule);
+                        _data.Calc_New_Avg_Neg_Stock_Adjustment(dOldWhAvgCost, _data.samaster.WAREHOUSE, sTransferNumber,
+                            Convert.ToDecimal(sLineNumber), ref dOldWhAvgCost, sysCalendarModule);
                     }
                 }
                 bResult = false;
@@ -1474,8 +1474,8 @@ namespace GalriZa
             if (Math.Round(dAdjustNegStockCost, 2, MidpointRounding.AwayFromZero) != 0.00M)
             {
                 // Create new Average Cost Adjustment record for change of cost to avg cost
-                _data.Calc_New_Avg_Neg_Stock_Adjustment(dAdjustNegStockCost, _data.samaster.WAREHOUSE, _data.sawatdet.TRANSFER_NO,
-                    _data.sawatdet.LINE_NO, ref dAdjustNegStockCost, sysCalendarModule);
+                _data.Calc_New_Avg_Neg_Stock_Adjustment(dAdjustNegStockCost, _data.samaster.WAREHOUSE, sTransferNumber,
+                    Convert.ToDecimal(sLineNumber), ref dAdjustNegStockCost, sysCalendarModule);
             }
 
             //Add Batch record for build into sabatch
