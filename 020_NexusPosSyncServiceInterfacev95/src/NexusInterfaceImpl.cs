@@ -179,13 +179,17 @@ namespace NexusPosSyncServiceInterface_v9_5
                 throw new NexusException(strResult);
             }
 
-            // The receipt is applied to the invoice number passed in by the caller, not to any
-            // number held in a tracker.
-            strResult = ivInvoice.CreateReceipt(paPair.Nexus.Debtor, paPair.Nexus.Reference, paPair.Nexus.TmeReceiptDate, paPair.Nexus.OrderNumber, strInvoiceNo, paPair.Nexus.Amount, paPair.Nexus.ApplyToOldest, paPair.Nexus.CreditCard);
-            
-            if (!String.IsNullOrEmpty(strResult) && !strResult.Equals("OK", StringComparison.OrdinalIgnoreCase) && !strResult.StartsWith("Nexus bank not found:")) {
-                Existco.Logging.Log.LogDebug("Nexus - Failed to apply payment.");
-                throw new NexusException(strResult);
+            try {
+                // The receipt is applied to the invoice number passed in by the caller, not to any
+                // number held in a tracker.
+                strResult = ivInvoice.CreateReceipt(paPair.Nexus.Debtor, paPair.Nexus.Reference, paPair.Nexus.TmeReceiptDate, paPair.Nexus.OrderNumber, strInvoiceNo, paPair.Nexus.Amount, paPair.Nexus.ApplyToOldest, paPair.Nexus.CreditCard);
+                
+                if (!String.IsNullOrEmpty(strResult) && !strResult.Equals("OK", StringComparison.OrdinalIgnoreCase) && !strResult.StartsWith("Nexus bank not found:")) {
+                    Existco.Logging.Log.LogDebug("Nexus - Failed to apply payment.");
+                    throw new NexusException(strResult);
+                }
+            } finally {
+                ivInvoice.NexusLogout(strNexusUser);
             }
         }
 
