@@ -84,7 +84,15 @@ namespace NexusPosSyncService
                 throw new NexusException(string.Format("Nexus interface failed to load from {0}", strInterfaceAssemblyPathname));
             }
 
-            ms_niLoadedInstance.Initialize(SettingsStore.Instance.NexusINIPath);
+            try
+            {
+                ms_niLoadedInstance.Initialize(SettingsStore.Instance.NexusINIPath);
+            }
+            catch
+            {
+                ms_niLoadedInstance = null;
+                throw;
+            }
             // Recorded only after Initialize succeeds, so a failed load is retried on the next
             // access.
             ms_nvLoadedVersion = SettingsStore.Instance.NexusVersion;
