@@ -113,7 +113,7 @@ namespace NexusPosSyncService
         public ScheduledTask(TimeSpan tsTriggerInterval, bool blnTriggerNow = false)
         {
             Enabled = true;
-            // Number of failed attempts per tick before the loop stops sleeping between retries.
+            // Number of failed attempts per tick before the tick gives up until the next one.
             TryLimit = 10;
             m_tsTriggerInterval = tsTriggerInterval;
             m_dLastTriggerTimestampUtc = DateTime.UtcNow;
@@ -161,11 +161,12 @@ namespace NexusPosSyncService
                 catch (Exception ex)
                 {
                     nTryCounter++;
-                    // Once TryLimit failures are reached the retry continues without any delay.
-                    if (nTryCounter < TryLimit)
+                    // Once TryLimit failures are reached this tick gives up and the timer restarts.
+                    if (nTryCounter >= TryLimit)
                     {
-                        Thread.Sleep(10000);
+                        break;
                     }
+                    Thread.Sleep(10000);
                 }
             }
             m_tScheduleTimer.Start();
