@@ -37,15 +37,15 @@ namespace NexusPosSyncServiceCommon
         #endregion
 
         /// <summary>
-        /// Conversions.ToString turns DBNull into an empty string, but ToDecimal throws on a null
+        /// Null post code and e-mail are read as empty strings, but ToDecimal throws on a null
         /// discount.
         /// </summary>
         private NexusCustomer(SqlDataReader drReader, Ordinals oOrds)
         {
             _Code = Conversions.ToString(drReader[oOrds.CODE]);
             _Name = Conversions.ToString(drReader[oOrds.NAME]);
-            _PostCode = Conversions.ToString(drReader[oOrds.POST_CODE]);
-            _Email = Conversions.ToString(drReader[oOrds.EMAIL1]);
+            _PostCode = drReader.IsDBNull(oOrds.POST_CODE) ? "" : Conversions.ToString(drReader[oOrds.POST_CODE]);
+            _Email = drReader.IsDBNull(oOrds.EMAIL1) ? "" : Conversions.ToString(drReader[oOrds.EMAIL1]);
             _Discount = Conversions.ToDecimal(drReader[oOrds.DISCOUNT]);
         }
 
