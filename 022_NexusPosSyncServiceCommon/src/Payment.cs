@@ -60,7 +60,7 @@ namespace NexusPosSyncServiceCommon
         /// </summary>
         public Payment(SqlDataReader drReader)
         {
-            _ID = drReader["ID"] == null ? new System.Guid() : (System.Guid)drReader["ID"];
+            _ID = drReader.IsDBNull(drReader.GetOrdinal("ID")) ? new System.Guid() : (System.Guid)drReader["ID"];
             _Name = Conversions.ToString(drReader["Name"]);
             _Process = Payment.ParseProcess(Conversions.ToString(drReader["Process"]));
             _Amount = Conversions.ToDecimal(drReader["Amount"]);
