@@ -56,7 +56,7 @@ namespace NexusPosSyncServiceCommon
         {
             PaymentTypeProcessEnum unknown;
             // Matching is on the exact lowercased text, with no trimming. Any other text,
-            // including "cheque", maps to Unknown, so Cheque is never produced here.
+            // maps to Unknown.
             string strProcessLower = strProcess.ToLower();
             if (Operators.CompareString(strProcessLower, "cash", false) == 0)
             {
@@ -77,6 +77,10 @@ namespace NexusPosSyncServiceCommon
             if (Operators.CompareString(strProcessLower, "gift card", false) == 0)
             {
                 return PaymentTypeProcessEnum.GiftCard;
+            }
+            if (Operators.CompareString(strProcessLower, "cheque", false) == 0)
+            {
+                return PaymentTypeProcessEnum.Cheque;
             }
             unknown = PaymentTypeProcessEnum.Unknown;
             return unknown;
