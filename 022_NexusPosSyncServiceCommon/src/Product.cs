@@ -38,9 +38,9 @@ namespace NexusPosSyncServiceCommon
         {
             _Expiries = new List<ProductExpiry>();
             m_strCode = Product.ItemOrDefault<string>(drReader, "fldProductCode", string.Empty);
-            // The barcode is read as text and converted, so a NULL barcode becomes an empty string
+            // The barcode is read as text and converted, so a NULL barcode becomes "0"
             // before Conversions.ToLong.
-            m_lngBarcode = Conversions.ToLong(Product.ItemOrDefault<string>(drReader, "fldProductEANBarcode", string.Empty));
+            m_lngBarcode = Conversions.ToLong(Product.ItemOrDefault<string>(drReader, "fldProductEANBarcode", "0"));
             m_strCustCode = Product.ItemOrDefault<string>(drReader, "fldProductCustCode", string.Empty);
             m_strDescription = Product.ItemOrDefault<string>(drReader, "fldProductDescription", string.Empty);
             m_blnActive = Product.ItemOrDefault<bool>(drReader, "fldProductActive", false);
