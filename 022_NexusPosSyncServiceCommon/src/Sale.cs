@@ -395,9 +395,9 @@ namespace NexusPosSyncServiceCommon
                     }
                 }
             }
-            // Lines and payments come from the unsent loaders, not by ID, so a sale from this day
-            // that is already exported can end up with no lines, zero totals and no payments.
-            Dictionary<long, List<SaleLine>> lstLines = SaleLine.LoadUnsent(scConnection, decTaxRate);
+            // Lines and payments are loaded by the IDs of this day's sales, exported or not.
+            List<long> lstSaleIDs = lstReturn.ConvertAll(s => s.SaleID);
+            Dictionary<long, List<SaleLine>> lstLines = SaleLine.LoadSaleIDs(lstSaleIDs, scConnection, decTaxRate);
             using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -414,7 +414,7 @@ namespace NexusPosSyncServiceCommon
                     sSale.UpdateTotal();
                 }
             }
-            Dictionary<long, List<Payment>> lstPayments = Payment.LoadUnsent(scConnection);
+            Dictionary<long, List<Payment>> lstPayments = Payment.LoadSaleIDs(lstSaleIDs, scConnection);
             using (List<Sale>.Enumerator enumerator2 = lstReturn.GetEnumerator())
             {
                 while (enumerator2.MoveNext())
