@@ -298,13 +298,13 @@ namespace NexusPosSyncServiceCommon
                     while(srReader.Read())
                     {
                         ShiftPaymentTotal sptTotals;
-                        // Falls back to all-zero totals when the shift has no entry. The totals
-                        // come from earlier, separate queries, so this covers a shift that only
-                        // matched the filter after those queries ran.
+                        // Skips the shift when it has no entry, leaving it for a later run. The
+                        // totals come from earlier, separate queries, so this covers a shift that
+                        // only matched the filter after those queries ran.
                         if (dicPaymentTotals.ContainsKey(Conversions.ToLong(srReader[0])))
                             sptTotals = dicPaymentTotals[Conversions.ToLong(srReader[0])];
                         else
-                            sptTotals = new ShiftPaymentTotal();
+                            continue;
 
                         shiftNew = new Shift(srReader, sptTotals);
                         ListOut.Add(shiftNew);
