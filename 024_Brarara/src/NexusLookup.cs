@@ -411,6 +411,9 @@ namespace Brarara
 
                 // Passed:    
                 Data.sInitialSeed = sInitialSeed;
+                Data.sCaller = "SuppliedData";
+                Data.bFirstRender = true;
+                newFrmNexusLookup.dt = returnDataTable;
 
                 if (returnDataTable.Rows.Count > 0)
                 {
@@ -436,8 +439,8 @@ namespace Brarara
 
                             // Clone copies only the column schema of the displayed table, not its
                             // rows. The new table is independent of dtDisplayTable, so disposing
-                            // the form's tables below does not affect it. Assigning it replaces
-                            // the caller's ref variable.
+                            // the form's tables below does not affect it. The caller's DataSet is
+                            // rebuilt around it below.
                             returnDataTable = newFrmNexusLookup.dtDisplayTable.Clone();
 
                             DataRow drReturnRow = returnDataTable.NewRow();
@@ -452,6 +455,8 @@ namespace Brarara
                             }
 
                             returnDataTable.Rows.Add(drReturnRow);
+                            returnDataSet = new DataSet();
+                            returnDataSet.Tables.Add(returnDataTable);
 
                             // The return value is the record number the form reported. The
                             // matching row is in the one-row table handed back through the ref
@@ -608,9 +613,9 @@ namespace Brarara
                 if (newFrmNexusLookup.ShowDialog() == DialogResult.OK)
                 {
 
-                    // The threshold here is > 0, unlike the other overloads, which use > -1. An
-                    // iReturnRecnum of 0 is therefore treated as no selection and returns -1.
-                    if (Data.iReturnRecnum > 0)
+                    // The threshold here is > -1, as in the other overloads. An iReturnRecnum
+                    // of -1 is treated as no selection and returns -1.
+                    if (Data.iReturnRecnum > -1)
                     {
 
                         // GetItemCount never returns a negative number, so this test always passes
