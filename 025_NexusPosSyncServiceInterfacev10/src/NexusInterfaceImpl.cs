@@ -243,15 +243,23 @@ namespace NexusPosSyncServiceInterface_v10
                 throw new NexusException(strRetVal);
             }
 
-            strRetVal = IOInvoice.CreateReceipt(ppPayment.Nexus.Debtor, ppPayment.Nexus.Reference, ppPayment.Nexus.TmeReceiptDate, ppPayment.Nexus.OrderNumber,
-                                                strInvoiceNo, ppPayment.Nexus.Amount, ppPayment.Nexus.ApplyToOldest, ppPayment.Nexus.CreditCard);
-
-            // "Nexus bank not found:" results are accepted like "OK", so a payment with an
-            // unmatched bank does not fail the upload. An empty result also counts as success.
-            if (!String.IsNullOrEmpty(strRetVal) && !strRetVal.Equals("OK", StringComparison.OrdinalIgnoreCase) && !strRetVal.StartsWith("Nexus bank not found:"))
+            try
             {
-                Existco.Logging.Log.LogDebug("Nexus - Failed to apply payment.");
-                throw new NexusException(strRetVal);
+                strRetVal = IOInvoice.CreateReceipt(ppPayment.Nexus.Debtor, ppPayment.Nexus.Reference, ppPayment.Nexus.TmeReceiptDate, ppPayment.Nexus.OrderNumber,
+                                                    strInvoiceNo, ppPayment.Nexus.Amount, ppPayment.Nexus.ApplyToOldest, ppPayment.Nexus.CreditCard);
+
+                // "Nexus bank not found:" results are accepted like "OK", so a payment with an
+                // unmatched bank does not fail the upload. An empty result also counts as success.
+                if (!String.IsNullOrEmpty(strRetVal) && !strRetVal.Equals("OK", StringComparison.OrdinalIgnoreCase) && !strRetVal.StartsWith("Nexus bank not found:"))
+                {
+                    Existco.Logging.Log.LogDebug("Nexus - Failed to apply payment.");
+                    throw new NexusException(strRetVal);
+                }
+            }
+            finally
+            {
+                //Log out
+                IOInvoice.NexusLogout(strNexusUser);
             }
         }
 
