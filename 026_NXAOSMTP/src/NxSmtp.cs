@@ -19,7 +19,7 @@ namespace NXAOSMTP
         private string clientId;
         private string tenant;
         private string instance;
-        private static IPublicClientApplication clientApp;
+        private IPublicClientApplication clientApp;
         private readonly bool enableDebug;
         private List<string> scopes;
         private SysvarsRepo sysvarsRepo;
@@ -138,8 +138,8 @@ namespace NXAOSMTP
                 builder.WithWindowsBroker(true);
             }
 
-            // clientApp is static, so each call replaces the shared application for all instances;
-            // a send running at the same time on another instance can have it swapped underneath.
+            // clientApp belongs to this instance, so each call replaces only this instance's
+            // application.
             clientApp = builder.Build();
 
             // A cache setup failure is only logged; the application then runs with an in-memory
