@@ -41,7 +41,7 @@ namespace SYCLDMOD
 
             // The cash book is only flagged as future when it sits in the same period as
             // receivables; a cash book already one period ahead is left alone.
-            if (syscont.CbInstall == "Y" && !CLNDR_DR_FUT &&
+            if (syscont.CbInstall == "Y" && !CLNDR_CB_FUT &&
                 0 == GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3])
                 && dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                 CLNDR_CB_FUT = true;
@@ -92,8 +92,8 @@ namespace SYCLDMOD
             if (!CLNDR_DR_FUT && dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                 CLNDR_DR_FUT = true;
 
-            // This tests the cash book flag itself, where the defaulting method tests the
-            // receivables flag at the same point.
+            // This tests the cash book flag itself, as the defaulting method does at the same
+            // point.
             if (syscont.CbInstall == "Y" && !CLNDR_CB_FUT &&
                 0 == GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3])
                 && dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
