@@ -464,9 +464,9 @@ namespace SYCLDMOD
             this.CLNDR_DR_DATE = dateRaised;
             this.CLNDR_SA_DATE = dateRaised;
             int resp = this.CLNDR_GET_VALID_SA_DR_DATES(refreshSyscont);
-            // A sync failure comes back as -1, not as the failure code, so callers cannot tell
-            // which kind of mismatch occurred.
-            if (resp > 0) return -1;
+            // A sync failure comes back as its own code, so callers can tell which kind of
+            // mismatch occurred.
+            if (resp > 0) return resp;
             if (!(dateRaised >= this.CLNDR_CP_START_DATE && dateRaised <= this.CLNDR_CP_END_DATE))
             {
                 if (allowFuture && !this.CLNDR_DR_FUT && !this.CLNDR_SA_FUT)
@@ -491,7 +491,7 @@ namespace SYCLDMOD
             {
                 this.CLNDR_DR_DATE = dateRaised;
                 this.CLNDR_SA_DATE = dateRaised;
-                // resp is 0 here, because any positive result has already returned -1.
+                // resp is 0 here, because any positive result has already returned.
                 return resp;
             }
             else
