@@ -186,12 +186,12 @@ namespace Brarara
 				/*CUSTOMER_NAME_O		read/write*/
 				public string CUSTOMER_NAME_O
 				{
-				get {return CUSTOMER_CODE.PadRight(10).Substring(7,10)+
-				CUSTOMER_NAME.PadRight(35).Substring(0,10).TrimEnd();}
+				get {return CUSTOMER_CODE.PadRight(10).Substring(7,3)+
+				CUSTOMER_NAME.PadRight(35).Substring(0,7).TrimEnd();}
 
 				set {
-				CUSTOMER_CODE = CUSTOMER_CODE.PadRight(10).Remove(7,10).Insert(7,value.ToString().PadRight(10).Substring(0, 10)).Substring(0, 10);
-				CUSTOMER_NAME = CUSTOMER_NAME.PadRight(35).Remove(7,10).Insert(7,value.ToString().PadRight(10).Substring(10, 10)).Substring(0, 35);}
+				CUSTOMER_CODE = CUSTOMER_CODE.PadRight(10).Remove(7,3).Insert(7,value.ToString().PadRight(10).Substring(0, 3)).Substring(0, 10);
+				CUSTOMER_NAME = CUSTOMER_NAME.PadRight(35).Remove(0,7).Insert(0,value.ToString().PadRight(10).Substring(3, 7)).Substring(0, 35);}
 
 
 
@@ -200,12 +200,12 @@ namespace Brarara
 				/*STOCK_CODE_O		read/write*/
 				public string STOCK_CODE_O
 				{
-				get {return WAREHOUSE.PadRight(5).Substring(2,5)+
-				STOCK_CODE.PadRight(25).Substring(0,5).TrimEnd();}
+				get {return WAREHOUSE.PadRight(5).Substring(2,3)+
+				STOCK_CODE.PadRight(25).Substring(0,7).TrimEnd();}
 
 				set {
-				WAREHOUSE = WAREHOUSE.PadRight(5).Remove(2,5).Insert(2,value.ToString().PadRight(10).Substring(0, 5)).Substring(0, 5);
-				STOCK_CODE = STOCK_CODE.PadRight(25).Remove(2,5).Insert(2,value.ToString().PadRight(10).Substring(5, 5)).Substring(0, 25);}
+				WAREHOUSE = WAREHOUSE.PadRight(5).Remove(2,3).Insert(2,value.ToString().PadRight(10).Substring(0, 3)).Substring(0, 5);
+				STOCK_CODE = STOCK_CODE.PadRight(25).Remove(0,7).Insert(0,value.ToString().PadRight(10).Substring(3, 7)).Substring(0, 25);}
 
 
 
@@ -214,12 +214,12 @@ namespace Brarara
 				/*ALT_STK_CODE_O		read/write*/
 				public string ALT_STK_CODE_O
 				{
-				get {return STOCK_CODE.PadRight(25).Substring(22,10)+
-				ALT_STOCK_CODE.PadRight(25).Substring(0,10).TrimEnd();}
+				get {return STOCK_CODE.PadRight(25).Substring(22,3)+
+				ALT_STOCK_CODE.PadRight(25).Substring(0,7).TrimEnd();}
 
 				set {
-				STOCK_CODE = STOCK_CODE.PadRight(25).Remove(22,10).Insert(22,value.ToString().PadRight(10).Substring(0, 10)).Substring(0, 25);
-				ALT_STOCK_CODE = ALT_STOCK_CODE.PadRight(25).Remove(22,10).Insert(22,value.ToString().PadRight(10).Substring(10, 10)).Substring(0, 25);}
+				STOCK_CODE = STOCK_CODE.PadRight(25).Remove(22,3).Insert(22,value.ToString().PadRight(10).Substring(0, 3)).Substring(0, 25);
+				ALT_STOCK_CODE = ALT_STOCK_CODE.PadRight(25).Remove(0,7).Insert(0,value.ToString().PadRight(10).Substring(3, 7)).Substring(0, 25);}
 
 
 
@@ -254,12 +254,12 @@ namespace Brarara
 			case 11: return  Convert.ToDecimal(paramSQLarretemp[11].Value);	
 			case 12: return  Convert.ToDecimal(paramSQLarretemp[12].Value);	
 
-			case 13: return  CUSTOMER_CODE.PadRight(10).Substring(7,10)+
-				CUSTOMER_NAME.PadRight(35).Substring(0,10).TrimEnd();
-			case 14: return  WAREHOUSE.PadRight(5).Substring(2,5)+
-				STOCK_CODE.PadRight(25).Substring(0,5).TrimEnd();
-			case 15: return  STOCK_CODE.PadRight(25).Substring(22,10)+
-				ALT_STOCK_CODE.PadRight(25).Substring(0,10).TrimEnd();
+			case 13: return  CUSTOMER_CODE.PadRight(10).Substring(7,3)+
+				CUSTOMER_NAME.PadRight(35).Substring(0,7).TrimEnd();
+			case 14: return  WAREHOUSE.PadRight(5).Substring(2,3)+
+				STOCK_CODE.PadRight(25).Substring(0,7).TrimEnd();
+			case 15: return  STOCK_CODE.PadRight(25).Substring(22,3)+
+				ALT_STOCK_CODE.PadRight(25).Substring(0,7).TrimEnd();
 			default: return string.Empty;
 			}
 			}
@@ -309,16 +309,16 @@ namespace Brarara
 			return;}
 
 				case 13: 
-				{CUSTOMER_CODE = CUSTOMER_CODE.PadRight(10).Remove(7,10).Insert(7,value.ToString().PadRight(10).Substring(0, 10)).Substring(0, 10);
-				CUSTOMER_NAME = CUSTOMER_NAME.PadRight(35).Remove(7,10).Insert(7,value.ToString().PadRight(10).Substring(10, 10)).Substring(0, 35);
+				{CUSTOMER_CODE = CUSTOMER_CODE.PadRight(10).Remove(7,3).Insert(7,value.ToString().PadRight(10).Substring(0, 3)).Substring(0, 10);
+				CUSTOMER_NAME = CUSTOMER_NAME.PadRight(35).Remove(0,7).Insert(0,value.ToString().PadRight(10).Substring(3, 7)).Substring(0, 35);
 				return;}
 				case 14: 
-				{WAREHOUSE = WAREHOUSE.PadRight(5).Remove(2,5).Insert(2,value.ToString().PadRight(10).Substring(0, 5)).Substring(0, 5);
-				STOCK_CODE = STOCK_CODE.PadRight(25).Remove(2,5).Insert(2,value.ToString().PadRight(10).Substring(5, 5)).Substring(0, 25);
+				{WAREHOUSE = WAREHOUSE.PadRight(5).Remove(2,3).Insert(2,value.ToString().PadRight(10).Substring(0, 3)).Substring(0, 5);
+				STOCK_CODE = STOCK_CODE.PadRight(25).Remove(0,7).Insert(0,value.ToString().PadRight(10).Substring(3, 7)).Substring(0, 25);
 				return;}
 				case 15: 
-				{STOCK_CODE = STOCK_CODE.PadRight(25).Remove(22,10).Insert(22,value.ToString().PadRight(10).Substring(0, 10)).Substring(0, 25);
-				ALT_STOCK_CODE = ALT_STOCK_CODE.PadRight(25).Remove(22,10).Insert(22,value.ToString().PadRight(10).Substring(10, 10)).Substring(0, 25);
+				{STOCK_CODE = STOCK_CODE.PadRight(25).Remove(22,3).Insert(22,value.ToString().PadRight(10).Substring(0, 3)).Substring(0, 25);
+				ALT_STOCK_CODE = ALT_STOCK_CODE.PadRight(25).Remove(0,7).Insert(0,value.ToString().PadRight(10).Substring(3, 7)).Substring(0, 25);
 				return;}
 			default: return;
 			}
