@@ -102,13 +102,15 @@ namespace Brarara
             paramSQLcbrecdet[6].Value = 0;
             paramSQLcbrecdet[7].Value = 0;
             paramSQLcbrecdet[8].Value = string.Empty;
-            paramSQLcbrecdet[9].Value = paramSQLcbrecdet[10].Value = string.Empty;
+            paramSQLcbrecdet[9].Value = false;
+            paramSQLcbrecdet[10].Value = string.Empty;
             paramSQLcbrecdet[11].Value = string.Empty;
             paramSQLcbrecdet[12].Value = string.Empty;
             paramSQLcbrecdet[13].Value = string.Empty;
             paramSQLcbrecdet[14].Value = string.Empty;
             paramSQLcbrecdet[15].Value = string.Empty;
-            paramSQLcbrecdet[16].Value = paramSQLcbrecdet[17].Value = paramSQLcbrecdet[18].Value = string.Empty;
+            paramSQLcbrecdet[16].Value = paramSQLcbrecdet[17].Value = false;
+            paramSQLcbrecdet[18].Value = string.Empty;
             paramSQLcbrecdet[19].Value = 0;
             paramSQLcbrecdet[20].Value = 0;
             paramSQLcbrecdet[21].Value = string.Empty;
@@ -577,6 +579,7 @@ namespace Brarara
                     case 8:
                         return paramSQLcbrecdet[8].Value.ToString().TrimEnd();
                     case 9:
+                        return Convert.ToBoolean(paramSQLcbrecdet[9].Value);
                     case 10:
                         return paramSQLcbrecdet[10].Value.ToString().TrimEnd();
                     case 11:
@@ -590,7 +593,9 @@ namespace Brarara
                     case 15:
                         return paramSQLcbrecdet[15].Value.ToString().TrimEnd();
                     case 16:
+                        return Convert.ToBoolean(paramSQLcbrecdet[16].Value);
                     case 17:
+                        return Convert.ToBoolean(paramSQLcbrecdet[17].Value);
                     case 18:
                         return paramSQLcbrecdet[18].Value.ToString().TrimEnd();
                     case 19:
@@ -650,6 +655,7 @@ namespace Brarara
                         paramSQLcbrecdet[8].Value = value;
                         break;
                     case 9:
+                        paramSQLcbrecdet[9].Value = value;
                         break;
                     case 10:
                         paramSQLcbrecdet[10].Value = value;
@@ -670,8 +676,10 @@ namespace Brarara
                         paramSQLcbrecdet[15].Value = value;
                         break;
                     case 16:
+                        paramSQLcbrecdet[16].Value = value;
                         break;
                     case 17:
+                        paramSQLcbrecdet[17].Value = value;
                         break;
                     case 18:
                         paramSQLcbrecdet[18].Value = value;
