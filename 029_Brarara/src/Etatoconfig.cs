@@ -263,7 +263,7 @@ namespace Brarara
         {
             get
             {
-                // The getter returns the same trimmed strings and int as the named properties for
+                // The getter returns the same trimmed strings, int and bools as the named properties for
                 // the cases it lists. Any index without a case gets an empty string, not an
                 // exception.
                 switch (index)
@@ -279,7 +279,9 @@ namespace Brarara
                     case (int)keyetatoconfig.SSHKEY:
                         return paramSQLetatoconfig[(int)keyetatoconfig.SSHKEY].Value.ToString().TrimEnd();
                     case (int)keyetatoconfig.REMOVEAFTERSEND:
+                        return System.Convert.ToBoolean(paramSQLetatoconfig[(int)keyetatoconfig.REMOVEAFTERSEND].Value);
                     case (int)keyetatoconfig.REMOVEAFTERRECEIVE:
+                        return System.Convert.ToBoolean(paramSQLetatoconfig[(int)keyetatoconfig.REMOVEAFTERRECEIVE].Value);
                     case (int)keyetatoconfig.LOCALDIRECTORYSEND:
                         return paramSQLetatoconfig[(int)keyetatoconfig.LOCALDIRECTORYSEND].Value.ToString().TrimEnd();
                     case (int)keyetatoconfig.LOCALSENDFILEMASK:
