@@ -436,14 +436,17 @@ namespace clsDocumentHandler
                 }
 
                 string connectionStr = "";
-                // The backslash test here only controls the EXECUTE AS wrapping. The connection
-                // below always uses SQL authentication with the decrypted password.
+                // A user name containing a backslash is treated as a Windows account. The
+                // connection then uses integrated security, and each statement is wrapped in
+                // EXECUTE AS LOGIN for that account.
                 if (_sUserName.Contains("\\"))
                 {
                     impersonateCredentials = true;
                 }
 
-                connectionStr = string.Format(@"Data Source={0};Initial Catalog={1};User Id={2};Password={3};", _sSqlServerName, _sSqlDatabaseName, _sUserName, passwordToUse);
+                connectionStr = impersonateCredentials
+                    ? string.Format(@"Data Source={0};Initial Catalog={1};Integrated Security=TRUE ", _sSqlServerName, _sSqlDatabaseName)
+                    : string.Format(@"Data Source={0};Initial Catalog={1};User Id={2};Password={3};", _sSqlServerName, _sSqlDatabaseName, _sUserName, passwordToUse);
 
                 // The password is masked as **** so the log never contains the decrypted value.
                 bWriteToErrorLog("clsDocumentHandler:InsertDocument:Select: " + string.Format(@"Data Source={0};Initial Catalog={1};User Id={2};Password=****;", _sSqlServerName, _sSqlDatabaseName, _sUserName));
