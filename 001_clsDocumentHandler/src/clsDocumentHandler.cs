@@ -945,7 +945,10 @@ namespace clsDocumentHandler
                         {
                             reader.Close();
                         }
-                        transaction.Commit();
+                        if (transaction.Connection != null)
+                        {
+                            transaction.Commit();
+                        }
                         sqlConnection.Close();
                     }
                 }
