@@ -65,7 +65,7 @@ namespace Tests
             Assert.Equal("INV042.pdf", name);
             Assert.Equal("%PDF revision 0", Encoding.ASCII.GetString(reader.GetDocument("INVOICE", "INV042", ref name, 0)));
             Assert.Equal("%PDF revision 0", Encoding.ASCII.GetString(reader.GetDocumentById(ids[0])));
-            Assert.StartsWith("clsDocumentHandler:GetDocument:ex:", Assert.Throws<Exception>(() => reader.GetDocumentById(Guid.NewGuid())).Message);
+            Assert.Null(reader.GetDocumentById(Guid.NewGuid()));
         }
     }
 }
