@@ -776,11 +776,11 @@ namespace clsDocumentHandler
                     }
                     catch
                     {
-                        // A read failure is rolled back and logged but not rethrown, so the caller
-                        // gets null, or a partial result from earlier rows.
+                        // A read failure is rolled back, logged and rethrown.
                         bWriteToErrorLog("clsDocumentHandler:GetDocument:Transaction Rolled Back");
                         
                         transaction.Rollback();
+                        throw;
                     }
                 }
             }
@@ -873,8 +873,8 @@ namespace clsDocumentHandler
 
         /// <summary>
         /// A Revision of 0 or more selects that exact revision. A negative value selects the
-        /// highest revision for the same type and key. Returns null when no row matches, or on any
-        /// failure inside the transaction, because that catch rolls back without rethrowing.
+        /// highest revision for the same type and key. Returns null when no row matches; a failure
+        /// inside the transaction is rolled back and rethrown.
         /// </summary>
         public byte[] GetDocument(string sDocumentType, string sDocumentKey, ref string sFileName, int Revision)
         {
@@ -944,6 +944,7 @@ namespace clsDocumentHandler
                     catch
                     {
                         transaction.Rollback();
+                        throw;
                     }
                     finally
                     {
