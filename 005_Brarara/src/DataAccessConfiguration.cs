@@ -246,9 +246,20 @@ namespace Brarara
                 }
                 // Decrypt Password
                 _sDBPassword = DecryptPassword();
-                dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
+                if (!bool.TryParse(rows.First()["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
+                {
+                    _UseIntegratedSecurity = false;
+                }
+                if (_UseIntegratedSecurity)
+                {
+                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
+                }
+                else
+                {
+                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
                                          ";User ID=" + _sDBUserName +
                                          ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
+                }
             }
             catch (Exception ex)
             {
@@ -288,9 +299,20 @@ namespace Brarara
                 }
                 // Decrypt Password
                 _sDBPassword = DecryptPassword();
-                dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
+                if (!bool.TryParse(rows.First()["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
+                {
+                    _UseIntegratedSecurity = false;
+                }
+                if (_UseIntegratedSecurity)
+                {
+                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
+                }
+                else
+                {
+                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
                                          ";User ID=" + _sDBUserName +
                                          ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
+                }
             }
             catch (Exception)
             {
