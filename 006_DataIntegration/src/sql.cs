@@ -985,6 +985,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, StoredProcedureName);
                 if (ThrowErrorsUpTheChain) { throw; }
                 CloseOnError();
@@ -1048,6 +1049,7 @@ namespace DataIntegration
 
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, SqlQuery);
                 if (ThrowErrorsUpTheChain) { throw; }
 
@@ -1252,6 +1254,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, StoredProcedureName);
                 if (ThrowErrorsUpTheChain) { throw; }
                 CloseOnError();
@@ -1305,6 +1308,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, SqlQuery);
                 if (ThrowErrorsUpTheChain) { throw; }
                 CloseOnError();
@@ -1358,6 +1362,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, SqlQuery);
                 if (ThrowErrorsUpTheChain) { throw; }
                 CloseOnError();
@@ -1412,6 +1417,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 CatchErrorHandler(ex, SqlQuery);
                 if (ThrowErrorsUpTheChain) { throw; }
                 CloseOnError();
@@ -1706,6 +1712,7 @@ namespace DataIntegration
             }
             catch (Exception ex)
             {
+                if (dbReader != null && !dbReader.IsClosed) { dbReader.Close(); }
                 Log.WriteCritical("Exception :" + ex + Environment.NewLine + "Sql Query: " + StoredProcedureName);
                 if (ThrowErrorsUpTheChain) { throw; }
             }
