@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Security.Cryptography;
 using clsDocumentHandler;
 using Xunit;
@@ -21,6 +23,21 @@ namespace Tests
             try { other = ClsEncryptDecrypt.Decrypt(cipher, "key two"); }
             catch (CryptographicException) { other = null; }
             Assert.NotEqual("Pa55 wörd", other);
+        }
+
+        // A file decrypted over a longer file left from before holds the plain text alone.
+        [Fact]
+        public void FileDecryptedOverALongerFileHoldsThePlainTextAlone()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "cipher" + Guid.NewGuid().ToString("N"))).FullName;
+            string plain = Path.Combine(folder, "plain.txt"), cipher = Path.Combine(folder, "plain.enc"), output = Path.Combine(folder, "out.txt");
+            File.WriteAllText(plain, "short");
+            File.WriteAllText(output, "an older and much longer decrypted file");
+
+            ClsEncryptDecrypt.Encrypt(plain, cipher, "key one");
+            ClsEncryptDecrypt.Decrypt(cipher, output, "key one");
+
+            Assert.Equal("short", File.ReadAllText(output));
         }
     }
 }
