@@ -61,6 +61,18 @@ namespace Tests
             Assert.False(helper.DoesSqlObjectExists("ETEopSA_Missing", "P"));
         }
 
+        // A profile set to integrated security gives an integrated connection, without the login.
+        [Fact]
+        public void IntegratedSecurityProfileGivesAnIntegratedConnection()
+        {
+            string file = WriteSettings("127.0.0.1", "", "");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("<UseIntegratedSecurity>false<", "<UseIntegratedSecurity>true<"));
+            var config = new DataAccessConfiguration(file, "NEXUS");
+
+            Assert.True(config.UseIntegratedSecurity);
+            Assert.True(new SqlConnectionStringBuilder(config.DbConnectionString).IntegratedSecurity);
+        }
+
         internal static string WriteSettings(string server, string pwd, string setting1)
         {
             string folder = Path.Combine(Path.GetTempPath(), "nexussettings" + Guid.NewGuid().ToString("N"));
