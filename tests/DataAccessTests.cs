@@ -73,6 +73,25 @@ namespace Tests
             Assert.True(new SqlConnectionStringBuilder(config.DbConnectionString).IntegratedSecurity);
         }
 
+        public class NamedRow
+        {
+            public string Name { get; set; }
+            [NotMapped] public string Note { get; set; }
+        }
+
+        // A model's NotMapped property needs no column; a row the mapping refuses leaves the
+        // helper's connection free for the next query.
+        [Fact]
+        public void DataHelperMapsAModelWithANotMappedPropertyAndRecoversFromARefusedRow()
+        {
+            server.CreateNexus();
+            var helper = new sql(new SqlConnection(server.ConnectionString("NEXUS")), "DataAccessTests");
+
+            Assert.Equal("A1", Assert.Single(helper.ExecuteSqlQueryToModel<NamedRow>("SELECT 'A1' AS Name", null)).Name);
+            Assert.ThrowsAny<Exception>(() => helper.executeSqlQueryToClass("SELECT NULL AS Name", null, typeof(NamedRow)));
+            Assert.Equal("A2", helper.executeSqlQueryToString("SELECT 'A2'"));
+        }
+
         internal static string WriteSettings(string server, string pwd, string setting1)
         {
             string folder = Path.Combine(Path.GetTempPath(), "nexussettings" + Guid.NewGuid().ToString("N"));
