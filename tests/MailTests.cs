@@ -24,12 +24,12 @@ namespace Tests
             return file;
         }
 
-        private static List<string> Send(int port, List<string> to, List<string> cc, string attachment)
+        private static List<string> Send(int port, List<string> to, List<string> cc, string attachment, string configFolder = null)
         {
             // The settings file clsETSMTPFR.dll.config ships beside the assembly.
             return new clsETSMTPFR.clsETSMTPFR().SendMail("127.0.0.1", "user", "secret", "sender@example.com",
                 "Invoice 42", "Please find attached.", false, port, to, cc, new List<string>(), new List<string> { attachment },
-                AppDomain.CurrentDomain.BaseDirectory);
+                configFolder ?? AppDomain.CurrentDomain.BaseDirectory);
         }
 
         [Fact]
@@ -55,6 +55,20 @@ namespace Tests
                 part.Content.DecodeTo(content);
                 Assert.Equal("attached text", Encoding.UTF8.GetString(content.ToArray()));
                 Assert.False(File.Exists(attachment)); // a sent file is deleted
+            }
+        }
+
+        // A commented-out setting in the settings file is passed over.
+        [Fact]
+        public void SendMailReadsASettingsFileWithACommentedOutSetting()
+        {
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mailconfig" + Guid.NewGuid().ToString("N"))).FullName;
+            File.WriteAllText(Path.Combine(folder, "clsETSMTPFR.dll.config"), File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "clsETSMTPFR.dll.config"))
+                .Replace("<clsETSMTPFR.Properties.Settings>", "<clsETSMTPFR.Properties.Settings>\n      <!-- <setting name=\"UseSSL\" serializeAs=\"String\"><value>True</value></setting> -->"));
+            using (SmtpSinkServer server = new SmtpSinkServer())
+            {
+                Assert.Empty(Send(server.Port, new List<string> { "to@example.com" }, new List<string>(), NewAttachment("attached text"), folder));
+                Assert.Single(server.Received);
             }
         }
 
