@@ -148,7 +148,7 @@ namespace Brarara
 		public int GetCachedTableNumber(string tableName)
 		{
 			int tableNumber = 0;
-			ToLower(tableName);
+			tableName = tableName.ToLower();
 			for (int inX = 0; inX < 512; inX++)
 			{
 				if (NexusTableName[inX] == tableName)
@@ -728,7 +728,7 @@ namespace Brarara
 		public int SqlOpenTable(string tableName)
 		{
 			int table = 0;
-			ToLower(tableName);
+			tableName = tableName.ToLower();
 			try
 			{
 				//get table number from TableName
