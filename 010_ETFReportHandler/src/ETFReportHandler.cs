@@ -2081,14 +2081,13 @@ namespace ETFReportHandler
                     MemoryStream xmsSchema = new MemoryStream();
                     dsFastReport.WriteXmlSchema(xmsSchema);
                     byte[] xmsSchemaBytes = xmsSchema.ToArray();
-                    // ASCII decoding turns any non-ASCII character into '?'.
-                    _sXSDFile = System.Text.Encoding.ASCII.GetString(xmsSchemaBytes);
+                    _sXSDFile = System.Text.Encoding.UTF8.GetString(xmsSchemaBytes);
                     MemoryStream xmsXMLData = new MemoryStream();
                     // WriteXml on a stream writes data only; the schema is captured separately
                     // above.
                     dsFastReport.WriteXml(xmsXMLData);
                     xmsSchemaBytes = xmsXMLData.ToArray();
-                    _sXMLFile = System.Text.Encoding.ASCII.GetString(xmsSchemaBytes);
+                    _sXMLFile = System.Text.Encoding.UTF8.GetString(xmsSchemaBytes);
                     objClsDocCentre.InsertDocumentIntoDocCentre(sSqlServer, sDatabaseName, sDBUser,
                                                 sDBEnryptedPwd, sEncryptKey, fileData, _sXSDFile, _sXMLFile,
                                                 sReportName, DocKey, sDebtorCreditor, sModule, NexusPeriod,
