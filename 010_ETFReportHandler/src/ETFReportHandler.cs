@@ -905,7 +905,7 @@ namespace ETFReportHandler
         }
 
         /// <summary>
-        /// Same behaviour as PrintReport, with the same log text on failure.
+        /// Renders the report without output, with the same log text on failure as PrintReport.
         /// </summary>
         public static bool PrintReportNotPrint(string sReportTemplate, string sPrinter, string sReportName, string sFileName, string sFileType, string sSender,
                                string sEmailAddress, string sAttachmentType, string sSubject, string sBody, string sDestination, int iNoCopies)
@@ -913,8 +913,7 @@ namespace ETFReportHandler
             bool bResult = true;
             try
             {
-                bResult = PrintReportRoutine(sReportTemplate, sPrinter, sReportName, sFileName, sFileType, sSender,
-                                                sEmailAddress, sAttachmentType, sSubject, sBody, sDestination, iNoCopies);
+                bResult = PrintReportRoutine(sReportTemplate, sReportName, sFileName, iNoCopies);
             }
             catch (Exception ex)
             {
