@@ -1339,16 +1339,14 @@ namespace IxdaNia
 					//XSD file
 					//memory stream
 					MemoryStream ms = new MemoryStream();
-					// The schema and the data are stored as ASCII strings, so any character
-					// outside 7-bit ASCII is replaced with '?' in the archived copy.
 					dsFastReport.WriteXmlSchema(ms);
 					byte[] Data = ms.ToArray();
-					_sXSDFile = Encoding.ASCII.GetString(Data);
+					_sXSDFile = Encoding.UTF8.GetString(Data);
 
 					ms = new MemoryStream();
 					dsFastReport.WriteXml(ms);
 					Data = ms.ToArray();
-					_sXMLFile = Encoding.ASCII.GetString(Data);
+					_sXMLFile = Encoding.UTF8.GetString(Data);
 
 					clsETDocCentre.InsertDocumentIntoDocCentre(sSqlServer, sDatabaseName, sDBUser
 							 , sDBEnryptedPwd, sEncryptKey, fileData, _sXSDFile, _sXMLFile, sReportName, DocKey, sDebtorCreditor
@@ -1459,12 +1457,12 @@ namespace IxdaNia
 					MemoryStream ms = new MemoryStream();
 					dsFastReport.WriteXmlSchema(ms);
 					byte[] Data = ms.ToArray();
-					_sXSDFile = Encoding.ASCII.GetString(Data);
+					_sXSDFile = Encoding.UTF8.GetString(Data);
 
 					ms = new MemoryStream();
 					dsFastReport.WriteXml(ms);
 					Data = ms.ToArray();
-					_sXMLFile = Encoding.ASCII.GetString(Data);
+					_sXMLFile = Encoding.UTF8.GetString(Data);
 
 					if (bDebugMode)
 					{
