@@ -2452,6 +2452,7 @@ namespace IxdaNia
 							//This renders the actual raw XLS data by passing the dataset to the Excel export library
 
 							sFileName = sFileName.Replace(".xlraw".ToUpper(), ".xlsx".ToUpper());
+							sFileName = sFileName.Replace(".xlraw", ".xlsx");
 
 							try
 							{
