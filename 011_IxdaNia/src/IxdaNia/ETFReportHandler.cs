@@ -709,17 +709,17 @@ namespace IxdaNia
 				res = false;
 				ReportStatus.SetWarning(sErrorStr, "", "IxdaNia");
 
-				// A failure to write the log is rethrown rather than logged, because logging it
-				// would call this method again. Every caller's catch block that logs can therefore
-				// itself throw.
-				throw new Exception("Error writing to log file:ex:" + e.Message);
+				// A failure to write the log is reported through the return value, not thrown, so a
+				// call made from inside another catch keeps that catch's own error.
+				Debug.WriteLine("Error writing to log file:ex:" + e.Message);
+				return res;
 			}
 			finally
 			{
 			}
 
-			// The status is added only when the write succeeded. On failure the exception leaves
-			// the method before this line.
+			// The status is added only when the write succeeded. On failure the method returns
+			// before this line.
 			ReportStatuses.Add(ReportStatus);
 
 			return res;
