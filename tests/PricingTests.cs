@@ -166,6 +166,10 @@ INSERT INTO sysdisct (RECORD_TYPE, PRODUCT_GROUP, DR_DISC, QTY_FROM1, TYPE1, DIS
             exempt.EXEMPTION = "EX123";
             taxTab = new ArrayList { exempt };
             Assert.Equal(0M, api.CalculateTax("E", 1M, 12M, 4M, ref taxTab, ref flat, ref percent, "S", Six(), itemFlat, Six()));
+
+            // Without an item override the table's flat rate is charged once, not also as a percent.
+            taxTab = new ArrayList { Tax(1, "WET", "F", 0.50M) };
+            Assert.Equal(6.00M, api.CalculateTax("E", 1M, 12M, 4M, ref taxTab, ref flat, ref percent, "S", Six(), Six(), Six()));
         }
 
         // Box discount: 24 units in outers of 12 add the 5% box discount to the customer's 10%.
