@@ -97,16 +97,18 @@ VALUES ('D1', 'D1', '01', 'INV1', 'DI', 200, 5, 1, '2024-02-10', 2, 2024)" + mor
             Assert.Equal(new object[] { 0 }, Row("receipts", "SELECT COUNT(*) FROM sysmdtrk"));
         }
 
-        [Fact]
-        public void CardReceiptWritesItsSurchargeInvoiceWithItsTaxRowsAndGoesToTheChequeRegister()
-        {
-            // A VISA card with a 1.5% surcharge on GST dissections; tax rounds to cents ('E', 2 places).
-            Seed("receipts_card", @";
+        const string CardSeed = @";
 UPDATE syscont SET DR_TAX_ROUND = 'E', S6 = REPLICATE(' ', 28) + '2', COUNTRY = 'AUS';
 UPDATE sysnums SET INVOICE_NO = 900;
 INSERT INTO arcrdmas (CARD_CODE, TYPE, SURCHARGE, SUR_DISSECTION) VALUES ('VISA', 'C', 1.5, 'SUR');
 INSERT INTO ardissec (BRANCH, CODE, DESCRIPTION) VALUES ('01', 'SUR', 'Card surcharge'), ('01', '**TAXGST', 'GST collected');
-INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, PERCENTFLAT, APPLYTOSALE, DEFAULTTAXCODE, RATEVAL1) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 1, 10)");
+INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, PERCENTFLAT, APPLYTOSALE, DEFAULTTAXCODE, RATEVAL1) VALUES (1, 'GST', 'Goods and services tax', 'P', 'Y', 1, 10)";
+
+        [Fact]
+        public void CardReceiptWritesItsSurchargeInvoiceWithItsTaxRowsAndGoesToTheChequeRegister()
+        {
+            // A VISA card with a 1.5% surcharge on GST dissections; tax rounds to cents ('E', 2 places).
+            Seed("receipts_card", CardSeed);
 
             string[] result = InNexusDomain("receipts_card", server.ConnectionString("receipts_card"), ReceiptJobs.CardReceipt);
 
@@ -127,6 +129,18 @@ INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, PERCENTFLAT, APPLYTOSALE, DEFAULTT
             Assert.Equal(new object[] { "*500", "BNK", "D1", 203m, "I", "N", 7m },
                 Row("receipts_card", "SELECT CHEQUE_NO, BANK_ACCOUNT, CREDITOR, AMOUNT, INC_OR_EXP, PRESENTED, BATCH_NO FROM apchqreg WHERE TRAN_NO = '500'"));
             Assert.Equal(new object[] { 0 }, Row("receipts_card", "SELECT COUNT(*) FROM ardepsit"));
+        }
+
+        // A cash receipt after a card receipt on the same instance carries no surcharge of its own.
+        [Fact]
+        public void CashReceiptAfterACardReceiptOnTheSameInstanceHasNoSurchargePaid()
+        {
+            Seed("receipts_card_cash", CardSeed);
+
+            string[] result = InNexusDomain("receipts_card_cash", server.ConnectionString("receipts_card_cash"), ReceiptJobs.CardThenCashReceipt);
+
+            Assert.Equal(new[] { "", "500", "", "501" }, result);
+            Assert.Equal(new object[] { "DR", 150m, 0m }, Row("receipts_card_cash", "SELECT TYPE, NETT, AMOUNT_PAID FROM artrans WHERE TRAN_NO = '501'"));
         }
 
         [Fact]
@@ -161,6 +175,15 @@ INSERT INTO systaxt (INDEXNO, TAXID, TAXNAME, PERCENTFLAT, APPLYTOSALE, DEFAULTT
             string created = new ETARReceiptsX64.ARReceiptsX64(Connection, 0)
                 .CreateReceipt("OP", "D1", "REF1", new DateTime(2024, 3, 15), 200m, false, ref receiptNumber, "BNK", "VISA");
             AppDomain.CurrentDomain.SetData("result", new[] { created, receiptNumber });
+        }
+
+        public static void CardThenCashReceipt()
+        {
+            var receipts = new ETARReceiptsX64.ARReceiptsX64(Connection, 0);
+            string card = "", cash = "";
+            string cardCreated = receipts.CreateReceipt("OP", "D1", "REF1", new DateTime(2024, 3, 15), 200m, false, ref card, "BNK", "VISA");
+            string cashCreated = receipts.CreateReceipt("OP", "D1", "REF2", new DateTime(2024, 3, 15), 150m, false, ref cash, "BNK", "CASH");
+            AppDomain.CurrentDomain.SetData("result", new[] { cardCreated, card, cashCreated, cash });
         }
 
         public static void UnknownDebtor()
