@@ -105,6 +105,13 @@ namespace Tests
             Assert.Equal(3, result);
             Assert.Single(dt.Rows);
             Assert.Equal("Beta Gamma", dt.Rows[0]["NAME"]);
+
+            // Without a RECNUM column the record number is the row's place: the first row is 0.
+            dt = Customers();
+            dt.Columns.Remove("RECNUM");
+            WithDialog<frmNexusLookup>(form => form.AcceptButton.PerformClick(), () => result = View(ref dt, "alpha"));
+            Assert.Equal(0, result);
+            Assert.Equal("Alpha Stores", dt.Rows[0]["NAME"]);
         }
 
         // A seed that matches nothing, or Cancel, gives -1.
