@@ -118,6 +118,18 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
             Assert.True(calendar.CLNDR_DR_FUT);
         }
 
+        // With the cash book in the same period as receivables, a default date in the next period
+        // marks both as posting into the future.
+        [Fact]
+        public void NextPeriodDefaultDateMarksReceivablesAndCashBookFuture()
+        {
+            var calendar = Calendar("calendar_cb", "UPDATE syscont SET CB_INSTALL = 'Y'; INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('CB', 2024, 2, 3), ('CB', 2024, 3, 0);");
+
+            Assert.Equal(new DateTime(2024, 4, 10), calendar.CLNDR_GET_DR_CB_DFLT_DATE(true, new DateTime(2024, 4, 10)));
+            Assert.True(calendar.CLNDR_DR_FUT);
+            Assert.True(calendar.CLNDR_CB_FUT);
+        }
+
         // New periods: the calendar and every module's periods for two years (those before the
         // module's own ended), and the delayed end-of-period rows of the programs posting in a
         // period, one instance each, which a closed period does not take.
