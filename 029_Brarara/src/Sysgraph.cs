@@ -1193,107 +1193,107 @@ namespace Brarara
 		{
 			get
 			{
-				return DUMMY_NUM_4.PadRight(10).Substring(1,10) + DUMMY_NUM_5.PadRight(10).Substring(0,10) + DUMMY_NUM_6.PadRight(10).Substring(0,10) + DUMMY_NUM_7.PadRight(10).Substring(0,10) + DUMMY_NUM_8.PadRight(10).Substring(0,10) + DUMMY_NUM_9.PadRight(10).Substring(0,10) + DUMMY_NUM_10.PadRight(10).Substring(0,10) + DUMMY_NUM_11.PadRight(10).Substring(0,10) + DUMMY_NUM_12.PadRight(10).Substring(0,10).TrimEnd();
+				return DUMMY_NUM_4.PadRight(10).Substring(1,9) + DUMMY_NUM_5.PadRight(10).Substring(0,10) + DUMMY_NUM_6.PadRight(10).Substring(0,10) + DUMMY_NUM_7.PadRight(10).Substring(0,10) + DUMMY_NUM_8.PadRight(10).Substring(0,10) + DUMMY_NUM_9.PadRight(10).Substring(0,10) + DUMMY_NUM_10.PadRight(10).Substring(0,10) + DUMMY_NUM_11.PadRight(10).Substring(0,10) + DUMMY_NUM_12.PadRight(10).Substring(0,1).TrimEnd();
 			}
 			set
 			{
-				DUMMY_NUM_4 = DUMMY_NUM_4.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(0,10)).Substring(0,10);
-				DUMMY_NUM_5 = DUMMY_NUM_5.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(10,10)).Substring(0,10);
-				DUMMY_NUM_6 = DUMMY_NUM_6.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(20,10)).Substring(0,10);
-				DUMMY_NUM_7 = DUMMY_NUM_7.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(30,10)).Substring(0,10);
-				DUMMY_NUM_8 = DUMMY_NUM_8.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(40,10)).Substring(0,10);
-				DUMMY_NUM_9 = DUMMY_NUM_9.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(50,10)).Substring(0,10);
-				DUMMY_NUM_10 = DUMMY_NUM_10.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(60,10)).Substring(0,10);
-				DUMMY_NUM_11 = DUMMY_NUM_11.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(70,10)).Substring(0,10);
-				DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(80,10)).Substring(0,10);
+				DUMMY_NUM_4 = DUMMY_NUM_4.PadRight(10).Remove(1,9).Insert(1,value.ToString().PadRight(80).Substring(0,9)).Substring(0,10);
+				DUMMY_NUM_5 = DUMMY_NUM_5.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(9,10)).Substring(0,10);
+				DUMMY_NUM_6 = DUMMY_NUM_6.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(19,10)).Substring(0,10);
+				DUMMY_NUM_7 = DUMMY_NUM_7.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(29,10)).Substring(0,10);
+				DUMMY_NUM_8 = DUMMY_NUM_8.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(39,10)).Substring(0,10);
+				DUMMY_NUM_9 = DUMMY_NUM_9.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(49,10)).Substring(0,10);
+				DUMMY_NUM_10 = DUMMY_NUM_10.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(59,10)).Substring(0,10);
+				DUMMY_NUM_11 = DUMMY_NUM_11.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(69,10)).Substring(0,10);
+				DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(0,1).Insert(0,value.ToString().PadRight(80).Substring(79,1)).Substring(0,10);
 			}
 		}
 		public String BOT_LINE
 		{
 			get
 			{
-				return DUMMY_NUM_12.PadRight(10).Substring(1,10) + DUMMY_NUM_13.PadRight(10).Substring(0,10) + DUMMY_NUM_14.PadRight(10).Substring(0,10) + DUMMY_NUM_15.PadRight(10).Substring(0,10) + DUMMY_NUM_16.PadRight(10).Substring(0,10) + DUMMY_NUM_17.PadRight(10).Substring(0,10) + DUMMY_NUM_18.PadRight(10).Substring(0,10) + DUMMY_NUM_19.PadRight(10).Substring(0,10) + DUMMY_NUM_20.PadRight(10).Substring(0,10).TrimEnd();
+				return DUMMY_NUM_12.PadRight(10).Substring(1,9) + DUMMY_NUM_13.PadRight(10).Substring(0,10) + DUMMY_NUM_14.PadRight(10).Substring(0,10) + DUMMY_NUM_15.PadRight(10).Substring(0,10) + DUMMY_NUM_16.PadRight(10).Substring(0,10) + DUMMY_NUM_17.PadRight(10).Substring(0,10) + DUMMY_NUM_18.PadRight(10).Substring(0,10) + DUMMY_NUM_19.PadRight(10).Substring(0,10) + DUMMY_NUM_20.PadRight(10).Substring(0,1).TrimEnd();
 			}
 			set
 			{
-				DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(0,10)).Substring(0,10);
-				DUMMY_NUM_13 = DUMMY_NUM_13.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(10,10)).Substring(0,10);
-				DUMMY_NUM_14 = DUMMY_NUM_14.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(20,10)).Substring(0,10);
-				DUMMY_NUM_15 = DUMMY_NUM_15.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(30,10)).Substring(0,10);
-				DUMMY_NUM_16 = DUMMY_NUM_16.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(40,10)).Substring(0,10);
-				DUMMY_NUM_17 = DUMMY_NUM_17.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(50,10)).Substring(0,10);
-				DUMMY_NUM_18 = DUMMY_NUM_18.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(60,10)).Substring(0,10);
-				DUMMY_NUM_19 = DUMMY_NUM_19.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(70,10)).Substring(0,10);
-				DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(80,10)).Substring(0,10);
+				DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(1,9).Insert(1,value.ToString().PadRight(80).Substring(0,9)).Substring(0,10);
+				DUMMY_NUM_13 = DUMMY_NUM_13.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(9,10)).Substring(0,10);
+				DUMMY_NUM_14 = DUMMY_NUM_14.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(19,10)).Substring(0,10);
+				DUMMY_NUM_15 = DUMMY_NUM_15.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(29,10)).Substring(0,10);
+				DUMMY_NUM_16 = DUMMY_NUM_16.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(39,10)).Substring(0,10);
+				DUMMY_NUM_17 = DUMMY_NUM_17.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(49,10)).Substring(0,10);
+				DUMMY_NUM_18 = DUMMY_NUM_18.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(59,10)).Substring(0,10);
+				DUMMY_NUM_19 = DUMMY_NUM_19.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(69,10)).Substring(0,10);
+				DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(0,1).Insert(0,value.ToString().PadRight(80).Substring(79,1)).Substring(0,10);
 			}
 		}
 		public String RIGHT_SIDE
 		{
 			get
 			{
-				return DUMMY_NUM_20.PadRight(10).Substring(1,10) + DUMMY_NUM_21.PadRight(10).Substring(0,10) + DUMMY_NUM_22.PadRight(10).Substring(0,10) + DUMMY_NUM_23.PadRight(10).Substring(0,10) + DUMMY_NUM_24.PadRight(10).Substring(0,10) + DUMMY_NUM_25.PadRight(10).Substring(0,10) + DUMMY_NUM_26.PadRight(10).Substring(0,10) + DUMMY_NUM_27.PadRight(10).Substring(0,10) + DUMMY_NUM_28.PadRight(10).Substring(0,10) + DUMMY_NUM_29.PadRight(10).Substring(0,10) + DUMMY_NUM_30.PadRight(10).Substring(0,10) + DUMMY_NUM_31.PadRight(10).Substring(0,10) + DUMMY_NUM_32.PadRight(10).Substring(0,10) + DUMMY_NUM_33.PadRight(10).Substring(0,10) + DUMMY_NUM_34.PadRight(10).Substring(0,10) + DUMMY_NUM_35.PadRight(10).Substring(0,10) + DUMMY_NUM_36.PadRight(10).Substring(0,10) + DUMMY_NUM_37.PadRight(10).Substring(0,10) + DUMMY_NUM_38.PadRight(10).Substring(0,1).TrimEnd();
+				return DUMMY_NUM_20.PadRight(10).Substring(1,9) + DUMMY_NUM_21.PadRight(10).Substring(0,10) + DUMMY_NUM_22.PadRight(10).Substring(0,10) + DUMMY_NUM_23.PadRight(10).Substring(0,10) + DUMMY_NUM_24.PadRight(10).Substring(0,10) + DUMMY_NUM_25.PadRight(10).Substring(0,10) + DUMMY_NUM_26.PadRight(10).Substring(0,10) + DUMMY_NUM_27.PadRight(10).Substring(0,10) + DUMMY_NUM_28.PadRight(10).Substring(0,10) + DUMMY_NUM_29.PadRight(10).Substring(0,10) + DUMMY_NUM_30.PadRight(10).Substring(0,10) + DUMMY_NUM_31.PadRight(10).Substring(0,10) + DUMMY_NUM_32.PadRight(10).Substring(0,10) + DUMMY_NUM_33.PadRight(10).Substring(0,10) + DUMMY_NUM_34.PadRight(10).Substring(0,10) + DUMMY_NUM_35.PadRight(10).Substring(0,10) + DUMMY_NUM_36.PadRight(10).Substring(0,10) + DUMMY_NUM_37.PadRight(10).Substring(0,10) + DUMMY_NUM_38.PadRight(10).Substring(0,2).TrimEnd();
 			}
 			set
 			{
-				DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(0,10)).Substring(0,10);
-				DUMMY_NUM_21 = DUMMY_NUM_21.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(10,10)).Substring(0,10);
-				DUMMY_NUM_22 = DUMMY_NUM_22.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(20,10)).Substring(0,10);
-				DUMMY_NUM_23 = DUMMY_NUM_23.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(30,10)).Substring(0,10);
-				DUMMY_NUM_24 = DUMMY_NUM_24.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(40,10)).Substring(0,10);
-				DUMMY_NUM_25 = DUMMY_NUM_25.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(50,10)).Substring(0,10);
-				DUMMY_NUM_26 = DUMMY_NUM_26.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(60,10)).Substring(0,10);
-				DUMMY_NUM_27 = DUMMY_NUM_27.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(70,10)).Substring(0,10);
-				DUMMY_NUM_28 = DUMMY_NUM_28.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(80,10)).Substring(0,10);
-				DUMMY_NUM_29 = DUMMY_NUM_29.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(90,10)).Substring(0,10);
-				DUMMY_NUM_30 = DUMMY_NUM_30.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(100,10)).Substring(0,10);
-				DUMMY_NUM_31 = DUMMY_NUM_31.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(110,10)).Substring(0,10);
-				DUMMY_NUM_32 = DUMMY_NUM_32.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(120,10)).Substring(0,10);
-				DUMMY_NUM_33 = DUMMY_NUM_33.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(130,10)).Substring(0,10);
-				DUMMY_NUM_34 = DUMMY_NUM_34.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(140,10)).Substring(0,10);
-				DUMMY_NUM_35 = DUMMY_NUM_35.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(150,10)).Substring(0,10);
-				DUMMY_NUM_36 = DUMMY_NUM_36.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(160,10)).Substring(0,10);
-				DUMMY_NUM_37 = DUMMY_NUM_37.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(170,10)).Substring(0,10);
-				DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(1,1).Insert(1,value.ToString().PadRight(181).Substring(180,1)).Substring(0,10);
+				DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(1,9).Insert(1,value.ToString().PadRight(181).Substring(0,9)).Substring(0,10);
+				DUMMY_NUM_21 = DUMMY_NUM_21.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(9,10)).Substring(0,10);
+				DUMMY_NUM_22 = DUMMY_NUM_22.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(19,10)).Substring(0,10);
+				DUMMY_NUM_23 = DUMMY_NUM_23.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(29,10)).Substring(0,10);
+				DUMMY_NUM_24 = DUMMY_NUM_24.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(39,10)).Substring(0,10);
+				DUMMY_NUM_25 = DUMMY_NUM_25.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(49,10)).Substring(0,10);
+				DUMMY_NUM_26 = DUMMY_NUM_26.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(59,10)).Substring(0,10);
+				DUMMY_NUM_27 = DUMMY_NUM_27.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(69,10)).Substring(0,10);
+				DUMMY_NUM_28 = DUMMY_NUM_28.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(79,10)).Substring(0,10);
+				DUMMY_NUM_29 = DUMMY_NUM_29.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(89,10)).Substring(0,10);
+				DUMMY_NUM_30 = DUMMY_NUM_30.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(99,10)).Substring(0,10);
+				DUMMY_NUM_31 = DUMMY_NUM_31.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(109,10)).Substring(0,10);
+				DUMMY_NUM_32 = DUMMY_NUM_32.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(119,10)).Substring(0,10);
+				DUMMY_NUM_33 = DUMMY_NUM_33.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(129,10)).Substring(0,10);
+				DUMMY_NUM_34 = DUMMY_NUM_34.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(139,10)).Substring(0,10);
+				DUMMY_NUM_35 = DUMMY_NUM_35.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(149,10)).Substring(0,10);
+				DUMMY_NUM_36 = DUMMY_NUM_36.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(159,10)).Substring(0,10);
+				DUMMY_NUM_37 = DUMMY_NUM_37.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(169,10)).Substring(0,10);
+				DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(0,2).Insert(0,value.ToString().PadRight(181).Substring(179,2)).Substring(0,10);
 			}
 		}
 		public String HOR_LINE
 		{
 			get
 			{
-				return DUMMY_NUM_38.PadRight(10).Substring(2,10) + DUMMY_NUM_39.PadRight(10).Substring(0,10) + DUMMY_NUM_40.PadRight(10).Substring(0,10) + DUMMY_NUM_41.PadRight(10).Substring(0,10) + DUMMY_NUM_42.PadRight(10).Substring(0,10) + DUMMY_NUM_43.PadRight(10).Substring(0,10) + DUMMY_NUM_44.PadRight(10).Substring(0,10) + DUMMY_NUM_45.PadRight(10).Substring(0,10) + DUMMY_NUM_46.PadRight(10).Substring(0,10).TrimEnd();
+				return DUMMY_NUM_38.PadRight(10).Substring(2,8) + DUMMY_NUM_39.PadRight(10).Substring(0,10) + DUMMY_NUM_40.PadRight(10).Substring(0,10) + DUMMY_NUM_41.PadRight(10).Substring(0,10) + DUMMY_NUM_42.PadRight(10).Substring(0,10) + DUMMY_NUM_43.PadRight(10).Substring(0,10) + DUMMY_NUM_44.PadRight(10).Substring(0,10) + DUMMY_NUM_45.PadRight(10).Substring(0,10) + DUMMY_NUM_46.PadRight(10).Substring(0,2).TrimEnd();
 			}
 			set
 			{
-				DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(0,10)).Substring(0,10);
-				DUMMY_NUM_39 = DUMMY_NUM_39.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(10,10)).Substring(0,10);
-				DUMMY_NUM_40 = DUMMY_NUM_40.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(20,10)).Substring(0,10);
-				DUMMY_NUM_41 = DUMMY_NUM_41.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(30,10)).Substring(0,10);
-				DUMMY_NUM_42 = DUMMY_NUM_42.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(40,10)).Substring(0,10);
-				DUMMY_NUM_43 = DUMMY_NUM_43.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(50,10)).Substring(0,10);
-				DUMMY_NUM_44 = DUMMY_NUM_44.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(60,10)).Substring(0,10);
-				DUMMY_NUM_45 = DUMMY_NUM_45.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(70,10)).Substring(0,10);
-				DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(80,10)).Substring(0,10);
+				DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(2,8).Insert(2,value.ToString().PadRight(80).Substring(0,8)).Substring(0,10);
+				DUMMY_NUM_39 = DUMMY_NUM_39.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(8,10)).Substring(0,10);
+				DUMMY_NUM_40 = DUMMY_NUM_40.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(18,10)).Substring(0,10);
+				DUMMY_NUM_41 = DUMMY_NUM_41.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(28,10)).Substring(0,10);
+				DUMMY_NUM_42 = DUMMY_NUM_42.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(38,10)).Substring(0,10);
+				DUMMY_NUM_43 = DUMMY_NUM_43.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(48,10)).Substring(0,10);
+				DUMMY_NUM_44 = DUMMY_NUM_44.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(58,10)).Substring(0,10);
+				DUMMY_NUM_45 = DUMMY_NUM_45.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(68,10)).Substring(0,10);
+				DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(0,2).Insert(0,value.ToString().PadRight(80).Substring(78,2)).Substring(0,10);
 			}
 		}
 		public String BOX_VERT
 		{
 			get
 			{
-				return DUMMY_NUM_46.PadRight(10).Substring(2,10) + DUMMY_NUM_47.PadRight(10).Substring(0,10) + DUMMY_NUM_48.PadRight(10).Substring(0,10) + DUMMY_NUM_49.PadRight(10).Substring(0,10) + DUMMY_NUM_50.PadRight(10).Substring(0,10) + DUMMY_NUM_51.PadRight(10).Substring(0,10) + DUMMY_NUM_52.PadRight(10).Substring(0,4).TrimEnd();
+				return DUMMY_NUM_46.PadRight(10).Substring(2,8) + DUMMY_NUM_47.PadRight(10).Substring(0,10) + DUMMY_NUM_48.PadRight(10).Substring(0,10) + DUMMY_NUM_49.PadRight(10).Substring(0,10) + DUMMY_NUM_50.PadRight(10).Substring(0,10) + DUMMY_NUM_51.PadRight(10).Substring(0,10) + DUMMY_NUM_52.PadRight(10).Substring(0,6).TrimEnd();
 			}
 			set
 			{
-				DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(0,10)).Substring(0,10);
-				DUMMY_NUM_47 = DUMMY_NUM_47.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(10,10)).Substring(0,10);
-				DUMMY_NUM_48 = DUMMY_NUM_48.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(20,10)).Substring(0,10);
-				DUMMY_NUM_49 = DUMMY_NUM_49.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(30,10)).Substring(0,10);
-				DUMMY_NUM_50 = DUMMY_NUM_50.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(40,10)).Substring(0,10);
-				DUMMY_NUM_51 = DUMMY_NUM_51.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(50,10)).Substring(0,10);
-				DUMMY_NUM_52 = DUMMY_NUM_52.PadRight(10).Remove(2,4).Insert(2,value.ToString().PadRight(64).Substring(60,4)).Substring(0,10);
+				DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(2,8).Insert(2,value.ToString().PadRight(64).Substring(0,8)).Substring(0,10);
+				DUMMY_NUM_47 = DUMMY_NUM_47.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(8,10)).Substring(0,10);
+				DUMMY_NUM_48 = DUMMY_NUM_48.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(18,10)).Substring(0,10);
+				DUMMY_NUM_49 = DUMMY_NUM_49.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(28,10)).Substring(0,10);
+				DUMMY_NUM_50 = DUMMY_NUM_50.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(38,10)).Substring(0,10);
+				DUMMY_NUM_51 = DUMMY_NUM_51.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(48,10)).Substring(0,10);
+				DUMMY_NUM_52 = DUMMY_NUM_52.PadRight(10).Remove(0,6).Insert(0,value.ToString().PadRight(64).Substring(58,6)).Substring(0,10);
 			}
 		}
 		/// <summary>
-		/// DUMMY_NUM_52 positions 6 to 9 hold GR_CORNER, GR_HOR, GR_VERT and GR_TICK. Positions 2
+		/// DUMMY_NUM_52 positions 6 to 9 hold GR_CORNER, GR_HOR, GR_VERT and GR_TICK. Positions 0
 		/// to 5 hold the tail of BOX_VERT.
 		/// </summary>
 		public String GR_CORNER
@@ -1559,15 +1559,15 @@ namespace Brarara
 					case 89:
 						return DUMMY_NUM_4.PadRight(10).Substring(0,1).TrimEnd();
 					case 90:
-						return DUMMY_NUM_4.PadRight(10).Substring(1,10) + DUMMY_NUM_5.PadRight(10).Substring(0,10) + DUMMY_NUM_6.PadRight(10).Substring(0,10) + DUMMY_NUM_7.PadRight(10).Substring(0,10) + DUMMY_NUM_8.PadRight(10).Substring(0,10) + DUMMY_NUM_9.PadRight(10).Substring(0,10) + DUMMY_NUM_10.PadRight(10).Substring(0,10) + DUMMY_NUM_11.PadRight(10).Substring(0,10) + DUMMY_NUM_12.PadRight(10).Substring(0,10).TrimEnd();
+						return DUMMY_NUM_4.PadRight(10).Substring(1,9) + DUMMY_NUM_5.PadRight(10).Substring(0,10) + DUMMY_NUM_6.PadRight(10).Substring(0,10) + DUMMY_NUM_7.PadRight(10).Substring(0,10) + DUMMY_NUM_8.PadRight(10).Substring(0,10) + DUMMY_NUM_9.PadRight(10).Substring(0,10) + DUMMY_NUM_10.PadRight(10).Substring(0,10) + DUMMY_NUM_11.PadRight(10).Substring(0,10) + DUMMY_NUM_12.PadRight(10).Substring(0,1).TrimEnd();
 					case 91:
-						return DUMMY_NUM_12.PadRight(10).Substring(1,10) + DUMMY_NUM_13.PadRight(10).Substring(0,10) + DUMMY_NUM_14.PadRight(10).Substring(0,10) + DUMMY_NUM_15.PadRight(10).Substring(0,10) + DUMMY_NUM_16.PadRight(10).Substring(0,10) + DUMMY_NUM_17.PadRight(10).Substring(0,10) + DUMMY_NUM_18.PadRight(10).Substring(0,10) + DUMMY_NUM_19.PadRight(10).Substring(0,10) + DUMMY_NUM_20.PadRight(10).Substring(0,10).TrimEnd();
+						return DUMMY_NUM_12.PadRight(10).Substring(1,9) + DUMMY_NUM_13.PadRight(10).Substring(0,10) + DUMMY_NUM_14.PadRight(10).Substring(0,10) + DUMMY_NUM_15.PadRight(10).Substring(0,10) + DUMMY_NUM_16.PadRight(10).Substring(0,10) + DUMMY_NUM_17.PadRight(10).Substring(0,10) + DUMMY_NUM_18.PadRight(10).Substring(0,10) + DUMMY_NUM_19.PadRight(10).Substring(0,10) + DUMMY_NUM_20.PadRight(10).Substring(0,1).TrimEnd();
 					case 92:
-						return DUMMY_NUM_20.PadRight(10).Substring(1,10) + DUMMY_NUM_21.PadRight(10).Substring(0,10) + DUMMY_NUM_22.PadRight(10).Substring(0,10) + DUMMY_NUM_23.PadRight(10).Substring(0,10) + DUMMY_NUM_24.PadRight(10).Substring(0,10) + DUMMY_NUM_25.PadRight(10).Substring(0,10) + DUMMY_NUM_26.PadRight(10).Substring(0,10) + DUMMY_NUM_27.PadRight(10).Substring(0,10) + DUMMY_NUM_28.PadRight(10).Substring(0,10) + DUMMY_NUM_29.PadRight(10).Substring(0,10) + DUMMY_NUM_30.PadRight(10).Substring(0,10) + DUMMY_NUM_31.PadRight(10).Substring(0,10) + DUMMY_NUM_32.PadRight(10).Substring(0,10) + DUMMY_NUM_33.PadRight(10).Substring(0,10) + DUMMY_NUM_34.PadRight(10).Substring(0,10) + DUMMY_NUM_35.PadRight(10).Substring(0,10) + DUMMY_NUM_36.PadRight(10).Substring(0,10) + DUMMY_NUM_37.PadRight(10).Substring(0,10) + DUMMY_NUM_38.PadRight(10).Substring(0,1).TrimEnd();
+						return DUMMY_NUM_20.PadRight(10).Substring(1,9) + DUMMY_NUM_21.PadRight(10).Substring(0,10) + DUMMY_NUM_22.PadRight(10).Substring(0,10) + DUMMY_NUM_23.PadRight(10).Substring(0,10) + DUMMY_NUM_24.PadRight(10).Substring(0,10) + DUMMY_NUM_25.PadRight(10).Substring(0,10) + DUMMY_NUM_26.PadRight(10).Substring(0,10) + DUMMY_NUM_27.PadRight(10).Substring(0,10) + DUMMY_NUM_28.PadRight(10).Substring(0,10) + DUMMY_NUM_29.PadRight(10).Substring(0,10) + DUMMY_NUM_30.PadRight(10).Substring(0,10) + DUMMY_NUM_31.PadRight(10).Substring(0,10) + DUMMY_NUM_32.PadRight(10).Substring(0,10) + DUMMY_NUM_33.PadRight(10).Substring(0,10) + DUMMY_NUM_34.PadRight(10).Substring(0,10) + DUMMY_NUM_35.PadRight(10).Substring(0,10) + DUMMY_NUM_36.PadRight(10).Substring(0,10) + DUMMY_NUM_37.PadRight(10).Substring(0,10) + DUMMY_NUM_38.PadRight(10).Substring(0,2).TrimEnd();
 					case 93:
-						return DUMMY_NUM_38.PadRight(10).Substring(2,10) + DUMMY_NUM_39.PadRight(10).Substring(0,10) + DUMMY_NUM_40.PadRight(10).Substring(0,10) + DUMMY_NUM_41.PadRight(10).Substring(0,10) + DUMMY_NUM_42.PadRight(10).Substring(0,10) + DUMMY_NUM_43.PadRight(10).Substring(0,10) + DUMMY_NUM_44.PadRight(10).Substring(0,10) + DUMMY_NUM_45.PadRight(10).Substring(0,10) + DUMMY_NUM_46.PadRight(10).Substring(0,10).TrimEnd();
+						return DUMMY_NUM_38.PadRight(10).Substring(2,8) + DUMMY_NUM_39.PadRight(10).Substring(0,10) + DUMMY_NUM_40.PadRight(10).Substring(0,10) + DUMMY_NUM_41.PadRight(10).Substring(0,10) + DUMMY_NUM_42.PadRight(10).Substring(0,10) + DUMMY_NUM_43.PadRight(10).Substring(0,10) + DUMMY_NUM_44.PadRight(10).Substring(0,10) + DUMMY_NUM_45.PadRight(10).Substring(0,10) + DUMMY_NUM_46.PadRight(10).Substring(0,2).TrimEnd();
 					case 94:
-						return DUMMY_NUM_46.PadRight(10).Substring(2,10) + DUMMY_NUM_47.PadRight(10).Substring(0,10) + DUMMY_NUM_48.PadRight(10).Substring(0,10) + DUMMY_NUM_49.PadRight(10).Substring(0,10) + DUMMY_NUM_50.PadRight(10).Substring(0,10) + DUMMY_NUM_51.PadRight(10).Substring(0,10) + DUMMY_NUM_52.PadRight(10).Substring(0,4).TrimEnd();
+						return DUMMY_NUM_46.PadRight(10).Substring(2,8) + DUMMY_NUM_47.PadRight(10).Substring(0,10) + DUMMY_NUM_48.PadRight(10).Substring(0,10) + DUMMY_NUM_49.PadRight(10).Substring(0,10) + DUMMY_NUM_50.PadRight(10).Substring(0,10) + DUMMY_NUM_51.PadRight(10).Substring(0,10) + DUMMY_NUM_52.PadRight(10).Substring(0,6).TrimEnd();
 					case 95:
 						return DUMMY_NUM_52.PadRight(10).Substring(6,1).TrimEnd();
 					case 96:
@@ -1865,67 +1865,67 @@ namespace Brarara
 						DUMMY_NUM_4 = DUMMY_NUM_4.PadRight(10).Remove(0,1).Insert(0,value.ToString().PadRight(1).Substring(0,1)).Substring(0,10);
 						break;
 					case 90:
-						DUMMY_NUM_4 = DUMMY_NUM_4.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(0,10)).Substring(0,10);
-						DUMMY_NUM_5 = DUMMY_NUM_5.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(10,10)).Substring(0,10);
-						DUMMY_NUM_6 = DUMMY_NUM_6.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(20,10)).Substring(0,10);
-						DUMMY_NUM_7 = DUMMY_NUM_7.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(30,10)).Substring(0,10);
-						DUMMY_NUM_8 = DUMMY_NUM_8.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(40,10)).Substring(0,10);
-						DUMMY_NUM_9 = DUMMY_NUM_9.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(50,10)).Substring(0,10);
-						DUMMY_NUM_10 = DUMMY_NUM_10.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(60,10)).Substring(0,10);
-						DUMMY_NUM_11 = DUMMY_NUM_11.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(70,10)).Substring(0,10);
-						DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(80,10)).Substring(0,10);
+						DUMMY_NUM_4 = DUMMY_NUM_4.PadRight(10).Remove(1,9).Insert(1,value.ToString().PadRight(80).Substring(0,9)).Substring(0,10);
+						DUMMY_NUM_5 = DUMMY_NUM_5.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(9,10)).Substring(0,10);
+						DUMMY_NUM_6 = DUMMY_NUM_6.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(19,10)).Substring(0,10);
+						DUMMY_NUM_7 = DUMMY_NUM_7.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(29,10)).Substring(0,10);
+						DUMMY_NUM_8 = DUMMY_NUM_8.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(39,10)).Substring(0,10);
+						DUMMY_NUM_9 = DUMMY_NUM_9.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(49,10)).Substring(0,10);
+						DUMMY_NUM_10 = DUMMY_NUM_10.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(59,10)).Substring(0,10);
+						DUMMY_NUM_11 = DUMMY_NUM_11.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(69,10)).Substring(0,10);
+						DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(0,1).Insert(0,value.ToString().PadRight(80).Substring(79,1)).Substring(0,10);
 						break;
 					case 91:
-						DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(0,10)).Substring(0,10);
-						DUMMY_NUM_13 = DUMMY_NUM_13.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(10,10)).Substring(0,10);
-						DUMMY_NUM_14 = DUMMY_NUM_14.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(20,10)).Substring(0,10);
-						DUMMY_NUM_15 = DUMMY_NUM_15.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(30,10)).Substring(0,10);
-						DUMMY_NUM_16 = DUMMY_NUM_16.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(40,10)).Substring(0,10);
-						DUMMY_NUM_17 = DUMMY_NUM_17.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(50,10)).Substring(0,10);
-						DUMMY_NUM_18 = DUMMY_NUM_18.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(60,10)).Substring(0,10);
-						DUMMY_NUM_19 = DUMMY_NUM_19.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(70,10)).Substring(0,10);
-						DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(80).Substring(80,10)).Substring(0,10);
+						DUMMY_NUM_12 = DUMMY_NUM_12.PadRight(10).Remove(1,9).Insert(1,value.ToString().PadRight(80).Substring(0,9)).Substring(0,10);
+						DUMMY_NUM_13 = DUMMY_NUM_13.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(9,10)).Substring(0,10);
+						DUMMY_NUM_14 = DUMMY_NUM_14.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(19,10)).Substring(0,10);
+						DUMMY_NUM_15 = DUMMY_NUM_15.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(29,10)).Substring(0,10);
+						DUMMY_NUM_16 = DUMMY_NUM_16.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(39,10)).Substring(0,10);
+						DUMMY_NUM_17 = DUMMY_NUM_17.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(49,10)).Substring(0,10);
+						DUMMY_NUM_18 = DUMMY_NUM_18.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(59,10)).Substring(0,10);
+						DUMMY_NUM_19 = DUMMY_NUM_19.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(69,10)).Substring(0,10);
+						DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(0,1).Insert(0,value.ToString().PadRight(80).Substring(79,1)).Substring(0,10);
 						break;
 					case 92:
-						DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(0,10)).Substring(0,10);
-						DUMMY_NUM_21 = DUMMY_NUM_21.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(10,10)).Substring(0,10);
-						DUMMY_NUM_22 = DUMMY_NUM_22.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(20,10)).Substring(0,10);
-						DUMMY_NUM_23 = DUMMY_NUM_23.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(30,10)).Substring(0,10);
-						DUMMY_NUM_24 = DUMMY_NUM_24.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(40,10)).Substring(0,10);
-						DUMMY_NUM_25 = DUMMY_NUM_25.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(50,10)).Substring(0,10);
-						DUMMY_NUM_26 = DUMMY_NUM_26.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(60,10)).Substring(0,10);
-						DUMMY_NUM_27 = DUMMY_NUM_27.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(70,10)).Substring(0,10);
-						DUMMY_NUM_28 = DUMMY_NUM_28.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(80,10)).Substring(0,10);
-						DUMMY_NUM_29 = DUMMY_NUM_29.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(90,10)).Substring(0,10);
-						DUMMY_NUM_30 = DUMMY_NUM_30.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(100,10)).Substring(0,10);
-						DUMMY_NUM_31 = DUMMY_NUM_31.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(110,10)).Substring(0,10);
-						DUMMY_NUM_32 = DUMMY_NUM_32.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(120,10)).Substring(0,10);
-						DUMMY_NUM_33 = DUMMY_NUM_33.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(130,10)).Substring(0,10);
-						DUMMY_NUM_34 = DUMMY_NUM_34.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(140,10)).Substring(0,10);
-						DUMMY_NUM_35 = DUMMY_NUM_35.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(150,10)).Substring(0,10);
-						DUMMY_NUM_36 = DUMMY_NUM_36.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(160,10)).Substring(0,10);
-						DUMMY_NUM_37 = DUMMY_NUM_37.PadRight(10).Remove(1,10).Insert(1,value.ToString().PadRight(181).Substring(170,10)).Substring(0,10);
-						DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(1,1).Insert(1,value.ToString().PadRight(181).Substring(180,1)).Substring(0,10);
+						DUMMY_NUM_20 = DUMMY_NUM_20.PadRight(10).Remove(1,9).Insert(1,value.ToString().PadRight(181).Substring(0,9)).Substring(0,10);
+						DUMMY_NUM_21 = DUMMY_NUM_21.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(9,10)).Substring(0,10);
+						DUMMY_NUM_22 = DUMMY_NUM_22.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(19,10)).Substring(0,10);
+						DUMMY_NUM_23 = DUMMY_NUM_23.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(29,10)).Substring(0,10);
+						DUMMY_NUM_24 = DUMMY_NUM_24.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(39,10)).Substring(0,10);
+						DUMMY_NUM_25 = DUMMY_NUM_25.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(49,10)).Substring(0,10);
+						DUMMY_NUM_26 = DUMMY_NUM_26.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(59,10)).Substring(0,10);
+						DUMMY_NUM_27 = DUMMY_NUM_27.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(69,10)).Substring(0,10);
+						DUMMY_NUM_28 = DUMMY_NUM_28.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(79,10)).Substring(0,10);
+						DUMMY_NUM_29 = DUMMY_NUM_29.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(89,10)).Substring(0,10);
+						DUMMY_NUM_30 = DUMMY_NUM_30.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(99,10)).Substring(0,10);
+						DUMMY_NUM_31 = DUMMY_NUM_31.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(109,10)).Substring(0,10);
+						DUMMY_NUM_32 = DUMMY_NUM_32.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(119,10)).Substring(0,10);
+						DUMMY_NUM_33 = DUMMY_NUM_33.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(129,10)).Substring(0,10);
+						DUMMY_NUM_34 = DUMMY_NUM_34.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(139,10)).Substring(0,10);
+						DUMMY_NUM_35 = DUMMY_NUM_35.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(149,10)).Substring(0,10);
+						DUMMY_NUM_36 = DUMMY_NUM_36.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(159,10)).Substring(0,10);
+						DUMMY_NUM_37 = DUMMY_NUM_37.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(181).Substring(169,10)).Substring(0,10);
+						DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(0,2).Insert(0,value.ToString().PadRight(181).Substring(179,2)).Substring(0,10);
 						break;
 					case 93:
-						DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(0,10)).Substring(0,10);
-						DUMMY_NUM_39 = DUMMY_NUM_39.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(10,10)).Substring(0,10);
-						DUMMY_NUM_40 = DUMMY_NUM_40.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(20,10)).Substring(0,10);
-						DUMMY_NUM_41 = DUMMY_NUM_41.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(30,10)).Substring(0,10);
-						DUMMY_NUM_42 = DUMMY_NUM_42.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(40,10)).Substring(0,10);
-						DUMMY_NUM_43 = DUMMY_NUM_43.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(50,10)).Substring(0,10);
-						DUMMY_NUM_44 = DUMMY_NUM_44.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(60,10)).Substring(0,10);
-						DUMMY_NUM_45 = DUMMY_NUM_45.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(70,10)).Substring(0,10);
-						DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(80).Substring(80,10)).Substring(0,10);
+						DUMMY_NUM_38 = DUMMY_NUM_38.PadRight(10).Remove(2,8).Insert(2,value.ToString().PadRight(80).Substring(0,8)).Substring(0,10);
+						DUMMY_NUM_39 = DUMMY_NUM_39.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(8,10)).Substring(0,10);
+						DUMMY_NUM_40 = DUMMY_NUM_40.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(18,10)).Substring(0,10);
+						DUMMY_NUM_41 = DUMMY_NUM_41.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(28,10)).Substring(0,10);
+						DUMMY_NUM_42 = DUMMY_NUM_42.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(38,10)).Substring(0,10);
+						DUMMY_NUM_43 = DUMMY_NUM_43.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(48,10)).Substring(0,10);
+						DUMMY_NUM_44 = DUMMY_NUM_44.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(58,10)).Substring(0,10);
+						DUMMY_NUM_45 = DUMMY_NUM_45.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(80).Substring(68,10)).Substring(0,10);
+						DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(0,2).Insert(0,value.ToString().PadRight(80).Substring(78,2)).Substring(0,10);
 						break;
 					case 94:
-						DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(0,10)).Substring(0,10);
-						DUMMY_NUM_47 = DUMMY_NUM_47.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(10,10)).Substring(0,10);
-						DUMMY_NUM_48 = DUMMY_NUM_48.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(20,10)).Substring(0,10);
-						DUMMY_NUM_49 = DUMMY_NUM_49.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(30,10)).Substring(0,10);
-						DUMMY_NUM_50 = DUMMY_NUM_50.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(40,10)).Substring(0,10);
-						DUMMY_NUM_51 = DUMMY_NUM_51.PadRight(10).Remove(2,10).Insert(2,value.ToString().PadRight(64).Substring(50,10)).Substring(0,10);
-						DUMMY_NUM_52 = DUMMY_NUM_52.PadRight(10).Remove(2,4).Insert(2,value.ToString().PadRight(64).Substring(60,4)).Substring(0,10);
+						DUMMY_NUM_46 = DUMMY_NUM_46.PadRight(10).Remove(2,8).Insert(2,value.ToString().PadRight(64).Substring(0,8)).Substring(0,10);
+						DUMMY_NUM_47 = DUMMY_NUM_47.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(8,10)).Substring(0,10);
+						DUMMY_NUM_48 = DUMMY_NUM_48.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(18,10)).Substring(0,10);
+						DUMMY_NUM_49 = DUMMY_NUM_49.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(28,10)).Substring(0,10);
+						DUMMY_NUM_50 = DUMMY_NUM_50.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(38,10)).Substring(0,10);
+						DUMMY_NUM_51 = DUMMY_NUM_51.PadRight(10).Remove(0,10).Insert(0,value.ToString().PadRight(64).Substring(48,10)).Substring(0,10);
+						DUMMY_NUM_52 = DUMMY_NUM_52.PadRight(10).Remove(0,6).Insert(0,value.ToString().PadRight(64).Substring(58,6)).Substring(0,10);
 						break;
 					case 95:
 						DUMMY_NUM_52 = DUMMY_NUM_52.PadRight(10).Remove(6,1).Insert(6,value.ToString().PadRight(1).Substring(0,1)).Substring(0,10);
