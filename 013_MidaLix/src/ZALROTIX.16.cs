@@ -200,18 +200,18 @@ namespace MidaLix {
             if (nDebitAge != nCreditAge) {
                 if (!sChildType.Equals("C")) sSQLUpdate.Append(",");
 
-                if (nCreditAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] + " + dPayApplied.ToString() + ", ");
-                else if (nCreditAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] + " + dPayApplied.ToString() + ", ");
-                else if (nCreditAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] + " + dPayApplied.ToString() + ", ");
-                else if (nCreditAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] + " + dPayApplied.ToString() + ", ");
-                else if (nCreditAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] + " + dPayApplied.ToString() + ", ");
+                if (nCreditAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] + " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                else if (nCreditAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] + " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                else if (nCreditAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] + " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                else if (nCreditAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] + " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
+                else if (nCreditAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] + " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
 
 
-                if (nDebitAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] - " + dPayApplied.ToString() + " ");
-                else if (nDebitAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] - " + dPayApplied.ToString() + " ");
-                else if (nDebitAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] - " + dPayApplied.ToString() + " ");
-                else if (nDebitAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] - " + dPayApplied.ToString() + " ");
-                else if (nDebitAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] - " + dPayApplied.ToString() + " ");
+                if (nDebitAge == 0) sSQLUpdate.Append("[CURRENT] = [CURRENT] - " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ");
+                else if (nDebitAge == 1) sSQLUpdate.Append("[OVER30] = [OVER30] - " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ");
+                else if (nDebitAge == 2) sSQLUpdate.Append("[OVER60] = [OVER60] - " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ");
+                else if (nDebitAge == 3) sSQLUpdate.Append("[OVER90] = [OVER90] - " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ");
+                else if (nDebitAge == 4) sSQLUpdate.Append("[OVER120] = [OVER120] - " + dPayApplied.ToString(System.Globalization.CultureInfo.InvariantCulture) + " ");
                 else if (sSQLUpdate.ToString().EndsWith(", ")) { sSQLUpdate.Length -= 2; sSQLUpdate.Append(" "); }
             }
             sSQLUpdate.Append("WHERE [CODE] = @Param");
