@@ -639,13 +639,17 @@ namespace MidaLix
                     SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
                     SASTKLOCDef.Find(ref FOUND, 1, 1);
                     // This path is reached when available stock does not exceed the need, so with
-                    // negative stock allowed the remainder always lands on the stock location.
+                    // negative stock allowed any remainder lands on the stock location, within the
+                    // location cap.
                     if (NEGATIVE_STOCK)
                     {
-                        if (FOUND == true) SASTKLOCDef.Reread();
-                        BL_L_COUNT++;
-                        DOING_NEGATIVE = true;
-                        CreateExtDetNoBatchDefltLocnCL();
+                        if (BL_QTY > 0.00m && BL_L_COUNT < MAX_LOCATIONS)
+                        {
+                            if (FOUND == true) SASTKLOCDef.Reread();
+                            BL_L_COUNT++;
+                            DOING_NEGATIVE = true;
+                            CreateExtDetNoBatchDefltLocnCL();
+                        }
                     }
                     else
                     {
