@@ -417,6 +417,26 @@ namespace Tests
                     (SELECT COUNT(*) FROM [soquohea] WHERE [QUOTE_NO] = q.[QUOTE_NO]), (SELECT COUNT(*) FROM [soquodet] WHERE [QUOTE_NO] = q.[QUOTE_NO]) FROM [soheader] h, [sodetail] d, [sohisqhd] q WHERE h.[ORDER_NO] = '{order}' AND d.[ORDER_NO] = '{order}' AND q.[QUOTE_NO] = '{quote}'"));
         }
 
+        // A carrier supplied with the quote is kept, not replaced by the debtor's (none for D013).
+        [Fact]
+        public void QuoteImportKeepsTheSuppliedCarrier()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            using (var cmd = new SqlCommand("INSERT INTO [arcarier] ([CODE], [NAME]) VALUES ('CR13', 'Road Freight')", nexus)) cmd.ExecuteNonQuery();
+            ETSQ quote = Given(new ETSQ());
+            Assert.Equal("OK", quote.initVariables());
+            DataSet import = Import("QUOTE_NO", "Quote", new object[] { "ITEM13", 1, "N" });
+            import.Tables["HEADER"].Rows[0]["CARRIER_CODE"] = "CR13";
+            DataTable errors = Errors();
+            quote.ValidateData(import, ref errors);
+
+            string number = quote.MainLoop(import, ref errors);
+
+            Assert.Equal("", Codes(errors));
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal("CR13", Row(nexus, $"SELECT [CARRIER] FROM [soquohea] WHERE [QUOTE_NO] = '{number}'")[0]);
+        }
+
         // A cancelled quote leaves no header, lines or tax lines.
         [Fact]
         public void CancelQuoteRemovesTheQuote()
