@@ -417,6 +417,24 @@ namespace Tests
                     (SELECT COUNT(*) FROM [soquohea] WHERE [QUOTE_NO] = q.[QUOTE_NO]), (SELECT COUNT(*) FROM [soquodet] WHERE [QUOTE_NO] = q.[QUOTE_NO]) FROM [soheader] h, [sodetail] d, [sohisqhd] q WHERE h.[ORDER_NO] = '{order}' AND d.[ORDER_NO] = '{order}' AND q.[QUOTE_NO] = '{quote}'"));
         }
 
+        // One ETSQ releasing two quotes in turn makes each its own order of that quote's line only.
+        [Fact]
+        public void OneReleaseMakesAnOrderOfEachQuote()
+        {
+            string first = ImportedQuote(1), second = ImportedQuote(4);
+            ETSQ release = Given(new ETSQ());
+            Assert.Equal("OK", release.InitialiseRelease(Folder, Folder));
+            DataTable errors = Errors();
+            release.ReleaseQuote(first, "", true, ref errors);
+            errors = Errors();
+
+            string order = release.ReleaseQuote(second, "", true, ref errors);
+
+            Assert.Equal("", Codes(errors));
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal(new object[] { 1, 4m }, Row(nexus, $"SELECT COUNT(*), SUM([QUANTITY]) FROM [sodetail] WHERE [ORDER_NO] = '{order}'"));
+        }
+
         // A carrier supplied with the quote is kept, not replaced by the debtor's (none for D013).
         [Fact]
         public void QuoteImportKeepsTheSuppliedCarrier()
