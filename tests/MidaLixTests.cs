@@ -313,6 +313,26 @@ namespace Tests
             }
         }
 
+        // Released where decimals are written with a comma, the order is still marked released.
+        [Fact]
+        public void ReleaseUnderACommaCultureMarksTheOrderReleased()
+        {
+            string order = (string)ImportOrder(new object[] { "ITEM13", 1, "N" }).Tables["SOHEADER"].Rows[0]["ORDER_NO"];
+            ZALROTIX z = Given(new ZALROTIX());
+            Assert.Equal("OK", z.UpdateTransaction_Initialise());
+            var result = new DataSet();
+            result.Tables.Add(Errors());
+            result.Tables.Add("ARTRANS");
+            result.Tables.Add("ARDETAIL");
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try { Assert.Equal(1, z.ReleaseSalesOrder(order, ref result)); }
+            finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal(new object[] { 6m, 11m }, Row(nexus, $"SELECT [STATUS], [INVOICED_VALUE] FROM [soheader] WHERE [ORDER_NO] = '{order}'"));
+        }
+
         // Posting the invoice takes its stock out of the bin, books the sale to the debtor, the
         // item and the ledger (sales, cost of sales, GST) and marks the invoice posted (status 5).
         [Fact]
