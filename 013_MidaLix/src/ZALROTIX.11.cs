@@ -45,6 +45,7 @@ namespace MidaLix
             {
                 sSQLSelect.Length = 0;
                 sSQLSelect.Append("SELECT name FROM SYS.columns where object_id = OBJECT_ID('saextdet')");
+                SAEXTDET_COLUMNS = "";
                 this.DbCommand.CommandType = CommandType.Text;
                 this.DbCommand.CommandText = sSQLSelect.ToString();
                 this.DbCommand.Parameters.Clear();
