@@ -537,7 +537,7 @@ namespace MidaLix {
         }
         else
         {
-          if (!"/C|/M|/F|/O".Contains(sItemPrefix.Trim()))
+          if (!(sItemPrefix.StartsWith("/") && "/C|/M|/F|/O".Contains(sItemPrefix)))
           {
             if (CUST_SC_EXISTS) FOUND = dataClass.SAMASTER_FIND(READ_ITEM);
             else FOUND = dataClass.SAMASTER_FIND(ImportDataSet.Tables["DETAIL"].Rows[iRow]["ITEM"].ToString().ToUpper());
@@ -567,7 +567,7 @@ namespace MidaLix {
             "Client data error", "Can not accept /M stock code", "E"
           );
         }
-        if (!"/C|/M|/F|/O".Contains(sItemPrefix.Trim()))
+        if (!(sItemPrefix.StartsWith("/") && "/C|/M|/F|/O".Contains(sItemPrefix)))
         {
           // Without a customer mapping, decimal places come from the stock master.
           if (!CUST_SC_EXISTS && dataClass.SAMASTER_Found) iCustDecPlaces = (ushort) dataClass.samaster_DECIMAL_PLACES;
@@ -607,7 +607,7 @@ namespace MidaLix {
         }
         // Price checking applies only to stocked non-component lines, and only when CHECK_PRICE is
         // not "N".
-        if (!bComponent && dataClass.SAMASTER_Found && !"/C|/M|/F|/O".Contains(sItemPrefix.Trim()))
+        if (!bComponent && dataClass.SAMASTER_Found && !(sItemPrefix.StartsWith("/") && "/C|/M|/F|/O".Contains(sItemPrefix)))
         {
           if (!CHECK_PRICE.Equals("N"))
           {
