@@ -134,17 +134,16 @@ public partial class ZALROTIX
             bool FOUND = false;
 
             // The search keeps going only while the record found is of type "V", type "I", and has
-            // this batch row's transaction and line number. The tests set FOUND to false on each
-            // match, so they should be read with care.
+            // this batch row's transaction and line number.
             SAEXTDET.Find(ref FOUND, 5, 1);
             if (FOUND)
-                FOUND = !SAEXTDET.TYPE.Equals("V");
+                FOUND = SAEXTDET.TYPE.Equals("V");
             if (FOUND)
-                FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
+                FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
             if (FOUND)
-                FOUND = !SAEXTDET.TRAN_NO.TrimEnd(null).Equals(DataColumnEx.GetString(batchLine, "tran_no").TrimEnd(null));
+                FOUND = SAEXTDET.TRAN_NO.TrimEnd(null).Equals(DataColumnEx.GetString(batchLine, "tran_no").TrimEnd(null));
             if (FOUND)
-                FOUND = !SAEXTDET.LINE_NO.Equals(DataColumnEx.GetDecimal(batchLine, "lineno"));
+                FOUND = SAEXTDET.LINE_NO.Equals(DataColumnEx.GetDecimal(batchLine, "lineno"));
             while (FOUND)
             {
                 // Only the record whose batch number equals this row's batch number sets the
@@ -164,13 +163,13 @@ public partial class ZALROTIX
                 }
                 SAEXTDET.Find(ref FOUND, 5, 1);
                 if (FOUND)
-                    FOUND = !SAEXTDET.TYPE.Equals("V");
+                    FOUND = SAEXTDET.TYPE.Equals("V");
                 if (FOUND)
-                    FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
+                    FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
                 if (FOUND)
-                    FOUND = !SAEXTDET.TRAN_NO.TrimEnd(null).Equals(DataColumnEx.GetString(batchLine, "tran_no").TrimEnd(null));
+                    FOUND = SAEXTDET.TRAN_NO.TrimEnd(null).Equals(DataColumnEx.GetString(batchLine, "tran_no").TrimEnd(null));
                 if (FOUND)
-                    FOUND = !SAEXTDET.LINE_NO.Equals(DataColumnEx.GetDecimal(batchLine, "lineno"));
+                    FOUND = SAEXTDET.LINE_NO.Equals(DataColumnEx.GetDecimal(batchLine, "lineno"));
             }
         }
     }
@@ -204,13 +203,13 @@ public partial class ZALROTIX
         bool FOUND = false;
         SAEXTDET.Find(ref FOUND, 5, 1);
         if (FOUND)
-            FOUND = !SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
+            FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
         if (FOUND)
-            FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
+            FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
         if (FOUND)
-            FOUND = !SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
+            FOUND = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
         if (FOUND)
-            FOUND = !SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
+            FOUND = SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
 
         return FOUND;
     }
@@ -266,13 +265,13 @@ public partial class ZALROTIX
 
             SAEXTDET.Find(ref FOUND, 5, 1);
             if (FOUND)
-                FOUND = !SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
+                FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
             if (FOUND)
-                FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
+                FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
             if (FOUND)
-                FOUND = !SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
+                FOUND = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
             if (FOUND)
-                FOUND = !SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
+                FOUND = SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
 
             // The loop stops at the first record that fails the tests.
             if (!FOUND)
