@@ -328,7 +328,7 @@ namespace MidaLix
                 if (!this.CUST_SC_EXISTS)
                 {
                     this.READ_ITEM = this.importDataSet.Tables["DETAIL"].Rows[this.detailRecordInProcess]["ITEM"].ToString().Trim().ToUpper();
-                    if (!"/C|/M|/F|/O".Contains(mid.Trim()))
+                    if (!(mid.StartsWith("/") && "/C|/M|/F|/O".Contains(mid)))
                     {
                         // A warehouse-specific lookup is used only when the import carries a
                         // warehouse and multi-warehouse is on. The substitute code is tried only
