@@ -295,6 +295,32 @@ namespace Tests
             }
         }
 
+        // A one-letter item code is looked up in stock like any other: C is no /C line.
+        [Fact]
+        public void AOneLetterItemCodeIsLookedUpInStock()
+        {
+            DataSet result = ImportOrder(new object[] { "C", 1, "N" });
+
+            Assert.Equal("SOIMP112 Stock code 'C' not found at wh:'01', Line no:'1'", Codes(result.Tables["Errors"]));
+        }
+
+        // A delivery instruction longer than its column only by trailing spaces is written trimmed.
+        [Fact]
+        public void ADeliveryInstructionPaddedPastItsColumnIsWrittenTrimmed()
+        {
+            DataSet import = Import("ORDER_NO", "SalesOrder", new object[] { "ITEM13", 1, "N" });
+            import.Tables["HEADER"].Rows[0]["DEL_INST1"] = "Leave at the back door".PadRight(30);
+            SqlInterface sql = Connection();
+            var order = new Order();
+            Assert.Equal("OK", order.ZALROTIXImport_Initialise(ref sql));
+
+            DataSet result = order.ImportOrder(import, true);
+
+            Assert.Equal("", Codes(result.Tables["Errors"]));
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal("Leave at the back door", Row(nexus, $"SELECT [DEL_INST1] FROM [soheader] WHERE [ORDER_NO] = '{result.Tables["SOHEADER"].Rows[0]["ORDER_NO"]}'")[0]);
+        }
+
         // Released, the order becomes an unposted invoice of its lines (status 1), the order is
         // marked released with the invoice's number, and the debtor's order turns into an
         // unprinted invoice.
@@ -387,7 +413,7 @@ namespace Tests
             Assert.Equal("OK", z.PrintCredit(number, ref forms));
 
             Assert.Equal(new object[] { "D013", "Bay Bakery", "CR-13" }, new[] { "debtor", "name", "cust_order" }.Select(c => forms.Tables["SaCreHeader"].Rows[0][c]).ToArray());
-            Assert.Equal(new object[] { "ITEM13", 10m, 10m, 1m, "*", 11m }, new[] { "item", "price", "gross", "tax_value", "tax_flag", "extension" }.Select(c => forms.Tables["SaCreDetails"].Rows[0][c]).ToArray());
+            Assert.Equal(new object[] { "ITEM13", 10m, 10m, 1m, "*", 11m, 11m }, new[] { "item", "price", "gross", "tax_value", "tax_flag", "extension", "amount" }.Select(c => forms.Tables["SaCreDetails"].Rows[0][c]).ToArray());
             Assert.Equal(new object[] { "GST", 1m, 11m }, new[] { "tax_id1", "sales_tax1", "nett" }.Select(c => forms.Tables["SaCreTotals"].Rows[0][c]).ToArray());
         }
 
