@@ -465,7 +465,7 @@ namespace MidaLix
             dRTotals["total_amount"] = Math.Abs(owedAmount);
             dRTotals["total_amount_1"] = owedAmount;
             dRTotals["overdue"] = ARMASTER.OVER120 + ARMASTER.OVER90 + ARMASTER.OVER60 + ARMASTER.OVER30;
-            dRTotals["overdue_1"] = splGetFormatAmount3(owedAmount);
+            dRTotals["overdue_1"] = splGetFormatAmount3(owedAmount - ARMASTER.CURRENT);
             dRTotals["over4"] = ARMASTER.OVER120;
             dRTotals["over4_str"] = splGetOver4Str((int)ARMASTER.AGEING_PERIOD);
             dRTotals["over4_str1"] = splGetOver4Str1((int)ARMASTER.AGEING_PERIOD);
