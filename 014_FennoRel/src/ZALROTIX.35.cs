@@ -249,12 +249,12 @@ namespace FennoRel
 
                 SAEXTDET.Find(ref FOUND, 5, 1);
 
-                if (FOUND) FOUND = !SAEXTDET.TYPE.Equals("V");
-                if (FOUND) FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
+                if (FOUND) FOUND = SAEXTDET.TYPE.Equals("V");
+                if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
                 if (FOUND) FOUND =
-                    !SAEXTDET.TRAN_NO.TrimEnd().Equals(this.DataColumnEx.GetString(drBatches, "tran_no").TrimEnd());
+                    SAEXTDET.TRAN_NO.TrimEnd().Equals(this.DataColumnEx.GetString(drBatches, "tran_no").TrimEnd());
                 if (FOUND) FOUND = 
-                    !SAEXTDET.LINE_NO.Equals( this.DataColumnEx.GetDecimal(drBatches, "lineno") );
+                    SAEXTDET.LINE_NO.Equals( this.DataColumnEx.GetDecimal(drBatches, "lineno") );
 
                 while ( FOUND )
                 {
@@ -280,12 +280,12 @@ namespace FennoRel
 
                     SAEXTDET.Find(ref FOUND, 5, 1);
 
-                    if (FOUND) FOUND = !SAEXTDET.TYPE.Equals("V");
-                    if (FOUND) FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
+                    if (FOUND) FOUND = SAEXTDET.TYPE.Equals("V");
+                    if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
                     if (FOUND) FOUND =
-                        !SAEXTDET.TRAN_NO.TrimEnd().Equals(this.DataColumnEx.GetString(drBatches, "tran_no").TrimEnd());
+                        SAEXTDET.TRAN_NO.TrimEnd().Equals(this.DataColumnEx.GetString(drBatches, "tran_no").TrimEnd());
                     if (FOUND) FOUND =
-                        !SAEXTDET.LINE_NO.Equals(this.DataColumnEx.GetDecimal(drBatches, "lineno"));
+                        SAEXTDET.LINE_NO.Equals(this.DataColumnEx.GetDecimal(drBatches, "lineno"));
                 
                 }  //  while ( FOUND )
 
@@ -313,10 +313,10 @@ namespace FennoRel
 
             SAEXTDET.Find(ref FOUND, 5, 1);
 
-            if (FOUND) FOUND = !SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
-            if (FOUND) FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
-            if (FOUND) FOUND = !SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
-            if (FOUND) FOUND = !SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
+            if (FOUND) FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
+            if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
+            if (FOUND) FOUND = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
+            if (FOUND) FOUND = SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
 
             return FOUND;
         }
@@ -367,10 +367,10 @@ namespace FennoRel
                 // Find the next serial or batch if it exists
                 SAEXTDET.Find(ref FOUND, 5, 1);
 
-                if (FOUND) FOUND = !SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
-                if (FOUND) FOUND = !SAEXTDET.TRAN_TYPE.Equals("I");
-                if (FOUND) FOUND = !SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
-                if (FOUND) FOUND = !SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
+                if (FOUND) FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
+                if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
+                if (FOUND) FOUND = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
+                if (FOUND) FOUND = SAEXTDET.LINE_NO.Equals(ARDETAIL.LINE_NO);
             }  //  while ( FOUND )
 
             dsStockInvoice.Tables["SaInvExtraDesc"].AcceptChanges();
