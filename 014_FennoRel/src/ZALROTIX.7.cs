@@ -546,7 +546,7 @@ namespace FennoRel
                         }
                         else
                         {
-                            if (READ_DEL_INST1.Length > SOHEADER.MaxLength("DEL_INST1"))
+                            if (READ_DEL_INST1.TrimEnd().Length > SOHEADER.MaxLength("DEL_INST1"))
                             {
                                 SOHEADER.DEL_INST1 = READ_DEL_INST1.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_INST1"));
                             }
@@ -565,7 +565,7 @@ namespace FennoRel
                         }
                         else
                         {
-                            if (READ_DEL_INST2.Length > SOHEADER.MaxLength("DEL_INST1"))
+                            if (READ_DEL_INST2.TrimEnd().Length > SOHEADER.MaxLength("DEL_INST1"))
                             {
                                 SOHEADER.DEL_INST2 = READ_DEL_INST2.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_INST2"));
                             }
@@ -585,56 +585,56 @@ namespace FennoRel
                         else
                             SOHEADER.DEL_NAME = READ_DEL_NAME.TrimEnd();
 
-                        if (READ_DEL_ADDRESS1.Length > SOHEADER.MaxLength("DEL_ADDRESS1"))
+                        if (READ_DEL_ADDRESS1.TrimEnd().Length > SOHEADER.MaxLength("DEL_ADDRESS1"))
                         {
                             SOHEADER.DEL_ADDRESS1 = READ_DEL_ADDRESS1.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_ADDRESS1"));
                         }
                         else
                             SOHEADER.DEL_ADDRESS1 = READ_DEL_ADDRESS1.TrimEnd();
 
-                        if (READ_DEL_ADDRESS2.Length > SOHEADER.MaxLength("DEL_ADDRESS2"))
+                        if (READ_DEL_ADDRESS2.TrimEnd().Length > SOHEADER.MaxLength("DEL_ADDRESS2"))
                         {
                             SOHEADER.DEL_ADDRESS2 = READ_DEL_ADDRESS2.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_ADDRESS2"));
                         }
                         else
                             SOHEADER.DEL_ADDRESS2 = READ_DEL_ADDRESS2.TrimEnd();
 
-                        if (READ_DEL_ADDRESS3.Length > SOHEADER.MaxLength("DEL_ADDRESS3"))
+                        if (READ_DEL_ADDRESS3.TrimEnd().Length > SOHEADER.MaxLength("DEL_ADDRESS3"))
                         {
                             SOHEADER.DEL_ADDRESS3 = READ_DEL_ADDRESS3.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_ADDRESS3"));
                         }
                         else
                             SOHEADER.DEL_ADDRESS3 = READ_DEL_ADDRESS3.TrimEnd();
 
-                        if (READ_DEL_SUBURB.Length > SOHEADER.MaxLength("DEL_SUBURB"))
+                        if (READ_DEL_SUBURB.TrimEnd().Length > SOHEADER.MaxLength("DEL_SUBURB"))
                         {
                             SOHEADER.DEL_SUBURB = READ_DEL_SUBURB.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_SUBURB"));
                         }
                         else
                             SOHEADER.DEL_SUBURB = READ_DEL_SUBURB.TrimEnd();
 
-                        if (READ_DEL_POST_CODE.Length > SOHEADER.MaxLength("DEL_POST_CODE"))
+                        if (READ_DEL_POST_CODE.TrimEnd().Length > SOHEADER.MaxLength("DEL_POST_CODE"))
                         {
                             SOHEADER.DEL_POST_CODE = READ_DEL_POST_CODE.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_POST_CODE"));
                         }
                         else
                             SOHEADER.DEL_POST_CODE = READ_DEL_POST_CODE.TrimEnd();
 
-                        if (READ_DEL_COUNTRY.Length > SOHEADER.MaxLength("DEL_COUNTRY"))
+                        if (READ_DEL_COUNTRY.TrimEnd().Length > SOHEADER.MaxLength("DEL_COUNTRY"))
                         {
                             SOHEADER.DEL_COUNTRY = READ_DEL_COUNTRY.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_COUNTRY"));
                         }
                         else
                             SOHEADER.DEL_COUNTRY = READ_DEL_COUNTRY.TrimEnd();
 
-                        if (READ_DEL_INST1.Length > SOHEADER.MaxLength("DEL_INST1"))
+                        if (READ_DEL_INST1.TrimEnd().Length > SOHEADER.MaxLength("DEL_INST1"))
                         {
                             SOHEADER.DEL_INST1 = READ_DEL_INST1.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_INST1"));
                         }
                         else
                             SOHEADER.DEL_INST1 = READ_DEL_INST1.TrimEnd();
 
-                        if (READ_DEL_INST2.Length > SOHEADER.MaxLength("DEL_INST2"))
+                        if (READ_DEL_INST2.TrimEnd().Length > SOHEADER.MaxLength("DEL_INST2"))
                         {
                             SOHEADER.DEL_INST2 = READ_DEL_INST2.TrimEnd().Substring(0, SOHEADER.MaxLength("DEL_INST2"));
                         }
