@@ -306,6 +306,7 @@ namespace Tests
                 Assert.Equal("OK", z.PrintInvoice("PDI", ref invoice));
                 Assert.Equal("PDI", Assert.Single(invoice.Tables["SaInvHeader"].Select())["tran_no"]);
                 Assert.Equal(new[] { "PLU1", "PLU2" }, invoice.Tables["SaInvDetails"].Select().Select(r => r["item"].ToString()));
+                Assert.Equal(new[] { 8.8m, 5.5m }, invoice.Tables["SaInvDetails"].Select().Select(r => (decimal)r["amount"]));
                 DataRow totals = Assert.Single(invoice.Tables["SaInvTotals"].Select());
                 Assert.Equal(new object[] { 14.3m, 1.3m, 13m }, new[] { totals["nett"], totals["tax"], totals["total_value"] });
                 Assert.Equal(2m, Scalar(nexus, "SELECT [STATUS] FROM [artrans] WHERE [TRAN_NO] = 'PDI'"));
@@ -316,6 +317,7 @@ namespace Tests
                 Assert.Equal("OK", z.PrintCredit("PDC", ref credit));
                 Assert.Equal("PDC", Assert.Single(credit.Tables["SaCreHeader"].Select())["tran_no"]);
                 Assert.Equal(2, credit.Tables["SaCreDetails"].Rows.Count);
+                Assert.Equal(new[] { 8.8m, 5.5m }, credit.Tables["SaCreDetails"].Select().Select(r => (decimal)r["amount"]));
             }
         }
 
