@@ -238,6 +238,14 @@ namespace Tests
                 Assert.Equal(new object[] { "C001", "N", 24.2m, 24.2m, 2.2m, 2 }, Row(nexus, $@"SELECT h.[DEBTOR], h.[HELD], h.[ORDER_VALUE], (SELECT SUM([EXTENSION]) FROM [sodetail] d WHERE d.[ORDER_NO] = h.[ORDER_NO]),
                     h.[TAX], (SELECT COUNT(*) FROM [sodetail] d WHERE d.[ORDER_NO] = h.[ORDER_NO] AND d.[QUANTITY] = d.[ORD_QTY]) FROM [soheader] h WHERE h.[ORDER_NO] = '{order}'"));
                 Assert.Equal(new object[] { (decimal)before[0] + 3, (decimal)before[1] + 24.2m }, Row(nexus, "SELECT (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [UNRELEASED_ORD] FROM [armaster] WHERE [CODE] = 'C001')"));
+
+                // The same order number again, without overwriting: refused, and no second order is written.
+                import = OrderImport("C001", "PO-1", new object[] { "PLU1", 1 });
+                import.Tables["HEADER"].Rows[0]["ORDER_NO"] = order;
+                errors = ReturnSet().Tables["Errors"];
+                Zalrotix().MainLoop(import, true, ref errors, "");
+                Assert.Contains("SOIMP305", Errors(errors));
+                Assert.Equal(1, Scalar(nexus, $"SELECT COUNT(*) FROM [soheader] WHERE [ORDER_NO] = '{order}'"));
             }
         }
 
