@@ -1522,7 +1522,7 @@ namespace GalriZa
                     _data.sabatch.SOURCE = "WT";
                     _data.sabatch.REFERENCE = sTransferNumber;
                     _data.sabatch.EXPIRY_DATE = Convert.ToDateTime("1900-01-01");
-                    _data.sabatch.COST = dTotalBuildCost;
+                    _data.sabatch.COST = Math.Round((dTotalBuildCost / dQuantity) * _data.samaster.COSTING_UNIT, 4, MidpointRounding.AwayFromZero);
                     _data.sabatch.ON_HAND = Convert.ToDecimal(droLocnAllocs[0]["QUANTITY"].ToString());
                     _data.sabatch.AVAILABLE = Convert.ToDecimal(droLocnAllocs[0]["QUANTITY"].ToString());
                     _data.sabatch.CONV_FACTOR = 1.0M;
