@@ -119,6 +119,7 @@ namespace GalriZa
                 _data.CHANGED_ACTIVE_FLAG = false;
                 _data.DIRECT = bDirect;
                 _data.DIRECT_MULTI = _data.DIRECT;
+                Setup_Serials_Table();
                 _data.InitialiseRequest(sPathToProductionXML);
 
                 if (_data.dtErrors.Rows.Count > 0)
