@@ -1796,10 +1796,10 @@ namespace TalvaLia
 
 			_data.samaster.AVAILABLE		+= _data.sawatdet.QTY_ALLOCATED;
 			_data.samaster.ALLOCATED		-= _data.sawatdet.QTY_ALLOCATED;
-			// Transfer-out and transfer-allocated are reduced by the requested quantity, while
-			// allocated and available move by the allocated quantity.
+			// Transfer-out is reduced by the requested quantity, while allocated, available and
+			// transfer-allocated move by the allocated quantity.
 			_data.samaster.WH_TRANSFER_OUT	-= _data.sawatdet.QTY_REQUESTED;
-			_data.samaster.WH_TFER_ALLOC	-= _data.sawatdet.QTY_REQUESTED;
+			_data.samaster.WH_TFER_ALLOC	-= _data.sawatdet.QTY_ALLOCATED;
 			_data.samaster.Save();
             
             
