@@ -185,6 +185,23 @@ namespace Tests
                 new GalriZa.Receive().Import);
         }
 
+        // A release without its report, allocating again the quantities the lines already hold: the stock leaves once.
+        [Fact]
+        public void GalriZaReleaseWithoutReportKeepsTheAllocation()
+        {
+            string nexus = Nexus(out string db);
+            Assert.Empty(Errors(new GalriZa.Request().Import(Import("Q", "", 0m, 0m, "ALLOCATE_STOCK", "N"), nexus)));
+            Assert.Empty(Errors(new GalriZa.Allocation().Import(Import("A", "1001", 4m, 6m), nexus)));
+            var release = new GalriZa.Release();
+            Assert.Equal("OK", release.Initialise(nexus, Reports, Reports, string.Empty, false));
+            DataSet result = null;
+            release.Import(Import("S", "1001", 4m, 6m), ref result);
+
+            Assert.Empty(Errors(result));
+            Assert.Equal("1,5,4,4,4,0; 2,5,6,6,6,0", Q(db, Lines));
+            Assert.Equal("WH1,ITEM1,6,6,0,0; WH1,ITEM2,14,14,0,0; WH2,ITEM1,0,0,0,4; WH2,ITEM2,0,0,0,6", Q(db, Stock));
+        }
+
         /// <summary>A request allocating its lines, then cancelled: the lines, the allocations and the transfer counts go.</summary>
         void CancelUndoesAnOpenRequest(Func<DataSet, string, DataSet> request, Func<DataSet, string, DataSet> cancel)
         {
