@@ -202,6 +202,22 @@ namespace Tests
             Assert.Equal("WH1,ITEM1,6,6,0,0; WH1,ITEM2,14,14,0,0; WH2,ITEM1,0,0,0,4; WH2,ITEM2,0,0,0,6", Q(db, Stock));
         }
 
+        // A release of a line allocated for less than requested takes off the transfer allocation only what was allocated.
+        [Fact]
+        public void TalvaLiaReleaseOfAPartlyAllocatedLine()
+        {
+            string nexus = Nexus(out string db);
+            Assert.Empty(Errors(new TalvaLia.Request().Import(Import("Q", "", 0m, 0m, "ALLOCATE_STOCK", "N"), nexus)));
+            Assert.Empty(Errors(new TalvaLia.Allocation().Import(Import("A", "1001", 2m, 6m), nexus)));
+            var release = new TalvaLia.Release();
+            Assert.Equal("OK", release.Initialise(nexus, Reports, Reports, string.Empty, false));
+            DataSet result = null;
+            release.Import(Import("S", "1001", 2m, 6m, "ALLOCATE_STOCK", "N"), ref result);
+
+            Assert.Empty(Errors(result));
+            Assert.Equal("WH1,ITEM1,0; WH1,ITEM2,0", Q(db, "SELECT WAREHOUSE, CODE, WH_TFER_ALLOC FROM samaster WHERE WAREHOUSE = 'WH1' ORDER BY CODE"));
+        }
+
         /// <summary>A request allocating its lines, then cancelled: the lines, the allocations and the transfer counts go.</summary>
         void CancelUndoesAnOpenRequest(Func<DataSet, string, DataSet> request, Func<DataSet, string, DataSet> cancel)
         {
