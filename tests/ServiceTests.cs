@@ -90,5 +90,21 @@ namespace Tests
                 Assert.False(evtFired.Wait(TimeSpan.FromSeconds(2.5)));
             }
         }
+
+        // A handler that keeps failing: after TryLimit failures the tick gives up and the timer
+        // ticks on, one try a second, rather than retrying without end in the same tick.
+        [Fact]
+        public void ScheduledTaskGivesUpATickAfterTryLimitFailures()
+        {
+            int intCalls = 0;
+            bool blnFail = true;
+            using (var stTask = new ScheduledTask(TimeSpan.FromMinutes(5), true) { TryLimit = 1 })
+            {
+                stTask.Triggered += (sender, e) => { Interlocked.Increment(ref intCalls); if (blnFail) throw new ApplicationException("failed"); };
+                Thread.Sleep(2500);
+                blnFail = false;
+                Assert.InRange(intCalls, 1, 3);
+            }
+        }
     }
 }
