@@ -295,6 +295,8 @@ namespace Tests
 
                 Assert.Equal(new object[] { 12.5m, 7.5m }, Row(nexus, $"SELECT [AMOUNT_PAID], (SELECT [TOTAL_DUE] FROM [armaster] WHERE [CODE] = '{debtor}') FROM [artrans] WHERE [TRAN_NO] = '{invoice}'"));
                 Assert.Equal(new object[] { "DR", 12.5m, 12.5m }, Row(nexus, $"SELECT r.[TYPE], r.[NETT], p.[PAYMENT_TOTAL] FROM [artrans] r INNER JOIN [arpaymnt] p ON p.[TRAN_NO] = r.[TRAN_NO] WHERE p.[INVOICE_NO] = '{invoice}'"));
+                // The back-office session is closed again.
+                Assert.Equal("N", Scalar(nexus, "SELECT [IS_USED] FROM [syslogon] WHERE [LOGNAME] = 'POS' AND [INSTANCE] = 0"));
             }
         }
 
