@@ -617,8 +617,8 @@ namespace FennoRel
                                 SASTKLOC.Find(ref FOUND, 5, 1);
                                 if (FOUND && LOCATIONS_FOR_BATCHES)
                                     FOUND = (SASTKLOC.BATCH.TrimEnd()) == (SABATCH.BATCH.TrimEnd());
-                                if (FOUND) FOUND = SASTKLOC.STOCK_CODE == SAMASTER.CODE;
-                                if (FOUND && MULTI_WAREHOUSE) FOUND = SASTKLOC.WAREHOUSE == SAMASTER.WAREHOUSE;
+                                if (FOUND) FOUND = SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
+                                if (FOUND && MULTI_WAREHOUSE) FOUND = SASTKLOC.WAREHOUSE.TrimEnd() == SAMASTER.WAREHOUSE.TrimEnd();
                             }
                         }
 
