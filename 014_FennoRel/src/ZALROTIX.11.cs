@@ -455,7 +455,7 @@ namespace FennoRel
                 
                 if (!READ_DISSECTION_COS.TrimEnd().Equals(string.Empty))
                 {
-                    errMsg = sValidateDissection(READ_BRANCH_DETAIL, READ_DISSECTION_COS);
+                    errMsg = sValidateDissection(SODETAIL.BRANCH, READ_DISSECTION_COS);
                 }
                 
                 if (!errMsg.TrimEnd().Equals(string.Empty))
