@@ -440,7 +440,7 @@ public partial class ZALROTIX
             }
             sSQLUpdate.Append("[INVOICE_NO] = @Param1, ");
             // The carton total is written even when the invoice was cancelled.
-            sSQLUpdate.Append("[TOTL_CARTON_QTY] = " + CTN_COUNT.ToString() + ", ");
+            sSQLUpdate.Append("[TOTL_CARTON_QTY] = " + CTN_COUNT.ToString(System.Globalization.CultureInfo.InvariantCulture) + ", ");
             sSQLUpdate.Append("[ACTIVE] = 'N' ");
             sSQLUpdate.Append("WHERE [ORDER_NO] = @Param2");
 
