@@ -211,14 +211,16 @@ namespace Tests
             AddRow(header, "ORDER_NO", "", "OVERWRITE_SO", "N", "DEBTOR", debtor, "CUST_ORDER", custOrder, "STATUS", "1", "DELIVERY_ADDRESS_TYPE", "N", "INC_PRICE", "N", "INC_WAREHOUSE", "Y", "WAREHOUSE", "01", "SUPPLIED_LINE_NUMBERS", "Y", "DISC_PERCENT", "0", "DROP_SEQUENCE", "0", "OPERATOR", "POS");
             int line = 0;
             foreach (object[] l in lines)
-                AddRow(detail, "ORDER_NO", "", "CUST_ORDER", custOrder, "LINE_NUMBER", (++line).ToString(), "LINE_TYPE", "N", "STATUS", "1", "DEBTOR", debtor, "WAREHOUSE", "01", "ITEM", l[0], "QUANTITY", Convert.ToDecimal(l[1]), "PRICE_CODE", "1", "DISC_PERCENT", "0");
+                AddRow(detail, "ORDER_NO", "", "CUST_ORDER", custOrder, "LINE_NUMBER", (++line).ToString(), "LINE_TYPE", "N", "STATUS", "1", "DEBTOR", debtor, "WAREHOUSE", "01", "ITEM", l[0], "QUANTITY", Convert.ToDecimal(l[1]), "PRICE_CODE", "1", "DISC_PERCENT", "0",
+                    "DISSECTION", l.Length > 2 ? l[2] : "", "DISSECTION_COS", l.Length > 3 ? l[3] : "");
             ds.Relations.Add("SalesOrder", header.Columns["ORDER_NO"], detail.Columns["ORDER_NO"]);
             return ds;
         }
 
         // A sales order import as its callers run it (SOEDIInitialise, ValidateData, MainLoop): the
         // order is written with its lines priced from the debtor's price code, its totals equal to the
-        // lines, the stock allocated and the debtor's unreleased orders raised.
+        // lines, the stock allocated and the debtor's unreleased orders raised. A line with no branch
+        // keeps the ledger dissections it names that exist in the order's sales branch.
         [Fact]
         public void SalesOrderImportWritesTheOrder()
         {
@@ -226,7 +228,7 @@ namespace Tests
             {
                 ZALROTIX z = Zalrotix();
                 Assert.Equal("OK", z.SOEDIInitialise());
-                DataSet import = OrderImport("C001", "PO-1", new object[] { "PLU1", 3 }, new object[] { "PLU2", 2 });
+                DataSet import = OrderImport("C001", "PO-1", new object[] { "PLU1", 3 }, new object[] { "PLU2", 2, "REC", "REC" });
                 DataTable errors = ReturnSet().Tables["Errors"];
                 z.ValidateData(import, ref errors, "");
                 Assert.Equal("", Errors(errors));
@@ -238,6 +240,8 @@ namespace Tests
                 Assert.Equal(new object[] { "C001", "N", 24.2m, 24.2m, 2.2m, 2 }, Row(nexus, $@"SELECT h.[DEBTOR], h.[HELD], h.[ORDER_VALUE], (SELECT SUM([EXTENSION]) FROM [sodetail] d WHERE d.[ORDER_NO] = h.[ORDER_NO]),
                     h.[TAX], (SELECT COUNT(*) FROM [sodetail] d WHERE d.[ORDER_NO] = h.[ORDER_NO] AND d.[QUANTITY] = d.[ORD_QTY]) FROM [soheader] h WHERE h.[ORDER_NO] = '{order}'"));
                 Assert.Equal(new object[] { (decimal)before[0] + 3, (decimal)before[1] + 24.2m }, Row(nexus, "SELECT (SELECT [ALLOCATED] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [UNRELEASED_ORD] FROM [armaster] WHERE [CODE] = 'C001')"));
+                Assert.Equal(new object[] { "SALES", "COS", "REC", "REC" }, Row(nexus, $@"SELECT (SELECT RTRIM([DISSECTION]) FROM [sodetail] WHERE [ORDER_NO] = '{order}' AND [ITEM] = 'PLU1'), (SELECT RTRIM([DISSECTION_COS]) FROM [sodetail] WHERE [ORDER_NO] = '{order}' AND [ITEM] = 'PLU1'),
+                    (SELECT RTRIM([DISSECTION]) FROM [sodetail] WHERE [ORDER_NO] = '{order}' AND [ITEM] = 'PLU2'), (SELECT RTRIM([DISSECTION_COS]) FROM [sodetail] WHERE [ORDER_NO] = '{order}' AND [ITEM] = 'PLU2')"));
 
                 // The same order number again, without overwriting: refused, and no second order is written.
                 import = OrderImport("C001", "PO-1", new object[] { "PLU1", 1 });
