@@ -204,6 +204,7 @@ namespace Tests
             {
                 Sale(till, "C001", new[] { new object[] { "PLU1", 2, 4.40 }, new object[] { "PLU2", 1, 5.50 } }, new[] { new object[] { 1, 10.00 }, new object[] { 2, 4.30 } });
                 object[] stockBefore = Row(nexus, "SELECT (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [ON_HAND] FROM [samaster] WHERE [CODE] = 'PLU2')");
+                object[] shelfBefore = Row(nexus, "SELECT (SELECT [QUANTITY] FROM [sastkloc] WHERE [STOCK_CODE] = 'PLU1'), (SELECT [QUANTITY] FROM [sastkloc] WHERE [STOCK_CODE] = 'PLU2')");
                 decimal salesBefore = (decimal)Scalar(nexus, "SELECT [SALES_MTD] FROM [armaster] WHERE [CODE] = 'C001'");
 
                 RunSchedule("m_stSaleSync_Triggered");
@@ -215,6 +216,7 @@ namespace Tests
                     t.[AMOUNT_PAID], (SELECT SUM([PAYMENT_TOTAL]) FROM [arpaymnt] p WHERE p.[INVOICE_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{invoice}'"));
                 Assert.Equal(2, Scalar(nexus, $"SELECT COUNT(*) FROM [artrans] r INNER JOIN [arpaymnt] p ON p.[TRAN_NO] = r.[TRAN_NO] WHERE r.[TYPE] = 'DR' AND p.[INVOICE_NO] = '{invoice}'"));
                 Assert.Equal(stockBefore, Row(nexus, "SELECT (SELECT [ON_HAND] + 2 FROM [samaster] WHERE [CODE] = 'PLU1'), (SELECT [ON_HAND] + 1 FROM [samaster] WHERE [CODE] = 'PLU2')"));
+                Assert.Equal(shelfBefore, Row(nexus, "SELECT (SELECT [QUANTITY] + 2 FROM [sastkloc] WHERE [STOCK_CODE] = 'PLU1'), (SELECT [QUANTITY] + 1 FROM [sastkloc] WHERE [STOCK_CODE] = 'PLU2')"));
                 Assert.Equal(salesBefore + 13m, Scalar(nexus, "SELECT [SALES_MTD] FROM [armaster] WHERE [CODE] = 'C001'"));
             }
         }
