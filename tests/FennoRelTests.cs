@@ -285,9 +285,14 @@ namespace Tests
                 ZALROTIX release = Zalrotix();
                 Assert.Equal("OK", release.UpdateTransaction_Initialise());
                 DataSet result = ReturnSet();
-                release.ReleaseSalesOrder(order, ref result);
+                // Released on a machine whose decimal separator is a comma.
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try { release.ReleaseSalesOrder(order, ref result); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
                 Assert.Equal("", Errors(result.Tables["Errors"]));
                 string invoice = (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+                Assert.Equal(new object[] { 0m, 9.9m }, Row(nexus, $"SELECT [ORDER_VALUE], [INVOICED_VALUE] FROM [soheader] WHERE [ORDER_NO] = '{order}'"));
                 Assert.Equal(new object[] { 9.9m, 9.9m }, Row(nexus, $"SELECT [NETT], (SELECT SUM([EXTENSION]) FROM [ardetail] d WHERE d.[TRAN_NO] = t.[TRAN_NO]) FROM [artrans] t WHERE t.[TRAN_NO] = '{invoice}'"));
 
                 DataSet posted = ReturnSet();
