@@ -16,6 +16,8 @@ namespace FennoRel
         {
             invoice.dataClass.logTrace.WriteInformation("ValraTo.Invoice.ZALROTIXCreateReceipt - LogPoint: 50000");
 
+            // The logon and bank tables are replaced and closed here; the cash-up reopens its own.
+            bCashUpInitialised = false;
             sqlInterface = new SqlInterface();
             sqlInterface.sSqlPFXINIPath = ".";
 
