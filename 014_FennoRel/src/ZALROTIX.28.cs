@@ -276,10 +276,9 @@ namespace FennoRel
             ARHISDET.DISSECTION_COS = ARDETAIL.DISSECTION_COS;
             ARHISDET.SUPP_SA_EXTRA = ARDETAIL.SUPP_SA_EXTRA;
             ARHISDET.COST = (ARDETAIL.COST - dcRebateAmount + dcFreightFactor) * iSign;
-            // The rebate is divided by the invoice rate, while cost and original cost are
-            // multiplied by it. A zero INVOICE_RATE makes this decimal division throw. For
-            // example, rebate 10 at rate 1.5 gives 6.6667, or -6.6667 when the sign is -1.
-            ARHISDET.REBATE_AMOUNT = this.DecimalEx.Round(dcRebateAmount / ARTRANS.INVOICE_RATE, 4) * iSign;
+            // The rebate is multiplied by the invoice rate, in the same direction as cost and
+            // original cost. For example, rebate 10 at rate 1.5 gives 15, or -15 when the sign is -1.
+            ARHISDET.REBATE_AMOUNT = this.DecimalEx.Round(dcRebateAmount * ARTRANS.INVOICE_RATE, 4) * iSign;
             ARHISDET.FREIGHT_FACTOR = dcFreightFactor * iSign;
 
             ARHISDET.CUST_VOLUME = ARDETAIL.CUST_VOLUME;
