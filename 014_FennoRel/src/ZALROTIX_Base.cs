@@ -105,9 +105,10 @@ namespace FennoRel
 
             // Freight, misc and other lines are collected under fixed pseudo-group codes rather
             // than the product's own group, so each kind totals in one row.
-            if (IsFreight(PGCode)) PGCode = "****F";
-            else if (IsMisc(PGCode)) PGCode = "****M";
-            else if (IsOther(PGCode)) PGCode = "****O";
+            String sItem = ARDETAIL.ITEM.TrimEnd();
+            if (IsFreight(sItem)) PGCode = "****F";
+            else if (IsMisc(sItem)) PGCode = "****M";
+            else if (IsOther(sItem)) PGCode = "****O";
             IU_PG_HIST_PGC = PGCode;
             productGroupCode = PGCode;
 
