@@ -328,6 +328,8 @@ namespace FennoRel
                                     FOUND = SOHEADER.DEBTOR.TrimEnd() == READ_DEBTOR.TrimEnd();
                             }
                         }
+                        // Only a live (not cancelled) match blocks the new order.
+                        ORDER_OK = !ORDER_FOUND;
 
                         // An imported warehouse that differs from the existing order's warehouse
                         // also routes the order to CheckToCancelOrder.
