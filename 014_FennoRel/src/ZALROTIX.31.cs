@@ -197,11 +197,9 @@ namespace FennoRel
          }
          else
          {
-            // The statement text is built once and reused while SQLUpdateARMASTERCostsSales is not
-            // empty. The choice of FUTURE or MTD/YTD columns made on that first build stays in the
-            // text. The parameters added below follow FUTURE_PERIOD on each call, so the text and
-            // the parameters must agree.
-            if (SQLUpdateARMASTERCostsSales == "")
+            // The statement text is built once and reused while its FUTURE or MTD/YTD columns
+            // still match FUTURE_PERIOD, so the text agrees with the parameters added below.
+            if (SQLUpdateARMASTERCostsSales == "" || SQLUpdateARMASTERCostsSales.Contains("FUTURE") != FUTURE_PERIOD)
             {
                sSQLUpdate.Length = 0;
                sSQLUpdate.Append("UPDATE ARMASTER SET ");
@@ -408,9 +406,9 @@ namespace FennoRel
             }
             else
             {
-               // Built once and cached like the ARMASTER statement. The FUTURE_PERIOD choice made
-               // on the first build stays in SQLUpdateARSALESCostsSales.
-               if (SQLUpdateARSALESCostsSales == "")
+               // Built once and cached like the ARMASTER statement, and built again when
+               // FUTURE_PERIOD changes.
+               if (SQLUpdateARSALESCostsSales == "" || SQLUpdateARSALESCostsSales.Contains("FUTURE") != FUTURE_PERIOD)
                {
                   sSQLUpdate.Length = 0;
                   sSQLUpdate.Append("UPDATE ARSALES SET ");
