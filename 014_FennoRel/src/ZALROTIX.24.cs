@@ -35,21 +35,23 @@ namespace FennoRel
                             if (System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("YEAR_PERIOD")]) < SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD)
                             {
                                 // Once the period has passed, the amounts held for the future
-                                // period become the opening month-to-date and year-to-date totals.
-                                // They replace the old totals rather than being added to them.
+                                // period become the opening month-to-date totals. They are added
+                                // to the year-to-date totals within the same financial year and
+                                // replace them in a new one.
                                 // Each column is touched only if it exists in this table.
+                                bool bSameYear = Math.Floor(System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("YEAR_PERIOD")]) / 100) == SYSCONT.SA_FIN_YEAR;
                                 if (!(SAPRDGRP.Ordinal("FUT_COST") == -1))
                                     SAPRDGRP.MTD_COST = System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_COST")]);
                                 if (!(SAPRDGRP.Ordinal("FUT_COST") == -1))
-                                    SAPRDGRP.YTD_COST = System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_COST")]);
+                                    SAPRDGRP.YTD_COST = (bSameYear ? SAPRDGRP.YTD_COST : 0) + System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_COST")]);
                                 if (!(SAPRDGRP.Ordinal("FUT_REBATE") == -1))
                                     SAPRDGRP.MTD_REBATE = System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_REBATE")]);
                                 if (!(SAPRDGRP.Ordinal("FUT_REBATE") == -1))
-                                    SAPRDGRP.YTD_REBATE = System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_REBATE")]);
+                                    SAPRDGRP.YTD_REBATE = (bSameYear ? SAPRDGRP.YTD_REBATE : 0) + System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_REBATE")]);
                                 if (!(SAPRDGRP.Ordinal("FUT_VALUE") == -1))
                                     SAPRDGRP.MTD_VALUE = System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_VALUE")]);
                                 if (!(SAPRDGRP.Ordinal("FUT_VALUE") == -1))
-                                    SAPRDGRP.YTD_VALUE = System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_VALUE")]);
+                                    SAPRDGRP.YTD_VALUE = (bSameYear ? SAPRDGRP.YTD_VALUE : 0) + System.Convert.ToDecimal(SAPRDGRP[SAPRDGRP.Ordinal("FUT_VALUE")]);
                                 // The future columns are zeroed only after they have been copied,
                                 // so the copies above must stay ahead of these lines.
                                 if (!(SAPRDGRP.Ordinal("FUT_COST") == -1))
@@ -130,22 +132,23 @@ namespace FennoRel
                             // using the stock system's year and period.
                             if (System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("YEAR_PERIOD")]) < SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD)
                             {
+                                bool bSameYear = Math.Floor(System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("YEAR_PERIOD")]) / 100) == SYSCONT.SA_FIN_YEAR;
                                 if (!(SABATEXT.Ordinal("FUT_QTY") == -1))
                                     SABATEXT.MTD_QTY = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_QTY")]);
                                 if (!(SABATEXT.Ordinal("FUT_QTY") == -1))
-                                    SABATEXT.YTD_QTY = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_QTY")]);
+                                    SABATEXT.YTD_QTY = (bSameYear ? SABATEXT.YTD_QTY : 0) + System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_QTY")]);
                                 if (!(SABATEXT.Ordinal("FUT_COST") == -1))
                                     SABATEXT.MTD_COST = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_COST")]);
                                 if (!(SABATEXT.Ordinal("FUT_COST") == -1))
-                                    SABATEXT.YTD_COST = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_COST")]);
+                                    SABATEXT.YTD_COST = (bSameYear ? SABATEXT.YTD_COST : 0) + System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_COST")]);
                                 if (!(SABATEXT.Ordinal("FUT_VALUE") == -1))
                                     SABATEXT.MTD_VALUE = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_VALUE")]);
                                 if (!(SABATEXT.Ordinal("FUT_VALUE") == -1))
-                                    SABATEXT.YTD_VALUE = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_VALUE")]);
+                                    SABATEXT.YTD_VALUE = (bSameYear ? SABATEXT.YTD_VALUE : 0) + System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_VALUE")]);
                                 if (!(SABATEXT.Ordinal("FUT_COMP_QTY") == -1))
                                     SABATEXT.MTD_COMP_QTY = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_COMP_QTY")]);
                                 if (!(SABATEXT.Ordinal("FUT_COMP_QTY") == -1))
-                                    SABATEXT.YTD_COMP_QTY = System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_COMP_QTY")]);
+                                    SABATEXT.YTD_COMP_QTY = (bSameYear ? SABATEXT.YTD_COMP_QTY : 0) + System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("FUT_COMP_QTY")]);
                                 if (!(SABATEXT.Ordinal("FUT_QTY") == -1))
                                     SABATEXT[SABATEXT.Ordinal("FUT_QTY")] = 0;
                                 if (!(SABATEXT.Ordinal("FUT_COST") == -1))
@@ -210,14 +213,15 @@ namespace FennoRel
                             // FUTURE_PERIOD rather than futureStock.
                             if (System.Convert.ToDecimal(ARSALES[ARSALES.Ordinal("YEAR_PERIOD")]) < SYSCONT.DR_FIN_YEAR * 100 + SYSCONT.DR_PERIOD)
                             {
+                                bool bSameYear = Math.Floor(System.Convert.ToDecimal(ARSALES[ARSALES.Ordinal("YEAR_PERIOD")]) / 100) == SYSCONT.DR_FIN_YEAR;
                                 ARSALES.MTD_SALES = ARSALES.FUTURE_SALES;
-                                ARSALES.YTD_SALES = ARSALES.FUTURE_SALES;
+                                ARSALES.YTD_SALES = (bSameYear ? ARSALES.YTD_SALES : 0) + ARSALES.FUTURE_SALES;
                                 ARSALES.MTD_COST = ARSALES.FUTURE_COST;
-                                ARSALES.YTD_COST = ARSALES.FUTURE_COST;
+                                ARSALES.YTD_COST = (bSameYear ? ARSALES.YTD_COST : 0) + ARSALES.FUTURE_COST;
                                 ARSALES.MTD_REBATE = ARSALES.FUTURE_REBATE;
-                                ARSALES.YTD_REBATE = ARSALES.FUTURE_REBATE;
+                                ARSALES.YTD_REBATE = (bSameYear ? ARSALES.YTD_REBATE : 0) + ARSALES.FUTURE_REBATE;
                                 ARSALES.MTD_FACTOR = ARSALES.FUTURE_FACTOR;
-                                ARSALES.YTD_FACTOR = ARSALES.FUTURE_FACTOR;
+                                ARSALES.YTD_FACTOR = (bSameYear ? ARSALES.YTD_FACTOR : 0) + ARSALES.FUTURE_FACTOR;
                                 ARSALES.FUTURE_SALES = 0;
                                 ARSALES.FUTURE_COST = 0;
                                 ARSALES.FUTURE_REBATE = 0;
@@ -312,14 +316,15 @@ namespace FennoRel
                             // customer-side records.
                             if (System.Convert.ToDecimal(ARDEBSTK[ARDEBSTK.Ordinal("YEAR_PERIOD")]) < SYSCONT.DR_FIN_YEAR * 100 + SYSCONT.DR_PERIOD)
                             {
+                                bool bSameYear = Math.Floor(System.Convert.ToDecimal(ARDEBSTK[ARDEBSTK.Ordinal("YEAR_PERIOD")]) / 100) == SYSCONT.DR_FIN_YEAR;
                                 ARDEBSTK.MTD_COST = ARDEBSTK.FUTURE_COST;
-                                ARDEBSTK.YTD_COST = ARDEBSTK.FUTURE_COST;
+                                ARDEBSTK.YTD_COST = (bSameYear ? ARDEBSTK.YTD_COST : 0) + ARDEBSTK.FUTURE_COST;
                                 ARDEBSTK.MTD_REBATE = ARDEBSTK.FUTURE_REBATE;
-                                ARDEBSTK.YTD_REBATE = ARDEBSTK.FUTURE_REBATE;
+                                ARDEBSTK.YTD_REBATE = (bSameYear ? ARDEBSTK.YTD_REBATE : 0) + ARDEBSTK.FUTURE_REBATE;
                                 ARDEBSTK.MTD_SALES = ARDEBSTK.FUTURE_SALES;
-                                ARDEBSTK.YTD_SALES = ARDEBSTK.FUTURE_SALES;
+                                ARDEBSTK.YTD_SALES = (bSameYear ? ARDEBSTK.YTD_SALES : 0) + ARDEBSTK.FUTURE_SALES;
                                 ARDEBSTK.MTD_QTY = ARDEBSTK.FUTURE_QTY;
-                                ARDEBSTK.YTD_QTY = ARDEBSTK.FUTURE_QTY;
+                                ARDEBSTK.YTD_QTY = (bSameYear ? ARDEBSTK.YTD_QTY : 0) + ARDEBSTK.FUTURE_QTY;
                                 ARDEBSTK.FUTURE_COST = 0;
                                 ARDEBSTK.FUTURE_REBATE = 0;
                                 ARDEBSTK.FUTURE_SALES = 0;
