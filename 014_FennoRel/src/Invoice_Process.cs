@@ -82,6 +82,7 @@ namespace FennoRel
 
                     // A contract or rebate price wins outright. It zeroes the percentage and unit
                     // discount so the contract price is not discounted again.
+                    USED_PRICE = string.Empty;
                     if (PriceDiscTaxAPI.ContractRebatePrice(ARMASTER.CODE, ARMASTER.CUST_CATEGORY,
                         PriceDiscTaxAPI.armasterUserCategory, SAMASTER.CODE, ARTRANS.DATE_RAISED.Date, ref nDiscPrice))
                     {
@@ -386,6 +387,7 @@ namespace FennoRel
                 invoice.dataClass.logTrace.WriteException(ex);
                 AddError(ref dtErrors, "INVIMP400", "Client data error",
                     "getNextInvoiceNumber: Ex: " + ex.Message, "E");
+                TranUpdateException("FennoRel.Invoice.getNextInvoiceNumber: Ex: " + ex.Message);
             }
             invoice.dataClass.logTrace.WriteInformation("FennoRel.Invoice.getNextInvoiceNumber - LogPoint: 59999");
             return getNextInvoiceNumberRet;
