@@ -193,14 +193,17 @@ namespace FennoRel
                 SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                 SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
                 SASTKLOCDef.Find(ref FOUND, 1, 1);
-                // With negative stock the item's own location always gets a line for the
-                // remainder, even if its record was not found or the remainder is zero.
+                // With negative stock the item's own location gets a line for any remainder,
+                // even if its record was not found, within the location cap.
                 if (NEGATIVE_STOCK)
                 {
-                    if (FOUND) SASTKLOCDef.Reread();
-                    BL_L_COUNT++;
-                    DOING_NEGATIVE = true;
-                    CreateExtDetNoBatchDefltLocnCL(ref sysCalendarModule);
+                    if (BL_QTY > 0 && BL_L_COUNT < MAX_LOCATIONS)
+                    {
+                        if (FOUND) SASTKLOCDef.Reread();
+                        BL_L_COUNT++;
+                        DOING_NEGATIVE = true;
+                        CreateExtDetNoBatchDefltLocnCL(ref sysCalendarModule);
+                    }
                 }
                 else
                 {
@@ -332,6 +335,8 @@ namespace FennoRel
             if (sysCalendarModule.IsCalendarPeriodBeingUsed()) SAEXTDET.DATE = sysCalendarModule.CLNDR_SA_DATE.Value.Date; else SAEXTDET.DATE = DateTime.Now.Date;
             SAEXTDET.TRAN_NO = ARDETAIL.TRAN_NO;
             SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
+            SAEXTDET.SUB_LINE = (decimal)BL_SUB_LINE;
+            BL_SUB_LINE++;
             if (MULTI_WAREHOUSE) SAEXTDET.WAREHOUSE = SAMASTER.WAREHOUSE;
             SAEXTDET.STOCK_CODE = SAMASTER.CODE;
             SAEXTDET.BATCH = SABATCH.BATCH;
