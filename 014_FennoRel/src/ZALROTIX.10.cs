@@ -629,16 +629,19 @@ namespace FennoRel
                     SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                     SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
                     SASTKLOCDef.Find(ref FOUND, 1, 1);
-                    // With negative stock allowed, the main location takes the remainder even when
-                    // it has no record or no free balance.
+                    // With negative stock allowed, the main location takes any remainder even when
+                    // it has no record or no free balance, within the location cap.
                     if (NEGATIVE_STOCK)
                     {
-                        if (FOUND)
-                            SASTKLOCDef.Reread();
+                        if (BL_QTY > decimal.Zero && BL_L_COUNT < MAX_LOCATIONS)
+                        {
+                            if (FOUND)
+                                SASTKLOCDef.Reread();
 
-                        BL_L_COUNT++;
-                        DOING_NEGATIVE = true;
-                        CreateExtDetNoBatchDefltLocnCL();
+                            BL_L_COUNT++;
+                            DOING_NEGATIVE = true;
+                            CreateExtDetNoBatchDefltLocnCL();
+                        }
                     }
                     else
                     {
