@@ -310,7 +310,7 @@ namespace FennoRel
                     ARTRANS.Save();
                 }
                 SavePaymentHistory(sReceiptNo, sCentralDebtorAlias, sArmasterType, sChildType, dCreditTotalValue, dPayApplied, dCreditRate, dDebitRate, dtCreditDate, dtLogonDate);
-                if ((!bFutureDated && nDebitAge != nCreditAge) || sChildType != "C")
+                if (!bFutureDated && (nDebitAge != nCreditAge || sChildType != "C"))
                 {
                     ApplyUpdateCentralDebtor(sCentralDebtorAlias, sChildType, nDebitAge, nCreditAge, dPayApplied);
                 }
