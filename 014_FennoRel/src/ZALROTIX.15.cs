@@ -51,6 +51,7 @@ namespace FennoRel
                 // Get extra column/field names i.e. do not exist in Nexus, SAEXTDET table
                 sSQLSelect.Length = 0;
                 sSQLSelect.Append("SELECT name FROM SYS.columns where object_id = OBJECT_ID('saextdet')");
+                SAEXTDET_COLUMNS = "";
                 DbCommand.CommandType = CommandType.Text;
                 DbCommand.CommandText = sSQLSelect.ToString();
                 DbCommand.Parameters.Clear();
