@@ -164,7 +164,7 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
         // Re-ageing, as 007 runs it: a period end moved AR and stock on to period 4 (ageing the
         // invoice) while a receipt was written as current and then applied to the invoice by a
         // second run. The receipt is aged into the new period, the debtor's and the dissection's
-        // balances are worked out again, stock figures roll on, and each fix is logged.
+        // balances are worked out again, stock figures roll on (adding to the year's), and each fix is logged.
         [Fact]
         public void DocumentsWrittenWhileThePeriodMovedOnAreReaged()
         {
@@ -174,7 +174,7 @@ INSERT INTO artrans (DEBTOR, TRAN_NO, TYPE, NETT, AMOUNT_PAID, STATUS, AGE, PERI
 VALUES ('D1', 'INV1', 'DI', 200, 150, 5, 3, 1, 2024), ('D1', 'R1', 'DR', 200, 150, 5, 0, 3, 2024);
 INSERT INTO arglint (TRAN_NO, LINE_NO, BRANCH, DEBTOR, DISSECTION, TYPE, AMOUNT) VALUES ('R1', 1, '01', 'D1', 'REC', 'DR', 200);
 INSERT INTO ardissec (BRANCH, CODE, MTD_SALES, YTD_SALES) VALUES ('01', 'REC', 200, 200);
-INSERT INTO samaster (WAREHOUSE, CODE, MTD_QTY, FUT_QTY, FUT_VALUE, YEAR_PERIOD) VALUES ('W1', 'S1', 5, 2, 20, 202403);");
+INSERT INTO samaster (WAREHOUSE, CODE, MTD_QTY, YTD_QTY, FUT_QTY, FUT_VALUE, YEAR_PERIOD) VALUES ('W1', 'S1', 5, 7, 2, 20, 202403);");
             var apply = new SYCLDMOD.SYCLDMOD("TESTER", new DateTime(2024, 3, 15), new SqlConnection(server.ConnectionString("calendar_reage")));
 
             receipt.CLNDR_INITIALISE_VARIABLES();
@@ -193,7 +193,7 @@ INSERT INTO samaster (WAREHOUSE, CODE, MTD_QTY, FUT_QTY, FUT_VALUE, YEAR_PERIOD)
                 "SELECT (SELECT AGE FROM artrans WHERE TRAN_NO = 'R1'), (SELECT AGE FROM artrans WHERE TRAN_NO = 'INV1')"));
             Assert.Equal(new object[] { 0m, 0m, -50m, 50m }, Row("calendar_reage", "SELECT TOTAL_DUE, [CURRENT], OVER30, OVER90 FROM armaster"));
             Assert.Equal(new object[] { 0m, 200m }, Row("calendar_reage", "SELECT MTD_SALES, YTD_SALES FROM ardissec"));
-            Assert.Equal(new object[] { 2m, 20m, 0m, 202404m }, Row("calendar_reage", "SELECT MTD_QTY, MTD_VALUE, FUT_QTY, YEAR_PERIOD FROM samaster"));
+            Assert.Equal(new object[] { 2m, 9m, 20m, 0m, 202404m }, Row("calendar_reage", "SELECT MTD_QTY, YTD_QTY, MTD_VALUE, FUT_QTY, YEAR_PERIOD FROM samaster"));
             Assert.Equal(new object[] { 6, "Start ETEopAR_Fix_Balances", "Finish ETEopSA_Fix_Stock_Ageing", "Finish ETEopAR_Fix_Balances" }, Row("calendar_reage",
                 "SELECT COUNT(*), MIN(CASE WHEN RECNUM = 1 THEN MESSAGE END), MIN(CASE WHEN RECNUM = 4 THEN MESSAGE END), MIN(CASE WHEN RECNUM = 6 THEN MESSAGE END) FROM sysmsglg WHERE LOGNAME = 'TESTER' AND PROGRAM = 'SYCLDMOD'"));
         }
