@@ -726,7 +726,7 @@ namespace MidaLix
 					sSubStr = sDebug.PadRight(2).Substring(0, 2);
 
 					if (INC_WAREHOUSE && MULTI_WAREHOUSE) {
-						if (!"/C|/M|/F|/O".Contains(sSubStr.Trim())) {
+						if (!(sSubStr.StartsWith("/") && "/C|/M|/F|/O".Contains(sSubStr))) {
 							FOUND = dataClass.SAMASTER_FIND(ImportDataSet.Tables["DETAIL"].Rows[i]["WAREHOUSE"].ToString().ToUpper(), ImportDataSet.Tables["DETAIL"].Rows[i]["ITEM"].ToString().ToUpper());
 							if (!FOUND) {
 								AddError(ref dtErrors, "SQIMP112", "Client data error",
@@ -742,7 +742,7 @@ namespace MidaLix
 							}
 						}
 					} else {
-						if (!"/C|/M|/F|/O".Contains(sSubStr.Trim())) {
+						if (!(sSubStr.StartsWith("/") && "/C|/M|/F|/O".Contains(sSubStr))) {
 							FOUND = dataClass.SAMASTER_FIND(ImportDataSet.Tables["DETAIL"].Rows[i]["ITEM"].ToString().ToUpper());
 							if (FOUND) {
 								if (bAssembly && !dataClass.samaster_ASSEMBLY.Trim().Equals("Y")) {
@@ -761,7 +761,7 @@ namespace MidaLix
 						AddError(ref dtErrors, "SQIMP114", "Client data error", "Can not accept /M stock code", "E");
 					}
 
-					if (!"/C|/M|/F|/O".Contains(sSubStr.Trim())) {
+					if (!(sSubStr.StartsWith("/") && "/C|/M|/F|/O".Contains(sSubStr))) {
 						string sBr = ImportDataSet.Tables["DETAIL"].Rows[i]["DISSECTION"].ToString().ToUpper();
 						string sBr2 = ImportDataSet.Tables["DETAIL"].Rows[i]["DISSECTION_COS"].ToString().ToUpper();
 
