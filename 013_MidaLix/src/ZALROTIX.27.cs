@@ -359,7 +359,6 @@ namespace MidaLix
 			// 25/11/99 ..close
 
 			drwResult["dissection"] = ARDETAIL.DISSECTION;
-			// Every detail row built here is a top-level line.
 			drwResult["parentline"] = 0;
 
 			// The row is added before the extra-description, batch and back-order rows, so those
@@ -371,19 +370,20 @@ namespace MidaLix
 
 			if ((IsComment(ARDETAIL.ITEM) && dsStockInvoice.Tables["SaInvDetails"].Rows.Count > 1))
 			{
-				if (dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 1]["order_no"].ToString().TrimEnd().Equals(ARDETAIL.ORDER_NO.TrimEnd()))
+				if (dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 2]["order_no"].ToString().TrimEnd().Equals(ARDETAIL.ORDER_NO.TrimEnd()))
 				{
 					decimal tmp;
-					if (IsComment(dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 1]["dissection"].ToString()))
+					if (IsComment(dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 2]["dissection"].ToString()))
 					{
-						tmp = Convert.ToInt32(dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 1]["parentline"].ToString());
+						tmp = Convert.ToInt32(dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 2]["parentline"].ToString());
 					}
 					else
 					{
-						decimal nLineNo = Convert.ToDecimal(dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 1]["lineno"].ToString());
+						decimal nLineNo = Convert.ToDecimal(dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 2]["lineno"].ToString());
 						tmp = Math.Truncate(nLineNo);
 					}
 
+					dsStockInvoice.Tables["SaInvDetails"].Rows[(dsStockInvoice.Tables["SaInvDetails"].Rows.Count) - 1]["parentline"] = tmp;
 					dsStockInvoice.Tables["SaInvDetails"].AcceptChanges();
 
 				}
