@@ -98,7 +98,7 @@ public partial class ZALROTIX
                 PeriodIdx -= (int)SYSCONT.PERIODS;
 
             // The period name is read by position, counted on from the first period-name field.
-            return "CURRENT AS AT " + Convert.ToString(SYSCONT[syscont_PERIOD_NAME_1_Ord + PeriodIdx]);
+            return "CURRENT AS AT " + Convert.ToString(SYSCONT[syscont_PERIOD_NAME_1_Ord + PeriodIdx - 1]);
         }
         else
         { 
@@ -747,11 +747,11 @@ public partial class ZALROTIX
 		{
             int Dp = (int)SAMASTER.DECIMAL_PLACES;
 
-            // When a conversion factor is set, the factor itself is returned in place of the
-            // quantity, rounded to the alternate decimal places.
+            // When a conversion factor is set, the quantity is multiplied by the factor and
+            // rounded to the alternate decimal places.
             if (ARDETAIL.CONV_FACTOR > 0)
 			{
-                dcQuantity = ARDETAIL.CONV_FACTOR;
+                dcQuantity = dcQuantity * ARDETAIL.CONV_FACTOR;
                 Dp = (int)SAMASTER.ALT_DEC_PLACES;
 			}
             dcQuantity = DecimalEx.Round(dcQuantity, Dp);
@@ -880,7 +880,7 @@ public partial class ZALROTIX
                         EL += "0";
                     }
 
-                    sQuantity = decimal.Truncate(dQuantity).ToString() + "." + EL;
+                    sQuantity = (dQuantity < 0 ? "-" : "") + Math.Abs(decimal.Truncate(dQuantity)).ToString() + "." + EL;
                 }
             }
             return sQuantity;
