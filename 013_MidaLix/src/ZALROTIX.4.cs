@@ -452,14 +452,13 @@ namespace MidaLix
                 {
                     this.READ_TAX = new decimal(0, 0, 0, false, 2);
                 }
-                // The branch and sales branch come from row 0 of HEADER for every line, not from
-                // the current order's header row.
-                this.READ_BRANCH_HEADER = this.importDataSet.Tables["HEADER"].Rows[0]["BRANCH"].ToString().ToUpper();
+                // The branch and sales branch come from this line's own order header row.
+                this.READ_BRANCH_HEADER = this.headerRecordInProcess["BRANCH"].ToString().ToUpper();
                 this.READ_BRANCH_DETAIL = this.importDataSet.Tables["DETAIL"].Rows[this.detailRecordInProcess]["BRANCH"].ToString().ToUpper();
                 // With no usable SALES_BRANCH, the sales branch is taken from the warehouse when
                 // SA_Sales_Branch_Def is "W", or from the debtor when it is "C". If that yields
                 // nothing, the header BRANCH is used.
-                if (!this.importDataSet.Tables["HEADER"].Columns.Contains("SALES_BRANCH") || this.importDataSet.Tables["HEADER"].Rows[0]["SALES_BRANCH"].ToString().Trim().Equals(string.Empty))
+                if (!this.importDataSet.Tables["HEADER"].Columns.Contains("SALES_BRANCH") || this.headerRecordInProcess["SALES_BRANCH"].ToString().Trim().Equals(string.Empty))
                 {
                     if ((this.SA_Sales_Branch_Def == "W") && this.dataClass.SAWHOUSE_Found)
                         this.READ_SALES_BRANCH_HEADER = this.dataClass.sawhouse_BRANCH.Trim();
@@ -472,7 +471,7 @@ namespace MidaLix
                 }
                 else
                 {
-                    this.READ_SALES_BRANCH_HEADER = this.importDataSet.Tables["HEADER"].Rows[0]["SALES_BRANCH"].ToString().ToUpper();
+                    this.READ_SALES_BRANCH_HEADER = this.headerRecordInProcess["SALES_BRANCH"].ToString().ToUpper();
                 }
                 if (this.importDataSet.Tables["DETAIL"].Columns.Contains("SALES_UNIT"))
                 {
