@@ -127,6 +127,7 @@ namespace MidaLix
 							if (!OVERWRITE_SO)
 							{
 								AddError(ref dtErrors, "SOIMP305", "Client data error", "Order No '" + importDataSet.Tables["HEADER"].Rows[0]["ORDER_NO"].ToString().ToUpper().Trim() + "' already exists", "E");
+								ORDER_OK = false;
 							}
 							else
 							{
@@ -180,6 +181,7 @@ namespace MidaLix
 								if (FOUND) FOUND = (SOHEADER.DEBTOR.TrimEnd() == READ_DEBTOR.TrimEnd());
 							}
 						}
+						ORDER_OK = !ORDER_FOUND;
 
 						// IF THE ORDER BEING REPLACED IS FOR ANOTHER WAREHOUSE AND THAT IS DIFFERENT FROM THE WAREHOUSE OF THE ORDER IN THE COMING ORDER THEN STOP
 						if (INC_WAREHOUSE && FOUND && ORDER_OK)
