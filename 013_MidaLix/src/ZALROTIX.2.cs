@@ -675,11 +675,14 @@ namespace MidaLix {
             PriceDiscTaxAPI.InitTaxHeaderData("C", READ_SALES_BRANCH_HEADER);
             dataClass.logTrace.WriteVersbose("MidaLix.ZALROTIX.CheckPrice - LogPoint: 11002");
             PriceDiscTaxAPI.ClearSamasterFieldsValue();
+            if (INC_WAREHOUSE && MULTI_WAREHOUSE) READ_WAREHOUSE = ImportDataSet.Tables["DETAIL"].Rows[iRow]["WAREHOUSE"].ToString().Trim().ToUpper();
             PriceDiscTaxAPI.GetSamaster(READ_ITEM, ref READ_WAREHOUSE);
+            USED_PRICE = string.Empty;
             // A contract or rebate price replaces the imported price as the expected price.
             if (PriceDiscTaxAPI.ContractRebatePrice(READ_DEBTOR, PriceDiscTaxAPI.armasterCustCategory, PriceDiscTaxAPI.armasterUserCategory, READ_ITEM, System.DateTime.Now.Date, ref dcCalcPrice))
             {
               dcExpectedPrice = dcCalcPrice;
+              USED_PRICE = "C";
             }
             // Unless USED_PRICE is "C", a discount result whose price type is one of A, D, C, M,
             // P, Q or T overrides the expected price again.
