@@ -358,9 +358,9 @@ namespace MidaLix
                                         LOCATIONS_FOR_BATCHES == true)
                                         FOUND = (SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd());
                                     if (FOUND == true)
-                                        FOUND = (SASTKLOC.STOCK_CODE == SAMASTER.CODE);
+                                        FOUND = (SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd());
                                     if (FOUND == true && MULTI_WAREHOUSE)
-                                        FOUND = (SASTKLOC.WAREHOUSE == SAMASTER.WAREHOUSE);
+                                        FOUND = (SASTKLOC.WAREHOUSE.TrimEnd() == SAMASTER.WAREHOUSE.TrimEnd());
                                 }
                             }
                             // The batch is saved only when at least one detail was written against
