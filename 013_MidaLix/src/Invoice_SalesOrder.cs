@@ -138,10 +138,10 @@ namespace MidaLix
                                     FOUND = (SASTKLOC.BATCH.TrimEnd(null) == SABATCH.BATCH.TrimEnd(null));
 
                                 if (FOUND)
-                                    FOUND = (SASTKLOC.STOCK_CODE == SAMASTER.CODE);
+                                    FOUND = (SASTKLOC.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
 
                                 if (FOUND && MULTI_WAREHOUSE)
-                                    FOUND = (SASTKLOC.WAREHOUSE == SAMASTER.WAREHOUSE);
+                                    FOUND = (SASTKLOC.WAREHOUSE.TrimEnd(null) == SAMASTER.WAREHOUSE.TrimEnd(null));
                             }
                         }
                        // if are allocated some more update the batch
