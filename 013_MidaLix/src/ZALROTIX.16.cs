@@ -367,7 +367,7 @@ namespace MidaLix {
                 SADEPEND.Clear();
                 SADEPEND.Reread();
                 sSQLDelete.Length = 0;
-                sSQLDelete.Append("DELETE SADEPEND FROM SADEPEND DEPN ");
+                sSQLDelete.Append("DELETE DEPN FROM SADEPEND DEPN ");
                 sSQLDelete.Append("LEFT JOIN ARTRANS [TRAN] ON DEPN.[CHILD_ID] = [TRAN].[TRAN_NO] ");
                 sSQLDelete.Append("WHERE DEPN.[RECORD_TYPE] = 'L' AND DEPN.[PARENT_TYPE] = 'S' AND DEPN.[PARENT_ID] = @Param AND ");
                 sSQLDelete.Append("((DEPN.[CHILD_TYPE] = 'R') OR (DEPN.[CHILD_TYPE] = 'C')) AND (([TRAN].[TRAN_NO] IS NULL) OR ");
