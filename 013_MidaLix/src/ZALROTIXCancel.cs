@@ -394,6 +394,8 @@ namespace MidaLix
         if (found) found = (SODETAIL.ORDER_NO.TrimEnd() == sOrderNo.TrimEnd());
         while (found)
         {
+          iSumCount = 0;
+          iSumCount3 = 0;
           bLineError = IsFreight(SODETAIL.ITEM) || (SODETAIL.ITEM == "/O") || (SODETAIL.ITEM == "/C") || (SODETAIL.ITEM == "/M");
           // Lines with status 6 or 9 are skipped for stock reversal and line cancel, but their
           // dependents and taxes are still removed.
@@ -415,8 +417,7 @@ namespace MidaLix
                 GET_BL_SUMM_FOR_BATCHED_OR_UNIT_ITEM("D", "O", SODETAIL.ORDER_NO.TrimEnd(), SODETAIL.LINE_NO,
                  dataClass.samaster_ALLOC_METHOD, false);
                 dataClass.logTrace.WriteVersbose("MidaLix.ZALROTIX.CancelStockLevelsCL - LogPoint: 10004.00");
-                // These counts are not reset per line, so a line that skips the summaries passes
-                // on the previous line's count.
+                // These counts are reset per line, so a line that skips the summaries passes zero.
                 iSumCount = BLSum.Count;
               }
               else if (dataClass.samaster_ALLOC_METHOD == "A")
