@@ -295,13 +295,20 @@ namespace Tests
             }
         }
 
-        // A one-letter item code is looked up in stock like any other: C is no /C line.
+        // A one-letter item code is looked up in stock like any other, on an order or a quote: C is no /C line.
         [Fact]
         public void AOneLetterItemCodeIsLookedUpInStock()
         {
             DataSet result = ImportOrder(new object[] { "C", 1, "N" });
 
             Assert.Equal("SOIMP112 Stock code 'C' not found at wh:'01', Line no:'1'", Codes(result.Tables["Errors"]));
+            ETSQ quote = Given(new ETSQ());
+            Assert.Equal("OK", quote.initVariables());
+            DataTable errors = Errors();
+            DataSet import = Import("QUOTE_NO", "Quote", new object[] { "C", 1, "N" });
+            import.Tables["HEADER"].Rows[0]["DISC_PERCENT"] = import.Tables["DETAIL"].Rows[0]["DISC_PERCENT"] = "0";
+            quote.ValidateData(import, ref errors);
+            Assert.Equal("SQIMP112 Stock code 'C' not found at wh:'01', Line no:'1'", Codes(errors));
         }
 
         // A delivery instruction longer than its column only by trailing spaces is written trimmed.
