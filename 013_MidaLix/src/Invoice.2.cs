@@ -291,6 +291,7 @@ namespace MidaLix
 					decimal thisDiscPerc = 0;
 					decimal thisDiscAmount = 0;
 					decimal thisDiscActPrice = 0;
+					USED_PRICE = string.Empty;
 					if (PriceDiscTaxAPI.ContractRebatePrice(
 						ARMASTER.CODE,
 						ARMASTER.CUST_CATEGORY,
