@@ -171,20 +171,7 @@ namespace Brarara
                 }
                 // Decrypt Password
                 _sDBPassword = DecryptPassword();
-                if (!bool.TryParse(rows.First()["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
-                {
-                    _UseIntegratedSecurity = false;
-                }
-                if (_UseIntegratedSecurity)
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
-                }
-                else
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
-                                         ";User ID=" + _sDBUserName +
-                                         ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
-                }
+                SetConnectionString(rows.First());
             }
             catch (Exception ex)
             {
@@ -246,20 +233,7 @@ namespace Brarara
                 }
                 // Decrypt Password
                 _sDBPassword = DecryptPassword();
-                if (!bool.TryParse(rows.First()["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
-                {
-                    _UseIntegratedSecurity = false;
-                }
-                if (_UseIntegratedSecurity)
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
-                }
-                else
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
-                                         ";User ID=" + _sDBUserName +
-                                         ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
-                }
+                SetConnectionString(rows.First());
             }
             catch (Exception ex)
             {
@@ -299,20 +273,7 @@ namespace Brarara
                 }
                 // Decrypt Password
                 _sDBPassword = DecryptPassword();
-                if (!bool.TryParse(rows.First()["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
-                {
-                    _UseIntegratedSecurity = false;
-                }
-                if (_UseIntegratedSecurity)
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
-                }
-                else
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
-                                         ";User ID=" + _sDBUserName +
-                                         ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
-                }
+                SetConnectionString(rows.First());
             }
             catch (Exception)
             {
@@ -372,24 +333,31 @@ namespace Brarara
                 }
                 // Decrypt Password
                 _sDBPassword = DecryptPassword();
-                if (!bool.TryParse(rows.First()["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
-                {
-                    _UseIntegratedSecurity = false;
-                }
-                if (_UseIntegratedSecurity)
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
-                }
-                else
-                {
-                    dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
-                                         ";User ID=" + _sDBUserName +
-                                         ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
-                }
+                SetConnectionString(rows.First());
             }
             catch (Exception ex)
             {
                 throw new Exception("RetrieveNexusSettings:GetNexusSettings:ex" + ex.Message);
+            }
+        }
+
+        // Reads the row's UseIntegratedSecurity flag and builds the connection string from it, as
+        // the default constructor does: with integrated security the user name and password are left out.
+        private void SetConnectionString(DataRow row)
+        {
+            if (!bool.TryParse(row["UseIntegratedSecurity"].ToString(), out _UseIntegratedSecurity))
+            {
+                _UseIntegratedSecurity = false;
+            }
+            if (_UseIntegratedSecurity)
+            {
+                dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +  ";; Integrated Security = SSPI;;Persist Security Info=true;Encrypt=False;";
+            }
+            else
+            {
+                dbConnectionString = "Data Source=" + _sDataSource + ";Initial Catalog=" + _sDBName +
+                                     ";User ID=" + _sDBUserName +
+                                     ";Password=" + _sDBPassword + ";Persist Security Info=true;Encrypt=False;";
             }
         }
 
