@@ -109,6 +109,7 @@ namespace Brarara
                     case 1: return paramSQLsystrnsl[1].Value.ToString().TrimEnd();
                     case 2: return Convert.ToInt32(paramSQLsystrnsl[2].Value);
                     case 3: return paramSQLsystrnsl[3].Value.ToString().TrimEnd();
+                    case 4: return paramSQLsystrnsl[4].Value.ToString().TrimEnd();
                 }
                 return string.Empty;
             }
@@ -125,6 +126,8 @@ namespace Brarara
                     case 2: paramSQLsystrnsl[2].Value = value;
                         break;
                     case 3: paramSQLsystrnsl[3].Value = value;
+                        break;
+                    case 4: paramSQLsystrnsl[4].Value = value;
                         break;
                 }
             }
