@@ -671,8 +671,8 @@ namespace Brarara
             Brarara.Utilities.AddCurrentRowToTable(ref dt, ref paramSQLsamaster);
         }
         /// <summary>
-        /// Column lookup covers 222 positions, the 220 parameters plus the 2 overlap fields. This
-        /// count matches the indexer range 0 to 221.
+        /// Column lookup covers 230 positions, the 228 parameters plus the 2 overlap fields. This
+        /// count matches the indexer range 0 to 229.
         /// </summary>
         public bool Contains(string ColumnName) {
             return Brarara.Utilities.Contains(ColumnName, ref SqlInterface.NexusFieldNames, _tableNumber, (paramSQLsamaster.Length + overlapFieldNumbers.Length));
@@ -687,7 +687,7 @@ namespace Brarara
             return Brarara.Utilities.MaxLength(ColumnName, ref paramSQLsamaster);
         }
         /// <summary>
-        /// The ordinal returned uses the same 222-position numbering as the indexer, not the
+        /// The ordinal returned uses the same 230-position numbering as the indexer, not the
         /// parameter array index. For example, DESCRIPTION is ordinal 4 even though it is parameter
         /// 3.
         /// </summary>
@@ -3038,7 +3038,23 @@ namespace Brarara
                             return paramSQLsamaster[218].Value.ToString().TrimEnd();
                         case 221:
                             return paramSQLsamaster[219].Value.ToString().TrimEnd();
-                        // Any position outside 0 to 221 returns an empty string instead of
+                        case 222:
+                            return System.Convert.ToDecimal(paramSQLsamaster[220].Value);
+                        case 223:
+                            return System.Convert.ToDecimal(paramSQLsamaster[221].Value);
+                        case 224:
+                            return System.Convert.ToDecimal(paramSQLsamaster[222].Value);
+                        case 225:
+                            return System.Convert.ToDecimal(paramSQLsamaster[223].Value);
+                        case 226:
+                            return System.Convert.ToDecimal(paramSQLsamaster[224].Value);
+                        case 227:
+                            return System.Convert.ToDecimal(paramSQLsamaster[225].Value);
+                        case 228:
+                            return System.Convert.ToDecimal(paramSQLsamaster[226].Value);
+                        case 229:
+                            return System.Convert.ToDecimal(paramSQLsamaster[227].Value);
+                        // Any position outside 0 to 229 returns an empty string instead of
                         // throwing.
                         default:
                             return string.Empty;
@@ -3724,7 +3740,31 @@ namespace Brarara
                             break;
                         case 221:
                             paramSQLsamaster[219].Value = value;
-                            // Positions outside 0 to 221 are ignored without any error.
+                            break;
+                        case 222:
+                            paramSQLsamaster[220].Value = value;
+                            break;
+                        case 223:
+                            paramSQLsamaster[221].Value = value;
+                            break;
+                        case 224:
+                            paramSQLsamaster[222].Value = value;
+                            break;
+                        case 225:
+                            paramSQLsamaster[223].Value = value;
+                            break;
+                        case 226:
+                            paramSQLsamaster[224].Value = value;
+                            break;
+                        case 227:
+                            paramSQLsamaster[225].Value = value;
+                            break;
+                        case 228:
+                            paramSQLsamaster[226].Value = value;
+                            break;
+                        case 229:
+                            paramSQLsamaster[227].Value = value;
+                            // Positions outside 0 to 229 are ignored without any error.
                             break;
                     }
                 }
