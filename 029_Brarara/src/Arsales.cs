@@ -2097,7 +2097,7 @@ namespace Brarara
         #endregion
         #region Index accessor
         /// <summary>
-        /// Positional access to the same 123 slots that the named properties use. Each case returns
+        /// Positional access to the same 124 slots that the named properties use. Each case returns
         /// the same converted type as the matching property: int for slot 0, a trimmed string for
         /// slots 1 to 4, 114, 116 and 121, a DateTime for slot 117, and decimal for the rest.
         /// </summary>
@@ -2357,7 +2357,9 @@ namespace Brarara
                         return paramSQLarsales[121].Value.ToString().TrimEnd();
                     case 122:
                         return System.Convert.ToDecimal(paramSQLarsales[122].Value);
-                    // An index outside 0 to 122 does not throw. It returns an empty string, which
+                    case 123:
+                        return System.Convert.ToDecimal(paramSQLarsales[123].Value);
+                    // An index outside 0 to 123 does not throw. It returns an empty string, which
                     // a caller cannot tell apart from an empty string column.
                     default:
                         return string.Empty;
@@ -2739,9 +2741,12 @@ namespace Brarara
                         paramSQLarsales[121].Value = value;
                         break;
                     case 122:
-                        // There is no default case. An index outside 0 to 122 is ignored and no
-                        // slot changes.
                         paramSQLarsales[122].Value = value;
+                        break;
+                    case 123:
+                        // There is no default case. An index outside 0 to 123 is ignored and no
+                        // slot changes.
+                        paramSQLarsales[123].Value = value;
                         break;
                 }
             }
