@@ -2,6 +2,7 @@
 -- Index 2: CENTRAL_DEBTOR, TRAN_NO (007)
 -- Index 3: TRAN_NO (007, 013/014, 018/019)
 -- Index 5: CENTRAL_DEBTOR, DATE_RAISED, TRAN_NO (007 (GT walk while CENTRAL_DEBTOR equal))
+-- 014 ZALROTIX.updateSalesSummary sends YEAR_RAISED * 100 + PERIOD_RAISED as @TranPeriod, a decimal(8,0) parameter: whole numbers.
 CREATE TABLE dbo.artrans (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [DEBTOR] varchar(10) NOT NULL DEFAULT '',
@@ -23,8 +24,8 @@ CREATE TABLE dbo.artrans (
     [DEL_INST1] varchar(25) NOT NULL DEFAULT '',
     [DEL_INST2] varchar(25) NOT NULL DEFAULT '',
     [DATE_RAISED] datetime NOT NULL DEFAULT '1900-01-01',
-    [PERIOD_RAISED] decimal(19,6) NOT NULL DEFAULT 0,
-    [YEAR_RAISED] decimal(19,6) NOT NULL DEFAULT 0,
+    [PERIOD_RAISED] decimal(19,0) NOT NULL DEFAULT 0,
+    [YEAR_RAISED] decimal(19,0) NOT NULL DEFAULT 0,
     [OPERATOR] varchar(10) NOT NULL DEFAULT '',
     [CREATED_BY] varchar(10) NOT NULL DEFAULT '',
     [DATE_PAID] datetime NOT NULL DEFAULT '1900-01-01',
@@ -453,8 +454,8 @@ CREATE PROCEDURE dbo.et_artrans_Insert
     @DEL_INST1 varchar(25),
     @DEL_INST2 varchar(25),
     @DATE_RAISED datetime,
-    @PERIOD_RAISED decimal(19,6),
-    @YEAR_RAISED decimal(19,6),
+    @PERIOD_RAISED decimal(19,0),
+    @YEAR_RAISED decimal(19,0),
     @OPERATOR varchar(10),
     @CREATED_BY varchar(10),
     @DATE_PAID datetime,
@@ -602,8 +603,8 @@ CREATE PROCEDURE dbo.et_artrans_Update
     @DEL_INST1 varchar(25),
     @DEL_INST2 varchar(25),
     @DATE_RAISED datetime,
-    @PERIOD_RAISED decimal(19,6),
-    @YEAR_RAISED decimal(19,6),
+    @PERIOD_RAISED decimal(19,0),
+    @YEAR_RAISED decimal(19,0),
     @OPERATOR varchar(10),
     @CREATED_BY varchar(10),
     @DATE_PAID datetime,
