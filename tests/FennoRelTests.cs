@@ -302,6 +302,41 @@ namespace Tests
             }
         }
 
+        // With calendar periods in use, an invoice raised in the period after the stock module's
+        // first ages the item (last period's future figures become this period's) and then goes to
+        // the item's future figures.
+        [Fact]
+        public void InvoiceOfAFuturePeriodGoesToTheItemsFutureFigures()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                ZALROTIX release = Zalrotix();
+                DataTable errors = ReturnSet().Tables["Errors"];
+                string order = release.MainLoop(OrderImport("C001", "PO-F", new object[] { "PLU2", 1 }), true, ref errors, "");
+                Assert.Equal("OK", release.UpdateTransaction_Initialise());
+                DataSet result = ReturnSet();
+                release.ReleaseSalesOrder(order, ref result);
+                Assert.Equal("", Errors(result.Tables["Errors"]));
+                string invoice = (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+                Scalar(nexus, $"UPDATE [artrans] SET [PERIOD_RAISED] = 2, [AGE] = -1 WHERE [TRAN_NO] = '{invoice}'");
+                object[] before = Row(nexus, "SELECT [MTD_QTY], [YTD_QTY], [S4] FROM [samaster], [syscont] WHERE [CODE] = 'PLU2'");
+                Scalar(nexus, "UPDATE [samaster] SET [FUT_QTY] = 3, [YEAR_PERIOD] = 202512 WHERE [CODE] = 'PLU2'; UPDATE [syscont] SET [GL_FIN_YEAR] = 2026, [S4] = '              010101020103010401050106010701080109011001110112    01'; INSERT INTO [sysvars] ([NAME], [VALUE]) VALUES ('SY$CALENDAR$PERIOD', 'Y')");
+                try
+                {
+                    ZALROTIX post = Zalrotix();
+                    Assert.Equal("OK", post.UpdateTransaction_Initialise());
+                    DataSet posted = ReturnSet();
+                    Assert.Equal("OK", post.UpdateTransaction(invoice, ref posted));
+                    Assert.Equal("", Errors(posted.Tables["Errors"]));
+                    Assert.Equal(new object[] { 3m, 3m, 1m, 202601m }, Row(nexus, "SELECT [MTD_QTY], [YTD_QTY], [FUT_QTY], [YEAR_PERIOD] FROM [samaster] WHERE [CODE] = 'PLU2'"));
+                }
+                finally
+                {
+                    Scalar(nexus, $"UPDATE [samaster] SET [MTD_QTY] = {before[0]}, [YTD_QTY] = {before[1]}, [FUT_QTY] = 0, [YEAR_PERIOD] = 0 WHERE [CODE] = 'PLU2'; UPDATE [syscont] SET [GL_FIN_YEAR] = 0, [S4] = '{before[2]}'; DELETE FROM [sysvars] WHERE [NAME] = 'SY$CALENDAR$PERIOD'");
+                }
+            }
+        }
+
         // Print data of a posted stock invoice and credit note (PrintInvoice_Initialise/PrintInvoice,
         // PrintCredit_Initialise/PrintCredit): the report's header, one detail row a line and the totals,
         // from the shipped report schemas; the printed invoice is marked printed (status 2).
