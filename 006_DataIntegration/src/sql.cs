@@ -187,16 +187,16 @@ namespace DataIntegration
             // procedure nothing matches in sys.sql_modules, so both version parts stay empty and
             // the result is "N,,". A string cast fails if the scalar comes back as null, which
             // happens when errors are swallowed.
-            var stuff = (string)executeScalar(sSql, objectParameters);
-            if (stuff.Length > 6)
+            var existsAndVersion = (string)executeScalar(sSql, objectParameters);
+            if (existsAndVersion.Length > 6)
             {
 
-                stuff.Substring(stuff.IndexOf(",", StringComparison.Ordinal), 3);
-                stuff.Substring(6, stuff.Length - 6);
+                existsAndVersion.Substring(existsAndVersion.IndexOf(",", StringComparison.Ordinal), 3);
+                existsAndVersion.Substring(6, existsAndVersion.Length - 6);
             }
             // Only the first character decides the result. "Y,..." gives true and anything else
             // gives false. An empty string would make Substring throw here.
-            var exists = stuff.Substring(0, 1) == "Y";
+            var exists = existsAndVersion.Substring(0, 1) == "Y";
 
             return exists;
         }
@@ -258,7 +258,7 @@ namespace DataIntegration
                     }
 
                     var propertyIndex = new int[dbReader.FieldCount];
-                    var i2 = 0;
+                    var columnOrdinal = 0;
 
                     //Check every column note which index if order that matches Column order
                     foreach (var Column in columnNames)
@@ -271,8 +271,8 @@ namespace DataIntegration
                         {
                             throw new Exception("Column " + Column + " Not Found in class make sure the names are spelt correctly ");
                         }
-                        propertyIndex[i2] = pos;
-                        i2++;
+                        propertyIndex[columnOrdinal] = pos;
+                        columnOrdinal++;
                     }
 
                     while (dbReader.Read())
@@ -528,7 +528,7 @@ namespace DataIntegration
                     }
 
                     var propertyIndex = new int[dbReader.FieldCount];
-                    var i2 = 0;
+                    var columnOrdinal = 0;
 
                     //Check every column note which index if order that matches Column order
                     foreach (var Column in columnNames)
@@ -538,8 +538,8 @@ namespace DataIntegration
                         {
                             throw new Exception("Column " + Column + " Not Found in class make sure the names are spelt correctly ");
                         }
-                        propertyIndex[i2] = pos;
-                        i2++;
+                        propertyIndex[columnOrdinal] = pos;
+                        columnOrdinal++;
                     }
 
                     while (dbReader.Read())
@@ -1590,7 +1590,7 @@ namespace DataIntegration
                     {
                         var the_object = Activator.CreateInstance(myType);
                         var i = 0;
-                        var i2 = 0;
+                        var propertiesVisited = 0;
 
 
                         // Columns are mapped by position, not name. The first fieldCount
@@ -1599,11 +1599,11 @@ namespace DataIntegration
                         foreach (PropertyInfo prop in myType.GetProperties())
                         {
 
-                            // i2 counts the properties visited, and i is the next column.
+                            // propertiesVisited counts the properties, and i is the next column.
                             // Properties past the column count are left unset.
-                            i2++;
+                            propertiesVisited++;
 
-                            if (i2 <= fieldCount)
+                            if (propertiesVisited <= fieldCount)
                             {
                                 // The runtime value type is compared, so a NULL column gives
                                 // DBNull and throws as a mismatch.
@@ -1679,7 +1679,7 @@ namespace DataIntegration
                     {
                         var the_object = Activator.CreateInstance(myType);
                         var i = 0;
-                        var i2 = 0;
+                        var propertiesVisited = 0;
 
 
                         // This has the same positional mapping as executeSqlQueryToClass. Property
@@ -1687,9 +1687,9 @@ namespace DataIntegration
                         foreach (PropertyInfo prop in myType.GetProperties())
                         {
 
-                            i2++;
+                            propertiesVisited++;
 
-                            if (i2 <= fieldCount)
+                            if (propertiesVisited <= fieldCount)
                             {
                                 var columntype = dbReader.GetValue(i).GetType();
 
