@@ -33,7 +33,7 @@ namespace ETARReceiptsX64
         /// </summary>
         public const int INDEX_0 = 0, INDEX_1 = 1, INDEX_2 = 2, INDEX_3 = 3, INDEX_4 = 4, INDEX_5 = 5, INDEX_6 = 6, INDEX_7 = 7, INDEX_8 = 8, INDEX_9 = 9, INDEX_10 = 10, INDEX_11 = 11, INDEX_12 = 12, INDEX_13 = 13, INDEX_14 = 14, INDEX_15 = 15, INDEX_16 = 16;
         /// <summary>
-        /// Comparison modes for Find. The oldest-debit walk passes 5 (GT) to step past the last key
+        /// Comparison modes for Find. The oldest-debit walk passes GT to step past the last key
         /// it read.
         /// </summary>
         public const int NOTUSED = 0, EQ = 1, NE = 2, LT = 3, LE = 4, GT = 5, GE = 6;
@@ -320,14 +320,14 @@ namespace ETARReceiptsX64
             // Index 5 with parameter 0 reads the single company control row. Its CB_INSTALL,
             // CR_INSTALL, PERIODS and numbering flags drive most later branches.
             this.syscont.Clear();
-            this.syscont.Find(ref FOUND, INDEX_5, INDEX_0);
+            this.syscont.Find(ref FOUND, GT, INDEX_0);
             if (FOUND == false)
             {
                 return "Cannot find company details";
             }
             this.armaster.Clear();
             this.armaster.CODE = sDebtor;
-            this.armaster.Find(ref FOUND, INDEX_1, 1);
+            this.armaster.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find receipt debtor";
@@ -335,7 +335,7 @@ namespace ETARReceiptsX64
             this.sysbrnch.Clear();
             // The debtor's own branch selects the branch record that supplies the fallback bank.
             this.sysbrnch.BRANCH = this.armaster.BRANCH;
-            this.sysbrnch.Find(ref FOUND, INDEX_1, 1);
+            this.sysbrnch.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find debtors branch";
@@ -346,19 +346,19 @@ namespace ETARReceiptsX64
             if (sBank.Trim().Equals(String.Empty) == false)
             {
                 this.sysbank.BANK_CODE = sBank.TrimEnd(null);
-                this.sysbank.Find(ref FOUND, 1, 1);
+                this.sysbank.Find(ref FOUND, EQ, INDEX_1);
             }
             if (this.sysbank.Found() == false && this.armaster.DEFAULT_BANK.Equals(String.Empty) == false)
             {
                 this.sysbank.Clear();
                 this.sysbank.BANK_CODE = this.armaster.DEFAULT_BANK;
-                this.sysbank.Find(ref FOUND, INDEX_1, 1);
+                this.sysbank.Find(ref FOUND, EQ, INDEX_1);
             }
             if (this.sysbank.Found() == false)
             {
                 this.sysbank.Clear();
                 this.sysbank.BANK_CODE = this.sysbrnch.DEFAULT_BANK;
-                this.sysbank.Find(ref FOUND, INDEX_1, 1);
+                this.sysbank.Find(ref FOUND, EQ, INDEX_1);
                 if (FOUND == false)
                 {
                     return "Cannot find bank account";
@@ -504,7 +504,7 @@ namespace ETARReceiptsX64
             {
                 this.arcrdmas.Clear();
                 this.arcrdmas.CARD_CODE = sCreditCard;
-                this.arcrdmas.Find(ref FOUND, INDEX_1, 1);
+                this.arcrdmas.Find(ref FOUND, EQ, INDEX_1);
                 if (FOUND == false)
                 {
                     // Only delay records are removed here. Nothing has been posted yet, so no
@@ -658,7 +658,7 @@ namespace ETARReceiptsX64
             this.ardissec.CODE = this.arcrdmas.SUR_DISSECTION;
             // The surcharge dissection must exist in the debtor's branch. Nothing has been written
             // yet when this check fails.
-            this.ardissec.Find(ref FOUND, 1, 1);
+            this.ardissec.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Surcharge dissection not found";
@@ -1171,7 +1171,7 @@ namespace ETARReceiptsX64
                     this.ardissec.Clear();
                     this.ardissec.BRANCH = this.artrans.BRANCH;
                     this.ardissec.CODE = "**TAX";
-                    this.ardissec.Find(ref FOUND, 1, 1);
+                    this.ardissec.Find(ref FOUND, EQ, INDEX_1);
                     // Reread locks the dissection row before its sales totals change.
                     this.ardissec.Reread();
                     if (sysCalendarModule.CLNDR_DR_FUT == true)
@@ -1236,7 +1236,7 @@ namespace ETARReceiptsX64
             }
             this.systaxt.Clear();
             this.systaxt.INDEXNO = iDx + 1;
-            this.systaxt.Find(ref FOUND, 1, 1);
+            this.systaxt.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == true)
             {
                 sTaxID = this.systaxt.TAXID.TrimEnd(null);
@@ -1252,7 +1252,7 @@ namespace ETARReceiptsX64
                 ardissec.Clear();
                 ardissec.BRANCH = artrans.BRANCH;
                 ardissec.CODE = sTaxDissUsed;
-                ardissec.Find(ref FOUND, 1, 1);
+                ardissec.Find(ref FOUND, EQ, INDEX_1);
                 // The dissection totals are updated only when the tax-specific dissection exists.
                 // Its GL line is then numbered 999 plus the column number in hundredths.
                 if (FOUND)
@@ -1462,21 +1462,21 @@ namespace ETARReceiptsX64
                 return "Cannot Open Nexus Tables: ex: " + ex.Message;
             }
             this.syscont.Clear();
-            this.syscont.Find(ref FOUND, INDEX_5, INDEX_0);
+            this.syscont.Find(ref FOUND, GT, INDEX_0);
             if (FOUND == false)
             {
                 return "Cannot find company details";
             }
             this.armaster.Clear();
             this.armaster.CODE = sDebtor;
-            this.armaster.Find(ref FOUND, INDEX_1, 1);
+            this.armaster.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find receipt debtor";
             }
             this.sysbrnch.Clear();
             this.sysbrnch.BRANCH = this.armaster.BRANCH;
-            this.sysbrnch.Find(ref FOUND, INDEX_1, 1);
+            this.sysbrnch.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find debtors branch";
@@ -1485,7 +1485,7 @@ namespace ETARReceiptsX64
             // This path always uses the branch default bank. The bank argument and the debtor's
             // default bank are not consulted.
             this.sysbank.BANK_CODE = this.sysbrnch.DEFAULT_BANK;
-            this.sysbank.Find(ref FOUND, INDEX_1, 1);
+            this.sysbank.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find bank account";
@@ -1757,7 +1757,7 @@ namespace ETARReceiptsX64
                 return "ETARReceiptsX64.ApplyToInvoice: Cannot Open Nexus Tables";
             }
             this.syscont.Clear();
-            this.syscont.Find(ref FOUND, INDEX_5, INDEX_0);
+            this.syscont.Find(ref FOUND, GT, INDEX_0);
             if (FOUND == false)
             {
                 return "Cannot find company details";
@@ -1766,14 +1766,14 @@ namespace ETARReceiptsX64
             this.artrans.TRAN_NO = sTranNo;
             // Parameter 3 looks up by transaction number alone. The debtor is then taken from the
             // transaction's central debtor.
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Invoice not found";
             }
             this.armaster.Clear();
             this.armaster.CODE = this.artrans.CENTRAL_DEBTOR;
-            this.armaster.Find(ref FOUND, INDEX_1, 1);
+            this.armaster.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find receipt debtor";
@@ -1822,14 +1822,14 @@ namespace ETARReceiptsX64
             // module. Call it only after another entry point has opened the tables.
             this.artrans.Clear();
             this.artrans.TRAN_NO = sTranNo;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Invoice not found";
             }
             this.armaster.Clear();
             this.armaster.CODE = this.artrans.CENTRAL_DEBTOR;
-            this.armaster.Find(ref FOUND, INDEX_1, 1);
+            this.armaster.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Cannot find receipt debtor";
@@ -1858,7 +1858,7 @@ namespace ETARReceiptsX64
             string sDebtor = this.armaster.CODE;
             this.artrans.Clear();
             this.artrans.TRAN_NO = this.sReceiptNumber;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Could not find receipt";
@@ -1871,7 +1871,7 @@ namespace ETARReceiptsX64
             this.artrans.TRAN_NO = sTranNo;
             // Parameter 2 finds by central debtor and transaction number. The debtor is still
             // checked afterwards, because the find can land on a nearby key.
-            this.artrans.Find(ref FOUND, INDEX_1, 2);
+            this.artrans.Find(ref FOUND, EQ, INDEX_2);
             if (FOUND == false)
             {
                 return "Could not find invoice";
@@ -1936,7 +1936,7 @@ namespace ETARReceiptsX64
             }
             this.artrans.Clear();
             this.artrans.TRAN_NO = this.sReceiptNumber;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Could not find receipt";
@@ -2044,7 +2044,7 @@ namespace ETARReceiptsX64
             string sDebtor = this.armaster.CODE;
             this.artrans.Clear();
             this.artrans.TRAN_NO = sReceiptSettlementNumber;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Could not find receipt";
@@ -2052,7 +2052,7 @@ namespace ETARReceiptsX64
             bReceiptOnly = this.artrans.AGE < 0;
             this.artrans.Clear();
             this.artrans.TRAN_NO = sTranNo;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             // When applying a credit, only credit-type transactions (DC, DJ, DR, DS) with a
             // positive NETT are processed. Any other transaction is skipped and the call still
             // succeeds.
@@ -2145,7 +2145,7 @@ namespace ETARReceiptsX64
             // Update receipt/settlement record
             this.artrans.Clear();
             this.artrans.TRAN_NO = sReceiptSettlementNumber;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Could not find receipt";
@@ -2291,7 +2291,7 @@ namespace ETARReceiptsX64
             string sPaymentType = "1";
             this.arcrdmas.Clear();
             this.arcrdmas.CARD_CODE = sCreditCard;
-            this.arcrdmas.Find(ref FOUND, 1, 1);
+            this.arcrdmas.Find(ref FOUND, EQ, INDEX_1);
             if (sCreditCard.Trim().Equals(string.Empty))
             {
                 sPaymentType = "1";
@@ -2427,7 +2427,7 @@ namespace ETARReceiptsX64
         {
             this.ardepsit.Clear();
             this.ardepsit.TRAN_NO = sReceiptNumber.TrimEnd(null);
-            this.ardepsit.Find(ref FOUND, 6, 2);
+            this.ardepsit.Find(ref FOUND, GE, INDEX_2);
             bool bFoundlocal = FOUND;
             if (bFoundlocal == true)
             {
@@ -2512,7 +2512,7 @@ namespace ETARReceiptsX64
             DateTime dtTmeDateRaised = new DateTime(1900, 1, 1);
             this.artrans.Clear();
             this.artrans.TRAN_NO = sReceiptNumber;
-            this.artrans.Find(ref FOUND, INDEX_1, 3);
+            this.artrans.Find(ref FOUND, EQ, INDEX_3);
             if (FOUND == false)
             {
                 return "Receipt " + sReceiptNumber.Trim() + " not found";
@@ -2527,7 +2527,7 @@ namespace ETARReceiptsX64
                 // Index 5 orders by central debtor, date raised and transaction number. Mode GT
                 // returns the next row after the last key read, so each pass moves one transaction
                 // forward.
-                this.artrans.Find(ref FOUND, INDEX_5, 5);
+                this.artrans.Find(ref FOUND, GT, INDEX_5);
                 if (FOUND == false || this.artrans.CENTRAL_DEBTOR != sDebtor)
                 {
                     // The walk ends at the end of the index or when it reaches another debtor.
@@ -2593,7 +2593,7 @@ namespace ETARReceiptsX64
                 }
                 this.artrans.Clear();
                 this.artrans.TRAN_NO = sReceiptNumber;
-                this.artrans.Find(ref FOUND, INDEX_1, 3);
+                this.artrans.Find(ref FOUND, EQ, INDEX_3);
                 if (FOUND == false)
                 {
                     sReturn = "Receipt " + sReceiptNumber.Trim() + " not found";
@@ -2690,7 +2690,7 @@ namespace ETARReceiptsX64
                     {
                         this.artrans.Clear();
                         this.artrans.TRAN_NO = sReceiptNumber;
-                        this.artrans.Find(ref FOUND, INDEX_1, 3);
+                        this.artrans.Find(ref FOUND, EQ, INDEX_3);
                     }
                     else
                     {
@@ -2811,7 +2811,7 @@ namespace ETARReceiptsX64
             {
                 this.artrans.Clear();
                 this.artrans.TRAN_NO = this.sReceiptTranNumber.TrimEnd(null);
-                this.artrans.Find(ref FOUND, 1, 3); // Find Artran by Tranno - SORT BY TRAN_NO
+                this.artrans.Find(ref FOUND, EQ, INDEX_3); // Find Artran by Tranno - SORT BY TRAN_NO
                 if (FOUND == false)
                 {
                     this.artrans.Clear();
@@ -2973,7 +2973,7 @@ namespace ETARReceiptsX64
             this.ardissec.Clear();
             this.ardissec.BRANCH = this.armaster.BRANCH;
             this.ardissec.CODE = sDissection;
-            this.ardissec.Find(ref FOUND, INDEX_1, 1);
+            this.ardissec.Find(ref FOUND, EQ, INDEX_1);
             if (FOUND == false)
             {
                 return "Dissection not found";
@@ -3005,7 +3005,7 @@ namespace ETARReceiptsX64
                 this.arglint.Clear();
                 this.arglint.TRAN_NO = this.sReceiptTranNumber;
                 this.arglint.LINE_NO = 1;
-                this.arglint.Find(ref FOUND, 1, 3); // Find ARGLINT BY TRAN_NO AND LINE_NO
+                this.arglint.Find(ref FOUND, EQ, INDEX_3); // Find ARGLINT BY TRAN_NO AND LINE_NO
                 if (FOUND == false)
                 {
                     this.arglint.Clear();
@@ -3203,7 +3203,7 @@ namespace ETARReceiptsX64
                 this.cbhistry.BANK_ACCOUNT = this.sysbank.BANK_CODE;
                 this.cbhistry.TRAN_NO = this.sReceiptTranNumber.TrimEnd(null);
                 this.cbhistry.LINE_NO = 1;
-                this.cbhistry.Find(ref FOUND, 1, 1); // Find CBHISTRY by bank acc,tran no & line no
+                this.cbhistry.Find(ref FOUND, EQ, INDEX_1); // Find CBHISTRY by bank acc,tran no & line no
                 if (FOUND == false)
                 {
                     this.cbhistry.Clear();
