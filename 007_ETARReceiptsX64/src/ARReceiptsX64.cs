@@ -722,7 +722,7 @@ namespace ETARReceiptsX64
             // STATUS 5 marks the invoice as updated. The apply methods refuse debits below 5.
             this.artrans.STATUS = 5;
             this.artrans.ACTIVE = "Y";
-            this.artrans.EDIT_STATUS = System.Convert.ToInt16(INDEX_11);
+            this.artrans.EDIT_STATUS = INDEX_11;
             // Tax header fields are written before the first Save, so the row is inserted with its
             // tax columns set.
             this.PriceDiscTaxAPI.WriteTaxHeaderData_CL("C", artrans, this.PriceDiscTaxAPI.ArtransTaxFields(artrans));
@@ -787,7 +787,7 @@ namespace ETARReceiptsX64
             // tax-inclusive total.
             this.ardetail.GROSS = LineTaxOnlyNVatSales;
             this.ardetail.EXTENSION = LinePriceIncTax;
-            this.ardetail.EDIT_STATUS = System.Convert.ToInt16(INDEX_11);
+            this.ardetail.EDIT_STATUS = INDEX_11;
 
             // The last argument turns on the Australian tax handling when the company country is
             // "AUS".
@@ -1709,7 +1709,7 @@ namespace ETARReceiptsX64
             this.sadepend.DATE_RAISED = dtTmeReceiptDate.Date;
             this.sadepend.PERIOD_RAISED = sysCalendarModule.CLENDAR_DR_PERIOD;
             this.sadepend.YEAR_RAISED = sysCalendarModule.CLENDAR_DR_FIN_YEAR;
-            this.sadepend.EDIT_STATUS = System.Convert.ToInt16(INDEX_11);
+            this.sadepend.EDIT_STATUS = INDEX_11;
             try
             {
                 this.sadepend.Save();
@@ -2877,7 +2877,7 @@ namespace ETARReceiptsX64
                     {
                         this.artrans.ACTIVE = "N";
                     }
-                    this.artrans.EDIT_STATUS = System.Convert.ToInt16(INDEX_11);
+                    this.artrans.EDIT_STATUS = INDEX_11;
                     this.artrans.Save();
                     this.artrans.Unlock();
                 }
@@ -2950,7 +2950,7 @@ namespace ETARReceiptsX64
                     this.artrans.AMOUNT_PAID = dcSurchargeAmount;
                 }
                 this.artrans.ACTIVE = "N";
-                this.artrans.EDIT_STATUS = System.Convert.ToInt16(INDEX_11);
+                this.artrans.EDIT_STATUS = INDEX_11;
                 this.artrans.Save();
                 this.artrans.Unlock();
             }
@@ -3248,7 +3248,7 @@ namespace ETARReceiptsX64
                     }
                     this.cbhistry.BATCH_NO = this.sysbank.CURR_BATCH_NO;
                     this.cbhistry.SOURCE = "D";
-                    this.cbhistry.EDIT_STATUS = System.Convert.ToInt16(INDEX_11);
+                    this.cbhistry.EDIT_STATUS = INDEX_11;
                     this.cbhistry.Save();
                     this.cbhistry.Unlock();
                 }
