@@ -151,16 +151,16 @@ namespace clsETSMTPFR
                 // number not listed leaves the current process-wide protocol setting unchanged.
                 switch (Convert.ToInt32(sProtocol))
                 {
-                    case 192: // Tls, with Tsl11 and Tsl12 offered so the highest version the server supports is negotiated
+                    case (int)System.Net.SecurityProtocolType.Tls: // Tls, with Tsl11 and Tsl12 offered so the highest version the server supports is negotiated
                         System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                         break;
-                    case 768: // Tls and Tsl11, with Tsl12 offered so the highest version the server supports is negotiated
+                    case (int)System.Net.SecurityProtocolType.Tls11: // Tls and Tsl11, with Tsl12 offered so the highest version the server supports is negotiated
                         System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                         break;
-                    case 3072: // Tls and Tsl11 and Tsl12
+                    case (int)System.Net.SecurityProtocolType.Tls12: // Tls and Tsl11 and Tsl12
                         System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                         break;
-                    case 12288: // Tls and Tsl11 and Tsl12 and Tls13
+                    case (int)System.Net.SecurityProtocolType.Tls13: // Tls and Tsl11 and Tsl12 and Tls13
                         System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12 | System.Net.SecurityProtocolType.Tls13;
                         break;
                 }
