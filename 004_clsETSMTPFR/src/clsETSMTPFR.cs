@@ -78,7 +78,6 @@ namespace clsETSMTPFR
             List<string> lstAttachments, bool bDeliveryNotificationOptions)
         {
             bRequestReply = bDeliveryNotificationOptions; // Set reply notification
-            List<string> sErrorMsg = new List<string>();
             return SendMail(sSMTPServer, sUser, sPassword,
             sSenderAddress, sSubject, sBody, bHTMLFormat, iPortNo,
             lstToAddresses, lstCCAddresses, lstBCCAddresses, lstAttachments); // Other function that overloads it
@@ -93,7 +92,6 @@ namespace clsETSMTPFR
             List<string> lstToAddresses, List<string> lstCCAddresses, List<string> lstBCCAddresses,
             List<string> lstAttachments)
         {
-            List<string> sErrorMsg = new List<string>();
             return SendMail(sSMTPServer, sUser, sPassword,
             sSenderAddress, sSubject, sBody, bHTMLFormat, iPortNo,
             lstToAddresses, lstCCAddresses, lstBCCAddresses, lstAttachments, string.Empty); // Other function that overloads it
