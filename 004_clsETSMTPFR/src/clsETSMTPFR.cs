@@ -277,8 +277,7 @@ namespace clsETSMTPFR
 
                     // After a false return the files are kept and the failure is logged and
                     // returned.
-                    bool SendIt = oTaskSmtp.Result;
-                    if (!SendIt)
+                    if (!oTaskSmtp.Result)
                     {
                         sErrorMsg.Add("NxSmtp send failed");
                         WriteToErrorLog("NxSmtp send failed");
