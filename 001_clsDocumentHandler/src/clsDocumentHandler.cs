@@ -927,7 +927,7 @@ namespace clsDocumentHandler
                         using (SqlFileStream sqlFileStream = new SqlFileStream(path, transactionContext, FileAccess.Read, FileOptions.SequentialScan, 0))
                         {
                             byte[] localfileContent = new byte[sqlFileStream.Length];
-                            sqlFileStream.Read(localfileContent, 0, (int)localfileContent.Length);
+                            sqlFileStream.Read(localfileContent, 0, localfileContent.Length);
                             sqlFileStream.Close();
 
                             fileContent = localfileContent;
