@@ -143,9 +143,9 @@ namespace clsDocumentHandler
             bool functionReturnValue = true;
             try
             {
-                string str1 = DateTime.Now + "\t\t" + sErrorStr.TrimEnd();
+                string sLogLine = DateTime.Now + "\t\t" + sErrorStr.TrimEnd();
                 StreamWriter oOut = new StreamWriter(sLogPath, true);
-                oOut.WriteLine(str1);
+                oOut.WriteLine(sLogLine);
                 oOut.Flush();
                 oOut.Dispose();
                 oOut.Close();
