@@ -25,33 +25,33 @@ namespace Brarara
             // Combine with a single argument returns it unchanged, so ".log" is appended to
             // LogFileName as given; a relative name resolves against the process working
             // directory.
-            TextWriterTraceListener et1 = new TextWriterTraceListener(Path.Combine(LogFileName + ".log"));
+            TextWriterTraceListener textFileListener = new TextWriterTraceListener(Path.Combine(LogFileName + ".log"));
 
             // Writes to the Application event log with the TraceSource name as the event source.
             // Creating a source that is not yet registered needs administrative rights.
-            EventLogTraceListener et2 = new EventLogTraceListener("Application");
+            EventLogTraceListener eventLogListener = new EventLogTraceListener("Application");
 
             this.mySource.Switch.Level = LoglevelAttribute(LogLevel);
 
             switch (LogType)
             {
                 case LoggingType.ToEventlog:
-                    this.mySource.Listeners.Add(et2);
+                    this.mySource.Listeners.Add(eventLogListener);
                     break;
 
                 case LoggingType.ToTextFile:
-                    this.mySource.Listeners.Add(et1);
+                    this.mySource.Listeners.Add(textFileListener);
                     break;
 
                 case LoggingType.ToBoth:
-                    this.mySource.Listeners.Add(et1);
-                    this.mySource.Listeners.Add(et2);
+                    this.mySource.Listeners.Add(textFileListener);
+                    this.mySource.Listeners.Add(eventLogListener);
                     break;
 
                 // Any value outside the enum logs to both targets, the same as ToBoth.
                 default:
-                    this.mySource.Listeners.Add(et1);
-                    this.mySource.Listeners.Add(et2);
+                    this.mySource.Listeners.Add(textFileListener);
+                    this.mySource.Listeners.Add(eventLogListener);
                     break;
             }
         }
@@ -75,30 +75,30 @@ namespace Brarara
             this.mySource.Switch = new SourceSwitch("sourceSwitch");
             this.mySource.Listeners.Remove("Default");
 
-            TextWriterTraceListener et1 = new TextWriterTraceListener(System.IO.Path.Combine(LogFileName + ".log"));
+            TextWriterTraceListener textFileListener = new TextWriterTraceListener(System.IO.Path.Combine(LogFileName + ".log"));
 
-            EventLogTraceListener et2 = new EventLogTraceListener("Application");
+            EventLogTraceListener eventLogListener = new EventLogTraceListener("Application");
 
             this.mySource.Switch.Level = LoglevelAttribute(LogLevel);
 
             switch (LogType)
             {
                 case LoggingType.ToEventlog:
-                    this.mySource.Listeners.Add(et2);
+                    this.mySource.Listeners.Add(eventLogListener);
                     break;
 
                 case LoggingType.ToTextFile:
-                    this.mySource.Listeners.Add(et1);
+                    this.mySource.Listeners.Add(textFileListener);
                     break;
 
                 case LoggingType.ToBoth:
-                    this.mySource.Listeners.Add(et1);
-                    this.mySource.Listeners.Add(et2);
+                    this.mySource.Listeners.Add(textFileListener);
+                    this.mySource.Listeners.Add(eventLogListener);
                     break;
 
                 default:
-                    this.mySource.Listeners.Add(et1);
-                    this.mySource.Listeners.Add(et2);
+                    this.mySource.Listeners.Add(textFileListener);
+                    this.mySource.Listeners.Add(eventLogListener);
                     break;
             }
         }
