@@ -246,7 +246,6 @@ namespace Brarara
             // ConfigSettingID is changed before the lookup and stays changed even when this
             // returns false. In that case the previously loaded connection values remain in place.
             _sConfigSettingID = newConfigSetting;
-            var dsNexusData1 = new DataSet();
             try
             {
                 // Unlike ChangeToAnotherConfigSetting, there is no fallback to "NEXUS". An unknown
