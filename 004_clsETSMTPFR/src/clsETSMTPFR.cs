@@ -123,17 +123,17 @@ namespace clsETSMTPFR
             Dictionary<string, string> dictResults = _clsReturnSettingsValues.ReturnDLLSettings(settingsFile);
 
             bool bHasSettings = false;
-            string sWhereToSend = dictResults["DeliveryNotifications"].ToString();
-            bDebug = Convert.ToBoolean(dictResults["DEBUG"].ToString());
-            bUseSSL = Convert.ToBoolean(dictResults["UseSSL"].ToString());
+            string sWhereToSend = dictResults["DeliveryNotifications"];
+            bDebug = Convert.ToBoolean(dictResults["DEBUG"]);
+            bUseSSL = Convert.ToBoolean(dictResults["UseSSL"]);
 
             // SSLProtocol and UseHTML are optional. If either is missing or unparseable, the
             // failure is logged, sProtocol keeps its previous value and no TLS setting is applied
             // below.
             try
             {
-                sProtocol = dictResults["SSLProtocol"].ToString();
-                bUseHTML = Convert.ToBoolean(dictResults["UseHTML"].ToString());
+                sProtocol = dictResults["SSLProtocol"];
+                bUseHTML = Convert.ToBoolean(dictResults["UseHTML"]);
                 bHasSettings = true;
             }
             catch // Found out Production did not have this set before blowing up program.
@@ -238,7 +238,7 @@ namespace clsETSMTPFR
                     }
 
                     _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                    sErrorMessage, string.Empty, Environment.UserName.ToString(), "clsETSMTPFR");
+                    sErrorMessage, string.Empty, Environment.UserName, "clsETSMTPFR");
                     if (bDebug)
                     {
                         WriteToErrorLog("Had a error after reporting to SMTPLOG");
@@ -282,7 +282,7 @@ namespace clsETSMTPFR
                         sErrorMsg.Add("NxSmtp send failed");
                         WriteToErrorLog("NxSmtp send failed");
                         _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                            "NxSmtp send failed", string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report error to EmailLog
+                            "NxSmtp send failed", string.Empty, Environment.UserName, "clsETSMTPFR"); // Report error to EmailLog
                         return sErrorMsg;
                     }
 
@@ -298,7 +298,7 @@ namespace clsETSMTPFR
                         WriteToErrorLog("Send Message");
                     }
                     _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                        string.Empty, string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report success to EmailLog
+                        string.Empty, string.Empty, Environment.UserName, "clsETSMTPFR"); // Report success to EmailLog
                 }
                 else
                 {
@@ -470,7 +470,7 @@ namespace clsETSMTPFR
                         }
 
                         _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                        string.Empty, string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report success to EmailLog
+                        string.Empty, string.Empty, Environment.UserName, "clsETSMTPFR"); // Report success to EmailLog
                     }
                     catch (SmtpException ExSMTP)
                     {
@@ -482,7 +482,7 @@ namespace clsETSMTPFR
                         }
 
                         _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                        ExSMTP.Message, string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report error to EmailLog
+                        ExSMTP.Message, string.Empty, Environment.UserName, "clsETSMTPFR"); // Report error to EmailLog
 
                         // InnerException may be null. The empty catch turns the resulting
                         // NullReferenceException into simply not adding a second message.
@@ -503,7 +503,7 @@ namespace clsETSMTPFR
                         WriteToErrorLog(ex.Message.ToString());
 
                         _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                         ex.Message, string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report error to EmailLog
+                         ex.Message, string.Empty, Environment.UserName, "clsETSMTPFR"); // Report error to EmailLog
                         sErrorMsg.Add(ex.Message.ToString());
 
                         try
@@ -523,7 +523,7 @@ namespace clsETSMTPFR
                 }
 
                 _clsEmailLog.InsertEmailAuditLog(sSenderAddress, sToAddress, sSubject, sBody, sAttachments,
-                ex.Message, string.Empty, Environment.UserName.ToString(), "clsETSMTPFR"); // Report error to EmailLog
+                ex.Message, string.Empty, Environment.UserName, "clsETSMTPFR"); // Report error to EmailLog
                 sErrorMsg.Add(ex.Message.ToString());
                 WriteToErrorLog(ex.Message.ToString());
                 try

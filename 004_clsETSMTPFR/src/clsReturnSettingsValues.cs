@@ -21,11 +21,11 @@ namespace clsETSMTPFR
 
             foreach (XmlNode n1 in xDoc.DocumentElement.ChildNodes)
             {
-                if (n1.Name.ToString() == "applicationSettings") // We are interested in this level
+                if (n1.Name == "applicationSettings") // We are interested in this level
                 {
                     foreach (XmlNode n2 in n1.ChildNodes)
                     {
-                        if (n2.Name.ToString() == "clsETSMTPFR.Properties.Settings") // We know the app from here
+                        if (n2.Name == "clsETSMTPFR.Properties.Settings") // We know the app from here
                         {
                             // Comment nodes are skipped. Every element child needs a name attribute. A duplicate
                             // name throws here, and later duplicates are not silently replaced.
@@ -33,7 +33,7 @@ namespace clsETSMTPFR
                             {
                                 if (n3.NodeType != XmlNodeType.Element) continue; // Only setting elements carry attributes
                                 XmlAttributeCollection attributeCollection = n3.Attributes; // Get Attributes to collection
-                                dictResult.Add(attributeCollection["name"].InnerText, n3.InnerText.ToString()); // Create keyvalue pair for easy reference later
+                                dictResult.Add(attributeCollection["name"].InnerText, n3.InnerText); // Create keyvalue pair for easy reference later
                             }
                             // Only the first matching settings section is read. Any sections after
                             // it are ignored.
