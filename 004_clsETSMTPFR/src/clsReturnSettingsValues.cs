@@ -12,7 +12,6 @@ namespace clsETSMTPFR
         public  Dictionary<string, string> ReturnDLLSettings(string SettingsFile)
         {
             XmlDocument xDoc = new XmlDocument(); // XML
-            List<string> lstResult = new List<string>();
             Dictionary<string, string> dictResult = new Dictionary<string, string>();
 
             // Load throws if the file is missing or is not well-formed XML. The caller does not
