@@ -196,9 +196,7 @@ namespace DataIntegration
             }
             // Only the first character decides the result. "Y,..." gives true and anything else
             // gives false. An empty string would make Substring throw here.
-            var exists = existsAndVersion.Substring(0, 1) == "Y";
-
-            return exists;
+            return existsAndVersion.Substring(0, 1) == "Y";
         }
 
         public List<T> ExecuteSqlQueryToNamedClass<T>(string SqlQuery)
@@ -306,10 +304,8 @@ namespace DataIntegration
 
                         }
 
-                        var flyingTypeObject = (T)the_object;
-
                         //Object has been created, add minimum linked obejcts
-                        dataList.Add(flyingTypeObject);
+                        dataList.Add((T)the_object);
 
                     }
                 }
@@ -428,10 +424,8 @@ namespace DataIntegration
                                          null);
                             }
 
-                            var flyingTypeObject = (T)the_object;
-
                             //Object has been created, add minimum linked objects
-                            dataList.Add(flyingTypeObject);
+                            dataList.Add((T)the_object);
 
                         }
                     }
@@ -567,10 +561,8 @@ namespace DataIntegration
 
                         }
 
-                        var flyingTypeObject = (T)the_object;
-
                         //Object has been created, add minimum linked objects
-                        dataList.Add(flyingTypeObject);
+                        dataList.Add((T)the_object);
 
                     }
                 }
