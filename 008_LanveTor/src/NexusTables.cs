@@ -255,7 +255,7 @@ namespace LanveTor
             bool compClosed = false;
 
             status = Powerflex.PclRegister(Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), Encoding.ASCII.GetBytes("YOUR-REGISTRATION-KEY"));
-            status = Powerflex.PclSetConfig(2, Encoding.ASCII.GetBytes(dataPath));
+            status = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, Encoding.ASCII.GetBytes(dataPath));
 
             pos = Powerflex.PclAllocFile(ptrtoMeData);
             // The file is opened here only if it was not already open. In that case compClosed
@@ -264,7 +264,7 @@ namespace LanveTor
             if (!Powerflex.PclIsOpen(pos))
             {
                 compClosed = true;
-                status = Powerflex.PclOpen(pos, Encoding.ASCII.GetBytes(TableName.ToLower()), 33024); //&H8200 AMP_NORMAL + AMP_READONLY
+                status = Powerflex.PclOpen(pos, Encoding.ASCII.GetBytes(TableName.ToLower()), Powerflex.ETECHREADONLY); //&H8200 AMP_NORMAL + AMP_READONLY
             }
 
             status = 0;
@@ -273,7 +273,7 @@ namespace LanveTor
 
             // PclFind with mode GT on an empty buffer, after PclClear, starts from the first
             // record in primary-index order.
-            status = Powerflex.PclFind(pos, 5 /*PFFIND.GT*/, 0 /* use primary index */);
+            status = Powerflex.PclFind(pos, Powerflex.GT, 0 /* use primary index */);
             while ((status == 0 & rowCounter < numberOfRows))
             {
                 DataRow rowReturn = returnTable.NewRow();
@@ -339,7 +339,7 @@ namespace LanveTor
                 returnTable.Rows.Add(rowReturn);
                 rowCounter++;
                 if (status == 0)
-                    status = Powerflex.PclFind(pos, 5 /*PFFIND.GT*/, 0 /* use primary index */);
+                    status = Powerflex.PclFind(pos, Powerflex.GT, 0 /* use primary index */);
             }
             if (compClosed)
             {
@@ -538,14 +538,14 @@ namespace LanveTor
                 bool compClosed = false;
 
                 status = Powerflex.PclRegister(Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), Encoding.ASCII.GetBytes("YOUR-REGISTRATION-KEY"));
-                status = Powerflex.PclSetConfig(2, Encoding.ASCII.GetBytes(dataPath));
+                status = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, Encoding.ASCII.GetBytes(dataPath));
 
 
                 pos = Powerflex.PclAllocFile(ptrtoMeData);
                 if (!Powerflex.PclIsOpen(pos))
                 {
                     compClosed = true;
-                    status = Powerflex.PclOpen(pos, Encoding.ASCII.GetBytes(tableName), 33024); //&H8200 AMP_NORMAL + AMP_READONLY
+                    status = Powerflex.PclOpen(pos, Encoding.ASCII.GetBytes(tableName), Powerflex.ETECHREADONLY); //&H8200 AMP_NORMAL + AMP_READONLY
                 }
 
                 status = 0;
@@ -561,11 +561,11 @@ namespace LanveTor
                 }
                 if (ascTrueOrDescFalse)
                 {
-                    status = Powerflex.PclFind(pos, 6 /*PFFIND.GE*/, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
+                    status = Powerflex.PclFind(pos, Powerflex.GE, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
                 }
                 else
                 {
-                    status = Powerflex.PclFind(pos, 4 /*PFFIND.LE*/, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
+                    status = Powerflex.PclFind(pos, Powerflex.LE, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
                 }
                 returnTable.BeginLoadData();
                 while ((status == 0 & rowCounter < numberOfRows))
@@ -630,11 +630,11 @@ namespace LanveTor
                     if (status == 0)
                         if (ascTrueOrDescFalse)
                         {
-                            status = Powerflex.PclFind(pos, 5 /*PFFIND.GT*/, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
+                            status = Powerflex.PclFind(pos, Powerflex.GT, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
                         }
                         else
                         {
-                            status = Powerflex.PclFind(pos, 3 /*PFFIND.LT*/, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
+                            status = Powerflex.PclFind(pos, Powerflex.LT, (int)System.Enum.Parse(typeof(Index), indexOrder.Trim()));
                         }
                 }
                 if (compClosed)

@@ -514,14 +514,14 @@ namespace LanveTor
                 try
                 {
                     Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
-                    Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(dataPath));
+                    Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(dataPath));
                     iFileHandle = Powerflex.PclAllocFile(fileNo);
                     // The table is opened, and later closed with PclExit, only when this call
                     // found it closed. A table a caller already holds open stays open.
                     if (!Powerflex.PclIsOpen(iFileHandle))
                     {
                         openTable = true;
-                        Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x8100);
+                        Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.ETECHREADONLY);
                     }
                     NexusTables.InsertFields(dsDataDictionary, tableName, fieldList);
                     if (openTable)
@@ -701,7 +701,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal] + " Register:" + sNexusLocation + tableName);
             }
-            retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(sNexusLocation));
+            retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(sNexusLocation));
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal] + " etConfig:" + sNexusLocation + tableName);
@@ -709,12 +709,12 @@ namespace LanveTor
             fileHandle = Powerflex.PclAllocFile(fileHandle);
             if (!Powerflex.PclIsOpen(fileHandle))
             {
-                retVal = Powerflex.PclOpen(fileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x8080);
+                retVal = Powerflex.PclOpen(fileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.ETOMSEQUENTIAL);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal] + " Open:" + sNexusLocation + tableName);
                 }
-                retVal = Powerflex.PclSetMode(fileHandle, 0x3EA4);
+                retVal = Powerflex.PclSetMode(fileHandle, Powerflex.FMDEFMUREAD);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal] + " Setmode:" + sNexusLocation + tableName);
@@ -743,7 +743,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
-            retVal = Powerflex.PclSetMode(fileHandle, 0x3EA4);
+            retVal = Powerflex.PclSetMode(fileHandle, Powerflex.FMDEFMUREAD);
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
@@ -793,7 +793,7 @@ namespace LanveTor
                 string sTableName = inputTable.TableName.Trim().ToLower();
                 int retVal = 0;
                 int fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(sTableName)) / 255);
-                retVal = Powerflex.PclSetMode(fileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(fileHandle, Powerflex.FMDEFMU);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal] + " :" + sNexusLocation + sTableName);
@@ -804,7 +804,7 @@ namespace LanveTor
                     throw new Exception(NexusTables.PFXError[retVal] + " :" + sNexusLocation + sTableName);
                 }
                 retVal = Powerflex.PclPutFieldByName(sTableName + "_" + "RECNUM", FieldList, Encoding.ASCII.GetBytes(recordNumber.ToString()));
-                retVal = Powerflex.PclFind(fileHandle, 1, 0);
+                retVal = Powerflex.PclFind(fileHandle, Powerflex.EQ, Powerflex.INDEX_RECNUM);
                 // A failed find releases the lock before throwing, so a missing record does not
                 // leave the file locked.
                 if (retVal != 0)
@@ -908,7 +908,7 @@ namespace LanveTor
             }
             int retVal = 0;
             int fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
-            retVal = Powerflex.PclSetMode(fileHandle, 0x3EFF);
+            retVal = Powerflex.PclSetMode(fileHandle, Powerflex.FMDEFMU);
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal] + " :" + sNexusLocation + tableName);
@@ -948,11 +948,11 @@ namespace LanveTor
             int fileHandle;
             fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
             retVal = Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
-            retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(sNexusLocation));
+            retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(sNexusLocation));
             fileHandle = Powerflex.PclAllocFile(fileHandle);
             if (!Powerflex.PclIsOpen(fileHandle))
             {
-                retVal = Powerflex.PclOpen(fileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x8080);
+                retVal = Powerflex.PclOpen(fileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.ETOMSEQUENTIAL);
             }
             if (retVal == 0)
             {
@@ -1013,7 +1013,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
-            retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+            retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
@@ -1027,12 +1027,12 @@ namespace LanveTor
             {
 
                 openTable = true;
-                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x80);
+                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.OMSEQUENTIAL);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
                 }
-                retVal = Powerflex.PclSetMode(iFileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(iFileHandle, Powerflex.FMDEFMU);
                 mode = Powerflex.PclGetMode(iFileHandle);
                 if (retVal != 0)
                 {
@@ -1044,7 +1044,7 @@ namespace LanveTor
                 // When the table is already open, the caller's mode is read before switching, so
                 // that it can be restored at the end.
                 mode = Powerflex.PclGetMode(iFileHandle);
-                retVal = Powerflex.PclSetMode(iFileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(iFileHandle, Powerflex.FMDEFMU);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
@@ -1090,7 +1090,7 @@ namespace LanveTor
                     {
                         throw new Exception(NexusTables.PFXError[retVal]);
                     }
-                    retVal = Powerflex.PclFind(iFileHandle, 1, 0);
+                    retVal = Powerflex.PclFind(iFileHandle, Powerflex.EQ, Powerflex.INDEX_RECNUM);
                     if (retVal != 0)
                     {
                         throw new Exception(NexusTables.PFXError[retVal]);
@@ -1240,7 +1240,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
-            retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+            retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
@@ -1254,12 +1254,12 @@ namespace LanveTor
             {
 
                 openTable = true;
-                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x80);
+                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.OMSEQUENTIAL);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
                 }
-                retVal = Powerflex.PclSetMode(iFileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(iFileHandle, Powerflex.FMDEFMU);
                 mode = Powerflex.PclGetMode(iFileHandle);
                 if (retVal != 0)
                 {
@@ -1269,7 +1269,7 @@ namespace LanveTor
             else
             {
                 mode = Powerflex.PclGetMode(iFileHandle);
-                retVal = Powerflex.PclSetMode(iFileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(iFileHandle, Powerflex.FMDEFMU);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
@@ -1309,7 +1309,7 @@ namespace LanveTor
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
                 }
-                retVal = Powerflex.PclFind(iFileHandle, 1, 0);
+                retVal = Powerflex.PclFind(iFileHandle, Powerflex.EQ, Powerflex.INDEX_RECNUM);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
@@ -1439,7 +1439,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
-            retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+            retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
@@ -1449,12 +1449,12 @@ namespace LanveTor
             {
 
                 openTable = true;
-                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x80);
+                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.OMSEQUENTIAL);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
                 }
-                retVal = Powerflex.PclSetMode(iFileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(iFileHandle, Powerflex.FMDEFMU);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
@@ -1463,7 +1463,7 @@ namespace LanveTor
             else
             {
                 mode = Powerflex.PclGetMode(iFileHandle);
-                retVal = Powerflex.PclSetMode(iFileHandle, 0x3EFF);
+                retVal = Powerflex.PclSetMode(iFileHandle, Powerflex.FMDEFMU);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
@@ -1485,7 +1485,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
-            retVal = Powerflex.PclFind(iFileHandle, 1, 0);
+            retVal = Powerflex.PclFind(iFileHandle, Powerflex.EQ, Powerflex.INDEX_RECNUM);
             if (retVal != 0)
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
@@ -1600,13 +1600,13 @@ namespace LanveTor
                     throw new Exception(NexusTables.PFXError[retVal]);
                 }
                 short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
-                retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+                retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
                 iFileHandle = Powerflex.PclAllocFile(fileHandle);
                 if (!Powerflex.PclIsOpen(iFileHandle))
                 {
 
                     openTable = true;
-                    retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x8100);
+                    retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.ETECHREADONLY);
                     if (retVal != 0)
                     {
                         throw new Exception(NexusTables.PFXError[retVal]);
@@ -1844,12 +1844,12 @@ namespace LanveTor
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
             short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
-            retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+            retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
             iFileHandle = Powerflex.PclAllocFile(fileHandle);
             if (!Powerflex.PclIsOpen(iFileHandle))
             {
                 openTable = true;
-                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x8100);
+                retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.ETECHREADONLY);
                 if (retVal != 0)
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
@@ -2204,13 +2204,13 @@ namespace LanveTor
                         0;
                     retVal = Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
                     short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
-                    retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+                    retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
                     iFileHandle = Powerflex.PclAllocFile(fileHandle);
                     if (!Powerflex.PclIsOpen(iFileHandle))
                     {
 
                         openTable = true;
-                        retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x8100);
+                        retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.ETECHREADONLY);
                     }
                     retVal = 0;
                     Powerflex.PclClear(iFileHandle);
@@ -2479,7 +2479,7 @@ namespace LanveTor
                     {
                         return "Error Registering Powerflex CLib for table : " + tableName + " in putDataTableToDAT.";
                     }
-                    retVal = Powerflex.PclSetConfig(2, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
+                    retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
                     if (retVal != 0)
                     {
                         return "Error Getting/Setting PFX.INI path for table : " + tableName + " in putDataTableToDAT.";
@@ -2492,7 +2492,7 @@ namespace LanveTor
                     if (!Powerflex.PclIsOpen(iFileHandle))
                     {
                         openTable = true;
-                        retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), 0x80);
+                        retVal = Powerflex.PclOpen(iFileHandle, System.Text.Encoding.ASCII.GetBytes(tableName), Powerflex.OMSEQUENTIAL);
                     }
                     else
                     {
@@ -2532,7 +2532,7 @@ namespace LanveTor
                             {
                                 return "Error PclPutFieldByName : " + tableName + " in putDataTableToDAT. Column Name : " + dtinputDatatable.Columns[0].ColumnName + "Error : " + NexusTables.PFXError[retVal];
                             }
-                            retVal = Powerflex.PclFind(iFileHandle, 1, 0);
+                            retVal = Powerflex.PclFind(iFileHandle, Powerflex.EQ, Powerflex.INDEX_RECNUM);
                             if (retVal != 0)
 
                             {
@@ -2665,7 +2665,7 @@ namespace LanveTor
                 Powerflex.PclPutFieldByName(tableName + "_RECNUM", fieldList, Encoding.ASCII.GetBytes(sRecnum));
 
 
-                if (Powerflex.PclFind(iFileHandle, 1, 0) == 0)
+                if (Powerflex.PclFind(iFileHandle, Powerflex.EQ, Powerflex.INDEX_RECNUM) == 0)
                 {
 
                     DataRow newRow = returnTable.NewRow();
