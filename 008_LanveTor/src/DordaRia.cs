@@ -605,9 +605,9 @@ namespace LanveTor
                 // Field names are keyed by tableNumber*255 + ordinal. Table 3, field 2, for
                 // example, gives key 767. An existing key is kept, so reopening a table does not
                 // replace the names.
-                if (!DordaRia.NexusFieldNames.ContainsKey(tableNumber * 255 + i))
+                if (!DordaRia.NexusFieldNames.ContainsKey(tableNumber * Powerflex.MAXFIELD + i))
                 {
-                    DordaRia.NexusFieldNames.Add(tableNumber * 255 + i, fieldName);
+                    DordaRia.NexusFieldNames.Add(tableNumber * Powerflex.MAXFIELD + i, fieldName);
                 }
                 // The four slots per field are type code, offset, length and the length needed in
                 // SQL. Type code 3 marks a field that has no column in the DataTable.
@@ -748,7 +748,7 @@ namespace LanveTor
                         DordaRia.NexusTableNumberOfOverlapColumns[tableNumber]; h++)
                     {
                         SqlParameter p1 = new SqlParameter();
-                        p1.ParameterName = "@" + DordaRia.NexusFieldNames[tableNumber * 255 + h];
+                        p1.ParameterName = "@" + DordaRia.NexusFieldNames[tableNumber * Powerflex.MAXFIELD + h];
                         if (DordaRia.inDebug > 1)
                         {
                             logToTextFile("Insert Record Parameter Name:" + p1.ParameterName.ToString(), "SqlPutRecord");

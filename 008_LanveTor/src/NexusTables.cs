@@ -35,7 +35,7 @@ namespace LanveTor
             // Each table's value in fieldlist is its file number times 255, so dividing by 255
             // yields the file number. For "sysqueue" a result of 1 skips the whole refresh, which
             // leaves the existing fieldlist and NexusTableNames untouched.
-            if (Convert.ToInt32(fieldlist.Get("sysqueue")) / 255 != 1)
+            if (Convert.ToInt32(fieldlist.Get("sysqueue")) / Powerflex.MAXFIELD != Powerflex.sysqueue)
             {//Refresh tables but do not refresh if the sho man is running
                 buildPFXErrorMsgArray();
                 if (!readFileList( ref dataPath, ref fieldlist ))
@@ -77,7 +77,7 @@ namespace LanveTor
                         // The entry number i is multiplied by 255 so that a later division by 255
                         // returns it as the file number. Names are stored lower-case with "@"
                         // removed, and lookups depend on that form.
-                        fieldlist.Add(cfgFilePath.Replace("@", "").ToLower(), Convert.ToString(i * 255));
+                        fieldlist.Add(cfgFilePath.Replace("@", "").ToLower(), Convert.ToString(i * Powerflex.MAXFIELD));
                         // NexusTableNames has 256 slots and i starts at 1, so a list holding more
                         // than 255 entries throws here. The catch then makes readFileList return
                         // false.
@@ -129,7 +129,7 @@ namespace LanveTor
             int mindexNumber=0;
             // Table entries are stored as fileNumber * 255, so file 3 is "765" and 765 / 255 = 3.
             // A table missing from fieldlist gives Convert.ToInt32(null) = 0, which means file 0.
-            int mfileNumber = Convert.ToInt16( Convert.ToInt32(fieldlist.Get(tableToInsert)) / 255);
+            int mfileNumber = Convert.ToInt16( Convert.ToInt32(fieldlist.Get(tableToInsert)) / Powerflex.MAXFIELD);
             byte[] b = new byte[255];
             string str = String.Empty;
             string nullStr = "\0";
@@ -160,7 +160,7 @@ namespace LanveTor
                         // Field entries are stored as fileNumber * 255 + fieldIndex, so field 4 of
                         // file 3 is 3 * 255 + 4 = 769. Dividing by 255 still returns 3, but only
                         // while the field index stays below 255.
-                        fieldlist.Add(tableToInsert + "_" + str, Convert.ToString(mfileNumber * 255 + f));
+                        fieldlist.Add(tableToInsert + "_" + str, Convert.ToString(mfileNumber * Powerflex.MAXFIELD + f));
                     }
                     Powerflex.PclFieldDef(mfileNumber, f, ref mfieldType, ref mfieldSize, ref mfieldPre, ref mfieldStart, ref mfieldEnd, ref mfieldLength, ref mindexNumber);
                     // A field named RECNUM is forced to type 9 so that it always becomes an Int32
@@ -229,7 +229,7 @@ namespace LanveTor
                         str = str.Substring(0, str.IndexOf(nullStr));
                         if (fieldlist.Get(tableToInsert + "_" + str) == null)
                         {
-                            fieldlist.Add(tableToInsert + "_" + str, Convert.ToString(mfileNumber * 255 + f));
+                            fieldlist.Add(tableToInsert + "_" + str, Convert.ToString(mfileNumber * Powerflex.MAXFIELD + f));
                         }
                     }
 
@@ -251,7 +251,7 @@ namespace LanveTor
             int status=0;
             int pos=0;
             byte[] var=new byte[16384];
-            int ptrtoMeData = Convert.ToInt16( Convert.ToInt32(fieldlist.Get(TableName.ToLower())) / 255);
+            int ptrtoMeData = Convert.ToInt16( Convert.ToInt32(fieldlist.Get(TableName.ToLower())) / Powerflex.MAXFIELD);
             bool compClosed = false;
 
             status = Powerflex.PclRegister(Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), Encoding.ASCII.GetBytes("YOUR-REGISTRATION-KEY"));
@@ -534,7 +534,7 @@ namespace LanveTor
 
                 // For the flat-file path, the file number comes from the fieldlist entry, divided
                 // by 255 as in InsertFields.
-                int ptrtoMeData = Convert.ToInt16(Convert.ToInt32(fieldlist.Get(tableName)) / 255);
+                int ptrtoMeData = Convert.ToInt16(Convert.ToInt32(fieldlist.Get(tableName)) / Powerflex.MAXFIELD);
                 bool compClosed = false;
 
                 status = Powerflex.PclRegister(Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), Encoding.ASCII.GetBytes("YOUR-REGISTRATION-KEY"));

@@ -469,7 +469,7 @@ namespace LanveTor
             // Integer division drops the field part of the id: 3060 / 255 = 12 and 3063 / 255 =
             // 12. A table missing from FieldList yields file 0, and SaveRecord and
             // putDataTableToDAT refuse file 0.
-            int fileNo = System.Convert.ToInt16(System.Convert.ToInt32(fieldList.Get(tableName)) / 255);
+            int fileNo = System.Convert.ToInt16(System.Convert.ToInt32(fieldList.Get(tableName)) / Powerflex.MAXFIELD);
             if (useSql)
             {
                 bool foundTable = false;
@@ -502,7 +502,7 @@ namespace LanveTor
                             // The id is file * 255 + column index. Column 0 therefore always lands
                             // on the remainder-0 record-number slot, e.g. file 12 gives 3060 for
                             // column 0 and 3061 for column 1.
-                            fieldList.Add(tableName + "_" + dt.Columns[columnCount].ColumnName, System.Convert.ToString(fileNo * 255 + columnCount));
+                            fieldList.Add(tableName + "_" + dt.Columns[columnCount].ColumnName, System.Convert.ToString(fileNo * Powerflex.MAXFIELD + columnCount));
                         }
                     }
                 }
@@ -628,7 +628,7 @@ namespace LanveTor
             if (!useSql)
             {
                 tableName = tableName.Trim().ToLower();
-                dRetval = Powerflex.PclClose(System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255));
+                dRetval = Powerflex.PclClose(System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD));
             }
             return dRetval;
         }
@@ -640,7 +640,7 @@ namespace LanveTor
 			{
 				int dRetval=0;
 				tableName=tableName.Trim().ToLower();
-				dRetval = Powerflex.PclClose(System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255));
+				dRetval = Powerflex.PclClose(System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD));
 				if(dRetval != 0)
 				{
 					throw new Exception(NexusTables.PFXError[dRetval]);
@@ -694,7 +694,7 @@ namespace LanveTor
             }
             int retVal;
             int fileHandle;
-            fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
 
             retVal = Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
             if (retVal != 0)
@@ -737,7 +737,7 @@ namespace LanveTor
             }
             int retVal;
             short fileHandle;
-            fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             retVal = Powerflex.PclUnlock(fileHandle);
             if (retVal != 0)
             {
@@ -792,7 +792,7 @@ namespace LanveTor
                 }
                 string sTableName = inputTable.TableName.Trim().ToLower();
                 int retVal = 0;
-                int fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(sTableName)) / 255);
+                int fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(sTableName)) / Powerflex.MAXFIELD);
                 retVal = Powerflex.PclSetMode(fileHandle, Powerflex.FMDEFMU);
                 if (retVal != 0)
                 {
@@ -907,7 +907,7 @@ namespace LanveTor
                 return;
             }
             int retVal = 0;
-            int fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            int fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             retVal = Powerflex.PclSetMode(fileHandle, Powerflex.FMDEFMU);
             if (retVal != 0)
             {
@@ -946,7 +946,7 @@ namespace LanveTor
             }
             int retVal;
             int fileHandle;
-            fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             retVal = Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
             retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(sNexusLocation));
             fileHandle = Powerflex.PclAllocFile(fileHandle);
@@ -1003,7 +1003,7 @@ namespace LanveTor
             }
             string tableName = dtinputDatatable.TableName.Trim().ToLower();
             BuildDataDictionary(SNexusLocation, DsDataDictionary, FieldList, tableName);
-            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             if (fileHandle == 0)
             {
                 throw new Exception("Error Obtaining File Handle for table : " + tableName + " in SaveRecord");
@@ -1102,7 +1102,7 @@ namespace LanveTor
                 {
                     // Remainder 0 covers the record-number slot and any column FieldList does not
                     // know. Neither is written.
-                    if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + dtinputDatatable.Columns[j].ColumnName)) % 255 != 0)
+                    if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + dtinputDatatable.Columns[j].ColumnName)) % Powerflex.MAXFIELD != 0)
                     {
                         if (dtinputDatatable.Columns[j].DataType == typeof(DateTime))
                         {
@@ -1230,7 +1230,7 @@ namespace LanveTor
                 DordaRia.SqlPutRecord(ref dt);
                 return;
             }
-            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             if (fileHandle == 0)
             {
                 throw new Exception("Error Obtaining File Handle for table : " + tableName + " in SaveRecord");
@@ -1317,7 +1317,7 @@ namespace LanveTor
             }
             for (int j = 1; j < drInputDataRow.Table.Columns.Count; j++)
             {
-                if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + drInputDataRow.Table.Columns[j].ColumnName)) % 255 != 0)
+                if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + drInputDataRow.Table.Columns[j].ColumnName)) % Powerflex.MAXFIELD != 0)
                 {
                     if (drInputDataRow.Table.Columns[j].DataType == typeof(DateTime))
                     {
@@ -1433,7 +1433,7 @@ namespace LanveTor
                     throw new Exception("Error building DataDictionary");
                 }
             }
-            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             retVal = Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
             if (retVal != 0)
             {
@@ -1599,7 +1599,7 @@ namespace LanveTor
                 {
                     throw new Exception(NexusTables.PFXError[retVal]);
                 }
-                short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+                short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
                 retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
                 iFileHandle = Powerflex.PclAllocFile(fileHandle);
                 if (!Powerflex.PclIsOpen(iFileHandle))
@@ -1622,7 +1622,7 @@ namespace LanveTor
                 {
                     // RECNUM is seeded even though its id has remainder 0, so that finds on the
                     // record-number index have a key.
-                    if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + inputTable.Columns[i].ColumnName)) % 255 != 0 || inputTable.Columns[i].ColumnName.ToUpper() == "RECNUM")
+                    if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + inputTable.Columns[i].ColumnName)) % Powerflex.MAXFIELD != 0 || inputTable.Columns[i].ColumnName.ToUpper() == "RECNUM")
                     {
                         if (inputTable.Columns[i].DataType == typeof(DateTime))
                         {
@@ -1843,7 +1843,7 @@ namespace LanveTor
             {
                 throw new Exception(NexusTables.PFXError[retVal]);
             }
-            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+            short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
             retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
             iFileHandle = Powerflex.PclAllocFile(fileHandle);
             if (!Powerflex.PclIsOpen(iFileHandle))
@@ -2203,7 +2203,7 @@ namespace LanveTor
 
                         0;
                     retVal = Powerflex.PclRegister(System.Text.Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), System.Text.Encoding.ASCII.GetBytes("PFX-LICENSE-KEY-PLACEHOLDER"));
-                    short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+                    short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
                     retVal = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, System.Text.Encoding.ASCII.GetBytes(SNexusLocation));
                     iFileHandle = Powerflex.PclAllocFile(fileHandle);
                     if (!Powerflex.PclIsOpen(iFileHandle))
@@ -2469,7 +2469,7 @@ namespace LanveTor
                 }
                 else
                 {
-                    short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / 255);
+                    short fileHandle = System.Convert.ToInt16(System.Convert.ToInt32(FieldList.Get(tableName)) / Powerflex.MAXFIELD);
                     if (fileHandle == 0)
                     {
                         return "Error Obtaining File Handle for table : " + tableName + " in putDataTableToDAT.";
@@ -2541,7 +2541,7 @@ namespace LanveTor
                         }
                         for (int j = 1; j < dtinputDatatable.Columns.Count; j++)
                         {
-                            if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + dtinputDatatable.Columns[j].ColumnName)) % 255 != 0)
+                            if (System.Convert.ToInt32(FieldList.Get(tableName + "_" + dtinputDatatable.Columns[j].ColumnName)) % Powerflex.MAXFIELD != 0)
                             {
                                 if (dtinputDatatable.Columns[j].DataType == typeof(DateTime))
                                 {
