@@ -250,14 +250,14 @@ namespace LanveTor
             int rowCounter = 0;
             int status=0;
             int pos=0;
-            byte[] var=new byte[16384];
-            int ptrtoMeData = Convert.ToInt16( Convert.ToInt32(fieldlist.Get(TableName.ToLower())) / Powerflex.MAXFIELD);
+            byte[] fieldBuffer=new byte[16384];
+            int fileNumber = Convert.ToInt16( Convert.ToInt32(fieldlist.Get(TableName.ToLower())) / Powerflex.MAXFIELD);
             bool compClosed = false;
 
             status = Powerflex.PclRegister(Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), Encoding.ASCII.GetBytes("YOUR-REGISTRATION-KEY"));
             status = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, Encoding.ASCII.GetBytes(dataPath));
 
-            pos = Powerflex.PclAllocFile(ptrtoMeData);
+            pos = Powerflex.PclAllocFile(fileNumber);
             // The file is opened here only if it was not already open. In that case compClosed
             // records that it must be closed and PclExit called at the end; a file that was
             // already open is left open.
@@ -281,8 +281,8 @@ namespace LanveTor
                 {
                     // If this call fails, status becomes non-zero. The row is still added, and the
                     // loop then ends after this row.
-                    status = Powerflex.PclGetFieldByName(TableName.ToString() + "_" + dsDataDictionary.Tables[TableName].Columns[counter].ColumnName.ToString(), fieldlist, var);
-                    s = System.Text.Encoding.ASCII.GetString(var);
+                    status = Powerflex.PclGetFieldByName(TableName.ToString() + "_" + dsDataDictionary.Tables[TableName].Columns[counter].ColumnName.ToString(), fieldlist, fieldBuffer);
+                    s = System.Text.Encoding.ASCII.GetString(fieldBuffer);
                     // Any error from PclGetFieldByName is not checked here; the buffer is read as
                     // a NUL-terminated ASCII string. If the buffer holds no NUL, Substring throws.
                     s = s.Substring(0, s.IndexOf("\0"));
@@ -343,7 +343,7 @@ namespace LanveTor
             }
             if (compClosed)
             {
-                status = Powerflex.PclClose(ptrtoMeData);
+                status = Powerflex.PclClose(fileNumber);
                 Powerflex.PclExit();
             }
             return returnTable;
@@ -453,7 +453,7 @@ namespace LanveTor
             int rowCounter = 0;
             int status = 0;
             int pos = 0;
-            byte[] var = new byte[16384];
+            byte[] fieldBuffer = new byte[16384];
             tableName = tableName.ToLower();
 
             returnTable.Clear();
@@ -534,14 +534,14 @@ namespace LanveTor
 
                 // For the flat-file path, the file number comes from the fieldlist entry, divided
                 // by 255 as in InsertFields.
-                int ptrtoMeData = Convert.ToInt16(Convert.ToInt32(fieldlist.Get(tableName)) / Powerflex.MAXFIELD);
+                int fileNumber = Convert.ToInt16(Convert.ToInt32(fieldlist.Get(tableName)) / Powerflex.MAXFIELD);
                 bool compClosed = false;
 
                 status = Powerflex.PclRegister(Encoding.ASCII.GetBytes("EXAMPLE LICENSEE"), Encoding.ASCII.GetBytes("YOUR-REGISTRATION-KEY"));
                 status = Powerflex.PclSetConfig(Powerflex.CFG_DATAPATH, Encoding.ASCII.GetBytes(dataPath));
 
 
-                pos = Powerflex.PclAllocFile(ptrtoMeData);
+                pos = Powerflex.PclAllocFile(fileNumber);
                 if (!Powerflex.PclIsOpen(pos))
                 {
                     compClosed = true;
@@ -573,8 +573,8 @@ namespace LanveTor
                     DataRow rowReturn = returnTable.NewRow();
                     for (int counter = 0; counter <= realFieldNames.GetUpperBound(0); counter++)
                     {
-                        status = Powerflex.PclGetFieldByName(tableName + "_" + realFieldNames[counter], fieldlist, var);
-                        s = System.Text.Encoding.ASCII.GetString(var);
+                        status = Powerflex.PclGetFieldByName(tableName + "_" + realFieldNames[counter], fieldlist, fieldBuffer);
+                        s = System.Text.Encoding.ASCII.GetString(fieldBuffer);
                         s = s.Substring(0, s.IndexOf("\0"));
                         // The dictionary's column names are looked up in upper case, so the
                         // dictionary names must be upper case for this lookup to find them.
@@ -640,7 +640,7 @@ namespace LanveTor
                 if (compClosed)
                 {
                     // The file is closed only when this method opened it.
-                    status = Powerflex.PclClose(ptrtoMeData);
+                    status = Powerflex.PclClose(fileNumber);
                     Powerflex.PclExit();
                 }
                 returnTable.EndLoadData();

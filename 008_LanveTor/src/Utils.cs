@@ -3043,14 +3043,14 @@ namespace LanveTor
 
             private bool bIsLeapYear(DateTime dDate)
             {
-                decimal num1 = Convert.ToDecimal(dDate.Year) / new decimal(4);
-                decimal num2 = Convert.ToDecimal(dDate.Year) / new decimal(100);
-                decimal num3 = Convert.ToDecimal(dDate.Year) / new decimal(400);
+                decimal yearOver4 = Convert.ToDecimal(dDate.Year) / new decimal(4);
+                decimal yearOver100 = Convert.ToDecimal(dDate.Year) / new decimal(100);
+                decimal yearOver400 = Convert.ToDecimal(dDate.Year) / new decimal(400);
                 bool bStatus = false;
-                if (num1 == Convert.ToDecimal(Convert.ToInt32(num1)))
+                if (yearOver4 == Convert.ToDecimal(Convert.ToInt32(yearOver4)))
                 {
                     bStatus = true;
-                    if (Convert.ToString(num2) == Convert.ToString(Convert.ToInt32(num2)) & Convert.ToString(num3) == Convert.ToString(Convert.ToInt32(num3)))
+                    if (Convert.ToString(yearOver100) == Convert.ToString(Convert.ToInt32(yearOver100)) & Convert.ToString(yearOver400) == Convert.ToString(Convert.ToInt32(yearOver400)))
                     {
                         bStatus = true;
                     }
