@@ -3017,9 +3017,9 @@ namespace LanveTor
                     {
 
 
-                        if (Convert.ToInt32(Convert.ToDateTime(sBeg).Month) == 2)
+                        if (Convert.ToDateTime(sBeg).Month == 2)
                         {
-                            if (Convert.ToInt32(Convert.ToDateTime(sBeg).Day) == 29)
+                            if (Convert.ToDateTime(sBeg).Day == 29)
                             {
                                 dBeg = Convert.ToDateTime("28/02" + sYear);
                                 sBeg = Convert.ToString(dBeg);

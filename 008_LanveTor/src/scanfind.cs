@@ -1109,7 +1109,7 @@ namespace LanveTor
             {
                 char cch = e.KeyChar;
 
-                if ((int)cch >= 32 && (int)cch <= 127)
+                if (cch >= 32 && cch <= 127)
                 {
                     if (clearTxtStartsWith)
                     {
@@ -1118,7 +1118,7 @@ namespace LanveTor
                     }
                     txtStartsWith.Text = txtStartsWith.Text + cch.ToString();
                 }
-                if ((int)cch == 8 && txtStartsWith.Text.Length > 0)
+                if (cch == 8 && txtStartsWith.Text.Length > 0)
                 {
                     txtStartsWith.Text = txtStartsWith.Text.Substring(0, txtStartsWith.Text.Length - 1);
                 }
