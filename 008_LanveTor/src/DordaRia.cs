@@ -29,7 +29,7 @@ namespace LanveTor
 
         public static SqlCommand dbCommandSqlSave = new SqlCommand();
       
-        public static SqlParameter[] paramSqlFind = new SqlParameter[16];
+        public static SqlParameter[] paramSqlFind = new SqlParameter[Powerflex.MAXSEGS];
   
         public static SqlParameter paramSqlFindRecnum = new SqlParameter("@INDEXVALUE", DbType.Int32);
 
@@ -280,7 +280,7 @@ namespace LanveTor
                 if (DordaRia.dbConnection.State == ConnectionState.Closed)
                 {
                     //Initialize a sql parameter array in the maximum size possible from Nexus
-                    for (int i = 0; i < 16; i++)
+                    for (int i = 0; i < Powerflex.MAXSEGS; i++)
                     {
                         DordaRia.paramSqlFind[i] = new SqlParameter();
                         DordaRia.paramSqlFind[i].ParameterName = "@SEGMENT" + (i + 1).ToString();
@@ -552,7 +552,7 @@ namespace LanveTor
                 // Segment 2 (j=1), for example, occupies slots 6 to 9.
                 DordaRia.NexusIndexes[tableNumber, i, 0] = DordaRia.dbReader.GetInt32(2);
                 DordaRia.NexusIndexes[tableNumber, i, 1] = DordaRia.dbReader.GetInt32(3);
-                for (int j = 0; j < 16; j++)
+                for (int j = 0; j < Powerflex.MAXSEGS; j++)
                 {
                     // Reader columns are offset by 2 from the cache slots. Segment j starts at
                     // reader column 4+4j because TableNumber and IndexNumber come first.
