@@ -823,11 +823,10 @@ namespace ETFReportHandler
         public static string sOutputXMLFile([MarshalAs(UnmanagedType.LPStr)]string sOutputPath)
         {
             string sResult = string.Empty;
-            var sPdfFileName = sOutputPath;
             try
             {
                 // WriteXml with a path writes the data only, with no inline schema.
-                dsFastReport.WriteXml(sPdfFileName);
+                dsFastReport.WriteXml(sOutputPath);
             }
             catch (Exception ex)
             {

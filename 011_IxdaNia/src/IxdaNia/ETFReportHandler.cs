@@ -298,8 +298,7 @@ namespace IxdaNia
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.setDebugMode" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.setDebugMode" + "\t" + e.Message);
 				res = "ETFReportHandler:setDebugMode:ex:" + e.Message;
 
 				if (bDebugMode)
@@ -331,8 +330,7 @@ namespace IxdaNia
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sEmptyDataSet" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sEmptyDataSet" + "\t" + e.Message);
 				res = res + "ETFReportHandler:sEmptyDataSet:ex: " + e.Message;
 
 				if (bDebugMode)
@@ -392,16 +390,14 @@ namespace IxdaNia
 					}
 					else
 					{
-						string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sLoadSchemaFile" + "\t" + "Schema file does not exist '" + sFileName.Trim() + "'";
-						bWriteToErrorLog(err);
+						bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sLoadSchemaFile" + "\t" + "Schema file does not exist '" + sFileName.Trim() + "'");
 						res = res + "ETFReportHandler:sLoadSchemaFile:Schema file does not exist '" + sFileName.Trim() + "'";
 					}
 				}
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sLoadSchemaFile" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sLoadSchemaFile" + "\t" + e.Message);
 				res = res + "ETFReportHandler:sLoadSchemaFile:ex:" + e.Message;
 
 				if (bDebugMode)
@@ -481,8 +477,7 @@ namespace IxdaNia
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sUpdateRow" + " table:'" + sTableName.TrimEnd() + "'\t" + "sValue='" + sValue.TrimEnd() + "'" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sUpdateRow" + " table:'" + sTableName.TrimEnd() + "'\t" + "sValue='" + sValue.TrimEnd() + "'" + "\t" + e.Message);
 				res = res + "ETFReportHandler:sUpdateRow:ex: " + e.Message;
 
 				if (bDebugMode)
@@ -512,8 +507,7 @@ namespace IxdaNia
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sCommitRow" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sCommitRow" + "\t" + e.Message);
 				res = res + "ETFReportHandler:sCommitRow:ex:" + e.Message;
 
 				if (bDebugMode)
@@ -532,8 +526,6 @@ namespace IxdaNia
 			if (bDebugMode)
 				bWriteToErrorLog("AddNewRow1");
 
-			string res2 = string.Empty;
-
 			if (bDebugMode)
 				bWriteToErrorLog("AddNewRow2");
 
@@ -551,8 +543,7 @@ namespace IxdaNia
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.AddNewRow" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.AddNewRow" + "\t" + e.Message);
 				if (bDebugMode)
 				{
 					bWriteToErrorLog(e.StackTrace);
@@ -577,8 +568,7 @@ namespace IxdaNia
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sClearTable" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sClearTable" + "\t" + e.Message);
 				res = res + "ETFReportHandler:sClearTable:ex:" + e.Message;
 
 				if (bDebugMode)
@@ -608,8 +598,7 @@ namespace IxdaNia
 			}
 			catch
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sValidateTableName" + "\t" + "Table Name does not Exist '" + sTableName.ToString().TrimEnd() + "'";
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sValidateTableName" + "\t" + "Table Name does not Exist '" + sTableName.ToString().TrimEnd() + "'");
 				// The returned text names sPopulateData, while the log line names
 				// sValidateTableName. Callers only check whether the result is empty.
 				res = "ETFReportHandler:sPopulateData:Table Name does not Exist '" + sTableName.ToString().TrimEnd() + "'";
@@ -645,16 +634,13 @@ namespace IxdaNia
 		{
 			string res = string.Empty;
 
-			string FileName = sOutputPath;
-
 			try
 			{
-				dsFastReport.WriteXml(FileName);
+				dsFastReport.WriteXml(sOutputPath);
 			}
 			catch (Exception e)
 			{
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + e.Message);
 				res = "ETFReportHandler:sOutputXMLFile:ex:" + e.Message;
 
 				if (bDebugMode)
@@ -742,8 +728,7 @@ namespace IxdaNia
 			catch (Exception e)
 			{
 				res = false;
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.PrintReport" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.PrintReport" + "\t" + e.Message);
 				if (bDebugMode)
 				{
 					bWriteToErrorLog(e.StackTrace);
@@ -767,8 +752,7 @@ namespace IxdaNia
 			catch (Exception e)
 			{
 				res = false;
-				string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.PrintReport" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.PrintReport" + "\t" + e.Message);
 				if (bDebugMode)
 				{
 					bWriteToErrorLog(e.StackTrace);
@@ -868,14 +852,12 @@ namespace IxdaNia
 
 								if (!System.IO.Directory.Exists(sFileNamePath.TrimEnd()))
 								{
-									string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder - IO error '" + sFileNamePath.TrimEnd() + "'";
-									bWriteToErrorLog(err);
+									bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder - IO error '" + sFileNamePath.TrimEnd() + "'");
 								}
 							}
 							catch (Exception e)
 							{
-								string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder '" + sFileNamePath.TrimEnd() + "'" + e.Message;
-								bWriteToErrorLog(err);
+								bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder '" + sFileNamePath.TrimEnd() + "'" + e.Message);
 								if (bDebugMode)
 								{
 									bWriteToErrorLog(e.StackTrace);
@@ -1293,14 +1275,12 @@ namespace IxdaNia
 				}
 				else
 				{
-					string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.PrintReportAndAddToDocCentre" + "\t" + "Error occured printing document '" + sDocumentType.Trim() + "' - '" + sDocumentKey.Trim() + "'";
-					bWriteToErrorLog(err);
+					bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.PrintReportAndAddToDocCentre" + "\t" + "Error occured printing document '" + sDocumentType.Trim() + "' - '" + sDocumentKey.Trim() + "'");
 				}
 			}
 			catch (Exception e)
 			{
-				string err = "ETFReportHandler.PrintReportAndAddToDocCentre" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog("ETFReportHandler.PrintReportAndAddToDocCentre" + "\t" + e.Message);
 
 				if (bDebugMode)
 				{
@@ -1360,8 +1340,7 @@ namespace IxdaNia
 			catch (Exception e)
 			{
 				res = e.Message;
-				string err = "ETFReportHandler.ExportDocumentToDocCentre 15 Parameters " + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog("ETFReportHandler.ExportDocumentToDocCentre 15 Parameters " + "\t" + e.Message);
 				if (bDebugMode)
 				{
 					bWriteToErrorLog(e.StackTrace);
@@ -1602,8 +1581,7 @@ namespace IxdaNia
 			catch (Exception e)
 			{
 				res = false;
-				string err = "ETFReportHandler.GetNexusSettings" + "\t" + e.Message;
-				bWriteToErrorLog(err);
+				bWriteToErrorLog("ETFReportHandler.GetNexusSettings" + "\t" + e.Message);
 				if (bDebugMode)
 				{
 					bWriteToErrorLog(e.StackTrace);
@@ -1803,15 +1781,13 @@ namespace IxdaNia
 						System.IO.Directory.CreateDirectory(sTempDir.TrimEnd());
 						if (!System.IO.Directory.Exists(sTempDir.TrimEnd()))
 						{
-							string err = DateTime.Now.ToShortDateString() + "\t" + "Export error exporting file for email:\t Can not access Report Output Folder - IO error '" + sTempDir.TrimEnd() + "'";
-							bWriteToErrorLog(err);
+							bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "Export error exporting file for email:\t Can not access Report Output Folder - IO error '" + sTempDir.TrimEnd() + "'");
 							return false;
 						}
 					}
 					catch (Exception e)
 					{
-						string err = DateTime.Now.ToShortDateString() + "\t" + "Export error exporting file for email:\t Can not access Report Output Folder - IO error '" + sTempDir.TrimEnd() + "'";
-						bWriteToErrorLog(err);
+						bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "Export error exporting file for email:\t Can not access Report Output Folder - IO error '" + sTempDir.TrimEnd() + "'");
 						bWriteToErrorLog(e.StackTrace);
 
 						return false;
@@ -2297,15 +2273,13 @@ namespace IxdaNia
 
 										if (!System.IO.Directory.Exists(sFileNamePath.TrimEnd()))
 										{
-											string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder - IO error '" + sFileNamePath.TrimEnd() + "'";
-											bWriteToErrorLog(err);
+											bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder - IO error '" + sFileNamePath.TrimEnd() + "'");
 											return false;
 										}
 									}
 									catch (Exception e)
 									{
-										string err = DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder '" + sFileNamePath.TrimEnd() + "'" + e.Message;
-										bWriteToErrorLog(err);
+										bWriteToErrorLog(DateTime.Now.ToShortDateString() + "\t" + "ETFReportHandler.sOutputXMLFile" + "\t" + " Can not create SubFolder '" + sFileNamePath.TrimEnd() + "'" + e.Message);
 										if (bDebugMode)
 										{
 											bWriteToErrorLog(e.StackTrace);
