@@ -593,12 +593,12 @@ namespace ETFReportHandler
         {
             // This routine updates a row of data.
             //
-            TypeCode tyPeCode = _TypeCode[dsFastReport.Tables.IndexOf(sTableName), iFieldIndex];
+            TypeCode fieldType = _TypeCode[dsFastReport.Tables.IndexOf(sTableName), iFieldIndex];
             string sResult = string.Empty;
 
             try
             {
-                switch (tyPeCode)
+                switch (fieldType)
                 {
                     case TypeCode.Boolean:
                         dsFastReportDataRow[iFieldIndex] = Convert.ToBoolean(sValue);
