@@ -196,7 +196,7 @@ namespace Brarara
         {
             string sErr = string.Empty;
             string sSQL = " SELECT VALUE FROM SYSVARS WHERE NAME = 'SCANFIND$DEBUG' ";
-            string sPer = string.Empty;
+            string sDebugFlag = string.Empty;
             try
             {
                 dbCommandFind.CommandType = CommandType.Text;
@@ -207,12 +207,12 @@ namespace Brarara
                 {
                     if (dbReader.Read())
                     {
-                        sPer = dbReader[0].ToString();
+                        sDebugFlag = dbReader[0].ToString();
                     }
 
                     // Only "Y" turns debug logging on, after trimming and matching case exactly.
                     // Any other value, no row, or an error leaves it off.
-                    if (sPer.Trim() == "Y")
+                    if (sDebugFlag.Trim() == "Y")
                     {
                         bWriteLOGForDebug = true;
                     }
@@ -393,7 +393,7 @@ namespace Brarara
                     dt.Columns.Add(dbReader.GetName(intCol), dbReader.GetFieldType(intCol));
 
                 // Create an object and assign the values of the fields in each SqlDataReader record
-                var obj = new object[dbReader.FieldCount];
+                var rowValues = new object[dbReader.FieldCount];
                 // Columns come from the reader's schema, so an empty result still yields a table
                 // with the right columns but no rows.
                 if (dbReader.HasRows) //Must have records to load the table
@@ -401,15 +401,15 @@ namespace Brarara
                     dt.BeginLoadData();
                     while (dbReader.Read())
                     {
-                        _ = dbReader.GetValues(obj);
+                        _ = dbReader.GetValues(rowValues);
                         // Passing true accepts each row as it is loaded, so the rows start
                         // Unchanged rather than Added.
-                        dt.LoadDataRow(obj, true);
+                        dt.LoadDataRow(rowValues, true);
                     }
 
                     dt.EndLoadData();
                 }
-                obj = null;
+                rowValues = null;
                 dbReader.Close();
                 dbReader.Dispose();
             }
@@ -472,19 +472,19 @@ namespace Brarara
                     dt.Columns.Add(dbReader.GetName(intCol), dbReader.GetFieldType(intCol));
 
                 // Create an object and assign the values of the fields in each SqlDataReader record
-                var obj = new object[dbReader.FieldCount];
+                var rowValues = new object[dbReader.FieldCount];
                 if (dbReader.HasRows) //Must have records to load the table
                 {
                     dt.BeginLoadData();
                     while (dbReader.Read())
                     {
-                        _ = dbReader.GetValues(obj);
-                        dt.LoadDataRow(obj, true);
+                        _ = dbReader.GetValues(rowValues);
+                        dt.LoadDataRow(rowValues, true);
                     }
 
                     dt.EndLoadData();
                 }
-                obj = null;
+                rowValues = null;
                 dbReader.Close();
                 dbReader.Dispose();
             }
@@ -746,19 +746,19 @@ namespace Brarara
                     dt.Columns.Add(dbReader.GetName(intCol), dbReader.GetFieldType(intCol));
 
                 // Create an object and assign the values of the fields in each SqlDataReader record
-                var obj = new object[dbReader.FieldCount];
+                var rowValues = new object[dbReader.FieldCount];
                 if (dbReader.HasRows) //Must have data to load the table
                 {
                     dt.BeginLoadData();
                     while (dbReader.Read())
                     {
-                        dbReader.GetValues(obj);
-                        dt.LoadDataRow(obj, true);
+                        dbReader.GetValues(rowValues);
+                        dt.LoadDataRow(rowValues, true);
                     }
                     dt.EndLoadData();
                 }
    
-                obj = null;
+                rowValues = null;
                 dbReader.Close();
                 dbReader.Dispose();
                 // Any value whose first three letters, ignoring case, are "ASC" means ascending;
