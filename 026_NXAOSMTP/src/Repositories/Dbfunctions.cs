@@ -36,16 +36,16 @@ namespace NXAOSMTP.Repositories
                 }
             };
 
-            var add = dataAccessLayer.executeScalar(query, parameters);
+            var value = dataAccessLayer.executeScalar(query, parameters);
 
-            if (add == null)
+            if (value == null)
             {
                 throw new Exception("Cannot find sysconfg record for name \"" + name + "\"");
             }
 
             // The cast assumes a string column; a row holding DBNull would throw here, not the
             // null check above.
-            return (string)add;
+            return (string)value;
         }
     }
 
@@ -83,14 +83,14 @@ namespace NXAOSMTP.Repositories
             };
 
 
-            var add = sqlAccessLayer.executeScalar(query, parameters);
+            var value = sqlAccessLayer.executeScalar(query, parameters);
 
-            if (add == null)
+            if (value == null)
             {
                 return "";
             }
 
-            return (string)add;
+            return (string)value;
         }
     }
 }
