@@ -79,9 +79,8 @@ namespace NXAOSMTP
                 this.portNumber = portNumber;
                 this.enableDebug = enableDebug;
 
-                const string message =
-                    "Called constructor with 1 parameter. About to initialise variables";
-                WriteDebugMessage(message);
+                WriteDebugMessage(
+                    "Called constructor with 1 parameter. About to initialise variables");
                 InitialiseVariables(sqlDbLayer);
                 WriteDebugMessage(
                     "Called constructor with 1 parameter. Finished initialising variables");
@@ -332,8 +331,7 @@ namespace NXAOSMTP
                 defaultRequestHeaders.Authorization =
                     new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token);
                 response = await httpClient.SendAsync(request);
-                var content = await response.Content.ReadAsStringAsync();
-                return content;
+                return await response.Content.ReadAsStringAsync();
             }
             catch (Exception ex)
             {
