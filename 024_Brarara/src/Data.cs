@@ -773,9 +773,9 @@ namespace Brarara
                 // The value is unboxed directly, so it must come back as an int. A null (DBNull)
                 // throws.
                 iAltExecuted = (int)dbCommandFind.Parameters["@iAltExecuted"].Value;
-                char[] spl1 = {','};
+                char[] commaSeparators = {','};
                 // Widths arrive as a comma-separated list, with empty entries removed.
-                var splitCW = sColumnWidths.Split(spl1, StringSplitOptions.RemoveEmptyEntries);
+                var splitCW = sColumnWidths.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
 
                 iColumnWidths = new int[splitCW.Length];
                 for (var i = 0; i < splitCW.Length; i++)
@@ -790,7 +790,7 @@ namespace Brarara
                 // The legend arrives as alternating title,colour pairs. For example
                 // "Open,Green,Closed,Red" gives the titles Open and Closed with the colours Green
                 // and Red.
-                var splitFL = sFormLegend.Split(spl1, StringSplitOptions.RemoveEmptyEntries);
+                var splitFL = sFormLegend.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
 
                 // Halving the entry count gives the number of pairs; integer division drops a
                 // trailing unpaired entry.
@@ -809,7 +809,7 @@ namespace Brarara
 
                 // Headings are split on commas and empty entries are dropped. A heading that
                 // itself contains a comma would therefore become two headings.
-                sColumnHeadings = sColumnNames.Split(spl1, StringSplitOptions.RemoveEmptyEntries);
+                sColumnHeadings = sColumnNames.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
             }
             catch (Exception ex)
             {
