@@ -2725,7 +2725,7 @@ namespace TalvaLia
                     this.saextdet.BATCH.CompareTo(this.READ_BATCH_CODE) == 0 &&
                     this.saextdet.LOCATION.CompareTo(this.READ_LOCN_CODE) == 0)
                 {
-                    nExisting = nExisting + (decimal)Math.Abs(this.saextdet.QUANTITY);
+                    nExisting = nExisting + Math.Abs(this.saextdet.QUANTITY);
                 }
 
                 this.saextdet.Find(ref FOUND, GT, 3);
@@ -2768,7 +2768,7 @@ namespace TalvaLia
                 if (this.saextdet.TYPE.CompareTo("D") == 0 &&
                     this.saextdet.BATCH.CompareTo(this.READ_BATCH_CODE) == 0)
                 {
-                    nExisting = nExisting + (decimal)Math.Abs(this.saextdet.QUANTITY);
+                    nExisting = nExisting + Math.Abs(this.saextdet.QUANTITY);
                 }
 
                 this.saextdet.Find(ref FOUND, GT, 3);

@@ -436,11 +436,11 @@ namespace GalriZa
                                                                 if (childRows.Length == 0)
                                                                 {
                                                                     DataRow locationRow = dsImport.Tables["LOCATIONS"].NewRow();
-                                                                    locationRow["TRANSFER_NO"] = (string)_data.READ_TRANSFER_NO;
-                                                                    locationRow["LINE_NO"] = (decimal)_data.READ_LINE_NO;
+                                                                    locationRow["TRANSFER_NO"] = _data.READ_TRANSFER_NO;
+                                                                    locationRow["LINE_NO"] = _data.READ_LINE_NO;
                                                                     locationRow["BATCH"] = string.Empty;
-                                                                    locationRow["LOCATION"] = (string)_data.samaster.LOCATION;
-                                                                    locationRow["QUANTITY"] = (decimal)_data.READ_QTY_ALLOCATED;
+                                                                    locationRow["LOCATION"] = _data.samaster.LOCATION;
+                                                                    locationRow["QUANTITY"] = _data.READ_QTY_ALLOCATED;
                                                                     dsImport.Tables["LOCATIONS"].Rows.Add(locationRow);
                                                                     // The child rows are read again so the newly added
                                                                     // location row is included.

@@ -54,7 +54,7 @@ namespace GalriZa
                     return _data.GetReturnDT();
                 }
 
-                DataRow drOptions = (DataRow)dsImport.Tables["OPTIONS"].Rows[0];
+                DataRow drOptions = dsImport.Tables["OPTIONS"].Rows[0];
 
                 _data.READ_TRANSFER_TYPE = DataColumnEx.GetString(drOptions, "TRANSFER_TYPE");
 
@@ -103,7 +103,7 @@ namespace GalriZa
                     return _data.GetReturnDT();
                 }
                 
-                DataRow drHeader = (DataRow)dsImport.Tables["HEADER"].Rows[0];
+                DataRow drHeader = dsImport.Tables["HEADER"].Rows[0];
 
                 _data.READ_TRANSFER_NO = DataColumnEx.GetString(drHeader, "TRANSFER_NO");
 
@@ -206,7 +206,7 @@ namespace GalriZa
 
                     for (int iRow = 0; iRow < dsImport.Tables["LINES"].Rows.Count; iRow++)
                     {
-                        drLine = (DataRow)dsImport.Tables["LINES"].Rows[iRow];
+                        drLine = dsImport.Tables["LINES"].Rows[iRow];
 
                         // Line errors are collected and the loop continues, so that all faulty
                         // rows are reported together.
@@ -447,7 +447,7 @@ namespace GalriZa
 
                     for (int iRow = 0; iRow < dsImport.Tables["LINES"].Rows.Count; iRow++)
                     {
-                        drLine = (DataRow)dsImport.Tables["LINES"].Rows[iRow];
+                        drLine = dsImport.Tables["LINES"].Rows[iRow];
 
                         _data.READ_LINE_NO = DataColumnEx.GetDecimal(drLine, "LINE_NO");
                         _data.READ_FROM_WAREHOUSE = DataColumnEx.GetString(drLine, "FROM_WAREHOUSE");

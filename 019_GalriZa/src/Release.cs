@@ -483,7 +483,7 @@ namespace GalriZa
                 }
                 // Every line is checked, and errors are gathered rather than stopping the loop, so
                 // the caller sees all problems at once.
-                for (int i = 0; i < (int)dsImport.Tables["LINES"].Rows.Count; ++i)
+                for (int i = 0; i < dsImport.Tables["LINES"].Rows.Count; ++i)
                 {
                     DataRow drLines = dsImport.Tables["LINES"].Rows[i];
 
@@ -1195,7 +1195,7 @@ namespace GalriZa
                 OVHEAD_COST = 0.0m;
 
                 // First pass: allocate each line again and release it from the source warehouse.
-                for (int i = 0; i < (int)dsImport.Tables["LINES"].Rows.Count; ++i)
+                for (int i = 0; i < dsImport.Tables["LINES"].Rows.Count; ++i)
                 {
                     DataRow drLines = dsImport.Tables["LINES"].Rows[i];
                     _data.READ_LINE_NO = drLines.GetDecimal("LINE_NO");
@@ -1478,7 +1478,7 @@ namespace GalriZa
                     if (OVHEAD_ACCUM != decimal.Zero
                         && StringEx.In(OVHEAD_TYPE, 1, "CWV"))
                     {
-                        for (int i = 0; i < (int)dsImport.Tables["LINES"].Rows.Count; ++i)
+                        for (int i = 0; i < dsImport.Tables["LINES"].Rows.Count; ++i)
                         {
                             DataRow drLines = dsImport.Tables["LINES"].Rows[i];
                             _data.READ_LINE_NO = drLines.GetDecimal("LINE_NO");
@@ -1541,7 +1541,7 @@ namespace GalriZa
                         sApInvNumber = string.Empty;
                     }
 
-                    for (int i = 0; i < (int)dsImport.Tables["LINES"].Rows.Count; ++i)
+                    for (int i = 0; i < dsImport.Tables["LINES"].Rows.Count; ++i)
                     {
                         DataRow drLines = dsImport.Tables["LINES"].Rows[i];
                         _data.READ_LINE_NO = drLines.GetDecimal("LINE_NO");
@@ -1598,7 +1598,7 @@ namespace GalriZa
                 WriteReleaseReportHeader();
 
                 // Third pass: write the report, post journals and mark each line sent.
-                for (int i = 0; i < (int)dsImport.Tables["LINES"].Rows.Count; ++i)
+                for (int i = 0; i < dsImport.Tables["LINES"].Rows.Count; ++i)
                 {
                     DataRow drLines = dsImport.Tables["LINES"].Rows[i];
                     _data.READ_LINE_NO = drLines.GetDecimal("LINE_NO");
