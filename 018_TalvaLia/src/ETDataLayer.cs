@@ -985,7 +985,7 @@ namespace TalvaLia
         internal bool Find_Syscont()
         {
             this.syscont.Clear();
-            this.syscont.Find(ref FOUND, 5, NOTUSED);
+            this.syscont.Find(ref FOUND, GT, NOTUSED);
 
             return FOUND;
         }

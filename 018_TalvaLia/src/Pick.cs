@@ -206,7 +206,7 @@ namespace TalvaLia
                 // Places the scan at the first header with the wanted status and a transfer number
                 // of at least TRANSFER_FROM. If none is found, the key is reset to the status
                 // alone so the next read starts at the beginning of that status group.
-                _data.sawathea.Find(ref FOUND, 3, 2);
+                _data.sawathea.Find(ref FOUND, LT, 2);
                 if (!FOUND)
                 {
                     _data.sawathea.Clear();
@@ -220,7 +220,7 @@ namespace TalvaLia
                     // Reads the next header in status order. The loop stops when the index runs
                     // out, or when Selections sets STATUS to 9 on a header it rejects, which ends
                     // the scan.
-                    _data.sawathea.Find(ref FOUND, 5, 2);
+                    _data.sawathea.Find(ref FOUND, GT, 2);
                     if (!FOUND) break;
 
                     #region TEST RQ/PN TRANSFER AGAINST SELECTION CRITERIA
@@ -336,7 +336,7 @@ namespace TalvaLia
             _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
             _data.sawatdet.FROM_WAREHOUSE = WAREHOUSE_FROM;
 
-            _data.sawatdet.Find(ref FOUND, 6, 4);
+            _data.sawatdet.Find(ref FOUND, GE, 4);
             while (FOUND)
             {
                 FOUND = (_data.sawatdet.TRANSFER_NO.CompareTo(_data.sawathea.TRANSFER_NO) == 0);
@@ -357,7 +357,7 @@ namespace TalvaLia
                     if (bMatchFound) break;
                 }
 
-                _data.sawatdet.Find(ref FOUND, 5, 4);
+                _data.sawatdet.Find(ref FOUND, GT, 4);
             }
 
             SELECT = bMatchFound;
@@ -472,7 +472,7 @@ namespace TalvaLia
                 _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
                 _data.sawatdet.FROM_WAREHOUSE = THIS_FROM_WAREHOUSE;
 
-                _data.sawatdet.Find(ref FOUND, 6, 4);
+                _data.sawatdet.Find(ref FOUND, GE, 4);
                 while (FOUND)
                 {
                     if (_data.sawatdet.FROM_WAREHOUSE.CompareTo(THIS_FROM_WAREHOUSE) != 0 ||
@@ -522,7 +522,7 @@ namespace TalvaLia
                                     _data.saextdet.TRAN_TYPE = "R";
                                     _data.saextdet.TRAN_NO = _data.sawatdet.TRANSFER_NO;
                                     _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                                    _data.saextdet.Find(ref FOUND, 6, 1);
+                                    _data.saextdet.Find(ref FOUND, GE, 1);
                                     while (FOUND)
                                     {
                                         if (_data.saextdet.LINE_NO != _data.sawatdet.LINE_NO ||
@@ -562,7 +562,7 @@ namespace TalvaLia
                                             ExtdetLst.Rows.Add(crnew);
                                         }
 
-                                        _data.saextdet.Find(ref FOUND, 5, 1);
+                                        _data.saextdet.Find(ref FOUND, GT, 1);
                                     }
                                 }
 
@@ -592,7 +592,7 @@ namespace TalvaLia
                         }
                     }
 
-                    _data.sawatdet.Find(ref FOUND, 5, 4);
+                    _data.sawatdet.Find(ref FOUND, GT, 4);
                 }
 
                 #endregion
@@ -630,7 +630,7 @@ namespace TalvaLia
                             _data.saextdet.RECNUM = DataColumnEx.GetInt32(rvPick.Row, "Record_No");
                             // Rereads the chosen allocation row so the detail line shows its
                             // location, batch and quantity.
-                            _data.saextdet.Find(ref FOUND, 1, 0);
+                            _data.saextdet.Find(ref FOUND, EQ, 0);
 
                             WritePickingReportDetail();
                             WritePickingReportBatches();
@@ -670,7 +670,7 @@ namespace TalvaLia
                 // the next read lands on the first line of the next sending warehouse.
                 _data.sawatdet.LINE_NO = 9999;
 
-                _data.sawatdet.Find(ref FOUND, 5, 4);
+                _data.sawatdet.Find(ref FOUND, GT, 4);
                 while (FOUND)
                 {
                     // Stops at a warehouse above WAREHOUSE_TO or at the next transfer. A matching
@@ -692,7 +692,7 @@ namespace TalvaLia
                         if (SELECT) break;
                     }
 
-                    _data.sawatdet.Find(ref FOUND, 5, 4);
+                    _data.sawatdet.Find(ref FOUND, GT, 4);
                 }
 
                 #endregion
@@ -744,14 +744,14 @@ namespace TalvaLia
         private void Print_Following_Comments()
         {
             // Note that this steps by key 1 and not by the transfer/warehouse key used elsewhere.
-            _data.sawatdet.Find(ref FOUND, 5, 1);
+            _data.sawatdet.Find(ref FOUND, GT, 1);
             while (FOUND)
             {
                 if (_data.sawatdet.STOCK_CODE.CompareTo("/C") != 0
                     || _data.sawatdet.TRANSFER_NO.CompareTo(_data.sawathea.TRANSFER_NO) != 0) break;
 
                 WritePickingReportDetail();
-                _data.sawatdet.Find(ref FOUND, 5, 1);
+                _data.sawatdet.Find(ref FOUND, GT, 1);
             }
         }
 
@@ -1021,7 +1021,7 @@ namespace TalvaLia
                 _data.saextdet.TRAN_NO = _data.sawatdet.TRANSFER_NO;
                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
 
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
                 while (FOUND)
                 {
                     if (_data.saextdet.LINE_NO != _data.sawatdet.LINE_NO ||
@@ -1047,7 +1047,7 @@ namespace TalvaLia
                     }
                     dsPick.Tables["SaPicBatches"].Rows.Add(crB);
 
-                    _data.saextdet.Find(ref FOUND, 5, 1);
+                    _data.saextdet.Find(ref FOUND, GT, 1);
                 }
             }
             else if (_data.MULTI_LOCATION)
@@ -1058,7 +1058,7 @@ namespace TalvaLia
                 _data.saextdet.TRAN_NO = _data.sawatdet.TRANSFER_NO;
                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
 
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
                 while (FOUND)
                 {
                     if (_data.saextdet.LINE_NO != _data.sawatdet.LINE_NO ||
@@ -1077,7 +1077,7 @@ namespace TalvaLia
                     crB["Expiry"] = _data.NEXUS_NULL_DATE;
                     dsPick.Tables["SaPicBatches"].Rows.Add(crB);
 
-                    _data.saextdet.Find(ref FOUND, 5, 1);
+                    _data.saextdet.Find(ref FOUND, GT, 1);
                 }
             }
             else
@@ -1125,7 +1125,7 @@ namespace TalvaLia
 
             // Writes the extra description lines for the item that are marked for every use ("*")
             // or for use "3".
-            _data.sysexdes.Find(ref FOUND, 5, 1);
+            _data.sysexdes.Find(ref FOUND, GT, 1);
             while (FOUND)
             {
                 FOUND = (_data.sysexdes.TYPE.CompareTo("S") == 0);
@@ -1142,7 +1142,7 @@ namespace TalvaLia
                     dsPick.Tables["SaPicExtraDesc"].Rows.Add(drPic);
                 }
 
-                _data.sysexdes.Find(ref FOUND, 5, 1);
+                _data.sysexdes.Find(ref FOUND, GT, 1);
             }
         }
 
@@ -1168,7 +1168,7 @@ namespace TalvaLia
                 _data.sysforms.USER = _data.DEFAULT_OPERATOR;
                 _data.sysforms.PROGRAM = "SAWPCRPT";
                 _data.sysforms.SEQUENCE = 0;
-                _data.sysforms.Find(ref FOUND, 1, 1);
+                _data.sysforms.Find(ref FOUND, EQ, 1);
                 sTemplate = (FOUND ? _data.sysforms.TEMPLATE : "SAWPCRPT");
             }
             else

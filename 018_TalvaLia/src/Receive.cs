@@ -971,7 +971,7 @@ namespace TalvaLia
                                         _data.saextdet.TRAN_TYPE = "W";
                                         _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
                                         _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                                        _data.saextdet.Find(ref FOUND, 6, 1);
+                                        _data.saextdet.Find(ref FOUND, GE, 1);
 
                                         if (FOUND)
                                             if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
@@ -1000,14 +1000,14 @@ namespace TalvaLia
                                                 _data.sabatch.WAREHOUSE = _data.samaster.WAREHOUSE;
                                                 _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                                 _data.sabatch.BATCH = _data.saextdet.BATCH;
-                                                _data.sabatch.Find(ref FOUND, 1, 1);
+                                                _data.sabatch.Find(ref FOUND, EQ, 1);
                                                 if (!FOUND)
                                                 {
                                                     _data.sabatch.Clear();
                                                     _data.sabatch.WAREHOUSE = _data.sawatdet.FROM_WAREHOUSE;
                                                     _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                                     _data.sabatch.BATCH = _data.saextdet.BATCH;
-                                                    _data.sabatch.Find(ref FOUND, 1, 1);
+                                                    _data.sabatch.Find(ref FOUND, EQ, 1);
                                                 }
                                                 if (FOUND)
                                                 {
@@ -1020,7 +1020,7 @@ namespace TalvaLia
                                                 Glstore.Create_Record(Gbstore.Counter, _data.samaster.LOCATION, _data.saextdet.QUANTITY);
                                             }
 
-                                            _data.saextdet.Find(ref FOUND, 5, 1);
+                                            _data.saextdet.Find(ref FOUND, GT, 1);
                                         }
                                     }
                                 }
@@ -1059,7 +1059,7 @@ namespace TalvaLia
                                 _data.saextdet.TRAN_TYPE = _data.EXTDET_TRAN_TYPE;
                                 _data.saextdet.TRAN_NO = _data.DETFILE_TRAN_NO;
                                 _data.saextdet.LINE_NO = _data.DETFILE_LINE_NO;
-                                _data.saextdet.Find(ref FOUND, 6, 1);
+                                _data.saextdet.Find(ref FOUND, GE, 1);
                                 if (FOUND)
                                     if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
                                         System.IO.File.WriteAllLines(_data.sErrorLogFile, new string[] { "Importing row: " + iLineRow.ToString() + " - Remove previous entered receipt detail" });
@@ -1109,7 +1109,7 @@ namespace TalvaLia
                                     // those with zero quantity. The records written below then
                                     // replace them, so a rerun does not double-count.
                                     _data.saextdet.Delete();
-                                    _data.saextdet.Find(ref FOUND, 5, 1);
+                                    _data.saextdet.Find(ref FOUND, GT, 1);
                                 }
 
                                 // Builds the new receipt records in two passes. First each batch
@@ -1135,7 +1135,7 @@ namespace TalvaLia
                                             _data.sabatch.WAREHOUSE = _data.samaster.WAREHOUSE;
                                             _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                             _data.sabatch.BATCH = Gbstore.Batch;
-                                            _data.sabatch.Find(ref FOUND, 1, 1);
+                                            _data.sabatch.Find(ref FOUND, EQ, 1);
 
                                             if (FOUND)
                                             {
@@ -1195,7 +1195,7 @@ namespace TalvaLia
                                             // exits with sabatch positioned on that unused key,
                                             // ready for the fields set below.
                                             _data.sabatch.BATCH = _data.ExecuteSqlETSysnumsNextNumber("STOCK_BATCH_NO");
-                                            _data.sabatch.Find(ref FOUND, 1, 1);
+                                            _data.sabatch.Find(ref FOUND, EQ, 1);
 
                                         }
                                         _data.sabatch.DATE_RCVD = _data.DETFILE_DATE;
@@ -1300,7 +1300,7 @@ namespace TalvaLia
                                 _data.saextdet.TRAN_NO = _data.DETFILE_TRAN_NO;
                                 _data.saextdet.LINE_NO = _data.DETFILE_LINE_NO;
 
-                                _data.saextdet.Find(ref FOUND, 6, 1);
+                                _data.saextdet.Find(ref FOUND, GE, 1);
                                 if (FOUND)
                                     if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
                                         System.IO.File.WriteAllLines(_data.sErrorLogFile, new string[] { "Importing row: " + iLineRow.ToString() + " - Change the INCOMING-IN trans to actual receipts" });
@@ -1589,7 +1589,7 @@ namespace TalvaLia
                                         _data.saextdet.TRAN_TYPE = _data.SELL_EXTDET_TRAN_TYPE;
                                         _data.saextdet.TRAN_NO = _data.SELL_EXTDET_TRAN_NO;
                                         _data.saextdet.LINE_NO = _data.SELL_EXTDET_LINE_NO;
-                                        _data.saextdet.Find(ref FOUND, 6, 1);
+                                        _data.saextdet.Find(ref FOUND, GE, 1);
                                         if (FOUND)
                                             if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
                                                 System.IO.File.WriteAllLines(_data.sErrorLogFile, new string[] { "Importing row: " + iLineRow.ToString() + " - Debug PT: 104" });
@@ -1657,7 +1657,7 @@ namespace TalvaLia
 
                                                             _data.saextdet.Clear();
                                                             _data.saextdet.RECNUM = iOrigRecnum;
-                                                            _data.saextdet.Find(ref FOUND, 1, 0);
+                                                            _data.saextdet.Find(ref FOUND, EQ, 0);
                                                             _data.saextdet.Reread();
                                                             _data.saextdet.PERIOD = _data.syscont.SA_PERIOD;
                                                             _data.saextdet.YEAR = _data.syscont.SA_FIN_YEAR;
@@ -1689,7 +1689,7 @@ namespace TalvaLia
                                             if (nLoCount > 0)
                                                 break;
 
-                                            _data.saextdet.Find(ref FOUND, 5, 1);
+                                            _data.saextdet.Find(ref FOUND, GT, 1);
                                         }
 
                                         // If no record matched, a new "D" record is added after
@@ -1711,7 +1711,7 @@ namespace TalvaLia
                                             _data.saextdet.LINE_NO = _data.SELL_EXTDET_LINE_NO;
                                             _data.saextdet.SUB_LINE = 9999;
 
-                                            _data.saextdet.Find(ref FOUND, 4, 1);
+                                            _data.saextdet.Find(ref FOUND, LE, 1);
                                             if (FOUND)
                                                 FOUND = (_data.saextdet.LINE_NO == _data.SELL_EXTDET_LINE_NO);
                                             if (FOUND)
@@ -1726,7 +1726,7 @@ namespace TalvaLia
 
                                             _data.saextdet.Clear();
                                             _data.saextdet.RECNUM = iSellRecnum;
-                                            _data.saextdet.Find(ref FOUND, 1, 0);
+                                            _data.saextdet.Find(ref FOUND, EQ, 0);
 
                                             _data.saextdet.RECNUM = 0;
                                             _data.saextdet.TYPE = "D";
@@ -1749,7 +1749,7 @@ namespace TalvaLia
                                         // Reloads the receipt record so the search for the next
                                         // "I" record continues from it.
                                         _data.saextdet.RECNUM = iSellRecnum;
-                                        _data.saextdet.Find(ref FOUND, 1, 0);
+                                        _data.saextdet.Find(ref FOUND, EQ, 0);
                                     }
                                     // GBI_PASS_QTY adds up all received quantities for the line.
                                     // When stock is not batch-located it becomes the quantity of
@@ -1759,7 +1759,7 @@ namespace TalvaLia
                                     _data.saextdet.TYPE = "I";
                                     _data.saextdet.TRAN_TYPE = _data.EXTDET_TRAN_TYPE;
 
-                                    _data.saextdet.Find(ref FOUND, 6, 1);
+                                    _data.saextdet.Find(ref FOUND, GE, 1);
                                 }
                                 if (!(_data.Locns_For_Batches()))
                                 {
@@ -1856,7 +1856,7 @@ namespace TalvaLia
                     ALL_REC_OK = true;
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
                     while (FOUND)
                     {
                         if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
@@ -1869,7 +1869,7 @@ namespace TalvaLia
                         if (!ALL_REC_OK)
                             break;
 
-                        _data.sawatdet.Find(ref FOUND, 5, 1);
+                        _data.sawatdet.Find(ref FOUND, GT, 1);
                     }
                 }
 
@@ -1982,12 +1982,12 @@ namespace TalvaLia
             {
                 _data.jcheader.Clear();
                 _data.jcheader.JOB_NO = _data.sawathea.JOB_NO;
-                _data.jcheader.Find(ref FOUND, 1, 1);
+                _data.jcheader.Find(ref FOUND, EQ, 1);
                 if (FOUND) _data.jcheader.Reread();
                 _data.jcjobch.Clear();
                 _data.jcjobch.JOB_NO = _data.sawathea.JOB_NO;
                 _data.jcjobch.CHCODE = _data.sawathea.COST_HEAD;
-                _data.jcjobch.Find(ref FOUND, 1, 1);
+                _data.jcjobch.Find(ref FOUND, EQ, 1);
                 if (FOUND) _data.jcjobch.Reread();
                 _data.jcdissec.Clear();
                 // PadRight(3) keeps Substring safe on a short spare field. When the 3rd character
@@ -1995,7 +1995,7 @@ namespace TalvaLia
                 // branch.
                 _data.jcdissec.BRANCH = (_data.syscont.JC_SPARE.PadRight(3).Substring(2, 1).CompareTo("Y") == 0 ? _data.jcjobch.SALES_BRANCH : _data.jcheader.BRANCH);
                 _data.jcdissec.DIRECTION = _data.jcdetail.DISSECTION;
-                _data.jcdissec.Find(ref FOUND, 1, 1);
+                _data.jcdissec.Find(ref FOUND, EQ, 1);
                 if (FOUND) _data.jcdissec.Reread();
                 _data.jcdissec.MTD_SALES += nFRICost;
                 _data.jcdissec.YTD_SALES += nFRICost;
@@ -2018,12 +2018,12 @@ namespace TalvaLia
                 {
                     _data.jcheader.Clear();
                     _data.jcheader.JOB_NO = _data.sawathea.JOB_NO;
-                    _data.jcheader.Find(ref FOUND, 1, 1);
+                    _data.jcheader.Find(ref FOUND, EQ, 1);
                     if (FOUND) _data.jcheader.Reread();
                     _data.jcjobch.Clear();
                     _data.jcjobch.JOB_NO = _data.sawathea.JOB_NO;
                     _data.jcjobch.CHCODE = _data.sawathea.COST_HEAD;
-                    _data.jcjobch.Find(ref FOUND, 1, 1);
+                    _data.jcjobch.Find(ref FOUND, EQ, 1);
                     if (FOUND) _data.jcjobch.Reread();
                 }
                 if (_data.jcheader.STATUS == 0) _data.jcheader.STATUS = 1;
@@ -2047,7 +2047,7 @@ namespace TalvaLia
             _data.jcdetail.Clear();
             _data.jcdetail.JOB_NO = _data.jcjobch.JOB_NO;
             _data.jcdetail.COST_HEAD = _data.jcjobch.CHCODE;
-            _data.jcdetail.Find(ref FOUND, 5, 1);
+            _data.jcdetail.Find(ref FOUND, GT, 1);
             while (FOUND)
             {
                 FOUND = _data.jcdetail.JOB_NO.CompareTo(_data.jcjobch.JOB_NO) == 0;
@@ -2059,13 +2059,13 @@ namespace TalvaLia
                 _data.jcdetail.ORIG_EST_COST = _data.jcdetail.EST_COST;
                 _data.jcdetail.ORIG_JOB_QTY = _data.jcdetail.JOB_QTY;
                 _data.jcdetail.Save();
-                _data.jcdetail.Find(ref FOUND, 5, 1);
+                _data.jcdetail.Find(ref FOUND, GT, 1);
             }
             _data.jcdetail.Clear();
             if (iRec != 0)
             {
                 _data.jcdetail.RECNUM = iRec;
-                _data.jcdetail.Find(ref FOUND, 1, 0);
+                _data.jcdetail.Find(ref FOUND, EQ, 0);
             }
         }
 
@@ -2112,7 +2112,7 @@ namespace TalvaLia
             }
             _data.soheader.Clear();
             _data.soheader.ORDER_NO = _data.sawathea.SO_NUMBER;
-            _data.soheader.Find(ref FOUND, 1, 2);
+            _data.soheader.Find(ref FOUND, EQ, 2);
             if (FOUND) _data.soheader.Reread();
             int iRec = _data.armaster.RECNUM;
             _data.Find_Armaster(_data.soheader.DEBTOR);
@@ -2143,7 +2143,7 @@ namespace TalvaLia
             _data.soheader.Save();
             _data.armaster.Clear();
             _data.armaster.RECNUM = iRec;
-            _data.armaster.Find(ref FOUND, 1, 0);
+            _data.armaster.Find(ref FOUND, EQ, 0);
         }
 
         /// <summary>
@@ -2170,7 +2170,7 @@ namespace TalvaLia
             _data.jcdetail.JOB_NO = _data.sawathea.JOB_NO;
             _data.jcdetail.COST_HEAD = _data.sawathea.COST_HEAD;
             _data.jcdetail.LINE = _data.sawathea.SO_JOB_LINE;
-            _data.jcdetail.Find(ref FOUND, 1, 1);
+            _data.jcdetail.Find(ref FOUND, EQ, 1);
             if (!FOUND) return;
             _data.QTY_TO_SELL_STRAIGHT_AWAY = _data.sawatdet.QTY_RECEIVED;
             _data.DO_SELL_STRAIGHT_AWAY = true;
@@ -2191,7 +2191,7 @@ namespace TalvaLia
             _data.sodetail.Clear();
             _data.sodetail.ORDER_NO = _data.sawathea.SO_NUMBER;
             _data.sodetail.LINE_NO = _data.sawathea.SO_JOB_LINE;
-            _data.sodetail.Find(ref FOUND, 1, 1);
+            _data.sodetail.Find(ref FOUND, EQ, 1);
             if (!FOUND) return;
             if (_data.sodetail.STATUS != 1 && _data.sodetail.STATUS != 7) return;
             if (!StringEx.IsBlank(_data.sodetail.L_TYPE)) return;
@@ -2201,7 +2201,7 @@ namespace TalvaLia
                 _data.sobakord.Clear();
                 _data.sobakord.ORDER_NO = _data.sodetail.ORDER_NO;
                 _data.sobakord.LINE_NO = _data.sodetail.LINE_NO;
-                _data.sobakord.Find(ref FOUND, 1, 1);
+                _data.sobakord.Find(ref FOUND, EQ, 1);
                 if (!FOUND) return;
             }
             _data.DO_SELL_STRAIGHT_AWAY = true;
@@ -2287,7 +2287,7 @@ namespace TalvaLia
             _data.sabatch.RCVD_SEQ = 99999999;
 
 
-            _data.sabatch.Find(ref FOUND, 3, 2);
+            _data.sabatch.Find(ref FOUND, LT, 2);
             if (FOUND)
                 FOUND = _data.sabatch.WAREHOUSE.CompareTo(_data.samaster.WAREHOUSE) == 0;
             if (FOUND)
@@ -2609,7 +2609,7 @@ namespace TalvaLia
             _data.saextdet.TRAN_TYPE = "W";
             _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
             _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-            _data.saextdet.Find(ref FOUND, 6, 1);
+            _data.saextdet.Find(ref FOUND, GE, 1);
             while (FOUND)
             {
                 FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
@@ -2629,7 +2629,7 @@ namespace TalvaLia
                 {
                     Gbstore.Create_Record("", "", _data.NEXUS_NULL_DATE, _data.saextdet.QUANTITY);
                 }
-                _data.saextdet.Find(ref FOUND, 5, 1);
+                _data.saextdet.Find(ref FOUND, GT, 1);
             }
 
             decimal nQty;
@@ -2650,7 +2650,7 @@ namespace TalvaLia
                 _data.saextdet.TRAN_TYPE = "W";
                 _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
                 while (FOUND)
                 {
                     FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
@@ -2665,7 +2665,7 @@ namespace TalvaLia
                     if (_data.saextdet.BATCH.CompareTo(sKey) == 0)
                         nQty += _data.saextdet.QUANTITY;
 
-                    _data.saextdet.Find(ref FOUND, 5, 1);
+                    _data.saextdet.Find(ref FOUND, GT, 1);
                 }
 
                 if (nQty < Gbstore.Qty)
@@ -2678,7 +2678,7 @@ namespace TalvaLia
                     _data.saextdet.TRAN_TYPE = "W";
                     _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
                     _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                    _data.saextdet.Find(ref FOUND, 6, 1);
+                    _data.saextdet.Find(ref FOUND, GE, 1);
                     while (FOUND)
                     {
                         FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
@@ -2737,7 +2737,7 @@ namespace TalvaLia
                             _data.saextdet.SUB_LINE = nSubLine;
                             _data.saextdet.RECNUM = iRec;
                         }
-                        _data.saextdet.Find(ref FOUND, 5, 1);
+                        _data.saextdet.Find(ref FOUND, GT, 1);
                     }
                 }
             }

@@ -777,7 +777,7 @@ namespace TalvaLia
 					{
 						_data.sawatdet.Clear();
 						_data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-						_data.sawatdet.Find(ref FOUND, 5, 1);
+						_data.sawatdet.Find(ref FOUND, GT, 1);
 						if (FOUND && _data.sawatdet.TRANSFER_NO.CompareTo(_data.sawathea.TRANSFER_NO) == 0)
 						{
 							REL_WH = _data.sawatdet.FROM_WAREHOUSE;
@@ -795,7 +795,7 @@ namespace TalvaLia
 
 					_data.sawatdet.Clear();
 					_data.sawatdet.TRANSFER_NO = _data.READ_TRANSFER_NO;
-					_data.sawatdet.Find(ref FOUND, 6, 1);
+					_data.sawatdet.Find(ref FOUND, GE, 1);
 
 					while (FOUND)
 					{
@@ -832,7 +832,7 @@ namespace TalvaLia
 							}
 						}
 
-						_data.sawatdet.Find(ref FOUND, 5, 1);
+						_data.sawatdet.Find(ref FOUND, GT, 1);
 					}
 				}
 

@@ -461,7 +461,7 @@ namespace GalriZa
                 {
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -482,7 +482,7 @@ namespace GalriZa
                 {
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -501,7 +501,7 @@ namespace GalriZa
                 {
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -589,7 +589,7 @@ namespace GalriZa
 
             _data.sawatdet.Clear();
             _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-            _data.sawatdet.Find(ref FOUND, 6, 1);
+            _data.sawatdet.Find(ref FOUND, GE, 1);
 
             while (FOUND)
             {
@@ -774,7 +774,7 @@ namespace GalriZa
             _data.sadepend.CHILD_TYPE = "P";
             // All P-type dependency links for this transfer line are deleted, in key order, until
             // a record no longer matches the key.
-            _data.sadepend.Find(ref FOUND, 6, 1);
+            _data.sadepend.Find(ref FOUND, GE, 1);
 
             while (FOUND)
             {
@@ -820,7 +820,7 @@ namespace GalriZa
                 _data.saextdet.TRAN_TYPE = "W";
                 _data.saextdet.TRAN_NO = _data.sawatdet.TRANSFER_NO;
                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
 
                 while (FOUND)
                 {
@@ -939,7 +939,7 @@ namespace GalriZa
                 _data.saextdet.TRAN_TYPE = "R";
                 _data.saextdet.TRAN_NO = _data.sawatdet.TRANSFER_NO;
                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
 
                 if (FOUND)
                 {
@@ -1075,7 +1075,7 @@ namespace GalriZa
                 _data.sodetail.LINE_NO = _data.sawathea.SO_JOB_LINE;
                 // The sales-order line's transfer quantity is reduced by the quantity requested on
                 // this line.
-                _data.sodetail.Find(ref FOUND, 1, 1);
+                _data.sodetail.Find(ref FOUND, EQ, 1);
 
                 if (FOUND)
                 {
@@ -1086,7 +1086,7 @@ namespace GalriZa
                     _data.sobakord.Clear();
                     _data.sobakord.ORDER_NO = _data.sodetail.ORDER_NO;
                     _data.sobakord.LINE_NO = _data.sodetail.LINE_NO;
-                    _data.sobakord.Find(ref FOUND, 1, 1);
+                    _data.sobakord.Find(ref FOUND, EQ, 1);
 
                     if (FOUND)
                     {
@@ -1108,7 +1108,7 @@ namespace GalriZa
                     _data.sadepend.RECORD_TYPE = "D";
                     _data.sadepend.PARENT_TYPE = "S";
                     _data.sadepend.PARENT_ID = _data.sodetail.ORDER_NO;
-                    _data.sadepend.Find(ref FOUND, 6, 1);
+                    _data.sadepend.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -1194,7 +1194,7 @@ namespace GalriZa
                 _data.jcdetail.JOB_NO = _data.sawathea.JOB_NO;
                 _data.jcdetail.COST_HEAD = _data.sawathea.COST_HEAD;
                 _data.jcdetail.LINE = _data.sawathea.SO_JOB_LINE;
-                _data.jcdetail.Find(ref FOUND, 1, 1);
+                _data.jcdetail.Find(ref FOUND, EQ, 1);
 
                 if (FOUND)
                 {

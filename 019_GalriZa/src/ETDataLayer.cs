@@ -887,19 +887,19 @@ namespace GalriZa
 			sysdeflt.TYPE = sDefltCode;
 			sysdeflt.NAME = sWarehouse.PadRight(5) + sProdGroup;
 
-			sysdeflt.Find(ref this.FOUND, 1, 1);
+			sysdeflt.Find(ref this.FOUND, EQ, 1);
 			if (!this.FOUND)
 			{
 				sysdeflt.NAME = sWarehouse;
-				sysdeflt.Find(ref this.FOUND, 1, 1);
+				sysdeflt.Find(ref this.FOUND, EQ, 1);
 				if (!this.FOUND)
 				{
 					sysdeflt.NAME = "".PadRight(5 - ("".Length)) + sProdGroup;
-					sysdeflt.Find(ref this.FOUND, 1, 1);
+					sysdeflt.Find(ref this.FOUND, EQ, 1);
 					if (!this.FOUND)
 					{
 						sysdeflt.NAME = string.Empty;
-						sysdeflt.Find(ref this.FOUND, 1, 1);
+						sysdeflt.Find(ref this.FOUND, EQ, 1);
 					}
 				}
 			}
@@ -919,7 +919,7 @@ namespace GalriZa
 			sysdeflt.Clear();
 			sysdeflt.TYPE = sDefltCode;
 			sysdeflt.NAME = sBranch.PadRight(5) + sDissection;
-			sysdeflt.Find(ref this.FOUND, 1, 1);
+			sysdeflt.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -927,7 +927,7 @@ namespace GalriZa
 		internal System.Boolean Find_Syscont()
 		{
 			syscont.Clear();
-			syscont.Find(ref this.FOUND, 5, 0);
+			syscont.Find(ref this.FOUND, GT, 0);
 			return FOUND;
 		}
 
@@ -935,7 +935,7 @@ namespace GalriZa
 		{
 			systaxt.Clear();
 			systaxt.INDEXNO = nIndexNo;
-			systaxt.Find(ref this.FOUND, 1, 1);
+			systaxt.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -947,7 +947,7 @@ namespace GalriZa
 			sysistax.Clear();
 			sysistax.TYPE = sType;
 			sysistax.CODE = sCode;
-			sysistax.Find(ref this.FOUND, 1, 1);
+			sysistax.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -963,7 +963,7 @@ namespace GalriZa
 			sysdttax.CODE = sCode;
 			sysdttax.LINE = nLine;
 			sysdttax.TAX_INDEX_NO = nTaxIndexNo;
-			sysdttax.Find(ref this.FOUND, 1, 1);
+			sysdttax.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -977,7 +977,7 @@ namespace GalriZa
 			systrate.INDEX_NO = nIndexNo;
 			systrate.STATE_ID = sStateID;
 			systrate.SUFFIX = sSuffix;
-			systrate.Find(ref this.FOUND, 1, 1);
+			systrate.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -989,7 +989,7 @@ namespace GalriZa
 			sysdesc.Clear();
 			sysdesc.RECORD_TYPE = sRecordType;
 			sysdesc.CODE = sCode;
-			sysdesc.Find(ref this.FOUND, 1, 1);
+			sysdesc.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -999,7 +999,7 @@ namespace GalriZa
 		{
 			sawathea.Clear();
 			sawathea.TRANSFER_NO = sTransferNo;
-			sawathea.Find(ref this.FOUND, 1, 1);
+			sawathea.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1011,7 +1011,7 @@ namespace GalriZa
 			sawatdet.Clear();
 			sawatdet.TRANSFER_NO = sTransferNo;
 			sawatdet.LINE_NO = nLineNo;
-			sawatdet.Find(ref this.FOUND, 1, 1);
+			sawatdet.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1023,7 +1023,7 @@ namespace GalriZa
 			salocmas.Clear();
 			salocmas.WAREHOUSE = sWarehouse;
 			salocmas.LOCATION = sLocation;
-			salocmas.Find(ref this.FOUND, 1, 1);
+			salocmas.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1033,7 +1033,7 @@ namespace GalriZa
 		{
 			saprdgrp.Clear();
 			saprdgrp.CODE = sCode;
-			saprdgrp.Find(ref this.FOUND, 1, 1);
+			saprdgrp.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1045,7 +1045,7 @@ namespace GalriZa
 			safrtmtr.Clear();
 			safrtmtr.SENDING_WH = sSendingWH;
 			safrtmtr.RECEIVING_WH = sReceiveWH;
-			safrtmtr.Find(ref this.FOUND, 1, 1);
+			safrtmtr.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1061,7 +1061,7 @@ namespace GalriZa
 			samaster.Clear();
 			samaster.WAREHOUSE = sWarehouse;
 			samaster.CODE = sCode;
-			samaster.Find(ref this.FOUND, 1, 5);
+			samaster.Find(ref this.FOUND, EQ, 5);
 
 			return this.FOUND;
 		}
@@ -1071,7 +1071,7 @@ namespace GalriZa
 		{
 			sawhouse.Clear();
 			sawhouse.CODE = sCode;
-			sawhouse.Find(ref FOUND, 1, 1);
+			sawhouse.Find(ref FOUND, EQ, 1);
 
 			return FOUND;
 		}
@@ -1085,7 +1085,7 @@ namespace GalriZa
 			sabatch.WAREHOUSE = sWarehouse;
 			sabatch.STOCK_CODE = sStockCode;
 			sabatch.BATCH = sBatch;
-			sabatch.Find(ref this.FOUND, 1, 1);
+			sabatch.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1101,7 +1101,7 @@ namespace GalriZa
 			sastkloc.STOCK_CODE = sStockCode;
 			sastkloc.BATCH = sBatch;
 			sastkloc.LOCATION = sLocation;
-			sastkloc.Find(ref this.FOUND, 1, 1);
+			sastkloc.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1111,7 +1111,7 @@ namespace GalriZa
 		{
 			sysbrnch.Clear();
 			sysbrnch.BRANCH = sBranch;
-			sysbrnch.Find(ref this.FOUND, 1, 1);
+			sysbrnch.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1121,7 +1121,7 @@ namespace GalriZa
 		{
 			arsales.Clear();
 			arsales.CODE = sCode;
-			arsales.Find(ref this.FOUND, 1, 1);
+			arsales.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1131,7 +1131,7 @@ namespace GalriZa
 		{
 			armaster.Clear();
 			armaster.CODE = sCode;
-			armaster.Find(ref this.FOUND, 1, 1);
+			armaster.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1143,7 +1143,7 @@ namespace GalriZa
 			ardissec.Clear();
 			ardissec.BRANCH = sBranch;
 			ardissec.CODE = sCode;
-			ardissec.Find(ref this.FOUND, 1, 1);
+			ardissec.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1153,7 +1153,7 @@ namespace GalriZa
 		{
 			artrans.Clear();
 			artrans.TRAN_NO = sTranNo;
-			artrans.Find(ref this.FOUND, 1, 3);
+			artrans.Find(ref this.FOUND, EQ, 3);
 
 			return this.FOUND;
 		}
@@ -1163,7 +1163,7 @@ namespace GalriZa
 		{
 			apmaster.Clear();
 			apmaster.CODE = sCode;
-			apmaster.Find(ref this.FOUND, 1, 1);
+			apmaster.Find(ref this.FOUND, EQ, 1);
 
 			return this.FOUND;
 		}
@@ -1175,7 +1175,7 @@ namespace GalriZa
 			apdissec.Clear();
 			apdissec.BRANCH = sBranch;
 			apdissec.CODE = sCode;
-			apdissec.Find(ref FOUND, 1, 1);
+			apdissec.Find(ref FOUND, EQ, 1);
 
 			return FOUND;
 		}
@@ -2045,7 +2045,7 @@ namespace GalriZa
 						if (RECNUM != 0)
 						{
 							saextdet.RECNUM = RECNUM;
-							saextdet.Find(ref FOUND, 1, 0);
+							saextdet.Find(ref FOUND, EQ, 0);
 
 						}
 					}
@@ -2090,7 +2090,7 @@ namespace GalriZa
 			// The posting goes to the control debtor "**S" followed by syscont.DEFAULT_BRANCH, not
 			// to a transfer debtor. Its SALES_BRANCH chooses the dissection branch.
 			armaster.CODE = "**S" + this.syscont.DEFAULT_BRANCH;
-			armaster.Find(ref this.FOUND, 1, 1);
+			armaster.Find(ref this.FOUND, EQ, 1);
 
 			// According to sales default (50 = STOCK ADJUSTMENT field)
 			// or according to Stock Master's CO_DISS
@@ -2108,7 +2108,7 @@ namespace GalriZa
 			}
 
 			// Get Ardissec (for update)
-			ardissec.Find(ref this.FOUND, 1, 1);
+			ardissec.Find(ref this.FOUND, EQ, 1);
 			// An existing dissection is reread before updating; a missing one gets the description
 			// below when saved.
 			if ((this.FOUND))
@@ -2144,7 +2144,7 @@ namespace GalriZa
 			// The second leg goes to the "***BA" dissection on the same branch with the opposite
 			// sign, so the two legs add up to zero.
 			ardissec.CODE = "***BA";
-			ardissec.Find(ref FOUND, 1, 1);
+			ardissec.Find(ref FOUND, EQ, 1);
 			if ((FOUND))
 			{
 				ardissec.Reread();
@@ -2174,13 +2174,13 @@ namespace GalriZa
 			if (iArmasterCount != 0)
 			{
 				armaster.RECNUM = iArmasterCount; // FOUND not used...
-				armaster.Find(ref FOUND, 1, 0);
+				armaster.Find(ref FOUND, EQ, 0);
 			}
 			artrans.Clear();
 			if (iArtransCount != 0)
 			{
 				artrans.RECNUM = iArtransCount; // FOUND not used...	
-				artrans.Find(ref FOUND, 1, 0);
+				artrans.Find(ref FOUND, EQ, 0);
 			}
 		}
 
@@ -2418,7 +2418,7 @@ namespace GalriZa
 					if (nCount != 0)
 					{
 						sawhouse.RECNUM = nCount;
-						sawhouse.Find(ref FOUND, 1, 0);
+						sawhouse.Find(ref FOUND, EQ, 0);
 					}
 				}
 				FOUND = true;
@@ -3131,7 +3131,7 @@ namespace GalriZa
 			saextdet.TRAN_TYPE = EXTDET_TRAN_TYPE;
 			saextdet.TRAN_NO = DETFILE_TRAN_NO;
 			saextdet.LINE_NO = DETFILE_LINE_NO;
-			saextdet.Find(ref this.FOUND, 6, 3);
+			saextdet.Find(ref this.FOUND, GE, 3);
 			while ((this.FOUND))
 			{
 				FOUND = saextdet.LINE_NO == DETFILE_LINE_NO;
@@ -3154,7 +3154,7 @@ namespace GalriZa
 					// If we're dealing with the same location...in the same record...
 					nAllocated = nAllocated + Math.Abs(saextdet.QUANTITY);
 				}
-				saextdet.Find(ref this.FOUND, 5, 3);
+				saextdet.Find(ref this.FOUND, GT, 3);
 			}
 			return nAllocated;
 		}
@@ -3176,7 +3176,7 @@ namespace GalriZa
 			saextdet.TRAN_TYPE = EXTDET_TRAN_TYPE;
 			saextdet.TRAN_NO = DETFILE_TRAN_NO;
 			saextdet.LINE_NO = DETFILE_LINE_NO;
-			saextdet.Find(ref this.FOUND, 6, 3);
+			saextdet.Find(ref this.FOUND, GE, 3);
 			while ((this.FOUND))
 			{
 				FOUND = saextdet.LINE_NO == DETFILE_LINE_NO;
@@ -3200,7 +3200,7 @@ namespace GalriZa
 					// If we're dealing with the same location...in the same record...
 					nAllocated = nAllocated + Math.Abs(saextdet.QUANTITY);
 				}
-				saextdet.Find(ref this.FOUND, 5, 3);
+				saextdet.Find(ref this.FOUND, GT, 3);
 			}
 			return nAllocated;
 		}
@@ -3221,7 +3221,7 @@ namespace GalriZa
 			saextdet.TRAN_TYPE = EXTDET_TRAN_TYPE;
 			saextdet.TRAN_NO = DETFILE_TRAN_NO;
 			saextdet.LINE_NO = DETFILE_LINE_NO;
-			saextdet.Find(ref this.FOUND, 6, 3);
+			saextdet.Find(ref this.FOUND, GE, 3);
 			while ((this.FOUND))
 			{
 				FOUND = saextdet.LINE_NO == DETFILE_LINE_NO;
@@ -3243,7 +3243,7 @@ namespace GalriZa
 					// If we're dealing with the same batch...in the same record...
 					nAllocated = nAllocated + Math.Abs(saextdet.QUANTITY);
 				}
-				saextdet.Find(ref this.FOUND, 5, 3);
+				saextdet.Find(ref this.FOUND, GT, 3);
 			}
 			return nAllocated;
 		}
@@ -3312,7 +3312,7 @@ namespace GalriZa
 			saextdet.TRAN_TYPE = EXTDET_TRAN_TYPE;
 			saextdet.TRAN_NO = DETFILE_TRAN_NO;
 			saextdet.LINE_NO = DETFILE_LINE_NO;
-			saextdet.Find(ref this.FOUND, 6, 3);
+			saextdet.Find(ref this.FOUND, GE, 3);
 			while ((this.FOUND))
 			{
 				FOUND = saextdet.LINE_NO == DETFILE_LINE_NO;
@@ -3382,7 +3382,7 @@ namespace GalriZa
 				}
 
 				// Prior location to recno's
-				saextdet.Find(ref this.FOUND, 5, 3);
+				saextdet.Find(ref this.FOUND, GT, 3);
 			}
 			// Restores the caller's samaster record by number; 0 leaves the buffer cleared.
 			if (ASAVE == 0)
@@ -3393,7 +3393,7 @@ namespace GalriZa
 			{
 				samaster.Clear();
 				samaster.RECNUM = ASAVE;
-				samaster.Find(ref FOUND, 1, 0);
+				samaster.Find(ref FOUND, EQ, 0);
 			}
 		}
 
@@ -3579,7 +3579,7 @@ namespace GalriZa
 				sabatch.Clear();
 				sabatch.WAREHOUSE = samaster.WAREHOUSE;
 				sabatch.STOCK_CODE = samaster.CODE;
-				sabatch.Find(ref this.FOUND, 6, 2);
+				sabatch.Find(ref this.FOUND, GE, 2);
 				while ((this.FOUND))
 				{
 					FOUND = sabatch.STOCK_CODE.CompareTo(samaster.CODE) == 0;
@@ -3600,7 +3600,7 @@ namespace GalriZa
 						// Don't bother trying to allocate more, we can do all we need here
 						break;
 					}
-					sabatch.Find(ref this.FOUND, 5, 2);
+					sabatch.Find(ref this.FOUND, GT, 2);
 				}
 			}
 			return (sumBatchesAvailable >= nTargetQty);
@@ -3645,11 +3645,11 @@ namespace GalriZa
 				if (samaster.ALLOC_METHOD.CompareTo("E") == 0)
 				{
 					// Swap the FIFO date order around for ARR...
-					sabatch.Find(ref this.FOUND, 6, 3);
+					sabatch.Find(ref this.FOUND, GE, 3);
 				}
 				else
 				{
-					sabatch.Find(ref this.FOUND, 6, 2);
+					sabatch.Find(ref this.FOUND, GE, 2);
 				}
 				while ((this.FOUND))
 				{
@@ -3710,11 +3710,11 @@ namespace GalriZa
 					}
 					if (samaster.ALLOC_METHOD.CompareTo("E") == 0)
 					{
-						sabatch.Find(ref this.FOUND, 5, 3);
+						sabatch.Find(ref this.FOUND, GT, 3);
 					}
 					else
 					{
-						sabatch.Find(ref this.FOUND, 5, 2);
+						sabatch.Find(ref this.FOUND, GT, 2);
 					}
 				}
 			}
@@ -3768,7 +3768,7 @@ namespace GalriZa
 				sastkloc.STOCK_CODE = samaster.CODE;
 				sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
 				sastkloc.LOCATION = sLocation;
-				sastkloc.Find(ref this.FOUND, 1, 1);
+				sastkloc.Find(ref this.FOUND, EQ, 1);
 				// bSValue records whether the preferred bin exists; it decides where the leftover
 				// goes below.
 				bSValue = this.FOUND;
@@ -3776,7 +3776,7 @@ namespace GalriZa
 				sastkloc.WAREHOUSE = samaster.WAREHOUSE;
 				sastkloc.STOCK_CODE = samaster.CODE;
 				sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
-				sastkloc.Find(ref this.FOUND, 6, 1);
+				sastkloc.Find(ref this.FOUND, GE, 1);
 				// Avoid duplicates...
 				if ((FOUND))
 				{
@@ -3792,7 +3792,7 @@ namespace GalriZa
 				}
 				if (!(bSValue) && (FOUND))
 				{
-					sastkloc.Find(ref FOUND, 5, 1);
+					sastkloc.Find(ref FOUND, GT, 1);
 				}
 				while (FOUND)
 				{
@@ -3829,7 +3829,7 @@ namespace GalriZa
 					{
 						break;
 					}
-					sastkloc.Find(ref this.FOUND, 5, 1);
+					sastkloc.Find(ref this.FOUND, GT, 1);
 				}
 				// Since we're after quant onhand may have to signal new loc...NB!
 				if (nTargetQty > 0.0m && iblLocCount < MAX_TRAN_DETAIL_ROWS)
@@ -3841,11 +3841,11 @@ namespace GalriZa
 					if ((bSValue))
 					{
 						sastkloc.LOCATION = sLocation;
-						sastkloc.Find(ref this.FOUND, 1, 1);
+						sastkloc.Find(ref this.FOUND, EQ, 1);
 					}
 					else
 					{
-						sastkloc.Find(ref this.FOUND, 6, 1);
+						sastkloc.Find(ref this.FOUND, GE, 1);
 						// Avoid duplicates...
 						if ((this.FOUND))
 						{
@@ -3889,7 +3889,7 @@ namespace GalriZa
 					sastkloc.STOCK_CODE = samaster.CODE;
 					sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
 					sastkloc.LOCATION = sLocation;
-					sastkloc.Find(ref FOUND, 1, 1);
+					sastkloc.Find(ref FOUND, EQ, 1);
 					if ((this.FOUND))
 					{
 						if (sastkloc.QUANTITY - sastkloc.ALLOCATED > 0.00m)
@@ -3904,7 +3904,7 @@ namespace GalriZa
 					sastkloc.WAREHOUSE = samaster.WAREHOUSE;
 					sastkloc.STOCK_CODE = samaster.CODE;
 					sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
-					sastkloc.Find(ref FOUND, 6, 1);
+					sastkloc.Find(ref FOUND, GE, 1);
 					// Avoid duplicates...
 					while ((this.FOUND))
 					{
@@ -3931,7 +3931,7 @@ namespace GalriZa
 							sastkloc.Reread();
 							Create_Extdet_CL(sType, sTranType, sInOut, sTran_no, nLine_no, sastkloc.LOCATION, string.Empty, false, ref iblSubLine, ref nTargetQty, ref nBatchCost, sysCalendarModule);
 						}
-						sastkloc.Find(ref FOUND, 5, 1);
+						sastkloc.Find(ref FOUND, GT, 1);
 					}
 					// Negative stock goes to the preferred bin. When the item has no bin at all, a
 					// bin record is saved at the preferred location first, so the allocation has a
@@ -3945,14 +3945,14 @@ namespace GalriZa
 						sastkloc.STOCK_CODE = samaster.CODE;
 						sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
 						sastkloc.LOCATION = sLocation;
-						sastkloc.Find(ref FOUND, 1, 1);
+						sastkloc.Find(ref FOUND, EQ, 1);
 						if (!FOUND)
 						{
 							sastkloc.Clear();
 							sastkloc.WAREHOUSE = samaster.WAREHOUSE;
 							sastkloc.STOCK_CODE = samaster.CODE;
 							sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
-							sastkloc.Find(ref FOUND, 6, 1);
+							sastkloc.Find(ref FOUND, GE, 1);
 							// Avoid duplicates...
 							if ((this.FOUND))
 							{
@@ -3974,7 +3974,7 @@ namespace GalriZa
 								sastkloc.STOCK_CODE = samaster.CODE;
 								sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
 								sastkloc.LOCATION = sLocation;
-								sastkloc.Find(ref FOUND, 1, 1);
+								sastkloc.Find(ref FOUND, EQ, 1);
 								// Recheck for dups...earlier searches will find duplidates, but bPreLoc_found will set the qty zero
 								if (!FOUND)
 								{
@@ -4001,7 +4001,7 @@ namespace GalriZa
 					sastkloc.WAREHOUSE = samaster.WAREHOUSE;
 					sastkloc.STOCK_CODE = samaster.CODE;
 					sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
-					sastkloc.Find(ref FOUND, 6, 1);
+					sastkloc.Find(ref FOUND, GE, 1);
 					while ((this.FOUND))
 					{
 
@@ -4029,7 +4029,7 @@ namespace GalriZa
 							sastkloc.Reread();
 							Create_Extdet_CL(sType, sTranType, sInOut, sTran_no, nLine_no, sastkloc.LOCATION, string.Empty, false, ref iblSubLine, ref nTargetQty, ref nBatchCost, sysCalendarModule);
 						}
-						sastkloc.Find(ref this.FOUND, 5, 1);
+						sastkloc.Find(ref this.FOUND, GT, 1);
 					}
 					// Now apply left overs and a possible second round of negative stock
 					sastkloc.Clear();
@@ -4037,7 +4037,7 @@ namespace GalriZa
 					sastkloc.STOCK_CODE = samaster.CODE;
 					sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
 					sastkloc.LOCATION = sLocation;
-					sastkloc.Find(ref FOUND, 1, 1);
+					sastkloc.Find(ref FOUND, EQ, 1);
 					// FOUND is 1 or 0, we want to collect further batches if the loc/batch
 					// does not exist OR if the available at the loc is <= 0.00
 					if (!FOUND)
@@ -4046,7 +4046,7 @@ namespace GalriZa
 						sastkloc.WAREHOUSE = samaster.WAREHOUSE;
 						sastkloc.STOCK_CODE = samaster.CODE;
 						sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
-						sastkloc.Find(ref FOUND, 6, 1);
+						sastkloc.Find(ref FOUND, GE, 1);
 						// Avoid duplicates...
 						if ((this.FOUND))
 						{
@@ -4084,7 +4084,7 @@ namespace GalriZa
 							sastkloc.STOCK_CODE = samaster.CODE;
 							sastkloc.BATCH = Locns_For_Batches() ? sabatch.BATCH : string.Empty;
 							sastkloc.LOCATION = sLocation;
-							sastkloc.Find(ref FOUND, 1, 1);
+							sastkloc.Find(ref FOUND, EQ, 1);
 							// Recheck for dups...earlier searches will find duplidates, but bPreLoc_found will set the qty zero
 							if (!FOUND)
 							{
@@ -4895,7 +4895,7 @@ namespace GalriZa
 				saasshea.Clear();
 				saasshea.ACTIVE = "Y";
 				saasshea.ASS_CODE = row["AssemblyCode"].ToString().Trim();
-				saasshea.Find(ref this.FOUND, 6, 2);
+				saasshea.Find(ref this.FOUND, GE, 2);
 				if ((FOUND))
 				{
 					FOUND = saasshea.ASS_CODE.Trim().Equals(row["AssemblyCode"].ToString().Trim().Trim());
@@ -4912,7 +4912,7 @@ namespace GalriZa
 					saassdet.ASS_CODE = row["AssemblyCode"].ToString().Trim();
 					saassdet.ASS_BATCH = cAssBatch;
 					saassdet.ASS_OCC = nAssOcc;
-					saassdet.Find(ref this.FOUND, 6, 1);
+					saassdet.Find(ref this.FOUND, GE, 1);
 					if ((FOUND))
 					{
 						FOUND = saassdet.ASS_CODE.Trim().Equals(row["AssemblyCode"].ToString().Trim().Trim());
@@ -4932,7 +4932,7 @@ namespace GalriZa
 							samaster.Clear();
 							samaster.WAREHOUSE = sWarehouse;
 							samaster.CODE = saassdet.COMP_CODE;
-							samaster.Find(ref FOUND, 1, 1);
+							samaster.Find(ref FOUND, EQ, 1);
 							if (!FOUND)
 							{
 								// A component missing from the warehouse ends the scan of this
@@ -4953,7 +4953,7 @@ namespace GalriZa
 										sabatch.Clear();
 										sabatch.WAREHOUSE = samaster.WAREHOUSE;
 										sabatch.STOCK_CODE = samaster.CODE;
-										sabatch.Find(ref FOUND, 6, 1);
+										sabatch.Find(ref FOUND, GE, 1);
 										if ((FOUND))
 										{
 											FOUND = sabatch.WAREHOUSE.Trim().Equals(samaster.WAREHOUSE.Trim());
@@ -4968,7 +4968,7 @@ namespace GalriZa
 											{
 												break;
 											}
-											sabatch.Find(ref FOUND, 5, 1);
+											sabatch.Find(ref FOUND, GT, 1);
 											if ((FOUND))
 											{
 												FOUND = sabatch.WAREHOUSE.Trim().Equals(samaster.WAREHOUSE.Trim());
@@ -4994,7 +4994,7 @@ namespace GalriZa
 								}
 							}
 						}
-						saassdet.Find(ref this.FOUND, 5, 1);
+						saassdet.Find(ref this.FOUND, GT, 1);
 						if ((this.FOUND))
 						{
 							FOUND = saassdet.ASS_CODE.Trim().Equals(row["AssemblyCode"].ToString().Trim().Trim());
@@ -5059,13 +5059,13 @@ namespace GalriZa
 			if (intSyscont.Equals(0))
 			{
 				syscont.Clear();
-				syscont.Find(ref this.FOUND, 6, 0);
+				syscont.Find(ref this.FOUND, GE, 0);
 			}
 
 			samaster.Clear();
 			samaster.CODE = sStockCode;
 			samaster.WAREHOUSE = sWarehouse;
-			samaster.Find(ref this.FOUND, 1, 1);
+			samaster.Find(ref this.FOUND, EQ, 1);
 			if (!FOUND)
 			{
 				return "Assembly not found in warehouse: " + sWarehouse;
@@ -5085,7 +5085,7 @@ namespace GalriZa
 						int iLastBatch = 1000;
 						sysvars.Clear();
 						sysvars.NAME = "NEXTBUILDBATCH";
-						sysvars.Find(ref this.FOUND, 1, 1);
+						sysvars.Find(ref this.FOUND, EQ, 1);
 						if ((FOUND))
 						{
 							int.TryParse(sysvars.VALUE.Trim(), out iLastBatch);
@@ -5101,7 +5101,7 @@ namespace GalriZa
 					sabatch.WAREHOUSE = sWarehouse;
 					sabatch.STOCK_CODE = sStockCode;
 					sabatch.BATCH = sBatch;
-					sabatch.Find(ref this.FOUND, 1, 1);
+					sabatch.Find(ref this.FOUND, EQ, 1);
 					if ((FOUND))
 					{
 						// A given or generated batch that already exists stops the build.
@@ -5112,7 +5112,7 @@ namespace GalriZa
 			saasshea.Clear();
 			saasshea.ACTIVE = "Y";
 			saasshea.ASS_CODE = sStockCode;
-			saasshea.Find(ref this.FOUND, 6, 2);
+			saasshea.Find(ref this.FOUND, GE, 2);
 			if ((FOUND))
 			{
 				FOUND = saasshea.ASS_CODE.Trim().Equals(sStockCode.Trim());
@@ -5130,7 +5130,7 @@ namespace GalriZa
 			saassdet.ASS_BATCH = saasshea.ASS_BATCH;
 			saassdet.ASS_OCC = saasshea.ASS_OCC;
 			bFound = false;
-			saassdet.Find(ref bFound, 6, 1);
+			saassdet.Find(ref bFound, GE, 1);
 			if ((bFound))
 			{
 				bFound = saassdet.ASS_CODE.Trim().Equals(saasshea.ASS_CODE.Trim());
@@ -5176,7 +5176,7 @@ namespace GalriZa
 					samaster.CODE = sComponentCode;
 					samaster.WAREHOUSE = sComponentWarehouse;
 					bFound = false;
-					samaster.Find(ref bFound, 1, 1);
+					samaster.Find(ref bFound, EQ, 1);
 					if (!bFound)
 					{
 						return "Component " + sComponentCode + " not found";
@@ -5194,7 +5194,7 @@ namespace GalriZa
 							sabatch.Clear();
 							sabatch.WAREHOUSE = samaster.WAREHOUSE;
 							sabatch.STOCK_CODE = samaster.CODE;
-							sabatch.Find(ref FOUND, 6, 1);
+							sabatch.Find(ref FOUND, GE, 1);
 							if ((FOUND))
 							{
 								FOUND = sabatch.WAREHOUSE.Trim().Equals(samaster.WAREHOUSE.Trim());
@@ -5211,7 +5211,7 @@ namespace GalriZa
 								{
 									break;
 								}
-								sabatch.Find(ref FOUND, 5, 1);
+								sabatch.Find(ref FOUND, GT, 1);
 								if ((FOUND))
 								{
 									FOUND = sabatch.WAREHOUSE.Trim().Equals(samaster.WAREHOUSE.Trim());
@@ -5235,7 +5235,7 @@ namespace GalriZa
 						sastkloc.WAREHOUSE = samaster.WAREHOUSE;
 						sastkloc.STOCK_CODE = samaster.CODE;
 						sastkloc.BATCH = sComponentBatch;
-						sastkloc.Find(ref FOUND, 6, 1);
+						sastkloc.Find(ref FOUND, GE, 1);
 						if ((FOUND))
 						{
 							FOUND = sastkloc.WAREHOUSE.Trim().Equals(samaster.WAREHOUSE.Trim());
@@ -5257,7 +5257,7 @@ namespace GalriZa
 							{
 								break;
 							}
-							sastkloc.Find(ref FOUND, 5, 1);
+							sastkloc.Find(ref FOUND, GT, 1);
 							if ((FOUND))
 							{
 								FOUND = sastkloc.WAREHOUSE.Trim().Equals(samaster.WAREHOUSE.Trim());
@@ -5397,7 +5397,7 @@ namespace GalriZa
 				}
 
 				bFound = false;
-				saassdet.Find(ref bFound, 5, 1);
+				saassdet.Find(ref bFound, GT, 1);
 				if (!bFound || !saassdet.ASS_CODE.Trim().Equals(saasshea.ASS_CODE.Trim()) || !saassdet.ASS_BATCH.Trim().Equals(saasshea.ASS_BATCH.Trim()) || !saassdet.ASS_OCC.Equals(saasshea.ASS_OCC))
 				{
 					break;
@@ -5502,7 +5502,7 @@ namespace GalriZa
 				// same warehouse, item and date, the new batch takes that sequence plus one;
 				// otherwise it takes 0.
 				sabatch.RCVD_SEQ = 999999;
-				sabatch.Find(ref FOUND, 3, 2);
+				sabatch.Find(ref FOUND, LT, 2);
 				if ((FOUND))
 				{
 					if((sabatch.WAREHOUSE.Equals(saextdet.WAREHOUSE) && sabatch.STOCK_CODE.Equals(saextdet.STOCK_CODE)))
@@ -5586,7 +5586,7 @@ namespace GalriZa
 				sastkloc.STOCK_CODE = sStockCode;
 				sastkloc.BATCH = sBatch;
 				sastkloc.LOCATION = sLocation;
-				sastkloc.Find(ref bEnterNew, 1, 1);
+				sastkloc.Find(ref bEnterNew, EQ, 1);
 				if (bEnterNew)
 				{
 					sastkloc.Reread();

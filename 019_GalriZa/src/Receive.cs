@@ -1149,7 +1149,7 @@ namespace GalriZa
                                 _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
                                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
 
-                                _data.saextdet.Find(ref FOUND, 6, 1);
+                                _data.saextdet.Find(ref FOUND, GE, 1);
 
                                 if (FOUND && _data.sErrorLogFile.CompareTo(string.Empty) != 0) { File.WriteAllLines(_data.sErrorLogFile,
                                     new string[] { "Importing row: " + iLinesRow.ToString() + " - Load default batches" }); }
@@ -1177,7 +1177,7 @@ namespace GalriZa
                                         _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                         _data.sabatch.BATCH = _data.saextdet.BATCH;
 
-                                        _data.sabatch.Find(ref FOUND, 1, 1);
+                                        _data.sabatch.Find(ref FOUND, EQ, 1);
                                         if (!FOUND)
                                         {
                                             _data.sabatch.Clear();
@@ -1185,7 +1185,7 @@ namespace GalriZa
                                             _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                             _data.sabatch.BATCH = _data.saextdet.BATCH;
 
-                                            _data.sabatch.Find(ref FOUND, 1, 1);
+                                            _data.sabatch.Find(ref FOUND, EQ, 1);
                                         }
 
                                         if (FOUND)
@@ -1198,7 +1198,7 @@ namespace GalriZa
                                         Glstore.Create_Record(Gbstore.Counter, _data.samaster.LOCATION, _data.saextdet.QUANTITY);
                                     }
 
-                                    _data.saextdet.Find(ref FOUND, 5, 1);
+                                    _data.saextdet.Find(ref FOUND, GT, 1);
                                 }
                             }
                         }
@@ -1252,7 +1252,7 @@ namespace GalriZa
                         _data.saextdet.TRAN_NO = _data.DETFILE_TRAN_NO;
                         _data.saextdet.LINE_NO = _data.DETFILE_LINE_NO;
 
-                        _data.saextdet.Find(ref FOUND, 6, 1);
+                        _data.saextdet.Find(ref FOUND, GE, 1);
                         if (FOUND && _data.sErrorLogFile.CompareTo(string.Empty) != 0) { File.WriteAllLines(_data.sErrorLogFile,
                             new string[] { "Importing row: " + iLinesRow.ToString() + " - Remove previous entered receipt detail" }); }
                         while (FOUND)
@@ -1287,7 +1287,7 @@ namespace GalriZa
                             }
 
                             _data.saextdet.Delete();
-                            _data.saextdet.Find(ref FOUND, 5, 1);
+                            _data.saextdet.Find(ref FOUND, GT, 1);
                         }
 
                         if (_data.Locns_For_Batches())
@@ -1314,7 +1314,7 @@ namespace GalriZa
                                     _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                     _data.sabatch.BATCH = Gbstore.Batch;
 
-                                    _data.sabatch.Find(ref FOUND, 1, 1);
+                                    _data.sabatch.Find(ref FOUND, EQ, 1);
                                     if (FOUND)
                                     {
                                         if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
@@ -1379,7 +1379,7 @@ namespace GalriZa
                                     _data.sabatch.WAREHOUSE = _data.samaster.WAREHOUSE;
                                     _data.sabatch.STOCK_CODE = _data.samaster.CODE;
                                     _data.sabatch.BATCH = _data.ExecuteSqlETSysnumsNextNumber("STOCK_BATCH_NO");
-                                    _data.sabatch.Find(ref FOUND, 1, 1);
+                                    _data.sabatch.Find(ref FOUND, EQ, 1);
                                 }
 
                                 _data.sabatch.DATE_RCVD = DATE_RECEIVED;
@@ -1489,7 +1489,7 @@ namespace GalriZa
                         _data.saextdet.TRAN_NO = _data.DETFILE_TRAN_NO;
                         _data.saextdet.LINE_NO = _data.DETFILE_LINE_NO;
 
-                        _data.saextdet.Find(ref FOUND, 6, 1);
+                        _data.saextdet.Find(ref FOUND, GE, 1);
                         if (FOUND && _data.sErrorLogFile.CompareTo(string.Empty) != 0) { File.WriteAllLines(_data.sErrorLogFile,
                             new string[] { "Importing row: " + iLinesRow.ToString() + " - Change the INCOMING-IN trans to actual receipts" }); }
 
@@ -1835,7 +1835,7 @@ namespace GalriZa
                                 _data.saextdet.TRAN_NO = _data.SELL_EXTDET_TRAN_NO;
                                 _data.saextdet.LINE_NO = _data.SELL_EXTDET_LINE_NO;
 
-                                _data.saextdet.Find(ref FOUND, 6, 1);
+                                _data.saextdet.Find(ref FOUND, GE, 1);
                                 if(FOUND && _data.sErrorLogFile.CompareTo(string.Empty) != 0)
                                 {
                                     File.WriteAllLines(_data.sErrorLogFile, new string[] { "Importing row: " + iLinesRow.ToString() + " - Debug PT: 104" });
@@ -1912,7 +1912,7 @@ namespace GalriZa
 
                                                 _data.saextdet.Clear();
                                                 _data.saextdet.RECNUM = RECNUM;
-                                                _data.saextdet.Find(ref FOUND, 1, 0);
+                                                _data.saextdet.Find(ref FOUND, EQ, 0);
                                                 _data.saextdet.Reread();
                                                 _data.saextdet.PERIOD = sysCalendarModule.CLENDAR_SA_PERIOD;
                                                 _data.saextdet.YEAR = sysCalendarModule.CLENDAR_SA_FIN_YEAR;
@@ -1942,7 +1942,7 @@ namespace GalriZa
                                     // The quantity has been merged into an existing record at the
                                     // same location and batch, so the scan ends.
                                     if (nDetailFound > 0) break;
-                                    _data.saextdet.Find(ref FOUND, 5, 1);
+                                    _data.saextdet.Find(ref FOUND, GT, 1);
                                 }
 
                                 // Create a seperate record
@@ -1964,7 +1964,7 @@ namespace GalriZa
                                     // none.
                                     _data.saextdet.SUB_LINE = 9999;
 
-                                    _data.saextdet.Find(ref FOUND, 4, 1);
+                                    _data.saextdet.Find(ref FOUND, LE, 1);
                                     if (FOUND) FOUND = (_data.saextdet.LINE_NO == _data.SELL_EXTDET_LINE_NO);
                                     if (FOUND) FOUND = (_data.saextdet.TRAN_NO.CompareTo(_data.SELL_EXTDET_TRAN_NO) == 0);
                                     if (FOUND) FOUND = (_data.saextdet.TRAN_TYPE.CompareTo(_data.SELL_EXTDET_TRAN_TYPE) == 0);
@@ -1976,7 +1976,7 @@ namespace GalriZa
                                     // receipt record, keeping its batch, location and period, and
                                     // is then re-keyed to the sale.
                                     _data.saextdet.RECNUM = nIN_RECNUM;
-                                    _data.saextdet.Find(ref FOUND, 1, 0);
+                                    _data.saextdet.Find(ref FOUND, EQ, 0);
                                     _data.saextdet.RECNUM = 0;
                                     _data.saextdet.TYPE = "D";
                                     _data.saextdet.TRAN_TYPE = _data.SELL_EXTDET_TRAN_TYPE;
@@ -1999,7 +1999,7 @@ namespace GalriZa
                                 // below continue the "I" scan.
                                 _data.saextdet.Clear();
                                 _data.saextdet.RECNUM = nIN_RECNUM;
-                                _data.saextdet.Find(ref FOUND, 1, 0);
+                                _data.saextdet.Find(ref FOUND, EQ, 0);
                             }
 
                             _data.GBI_PASS_QTY = _data.GBI_PASS_QTY + _data.saextdet.QUANTITY;
@@ -2008,7 +2008,7 @@ namespace GalriZa
                             _data.saextdet.TYPE = "I";
                             _data.saextdet.TRAN_TYPE = _data.EXTDET_TRAN_TYPE;
 
-                            _data.saextdet.Find(ref FOUND, 6, 1);
+                            _data.saextdet.Find(ref FOUND, GE, 1);
                         }
 
                         if (!_data.Locns_For_Batches())
@@ -2155,7 +2155,7 @@ namespace GalriZa
                     blnFullyReceived = true;
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -2167,7 +2167,7 @@ namespace GalriZa
                         if (!FOUND) break;
                         blnFullyReceived = (_data.sawatdet.STATUS >= 7);
                         if (!blnFullyReceived) break;
-                        _data.sawatdet.Find(ref FOUND, 5, 1);
+                        _data.sawatdet.Find(ref FOUND, GT, 1);
                     }
 
                 }
@@ -2478,13 +2478,13 @@ namespace GalriZa
             {
                 _data.jcheader.Clear();
                 _data.jcheader.JOB_NO = _data.sawathea.JOB_NO;
-                _data.jcheader.Find(ref FOUND, 1, 1);
+                _data.jcheader.Find(ref FOUND, EQ, 1);
                 if (FOUND) _data.jcheader.Reread();
 
                 _data.jcjobch.Clear();
                 _data.jcjobch.JOB_NO = _data.sawathea.JOB_NO;
                 _data.jcjobch.CHCODE = _data.sawathea.COST_HEAD;
-                _data.jcjobch.Find(ref FOUND, 1, 1);
+                _data.jcjobch.Find(ref FOUND, EQ, 1);
                 if (FOUND) _data.jcjobch.Reread();
 
                 _data.jcdissec.Clear();
@@ -2493,7 +2493,7 @@ namespace GalriZa
                 else
                     _data.jcdissec.BRANCH = _data.jcheader.BRANCH;
                 _data.jcdissec.DIRECTION = _data.jcdetail.DISSECTION;
-                _data.jcdissec.Find(ref FOUND, 1, 1);
+                _data.jcdissec.Find(ref FOUND, EQ, 1);
                 if (FOUND) _data.jcdissec.Reread();
 
                 _data.jcdissec.MTD_SALES += nFRICost;
@@ -2521,13 +2521,13 @@ namespace GalriZa
                 {
                     _data.jcheader.Clear();
                     _data.jcheader.JOB_NO = _data.sawathea.JOB_NO;
-                    _data.jcheader.Find(ref FOUND, 1, 1);
+                    _data.jcheader.Find(ref FOUND, EQ, 1);
                     if (FOUND) _data.jcheader.Reread();
 
                     _data.jcjobch.Clear();
                     _data.jcjobch.JOB_NO = _data.sawathea.JOB_NO;
                     _data.jcjobch.CHCODE = _data.sawathea.COST_HEAD;
-                    _data.jcjobch.Find(ref FOUND, 1, 1);
+                    _data.jcjobch.Find(ref FOUND, EQ, 1);
                     if (FOUND) _data.jcjobch.Reread();
                 }
 
@@ -2553,7 +2553,7 @@ namespace GalriZa
             _data.jcdetail.Clear();
             _data.jcdetail.JOB_NO = _data.jcjobch.JOB_NO;
             _data.jcdetail.COST_HEAD = _data.jcjobch.CHCODE;
-            _data.jcdetail.Find(ref FOUND, 5, 1);
+            _data.jcdetail.Find(ref FOUND, GT, 1);
 
             while (FOUND)
             {
@@ -2565,14 +2565,14 @@ namespace GalriZa
                 _data.jcdetail.ORIG_EST_COST = _data.jcdetail.EST_COST;
                 _data.jcdetail.ORIG_JOB_QTY = _data.jcdetail.JOB_QTY;
                 _data.jcdetail.Save();
-                _data.jcdetail.Find(ref FOUND, 5, 1);
+                _data.jcdetail.Find(ref FOUND, GT, 1);
             }
 
             _data.jcdetail.Clear();
             if (nJCDRecnum != 0)
             {
                 _data.jcdetail.RECNUM = nJCDRecnum;
-                _data.jcdetail.Find(ref FOUND, 1, 0);
+                _data.jcdetail.Find(ref FOUND, EQ, 0);
             }
 
         }
@@ -2619,7 +2619,7 @@ namespace GalriZa
 
             _data.soheader.Clear();
             _data.soheader.ORDER_NO = _data.sawathea.SO_NUMBER;
-            _data.soheader.Find(ref FOUND, 1, 2);
+            _data.soheader.Find(ref FOUND, EQ, 2);
             if (FOUND) _data.soheader.Reread();
 
             Int32 nCurrentARRecnum = _data.armaster.RECNUM;
@@ -2673,7 +2673,7 @@ namespace GalriZa
             // armaster.
             _data.armaster.Clear();
             _data.armaster.RECNUM = nCurrentARRecnum;
-            _data.armaster.Find(ref FOUND, 1, 0);
+            _data.armaster.Find(ref FOUND, EQ, 0);
         }
 
         /// <summary>
@@ -2696,7 +2696,7 @@ namespace GalriZa
             _data.jcdetail.COST_HEAD = _data.sawathea.COST_HEAD;
             _data.jcdetail.LINE = _data.sawathea.SO_JOB_LINE;
 
-            _data.jcdetail.Find(ref FOUND, 1, 1);
+            _data.jcdetail.Find(ref FOUND, EQ, 1);
             if (!FOUND) return;
 
             _data.QTY_TO_SELL_STRAIGHT_AWAY = _data.sawatdet.QTY_RECEIVED;
@@ -2715,7 +2715,7 @@ namespace GalriZa
             _data.sodetail.ORDER_NO = _data.sawathea.SO_NUMBER;
             _data.sodetail.LINE_NO = _data.sawathea.SO_JOB_LINE;
 
-            _data.sodetail.Find(ref FOUND, 1, 1);
+            _data.sodetail.Find(ref FOUND, EQ, 1);
 
             if (!FOUND) return;
 
@@ -2731,7 +2731,7 @@ namespace GalriZa
                 _data.sobakord.Clear();
                 _data.sobakord.ORDER_NO = _data.sodetail.ORDER_NO;
                 _data.sobakord.LINE_NO = _data.sodetail.LINE_NO;
-                _data.sobakord.Find(ref FOUND, 1, 1);
+                _data.sobakord.Find(ref FOUND, EQ, 1);
                 if (!FOUND) return;
 
             }
@@ -2824,7 +2824,7 @@ namespace GalriZa
 
             // The search goes back from the highest sequence on the receipt date. The next
             // sequence is one past the last batch received that day, or 0 if there is none.
-            _data.sabatch.Find(ref FOUND, 3, 2);
+            _data.sabatch.Find(ref FOUND, LT, 2);
             if (FOUND) FOUND = (_data.sabatch.WAREHOUSE.CompareTo(_data.samaster.WAREHOUSE) == 0);
             if (FOUND) FOUND = (_data.sabatch.STOCK_CODE.CompareTo(_data.samaster.CODE) == 0);
             if (FOUND) FOUND = (_data.sabatch.DATE_RCVD.Date.CompareTo(DATE_RECEIVED) == 0);
@@ -2848,7 +2848,7 @@ namespace GalriZa
                     _data.artrans.TRAN_NO = DR_JOURNAL;
                 }
 
-                _data.artrans.Find(ref FOUND, 1, 3);
+                _data.artrans.Find(ref FOUND, EQ, 3);
                 if (FOUND && _data.artrans.ACTIVE.CompareTo("Y") == 0)
                 {
                     _data.artrans.Reread();
@@ -2865,7 +2865,7 @@ namespace GalriZa
                     _data.artrans.TRAN_NO = CR_JOURNAL;
                 }
 
-                _data.artrans.Find(ref FOUND, 1, 3);
+                _data.artrans.Find(ref FOUND, EQ, 3);
                 if (FOUND && _data.artrans.ACTIVE.CompareTo("Y") == 0)
                 {
                     _data.artrans.Reread();
@@ -2882,7 +2882,7 @@ namespace GalriZa
                     _data.artrans.TRAN_NO = DR_JOURNAL_2;
                 }
 
-                _data.artrans.Find(ref FOUND, 1, 3);
+                _data.artrans.Find(ref FOUND, EQ, 3);
                 if (FOUND && _data.artrans.ACTIVE.CompareTo("Y") == 0)
                 {
                     _data.artrans.Reread();
@@ -2899,7 +2899,7 @@ namespace GalriZa
                     _data.artrans.TRAN_NO = CR_JOURNAL_2;
                 }
 
-                _data.artrans.Find(ref FOUND, 1, 3);
+                _data.artrans.Find(ref FOUND, EQ, 3);
                 if (FOUND && _data.artrans.ACTIVE.CompareTo("Y") == 0)
                 {
                     _data.artrans.Reread();
@@ -3303,7 +3303,7 @@ namespace GalriZa
             _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
             _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
 
-            _data.saextdet.Find(ref FOUND, 6, 1);
+            _data.saextdet.Find(ref FOUND, GE, 1);
             while (FOUND)
             {
                 FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
@@ -3318,7 +3318,7 @@ namespace GalriZa
                 else
                     Gbstore.Create_Record("", "", _data.NEXUS_NULL_DATE, _data.saextdet.QUANTITY);
 
-                _data.saextdet.Find(ref FOUND, 5, 1);
+                _data.saextdet.Find(ref FOUND, GT, 1);
             }
 
             String sTmpBatch;
@@ -3339,7 +3339,7 @@ namespace GalriZa
                 _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
 
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
                 while (FOUND)
                 {
                     FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
@@ -3351,7 +3351,7 @@ namespace GalriZa
                     if (_data.saextdet.BATCH.CompareTo(sTmpBatch) == 0)
                         nTmpQty += _data.saextdet.QUANTITY;
 
-                    _data.saextdet.Find(ref FOUND, 5, 1);
+                    _data.saextdet.Find(ref FOUND, GT, 1);
                 }
 
                 if (nTmpQty < Gbstore.Qty)
@@ -3366,7 +3366,7 @@ namespace GalriZa
                     _data.saextdet.TRAN_NO = _data.sawathea.TRANSFER_NO;
                     _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
 
-                    _data.saextdet.Find(ref FOUND, 6, 1);
+                    _data.saextdet.Find(ref FOUND, GE, 1);
                     while (FOUND)
                     {
                         FOUND = (_data.saextdet.LINE_NO == _data.sawatdet.LINE_NO);
@@ -3417,7 +3417,7 @@ namespace GalriZa
                             _data.saextdet.SUB_LINE = nTmpSubLine;
                             _data.saextdet.RECNUM = nTmpRecnum;
                         }
-                        _data.saextdet.Find(ref FOUND, 5, 1);
+                        _data.saextdet.Find(ref FOUND, GT, 1);
                     }
                 }
             }

@@ -1136,7 +1136,7 @@ namespace GalriZa
                     {
                         _data.sawatdet.Clear();
                         _data.sawatdet.TRANSFER_NO = _data.sawathea.TRANSFER_NO;
-                        _data.sawatdet.Find(ref FOUND, 5, 1);
+                        _data.sawatdet.Find(ref FOUND, GT, 1);
 
                         if (FOUND
                             && _data.sawatdet.TRANSFER_NO.CompareTo(_data.sawathea.TRANSFER_NO) == 0)
@@ -1153,7 +1153,7 @@ namespace GalriZa
                     REL_LINE_NO = 0;
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.READ_TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -1183,7 +1183,7 @@ namespace GalriZa
                             }
                         }
 
-                        _data.sawatdet.Find(ref FOUND, 5, 1);
+                        _data.sawatdet.Find(ref FOUND, GT, 1);
                     }
                 }
 
@@ -1577,7 +1577,7 @@ namespace GalriZa
                             _data.aptrans.TRAN_NO = sApInvNumber;
                         }
 
-                        _data.aptrans.Find(ref FOUND, 1, 1);
+                        _data.aptrans.Find(ref FOUND, EQ, 1);
 
                         if (FOUND
                             && _data.aptrans.ACTIVE.CompareTo("Y") == 0)
@@ -1635,7 +1635,7 @@ namespace GalriZa
                                 _data.saextdet.TRAN_TYPE = "W";
                                 _data.saextdet.TRAN_NO = _data.sawatdet.TRANSFER_NO;
                                 _data.saextdet.LINE_NO = _data.sawatdet.LINE_NO;
-                                _data.saextdet.Find(ref FOUND, 6, 1);
+                                _data.saextdet.Find(ref FOUND, GE, 1);
 
                                 while (FOUND)
                                 {
@@ -1660,7 +1660,7 @@ namespace GalriZa
                                         WriteReleaseReportBody2();
                                     }
 
-                                    _data.saextdet.Find(ref FOUND, 5, 1);
+                                    _data.saextdet.Find(ref FOUND, GT, 1);
                                 }
                             }
                         }
@@ -1715,7 +1715,7 @@ namespace GalriZa
                     _data.sawatdet.FROM_WAREHOUSE = REL_WH;
                 }
 
-                _data.sawatdet.Find(ref FOUND, 6, 2);
+                _data.sawatdet.Find(ref FOUND, GE, 2);
                 while (FOUND)
                 {
                     FOUND = _data.DIRECT_MULTI || _data.sawatdet.FROM_WAREHOUSE.CompareTo(REL_WH) == 0;
@@ -1738,7 +1738,7 @@ namespace GalriZa
                         _data.sawatdet.FROM_WAREHOUSE = REL_WH;
                     }
 
-                    _data.sawatdet.Find(ref FOUND, 5, 2);
+                    _data.sawatdet.Find(ref FOUND, GT, 2);
                 }
 
                 // In a direct release, lines with nothing requested that are not yet sent are
@@ -1747,7 +1747,7 @@ namespace GalriZa
                 {
                     _data.sawatdet.Clear();
                     _data.sawatdet.TRANSFER_NO = _data.READ_TRANSFER_NO;
-                    _data.sawatdet.Find(ref FOUND, 6, 1);
+                    _data.sawatdet.Find(ref FOUND, GE, 1);
 
                     while (FOUND)
                     {
@@ -1766,7 +1766,7 @@ namespace GalriZa
                             }
                         }
 
-                        _data.sawatdet.Find(ref FOUND, 5, 1);
+                        _data.sawatdet.Find(ref FOUND, GT, 1);
                     }
                 }
 
@@ -1962,7 +1962,7 @@ namespace GalriZa
             _data.sysexdes.Clear();
             _data.sysexdes.TYPE = "S";
             _data.sysexdes.CODE = _data.sawatdet.STOCK_CODE;
-            _data.sysexdes.Find(ref FOUND, 5, 1);
+            _data.sysexdes.Find(ref FOUND, GT, 1);
 
             while (FOUND)
             {
@@ -1989,7 +1989,7 @@ namespace GalriZa
                     dsRelease.Tables["WarehouseRelDesc"].Rows.Add(dr);
                 }
 
-                _data.sysexdes.Find(ref FOUND, 5, 1);
+                _data.sysexdes.Find(ref FOUND, GT, 1);
             }
         }
 
@@ -2086,7 +2086,7 @@ namespace GalriZa
                 _data.saextdet.SUB_LINE = decimal.Zero;
                 _data.saextdet.RECNUM = 0;
 
-                _data.saextdet.Find(ref FOUND, 6, 1);
+                _data.saextdet.Find(ref FOUND, GE, 1);
                 if (!FOUND
                     || _data.saextdet.LINE_NO != _data.sawatdet.LINE_NO
                     || _data.saextdet.TRAN_NO.CompareTo(_data.sawatdet.TRANSFER_NO) != 0
@@ -2105,7 +2105,7 @@ namespace GalriZa
                     _data.sabatch.STOCK_CODE = _data.saextdet.STOCK_CODE;
                     _data.sabatch.BATCH = _data.saextdet.BATCH;
 
-                    _data.sabatch.Find(ref FOUND, 1, 1);
+                    _data.sabatch.Find(ref FOUND, EQ, 1);
                     _data.sabatch.Reread();
 
                     _data.sabatch.ALLOCATED -= _data.saextdet.QUANTITY;
@@ -2137,7 +2137,7 @@ namespace GalriZa
 
                 _data.sastkloc.LOCATION = _data.saextdet.LOCATION;
 
-                _data.sastkloc.Find(ref FOUND, 1, 1);
+                _data.sastkloc.Find(ref FOUND, EQ, 1);
                 _data.sastkloc.Reread();
 
                 _data.sastkloc.ALLOCATED -= _data.saextdet.QUANTITY;
@@ -2287,7 +2287,7 @@ namespace GalriZa
 
                     _data.sodetail.LINE_NO = _data.sawathea.SO_JOB_LINE;
 
-                    _data.sodetail.Find(ref FOUND, 1, 1);
+                    _data.sodetail.Find(ref FOUND, EQ, 1);
 
                     if (FOUND)
                     {
@@ -2309,7 +2309,7 @@ namespace GalriZa
 
                     _data.jcdetail.LINE = _data.sawathea.SO_JOB_LINE;
 
-                    _data.jcdetail.Find(ref FOUND, 1, 1);
+                    _data.jcdetail.Find(ref FOUND, EQ, 1);
 
                     if (FOUND)
                     {
@@ -2358,7 +2358,7 @@ namespace GalriZa
                             _data.aptrans.TRAN_NO = sApInvNumber;
                         }
 
-                        _data.aptrans.Find(ref FOUND, 1, 1);
+                        _data.aptrans.Find(ref FOUND, EQ, 1);
 
                         if (FOUND
                             && _data.aptrans.ACTIVE.CompareTo("Y") == 0)
@@ -2549,7 +2549,7 @@ namespace GalriZa
             // 99900/100 is 999.00, the first tax line number, and Find(6) starts from there.
             _data.apglint.LINE_NO = 99900.0m / 100.0m;
 
-            _data.apglint.Find(ref FOUND, 6, 3);
+            _data.apglint.Find(ref FOUND, GE, 3);
 
             while (FOUND)
             {
@@ -2566,7 +2566,7 @@ namespace GalriZa
 
                 // We should reverse preexisting dissection
                 reverseOneTaxDissection_CL();
-                _data.apglint.Find(ref FOUND, 5, 3);
+                _data.apglint.Find(ref FOUND, GT, 3);
             }
 
             decimal nTotalLocal;
@@ -3513,7 +3513,7 @@ namespace GalriZa
                     _data.artrans.TRAN_NO = DR_JOURNAL;
                 }
 
-                _data.artrans.Find(ref FOUND, 1, 3);
+                _data.artrans.Find(ref FOUND, EQ, 3);
                 if (FOUND
                     && _data.artrans.ACTIVE.CompareTo("Y") == 0)
                 {
@@ -3531,7 +3531,7 @@ namespace GalriZa
                     _data.artrans.TRAN_NO = CR_JOURNAL;
                 }
 
-                _data.artrans.Find(ref FOUND, 1, 3);
+                _data.artrans.Find(ref FOUND, EQ, 3);
                 if (FOUND
                     && _data.artrans.ACTIVE.CompareTo("Y") == 0)
                 {
@@ -3792,7 +3792,7 @@ namespace GalriZa
             if (sysCalendarPeriod.IsCalendarPeriodBeingUsed()
                 && sysCalendarPeriod.CLNDR_DR_FUT && _data.arsales.YEAR_PERIOD != decimal.Zero)
             {
-                _data.syscont.Find(ref FOUND, 1, 0);
+                _data.syscont.Find(ref FOUND, EQ, 0);
 
                 if (_data.arsales.YEAR_PERIOD < (_data.syscont.DR_FIN_YEAR * 100 + _data.syscont.DR_PERIOD))
                 {
@@ -3824,7 +3824,7 @@ namespace GalriZa
             _data.arsales.EXCHANGE_CODE = "LOC";
             if (sysCalendarPeriod.IsCalendarPeriodBeingUsed())
             {
-                _data.syscont.Find(ref FOUND, 1, 0);
+                _data.syscont.Find(ref FOUND, EQ, 0);
             }
 
             _data.arsales.YEAR_PERIOD = (_data.syscont.DR_FIN_YEAR * 100 + _data.syscont.DR_PERIOD);
@@ -3963,7 +3963,7 @@ namespace GalriZa
                 _data.sysforms.USER = _data.DEFAULT_OPERATOR;
                 _data.sysforms.PROGRAM = "SAWARREL";
                 _data.sysforms.SEQUENCE = decimal.Zero;
-                _data.sysforms.Find(ref FOUND, 1, 1);
+                _data.sysforms.Find(ref FOUND, EQ, 1);
 
                 sTemplate = FOUND ? _data.sysforms.TEMPLATE : "SAWARREL";
             }

@@ -1261,7 +1261,7 @@ namespace GalriZa
                     _data.samaster.CODE = sComponentCode;
                     _data.samaster.WAREHOUSE = sComponentWarehouse;
                     bResult = false;
-                    _data.samaster.Find(ref bResult, 1, 1);
+                    _data.samaster.Find(ref bResult, EQ, 1);
                     if (!bResult)
                     {
                         return "Component " + sComponentCode + " not found";
@@ -1391,7 +1391,7 @@ namespace GalriZa
             _data.samaster.Clear();
             _data.samaster.CODE = sStockCode;
             _data.samaster.WAREHOUSE = sWarehouse;
-            _data.samaster.Find(ref bParentFound, 1, 1);
+            _data.samaster.Find(ref bParentFound, EQ, 1);
             if (!bParentFound)
             {
                 return "Can not find Nexus stock master record - " + sWarehouse + "/" + sStockCode;
@@ -1598,7 +1598,7 @@ namespace GalriZa
                 _data.sastkloc.STOCK_CODE = sStockCode;
                 _data.sastkloc.BATCH = sBatch;
                 _data.sastkloc.LOCATION = sLocation;
-                _data.sastkloc.Find(ref bResult, 1, 1);
+                _data.sastkloc.Find(ref bResult, EQ, 1);
                 if (bResult)
                 {
                     _data.sastkloc.Reread();
