@@ -78,10 +78,10 @@ namespace BridaRex
 											ref Brarara.Samaster SAMASTER)
 		{
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 50000");
-			decimal tempDual_1 = new decimal(0, 0, 0, false, (byte)2);
-			int tempDual_2 = 0;
-			decimal tempDual_3;
-			tempDual_3 = default(decimal);
+			decimal stockValue = new decimal(0, 0, 0, false, (byte)2);
+			int updateLastCost = 0;
+			decimal costingUnitCost;
+			costingUnitCost = default(decimal);
 			// Reset first so that a zero quantity, or a path that posts nothing, returns zero.
 			CNSACC_Adj = 0;
 
@@ -90,34 +90,34 @@ namespace BridaRex
 			{
 				// Converts the unit cost to the costing unit. For example, COST 0.25 with
 				// COSTING_UNIT 100 gives 25.0000.
-				tempDual_3 = Round(COST * SAMASTER.COSTING_UNIT, 4); // Helper is rounding
+				costingUnitCost = Round(COST * SAMASTER.COSTING_UNIT, 4); // Helper is rounding
 
-				tempDual_2 = 0;
+				updateLastCost = 0;
 				if (UPDATE_LST_COST == "Y")
-					tempDual_2 = 1;
-				if (tempDual_2 == 1)
+					updateLastCost = 1;
+				if (updateLastCost == 1)
 				{
 					dataClass.logTrace.WriteVersbose("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 10000 - Old Last Cost: " + SAMASTER.LAST_COST.ToString());
 					// The previous value and the change date move only when the cost actually
 					// changes. Repeated receipts at the same cost keep the earlier history.
-					if (tempDual_3 != SAMASTER.LAST_COST)
+					if (costingUnitCost != SAMASTER.LAST_COST)
 					{
 						SAMASTER.PREV_LAST_COST = SAMASTER.LAST_COST;
 						SAMASTER.LST_COST_CHANGE = DateTime.Now.Date;
 					}
-					SAMASTER.LAST_COST = tempDual_3;
+					SAMASTER.LAST_COST = costingUnitCost;
 					dataClass.logTrace.WriteVersbose("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 10001 - New Last Cost: " + SAMASTER.LAST_COST.ToString());
 				}
 
 				if (UPDATE_STD_COST == "Y")
 				{
 					dataClass.logTrace.WriteVersbose("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 10002 - Old Standard Cost: " + SAMASTER.STANDARD_COST.ToString());
-					if (tempDual_3 != SAMASTER.STANDARD_COST)
+					if (costingUnitCost != SAMASTER.STANDARD_COST)
 					{
 						SAMASTER.PREV_STD_COST = SAMASTER.STANDARD_COST;
 						SAMASTER.STD_COST_CHANGE = DateTime.Now.Date;
 					}
-					SAMASTER.STANDARD_COST = tempDual_3;
+					SAMASTER.STANDARD_COST = costingUnitCost;
 					dataClass.logTrace.WriteVersbose("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 10003 - New Standard Cost: " + SAMASTER.STANDARD_COST.ToString());
 				}
 
@@ -126,14 +126,14 @@ namespace BridaRex
 				// Items of TYPE "N" take the latest cost as their average, and their ON_HAND and
 				// AVAILABLE are never changed here.
 				if (SAMASTER.TYPE == "N")
-					SAMASTER.AVERAGE_COST = tempDual_3;
+					SAMASTER.AVERAGE_COST = costingUnitCost;
 				else
 				{
 					// While stock is negative and the setting is not "A", the average simply
 					// follows the latest cost and no adjustment is produced.
 					if (SAMASTER.ON_HAND < 0 && SYSCONT.SA_NEGAVGORLASTCOST != "A")
 					{
-						SAMASTER.AVERAGE_COST = tempDual_3;
+						SAMASTER.AVERAGE_COST = costingUnitCost;
 					}
 					else
 					{
@@ -143,7 +143,7 @@ namespace BridaRex
 						if (SAMASTER.ON_HAND < 0 && SAMASTER.ON_HAND + QUANTITY >= 0)
 						{
 							CNSACC_Adj = (SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT - COST) * SAMASTER.ON_HAND;
-							SAMASTER.AVERAGE_COST = tempDual_3;
+							SAMASTER.AVERAGE_COST = costingUnitCost;
 						}
 						else
 						{
@@ -151,9 +151,9 @@ namespace BridaRex
 							// 10 on hand at 5 plus 10 received at 7 gives (50 + 70) / 20 = 6 per
 							// unit. If ON_HAND + QUANTITY is zero this divides by zero, which the
 							// branch above handles only when ON_HAND is negative.
-							tempDual_1 = SAMASTER.ON_HAND * (SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT);
-							tempDual_1 = tempDual_1 + QUANTITY * COST;
-							SAMASTER.AVERAGE_COST = Round(tempDual_1 / (SAMASTER.ON_HAND + QUANTITY) * SAMASTER.COSTING_UNIT, 4); // Helper is rounding
+							stockValue = SAMASTER.ON_HAND * (SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT);
+							stockValue = stockValue + QUANTITY * COST;
+							SAMASTER.AVERAGE_COST = Round(stockValue / (SAMASTER.ON_HAND + QUANTITY) * SAMASTER.COSTING_UNIT, 4); // Helper is rounding
 							// A negative average is not kept. Its total value, the quantity times
 							// the per-unit average, is returned for posting and the average is set
 							// to zero.
@@ -186,7 +186,7 @@ namespace BridaRex
 												 ref Brarara.Samaster SAMASTER)
 		{
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST_DOWN - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 50000");
-			decimal tempDual_1 = new decimal(0, 0, 0, false, (byte)2);
+			decimal stockValue = new decimal(0, 0, 0, false, (byte)2);
 			CNSACC_Adj = 0;
 
 			if (QUANTITY != 0)
@@ -218,10 +218,10 @@ namespace BridaRex
 						{
 							// Value left after the issue, divided by the quantity left. For
 							// example, 10 at 6 less 4 at 5 gives (60 - 20) / 6 = 6.6667.
-							tempDual_1 = SAMASTER.ON_HAND * (SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT);
-							tempDual_1 = tempDual_1 - QUANTITY * COST;
+							stockValue = SAMASTER.ON_HAND * (SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT);
+							stockValue = stockValue - QUANTITY * COST;
 
-							SAMASTER.AVERAGE_COST = Round(tempDual_1 / (SAMASTER.ON_HAND - QUANTITY) * SAMASTER.COSTING_UNIT, 4); // helper is rounding
+							SAMASTER.AVERAGE_COST = Round(stockValue / (SAMASTER.ON_HAND - QUANTITY) * SAMASTER.COSTING_UNIT, 4); // helper is rounding
 							if (SAMASTER.AVERAGE_COST < 0 && SYSCONT.SA_NEGAVGORLASTCOST == "A")
 							{
 								CNSACC_Adj = (SAMASTER.ON_HAND - QUANTITY) * (SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT);
@@ -251,7 +251,7 @@ namespace BridaRex
 												 ref Brarara.Sabatch SABATCH)
 		{
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_BATCH_AVG_COST_DOWN - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " BT: " + SABATCH.BATCH.TrimEnd() + " - LogPoint: 50000");
-			decimal tempDual_1 = new decimal(0, 0, 0, false, (byte)2);
+			decimal stockValue = new decimal(0, 0, 0, false, (byte)2);
 			CNSACC_Adj = 0;
 
 			if (QUANTITY != 0)
@@ -270,10 +270,10 @@ namespace BridaRex
 					}
 					else
 					{
-						tempDual_1 = SABATCH.ON_HAND * (SABATCH.COST / SAMASTER.COSTING_UNIT);
-						tempDual_1 = tempDual_1 - QUANTITY * COST;
+						stockValue = SABATCH.ON_HAND * (SABATCH.COST / SAMASTER.COSTING_UNIT);
+						stockValue = stockValue - QUANTITY * COST;
 
-						SABATCH.COST = Round(tempDual_1 / (SABATCH.ON_HAND - QUANTITY) * SAMASTER.COSTING_UNIT, 4); // helper is rounding
+						SABATCH.COST = Round(stockValue / (SABATCH.ON_HAND - QUANTITY) * SAMASTER.COSTING_UNIT, 4); // helper is rounding
 						if (SABATCH.COST < 0 && SYSCONT.SA_NEGAVGORLASTCOST == "A")
 						{
 							CNSACC_Adj = (SABATCH.ON_HAND - QUANTITY) * (SABATCH.COST / SAMASTER.COSTING_UNIT);
