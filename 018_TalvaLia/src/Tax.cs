@@ -1159,18 +1159,18 @@ namespace TalvaLia
 		internal static bool sctFileOpened(AbstractTable baseTablec)
 		{
 			string BaseName = string.Empty;
-			int RecordCount = 0;
+			int FileMode = 0;
 			int FLStatus = 0;
-			baseTablec.FileStat(ref BaseName, ref FLStatus, ref RecordCount);
+			baseTablec.FileStat(ref BaseName, ref FLStatus, ref FileMode);
 			return FLStatus > 0;
 		}
 
 		internal static bool sctRecordInBuffer(AbstractTable baseTablec)
 		{
 			string BaseName = string.Empty;
-			int RecordCount = 0;
+			int FileMode = 0;
 			int FLStatus = 0;
-			baseTablec.FileStat(ref BaseName, ref FLStatus, ref RecordCount);
+			baseTablec.FileStat(ref BaseName, ref FLStatus, ref FileMode);
 			// FileStat status 3 or above means a record is current. sctFileOpened only needs the
 			// file open.
 			return FLStatus >= 3;
