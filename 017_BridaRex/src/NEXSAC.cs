@@ -78,7 +78,7 @@ namespace BridaRex
 											ref Brarara.Samaster SAMASTER)
 		{
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 50000");
-			decimal stockValue = new decimal(0, 0, 0, false, (byte)2);
+			decimal stockValue = new decimal(0, 0, 0, false, 2);
 			int updateLastCost = 0;
 			decimal costingUnitCost;
 			costingUnitCost = default(decimal);
@@ -186,7 +186,7 @@ namespace BridaRex
 												 ref Brarara.Samaster SAMASTER)
 		{
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_STOCK_AVG_COST_DOWN - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " - LogPoint: 50000");
-			decimal stockValue = new decimal(0, 0, 0, false, (byte)2);
+			decimal stockValue = new decimal(0, 0, 0, false, 2);
 			CNSACC_Adj = 0;
 
 			if (QUANTITY != 0)
@@ -251,7 +251,7 @@ namespace BridaRex
 												 ref Brarara.Sabatch SABATCH)
 		{
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.CALC_NEW_BATCH_AVG_COST_DOWN - WH: " + SAMASTER.WAREHOUSE.TrimEnd() + " SC: " + SAMASTER.CODE.TrimEnd() + " BT: " + SABATCH.BATCH.TrimEnd() + " - LogPoint: 50000");
-			decimal stockValue = new decimal(0, 0, 0, false, (byte)2);
+			decimal stockValue = new decimal(0, 0, 0, false, 2);
 			CNSACC_Adj = 0;
 
 			if (QUANTITY != 0)
