@@ -465,13 +465,13 @@ namespace BridaRex
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.NegStockAdjustmentSub - LogPoint: 50000");
 			int ARTRANS_SAVE_RECNUM;
 			int ARMASTER_SAVE_RECNUM;
-			int xx;
+			int SUBRV;
 
 			bool BLEOF;
 
 			ARTRANS_SAVE_RECNUM = 0;
 			ARMASTER_SAVE_RECNUM = 0;
-			xx = 1;
+			SUBRV = 1;
 			BLEOF = false;
 
 			SAEXTDET.TYPE = "C";
@@ -588,7 +588,7 @@ namespace BridaRex
 			}
 
 			dataClass.logTrace.WriteInformation("ETUtilsAPI.NEXSAC.NegStockAdjustmentSub - LogPoint: 59999");
-			return xx;
+			return SUBRV;
 		}
 
 		/// <summary>

@@ -835,7 +835,7 @@ namespace TalvaLia
                 decimal nCNSAC_C_Adj = 0,
                     nCNSAC_C_CST,
                     nCNSAC_COS_qty;
-                bool bStatesefn;
+                bool SASTKLOC_FOUND;
 
                 iTotRows = dsImport.Tables["LINES"].Rows.Count;
                 for (iLineRow = 0; iLineRow < iTotRows; iLineRow++)
@@ -1418,7 +1418,7 @@ namespace TalvaLia
                                     // Location records are keyed by batch only when locations are
                                     // tracked per batch. Otherwise the batch part of the key is
                                     // blank.
-                                    bStatesefn = _data.Find_Sastkloc(_data.samaster.WAREHOUSE, _data.samaster.CODE, (_data.Locns_For_Batches()) ? _data.saextdet.BATCH : string.Empty, _data.saextdet.LOCATION);
+                                    SASTKLOC_FOUND = _data.Find_Sastkloc(_data.samaster.WAREHOUSE, _data.samaster.CODE, (_data.Locns_For_Batches()) ? _data.saextdet.BATCH : string.Empty, _data.saextdet.LOCATION);
                                     _data.sastkloc.Reread();
                                     if (!_data.DO_SELL_STRAIGHT_AWAY)
                                     {
@@ -1447,7 +1447,7 @@ namespace TalvaLia
                                         _data.sastkloc.QUANTITY += _data.saextdet.QUANTITY - _data.QTY_TO_SELL_STRAIGHT_AWAY;
                                         _data.sastkloc.Save();
                                     }
-                                    else if (!bStatesefn)
+                                    else if (!SASTKLOC_FOUND)
                                     {
                                         if (_data.sErrorLogFile.CompareTo(string.Empty) != 0)
                                             System.IO.File.WriteAllLines(_data.sErrorLogFile, new string[] { "Importing row: " + iLineRow.ToString() + " - SASTKLOC_FOUND is false" });

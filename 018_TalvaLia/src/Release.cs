@@ -2024,8 +2024,8 @@ namespace TalvaLia
 				// This is the recoverable tax (total less non-recoverable) in local currency,
 				// rounded to 2 places with midpoints away from zero. For example, 12.345 at rate 1
 				// becomes 12.35.
-				decimal Sngarea = Math.Round( (_data.aptrans.TAX_AMOUNT - _data.aptrans.TAX_NR_AMOUNT) / _data.aptrans.INVOICE_RATE, 2, MidpointRounding.AwayFromZero  );
-				SaveTaxDissection_CL( Sngarea, AP_FUTURE );
+				decimal nLocalAmount = Math.Round( (_data.aptrans.TAX_AMOUNT - _data.aptrans.TAX_NR_AMOUNT) / _data.aptrans.INVOICE_RATE, 2, MidpointRounding.AwayFromZero  );
+				SaveTaxDissection_CL( nLocalAmount, AP_FUTURE );
 
 				_data.sawatdet.AP_INVOICE = INVOICE_NO;
 			}
@@ -2811,10 +2811,10 @@ namespace TalvaLia
       		_data.aptrans.Save();
 
 			// Tax
-			decimal Sngarea;
-			Sngarea = Math.Round( (_data.aptrans.TAX_AMOUNT - _data.aptrans.TAX_NR_AMOUNT) / _data.aptrans.INVOICE_RATE,
+			decimal nLocalAmount;
+			nLocalAmount = Math.Round( (_data.aptrans.TAX_AMOUNT - _data.aptrans.TAX_NR_AMOUNT) / _data.aptrans.INVOICE_RATE,
 				2, MidpointRounding.AwayFromZero );
-			SaveTaxDissection_CL( Sngarea, AP_FUTURE );
+			SaveTaxDissection_CL( nLocalAmount, AP_FUTURE );
 
 			_data.apmaster.LAST_INVOICE = DATE_RELEASED;
 
