@@ -27,7 +27,7 @@ namespace MidaLix
     {
       // AwayFromZero is stated because Math.Round otherwise rounds to even, which would turn 2.345
       // into 2.34.
-      return (decimal)(Math.Round(Decimal, DecimalPlaces, MidpointRounding.AwayFromZero));
+      return Math.Round(Decimal, DecimalPlaces, MidpointRounding.AwayFromZero);
     }
 
     /// <summary>
@@ -70,7 +70,7 @@ namespace MidaLix
       // Cuts the fraction toward zero: 3.14159 with 2 places gives 0.14159 * 100 = 14.159,
       // truncated to 14, divided by 100 = 0.14, and the result is 3.14. A negative value such as
       // -3.149 gives -3.14.
-      dSmall = (decimal)decimal.Truncate(dLarge * Places) / Places;
+      dSmall = decimal.Truncate(dLarge * Places) / Places;
 
       return (iLarge + dSmall);
     }

@@ -436,7 +436,7 @@ namespace MidaLix
 			}
 
 			SYSCONT.Clear();
-			SYSCONT.Find(ref FOUND, (int)5, 0);
+			SYSCONT.Find(ref FOUND, 5, 0);
 			if (!FOUND) {
 			    dataClass.logTrace.WriteCritical("No SYSCONT record found");
 				return "No SYSCONT record found";
@@ -981,7 +981,7 @@ namespace MidaLix
 				SAMASTER.Clear();
 				SAMASTER.CODE = "DISCOUNT";
 				SAMASTER.WAREHOUSE = HEADER_WAREHOUSE;
-				SAMASTER.Find(ref FOUND, (int)1, (int)1);
+				SAMASTER.Find(ref FOUND, 1, 1);
 				if (FOUND) {
 					decimal dcQuoteNet = SOQUOHEA.QUOTE_VALUE - SOQUOHEA.TAX;
 					decimal dcThisDisc = System.Math.Round(dcQuoteNet / 100m * READ_TRADE_DISC_PERCENT, 2, MidpointRounding.AwayFromZero);

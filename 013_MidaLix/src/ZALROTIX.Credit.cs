@@ -539,7 +539,7 @@ namespace MidaLix
                 dRBatches["expirystr"] = SABATCH.EXPIRY_DATE.ToShortDateString();
                 // The out values feed alt_qty and base_qty, which are then passed into the
                 // extended-quantity calculation.
-                dRBatches["qty_comb"] = getCombinedQty_R((decimal)SAEXTDET.QUANTITY,
+                dRBatches["qty_comb"] = getCombinedQty_R(SAEXTDET.QUANTITY,
                                                                (int)SAMASTER.DECIMAL_PLACES,
                                                                ARDETAIL.CONV_FACTOR,
                                                                out nConversion,
@@ -549,7 +549,7 @@ namespace MidaLix
                 dRBatches["base_qty"] = zsp;
                 // The extended quantity uses the supplied plus back-ordered quantity, split by the
                 // same conversion factor.
-                dRBatches["qty_extn"] = getExtendedQty_E((decimal)(ARDETAIL.QUANTITY + ARDETAIL.BO_QTY),
+                dRBatches["qty_extn"] = getExtendedQty_E(ARDETAIL.QUANTITY + ARDETAIL.BO_QTY,
                                                                (int)SAMASTER.DECIMAL_PLACES,
                                                                ARDETAIL.CONV_FACTOR,
                                                                (int)dRBatches["alt_qty"],

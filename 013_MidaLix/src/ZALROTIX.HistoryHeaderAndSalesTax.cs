@@ -318,11 +318,11 @@ namespace MidaLix
                 ARTRANS.Reread();
                 for (i = 0; i < 6; i++)
                 {
-                    dcOsTaxTotl += Convert.ToDecimal(ARTRANS[(int)artrans_TAX_AMOUNT1_Ord + i]);
+                    dcOsTaxTotl += Convert.ToDecimal(ARTRANS[artrans_TAX_AMOUNT1_Ord + i]);
                     // Each tax amount is converted to local currency by dividing by the invoice
                     // rate and rounding, one rate at a time. The per-rate results can add up to a
                     // different total from converting the overall tax once.
-                    dcTaxDetail[i] = DecimalEx.Round(Convert.ToDecimal(ARTRANS[(int)artrans_TAX_AMOUNT1_Ord + i]) / ARTRANS.INVOICE_RATE);
+                    dcTaxDetail[i] = DecimalEx.Round(Convert.ToDecimal(ARTRANS[artrans_TAX_AMOUNT1_Ord + i]) / ARTRANS.INVOICE_RATE);
                     dcLocTaxLocTotl += dcTaxDetail[i];
                 }
 
@@ -456,7 +456,7 @@ namespace MidaLix
 
             // The rate is skipped when its foreign-currency amount is zero, even if the rounding
             // step gave it a local amount.
-            if (Convert.ToDecimal(ARTRANS[(int)artrans_TAX_AMOUNT1_Ord + iDx]) == 0)
+            if (Convert.ToDecimal(ARTRANS[artrans_TAX_AMOUNT1_Ord + iDx]) == 0)
                 return;
 
             SYSTAXT.Clear();
@@ -491,7 +491,7 @@ namespace MidaLix
             if (sTaxDissection == "**TAX")
             {
                 dcStdTaxDissLocTotl = dcStdTaxDissLocTotl + dcLocalTaxAmount;
-                dcStdTaxDissOsTotl = dcStdTaxDissOsTotl + Convert.ToDecimal(ARTRANS[(int)artrans_TAX_AMOUNT1_Ord + iDx]);
+                dcStdTaxDissOsTotl = dcStdTaxDissOsTotl + Convert.ToDecimal(ARTRANS[artrans_TAX_AMOUNT1_Ord + iDx]);
             }
             else
             {
@@ -504,7 +504,7 @@ namespace MidaLix
                 ARGLINT.CREDIT_ACCOUNT = ARDISSEC.CREDIT_ACCOUNT;
                 ARGLINT.DATE = ARTRANS.DATE_RAISED;
                 ARGLINT.AMOUNT = dcLocalTaxAmount;
-                ARGLINT.OS_AMOUNT = Convert.ToDecimal(ARTRANS[(int)artrans_TAX_AMOUNT1_Ord + iDx]);
+                ARGLINT.OS_AMOUNT = Convert.ToDecimal(ARTRANS[artrans_TAX_AMOUNT1_Ord + iDx]);
                 ARGLINT.EXCHANGE_RATE = ARTRANS.INVOICE_RATE;
                 ARGLINT.TYPE = bInvoice ? "DI" : "DC";
                 ARGLINT.SOURCE = ARTRANS.DEBTOR;

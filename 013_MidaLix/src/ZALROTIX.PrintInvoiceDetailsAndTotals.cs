@@ -215,7 +215,7 @@ namespace MidaLix
 				// system's sales price rounding.
 				decimal tmp = ARDETAIL.PRICE - (ARDETAIL.DISC_PERCENT / 100) * (ARDETAIL.PRICE);
 
-				drwResult["price_inc_discount"] = this.DecimalEx.Round(tmp, (int)(SYSCONT_SA_PRICE_ROUND));
+				drwResult["price_inc_discount"] = this.DecimalEx.Round(tmp, SYSCONT_SA_PRICE_ROUND);
 				// The line extension with its tax taken off.
 				drwResult["extextax"] = ARDETAIL.EXTENSION - ARDETAIL.TAX;
 

@@ -611,7 +611,7 @@ namespace MidaLix {
         {
           if (!CHECK_PRICE.Equals("N"))
           {
-            if (ImportDataSet.Tables["DETAIL"].Rows[iRow]["PRICE"] == (object) System.DBNull.Value)
+            if (ImportDataSet.Tables["DETAIL"].Rows[iRow]["PRICE"] == System.DBNull.Value)
             {
               nLinePrice = default (decimal);
             }
@@ -621,7 +621,7 @@ namespace MidaLix {
               // hold decimal values.
               nLinePrice = (decimal)ImportDataSet.Tables["DETAIL"].Rows[iRow]["PRICE"];
             }
-            if (ImportDataSet.Tables["DETAIL"].Rows[iRow]["QUANTITY"] == (object) System.DBNull.Value)
+            if (ImportDataSet.Tables["DETAIL"].Rows[iRow]["QUANTITY"] == System.DBNull.Value)
             {
               READ_ORD_QTY = default (decimal);
             }
@@ -632,7 +632,7 @@ namespace MidaLix {
             READ_BO_QTY =  default (decimal);
             if (ImportDataSet.Tables["DETAIL"].Columns.Contains("BO_QTY"))
             {
-              if (ImportDataSet.Tables["DETAIL"].Rows[iRow]["BO_QTY"] == (object) System.DBNull.Value)
+              if (ImportDataSet.Tables["DETAIL"].Rows[iRow]["BO_QTY"] == System.DBNull.Value)
               {
                 READ_BO_QTY = default (decimal);
               }
