@@ -354,8 +354,7 @@ namespace MidaLix
             catch (Exception ex)
             {
                 invoice.dataClass.logTrace.WriteException(ex);
-                string s1 = ex.Message + ";";
-                invoice.dataClass.logTrace.WriteCritical(s1);
+                invoice.dataClass.logTrace.WriteCritical(ex.Message + ";");
                 return ex.Message;
             }
 

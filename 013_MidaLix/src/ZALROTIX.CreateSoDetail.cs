@@ -47,10 +47,7 @@ this.dataClass.Populate_SAMASTER_Fields(ref this.SAMASTER);
 // parent line.
 if (this.bComponent && this.bSilent)
 {
-{
-var withBlock = this.SAMASTER;
-withBlock.Clear();
-}
+this.SAMASTER.Clear();
 this.SODETAIL.Clear();
 return;
 }
