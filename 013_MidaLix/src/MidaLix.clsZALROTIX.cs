@@ -207,8 +207,8 @@ namespace MidaLix
                         // Otherwise every detail row uses one item-level cost: standard cost when
                         // SO_COST is "S", average cost for anything else, divided by the costing
                         // unit. Example: average cost 50 with costing unit 10 gives 5 per unit.
-                        decimal lvc = Operators.CompareString(SYSCONT.SO_COST, "S", false) == 0 ? SAMASTER.STANDARD_COST : SAMASTER.AVERAGE_COST;
-                        decimal cost = lvc / stkCostingUnit;
+                        decimal itemCost = Operators.CompareString(SYSCONT.SO_COST, "S", false) == 0 ? SAMASTER.STANDARD_COST : SAMASTER.AVERAGE_COST;
+                        decimal cost = itemCost / stkCostingUnit;
                         sSQLUpdate.Append("EXT.COST = (EXT.QUANTITY * " + cost.ToString(CultureInfo.InvariantCulture) + "), ");
                         sSQLUpdate.Append("@INCUPDATCOST = (@INCUPDATCOST + (EXT.QUANTITY * " + cost.ToString(CultureInfo.InvariantCulture) + ")) ");
                         sSQLUpdate.Append("FROM SAEXTDET EXT ");

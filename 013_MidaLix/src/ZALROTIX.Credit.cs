@@ -166,7 +166,7 @@ namespace MidaLix
         /// </summary>
         private string updateCreditTransactionDetails(DataSet dcStockCredit)
         {
-            decimal zsp = (decimal)0.00;
+            decimal dBaseQty = (decimal)0.00;
             int nConversion = 0;
             DataRow dRDetail = dcStockCredit.Tables["SaCreDetails"].NewRow();
 
@@ -519,7 +519,7 @@ namespace MidaLix
         /// </summary>
         private void writeCreditBatches(DataSet dsStockCredit)
         {
-            decimal zsp = (decimal)0.00;
+            decimal dBaseQty = (decimal)0.00;
             int nConversion = 0;
 
             bool bOkay = true;
@@ -543,10 +543,10 @@ namespace MidaLix
                                                                (int)SAMASTER.DECIMAL_PLACES,
                                                                ARDETAIL.CONV_FACTOR,
                                                                out nConversion,
-                                                               out zsp);
+                                                               out dBaseQty);
 
                 dRBatches["alt_qty"] = nConversion;
-                dRBatches["base_qty"] = zsp;
+                dRBatches["base_qty"] = dBaseQty;
                 // The extended quantity uses the supplied plus back-ordered quantity, split by the
                 // same conversion factor.
                 dRBatches["qty_extn"] = getExtendedQty_E(ARDETAIL.QUANTITY + ARDETAIL.BO_QTY,

@@ -447,14 +447,14 @@ namespace MidaLix
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.CheckForCustomerRebates - LogPoint: 50000");
             // The rebate table is queried only when it is listed in NexusTables. Otherwise the
             // result is the registry count of 0, which means no rebates.
-            object obj = dataClass.ExecuteScalar("SELECT count(*) FROM NexusTables WHERE tablename = 'sacusreb'");
-            if (((int)obj) > 0)
+            object rowCount = dataClass.ExecuteScalar("SELECT count(*) FROM NexusTables WHERE tablename = 'sacusreb'");
+            if (((int)rowCount) > 0)
             {
-                obj = dataClass.ExecuteScalar("SELECT count(*) FROM sacusreb WHERE DEBTOR = @Param", ARTRANS.DEBTOR);
+                rowCount = dataClass.ExecuteScalar("SELECT count(*) FROM sacusreb WHERE DEBTOR = @Param", ARTRANS.DEBTOR);
             }
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.CheckForCustomerRebates - LogPoint: 59999");
-            return (int)obj > 0;
+            return (int)rowCount > 0;
         }
 
 		internal void UpdateTransactionCloseTables()

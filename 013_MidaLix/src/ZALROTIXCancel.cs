@@ -326,14 +326,14 @@ namespace MidaLix
           SODETAIL.PRICE_OVERRIDE = "Y";
           SODETAIL.DISC_PERCENT = READ_DISC_PERCENT;
         }
-        string ts = string.Empty;
+        string sDissectionError = string.Empty;
         if (!READ_DISSECTION.TrimEnd().Equals(string.Empty))
         {
           // A non-empty result from sValidateDissection means the account is rejected, and the
           // line falls back to the stock item's sales account.
-          ts = sValidateDissection(READ_BRANCH_DETAIL, READ_DISSECTION);
+          sDissectionError = sValidateDissection(READ_BRANCH_DETAIL, READ_DISSECTION);
         }
-        if (!ts.TrimEnd().Equals(string.Empty))
+        if (!sDissectionError.TrimEnd().Equals(string.Empty))
         {
           READ_DISSECTION = string.Empty;
         }
@@ -345,14 +345,14 @@ namespace MidaLix
         {
           SODETAIL.DISSECTION = READ_DISSECTION;
         }
-        ts = string.Empty;
+        sDissectionError = string.Empty;
         if (!READ_DISSECTION_COS.TrimEnd().Equals(string.Empty))
         {
           // The same validation and fallback are applied to the cost-of-sales account, using the
           // item's cost account.
-          ts = sValidateDissection(READ_BRANCH_DETAIL, READ_DISSECTION_COS);
+          sDissectionError = sValidateDissection(READ_BRANCH_DETAIL, READ_DISSECTION_COS);
         }
-        if (!ts.TrimEnd().Equals(string.Empty))
+        if (!sDissectionError.TrimEnd().Equals(string.Empty))
         {
           READ_DISSECTION_COS = string.Empty;
         }

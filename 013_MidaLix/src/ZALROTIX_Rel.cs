@@ -426,7 +426,7 @@ namespace MidaLix
         internal void ReleaseOneOrder(string sOrderNumber, ref string sInvoiceNumber)
         {
 
-            string bb;
+            string sUseFuelLevy;
             System.Data.DataRow dr;
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.ReleaseOneOrder - LogPoint: 50000");
@@ -494,14 +494,14 @@ namespace MidaLix
                 // order, since earlier steps may have moved it.
                 if ((!SOHEADER.Found() || !SOHEADER.ORDER_NO.Equals(sOrderNumber)))
                     FindSoheader(sOrderNumber);
-                bb = SOHEADER.USE_FUEL_LEVY;
+                sUseFuelLevy = SOHEADER.USE_FUEL_LEVY;
                 // Rows.Find needs InvoicesLst to have TRAN_NO as its primary key. The list keeps
                 // one row per invoice with that invoice's fuel levy setting.
                 dr = InvoicesLst.Rows.Find(ARTRANS.TRAN_NO);
                 if (dr == null)
                 {
                     // The first order on an invoice sets its fuel levy value as it stands.
-                    InvoicesLst.Rows.Add(ARTRANS.TRAN_NO, bb);
+                    InvoicesLst.Rows.Add(ARTRANS.TRAN_NO, sUseFuelLevy);
                     // AcceptChanges marks the rows as unchanged, so the list does not record them
                     // as pending edits.
                     InvoicesLst.AcceptChanges();
@@ -512,13 +512,13 @@ namespace MidaLix
                     // When orders are merged, "Y" always wins. "N" is written only when the stored
                     // value is neither "Y" nor "N". For example, orders N then Y give Y, Y then N
                     // keep Y, and a blank value then N gives N.
-                    if (bb.Equals("Y"))
+                    if (sUseFuelLevy.Equals("Y"))
                     {
                         dr["FUEL_LEVY"] = "Y";
                         dr.AcceptChanges();
                         InvoicesLst.AcceptChanges();
                     }
-                    else if (bb.Equals("N")
+                    else if (sUseFuelLevy.Equals("N")
                         && !StringEx.In(DataColumnEx.GetString(dr, "FUEL_LEVY"), 1, "YN"))
                     {
                         dr["FUEL_LEVY"] = "N";
