@@ -436,7 +436,7 @@ namespace MidaLix
 			}
 
 			SYSCONT.Clear();
-			SYSCONT.Find(ref FOUND, 5, 0);
+			SYSCONT.Find(ref FOUND, GT, 0);
 			if (!FOUND) {
 			    dataClass.logTrace.WriteCritical("No SYSCONT record found");
 				return "No SYSCONT record found";
@@ -579,7 +579,7 @@ namespace MidaLix
 					SYSDESC.Clear();
 					SYSDESC.RECORD_TYPE = "RUNCD";
 					SYSDESC.CODE = ImportDataSet.Tables["HEADER"].Rows[0]["DELIVERY_RUN"].ToString().ToUpper();
-					SYSDESC.Find(ref FOUND, 1, 1);
+					SYSDESC.Find(ref FOUND, EQ, 1);
 					if (!FOUND) {
 						AddError(ref dtErrors, "SQIMP105", "Client data error", "Delivery run not found", "E");
 					}
@@ -590,7 +590,7 @@ namespace MidaLix
 				if (!ImportDataSet.Tables["HEADER"].Rows[0]["CARRIER_CODE"].ToString().TrimEnd().Equals(string.Empty)) {
 					ARCARIER.Clear();
 					ARCARIER.CODE = ImportDataSet.Tables["HEADER"].Rows[0]["CARRIER_CODE"].ToString().ToUpper();
-					ARCARIER.Find(ref FOUND, 1, 1);
+					ARCARIER.Find(ref FOUND, EQ, 1);
 					if (!FOUND) {
 						AddError(ref dtErrors, "SQIMP106", "Client data error", "Carrier code not found", "E");
 					}
@@ -622,7 +622,7 @@ namespace MidaLix
 							ARDELIV.Clear();
 							ARDELIV.DEBTOR_CODE = ImportDataSet.Tables["HEADER"].Rows[0]["DEBTOR"].ToString().ToUpper();
 							ARDELIV.NUMBER = Convert.ToDecimal(ImportDataSet.Tables["HEADER"].Rows[0]["DELIV_NUM"].ToString());
-							ARDELIV.Find(ref FOUND, 1, 1);
+							ARDELIV.Find(ref FOUND, EQ, 1);
 							if (!FOUND) {
 								AddError(ref dtErrors, "SQIMP109", "Client data error", "Delivery address number invalid", "E");
 							}
@@ -898,7 +898,7 @@ namespace MidaLix
 							if (!importDataSet.Tables["HEADER"].Rows[0]["QUOTE_NO"].ToString().TrimEnd().Equals(string.Empty)) {
 								SOQUOHEA.Clear();
 								SOQUOHEA.QUOTE_NO = importDataSet.Tables["HEADER"].Rows[0]["QUOTE_NO"].ToString().ToUpper().Trim();
-								SOQUOHEA.Find(ref FOUND, 1, 2);
+								SOQUOHEA.Find(ref FOUND, EQ, 2);
 								if (FOUND) {
 									if (importDataSet.Tables["DETAIL"].Rows.Count > 0) {
 										// Only a quote whose STATUS is not 9 is cancelled.
@@ -981,7 +981,7 @@ namespace MidaLix
 				SAMASTER.Clear();
 				SAMASTER.CODE = "DISCOUNT";
 				SAMASTER.WAREHOUSE = HEADER_WAREHOUSE;
-				SAMASTER.Find(ref FOUND, 1, 1);
+				SAMASTER.Find(ref FOUND, EQ, 1);
 				if (FOUND) {
 					decimal dcQuoteNet = SOQUOHEA.QUOTE_VALUE - SOQUOHEA.TAX;
 					decimal dcThisDisc = System.Math.Round(dcQuoteNet / 100m * READ_TRADE_DISC_PERCENT, 2, MidpointRounding.AwayFromZero);
@@ -1320,7 +1320,7 @@ namespace MidaLix
 
 			ARMASTER.Clear();
 			ARMASTER.CODE = READ_DEBTOR;
-			ARMASTER.Find(ref FOUND, 1, 1);
+			ARMASTER.Find(ref FOUND, EQ, 1);
 			if (READ_DEL_CHARGE_TYPE.TrimEnd() == "") {
 				READ_DEL_CHARGE_TYPE = ARMASTER.CHARGE_TYPE;
 				READ_DEL_CHARGE_RATE = ARMASTER.RATE;
@@ -1353,7 +1353,7 @@ namespace MidaLix
 			}
 
 			SYSBRNCH.BRANCH = READ_SALES_BRANCH_HEADER;
-			SYSBRNCH.Find(ref FOUND, 1, 1);
+			SYSBRNCH.Find(ref FOUND, EQ, 1);
 
 			if (MULTI_WAREHOUSE) {
 				if (INC_WAREHOUSE) LINE_WAREHOUSE = READ_WAREHOUSE; else if (USE_DEF_WH) LINE_WAREHOUSE = SYSBRNCH.DEFAULT_WAREHSE; else LINE_WAREHOUSE = DEF_WAREHOUSE;
@@ -1365,7 +1365,7 @@ namespace MidaLix
 				if (!USE_DEF_WH) SAWHOUSE.CODE = DEF_WAREHOUSE;
 				if (INC_WAREHOUSE) SAWHOUSE.CODE = READ_WAREHOUSE;
 
-				SAWHOUSE.Find(ref FOUND, 1, 1);
+				SAWHOUSE.Find(ref FOUND, EQ, 1);
 
 				WH_ERROR = !(FOUND);
 				if (ORDER_OK) ORDER_OK = FOUND;
@@ -1378,7 +1378,7 @@ namespace MidaLix
 				if (READ_QUOTE_NO.TrimEnd() != "") {
 					SOQUOHEA.Clear();
 					SOQUOHEA.QUOTE_NO = READ_QUOTE_NO;
-					SOQUOHEA.Find(ref FOUND, 1, 2);
+					SOQUOHEA.Find(ref FOUND, EQ, 2);
 					if (FOUND) {
 						// This follows the overwrite rule: an existing quote whose STATUS is not 9
 						// is cancelled and replaced; without overwrite it is reported as existing.
@@ -1411,7 +1411,7 @@ namespace MidaLix
 						// Without a quote number, an existing quote is located by debtor and
 						// customer order. Records whose STATUS is 9 are skipped, and matching
 						// stops when either key differs.
-						SOQUOHEA.Find(ref FOUND, 5, 4);
+						SOQUOHEA.Find(ref FOUND, GT, 4);
 						if (FOUND) FOUND = SOQUOHEA.CUST_ORDER.TrimEnd() == GENERATED_PO_NO.TrimEnd();
 						if (FOUND) FOUND = SOQUOHEA.DEBTOR.TrimEnd() == READ_DEBTOR.TrimEnd();
 						// An existing match blocks the new quote unless CheckToCancelquote cancels
@@ -1420,7 +1420,7 @@ namespace MidaLix
 						while (FOUND && !ORDER_FOUND) {
 							ORDER_FOUND = SOQUOHEA.STATUS != 9;
 							if (!ORDER_FOUND) {
-								SOQUOHEA.Find(ref FOUND, 5, 4);
+								SOQUOHEA.Find(ref FOUND, GT, 4);
 								if (FOUND) FOUND = SOQUOHEA.CUST_ORDER.TrimEnd() == GENERATED_PO_NO.TrimEnd();
 								if (FOUND) FOUND = SOQUOHEA.DEBTOR.TrimEnd() == READ_DEBTOR.TrimEnd();
 
@@ -1437,12 +1437,12 @@ namespace MidaLix
 
 				SYSBRNCH.Clear();
 				SYSBRNCH.BRANCH = READ_SALES_BRANCH_HEADER;
-				SYSBRNCH.Find(ref FOUND, 1, 1);
+				SYSBRNCH.Find(ref FOUND, EQ, 1);
 				USE_DEF_WH = FOUND;
 				if (MULTI_WAREHOUSE && USE_DEF_WH) {
 					SAWHOUSE.Clear();
 					SAWHOUSE.CODE = SYSBRNCH.DEFAULT_WAREHSE;
-					SAWHOUSE.Find(ref FOUND, 1, 1);
+					SAWHOUSE.Find(ref FOUND, EQ, 1);
 					USE_DEF_WH = FOUND;
 				}
 			}
@@ -1455,14 +1455,14 @@ namespace MidaLix
 				ARDELIV.Clear();
 				ARDELIV.DEBTOR_CODE = ARMASTER.CODE;
 				ARDELIV.NUMBER = READ_DEL_ADDRESS_CODE_INT;
-				ARDELIV.Find(ref FOUND, 1, 1);
+				ARDELIV.Find(ref FOUND, EQ, 1);
 				USE_ARDELIV = FOUND;
 				ADDRESS_ERROR = !FOUND;
 			}
 
 			ARSALES.Clear();
 			if (READ_SALESMAN.Trim().Equals(string.Empty)) ARSALES.CODE = ARMASTER.SALESMAN; else ARSALES.CODE = READ_SALESMAN;
-			ARSALES.Find(ref FOUND, 1, 1);
+			ARSALES.Find(ref FOUND, EQ, 1);
 
 			if (ORDER_OK) {
 				try {
@@ -1651,7 +1651,7 @@ namespace MidaLix
 					if (SYSEXCHN.CODE.TrimEnd() != ARMASTER.EXCHANGE_CODE.TrimEnd()) {
 						SYSEXCHN.Clear();
 						SYSEXCHN.CODE = ARMASTER.EXCHANGE_CODE.TrimEnd();
-						SYSEXCHN.Find(ref FOUND, 1, 1);
+						SYSEXCHN.Find(ref FOUND, EQ, 1);
 					}
 					SOQUOHEA.EXCHANGE_CODE = SYSEXCHN.CODE.TrimEnd();
 
@@ -2276,7 +2276,7 @@ namespace MidaLix
 			if (MULTI_WAREHOUSE && INC_WAREHOUSE) LINE_WAREHOUSE = READ_WAREHOUSE;
 			if (MULTI_WAREHOUSE) SAMASTER.WAREHOUSE = LINE_WAREHOUSE;
 
-			SAMASTER.Find(ref FOUND, 1, 1);
+			SAMASTER.Find(ref FOUND, EQ, 1);
 		    dataClass.logTrace.WriteInformation("MidaLix.ETSQ.FindStockRecord - LogPoint: 59999");
 		}
 
@@ -2469,7 +2469,7 @@ namespace MidaLix
 			bTablesOpened = true;
 
 			SYSCONT.Clear();
-			SYSCONT.Find(ref FOUND, 5, 0);
+			SYSCONT.Find(ref FOUND, GT, 0);
 
 			try {
 				Columns theDataInfo;
@@ -2607,7 +2607,7 @@ namespace MidaLix
 
 			SOQUOHEA.Clear();
 			SOQUOHEA.QUOTE_NO = sQuoteNumber;
-			SOQUOHEA.Find(ref FOUND, 1, 2);
+			SOQUOHEA.Find(ref FOUND, EQ, 2);
 			if (!FOUND) {
 				dataClass.logTrace.WriteCritical("Can not re-find SOQUOHEA record!");
 				return "Can not re-find SOQUOHEA record!";
@@ -2666,7 +2666,7 @@ namespace MidaLix
 				while (true) {
 					// Lines are read in sequence from the quote number until a record for a
 					// different quote appears.
-					SOQUODET.Find(ref FOUND, 5, 1);
+					SOQUODET.Find(ref FOUND, GT, 1);
 					if (FOUND) FOUND = SOQUODET.QUOTE_NO == SOQUOHEA.QUOTE_NO;
 					if (!FOUND) {
 						break;

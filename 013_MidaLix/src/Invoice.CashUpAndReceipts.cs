@@ -57,14 +57,14 @@ namespace MidaLix
 
             SYSLOGON.Clear();
             SYSLOGON.LOGNAME = sLoggedInUser;
-            SYSLOGON.Find(ref FOUND, 1, 1);
+            SYSLOGON.Find(ref FOUND, EQ, 1);
             if (!FOUND) return "Nexus user not found: " + sLoggedInUser;
 
             SYSBANK.Clear();
             // The bank comes from the signed-in user's default bank. Its code builds the
             // dissection codes and its branch selects the dissection and sundry debtor.
             SYSBANK.BANK_CODE = SYSLOGON.DEFAULT_BANK; // Nexus operator (user) field name
-            SYSBANK.Find(ref FOUND, 1, 1);
+            SYSBANK.Find(ref FOUND, EQ, 1);
             if (!FOUND) return "Nexus bank not found: " + SYSLOGON.DEFAULT_BANK;
 
             // Get Dissections
@@ -76,7 +76,7 @@ namespace MidaLix
                 // below is "*UOET" followed by the bank code. Both prefixes are five characters
                 // long.
                 ARDISSEC.CODE = "*UO-" + SYSBANK.BANK_CODE; // Nexus Bank field name
-                ARDISSEC.Find(ref FOUND, 1, 1);
+                ARDISSEC.Find(ref FOUND, EQ, 1);
                 if (!FOUND) return "Cashup dissection not found: " + ARDISSEC.CODE + " in bank branch: " + SYSBANK.BRANCH;
             }
 
@@ -85,7 +85,7 @@ namespace MidaLix
                 ARDISSEC.Clear();
                 ARDISSEC.BRANCH = SYSBANK.BRANCH;
                 ARDISSEC.CODE = "*UOET" + SYSBANK.BANK_CODE;
-                ARDISSEC.Find(ref FOUND, 1, 1);
+                ARDISSEC.Find(ref FOUND, EQ, 1);
                 if (!FOUND) return "Cashup dissection not found: " + ARDISSEC.CODE + " in bank branch: " + SYSBANK.BRANCH;
             }
 
@@ -94,7 +94,7 @@ namespace MidaLix
             // ARDISSEC.BRANCH was set to SYSBANK.BRANCH by whichever dissection lookup ran last,
             // so the sundry debtor code is "**" + "S" + the bank's branch.
             ARMASTER.CODE = "**S" + ARDISSEC.BRANCH;
-            ARMASTER.Find(ref FOUND, 1, 1);
+            ARMASTER.Find(ref FOUND, EQ, 1);
 
             if (!FOUND) return "Sundry Debtor for bank branch not found: " + ARMASTER.CODE;
 
@@ -228,7 +228,7 @@ namespace MidaLix
             ARDISSEC.Clear();
             ARDISSEC.BRANCH = ARMASTER.BRANCH;
             ARDISSEC.CODE = sDissection;
-            ARDISSEC.Find(ref FOUND, 1, 1);
+            ARDISSEC.Find(ref FOUND, EQ, 1);
             // The record is read again before the totals are added, so the increment applies to
             // the current stored values. It is saved and then unlocked.
             ARDISSEC.Reread();
@@ -549,7 +549,7 @@ namespace MidaLix
             SYSCONT.Clear();
             // This loads the control record whose DR_FIN_YEAR and DR_PERIOD are stamped on each
             // cash-up journal.
-            SYSCONT.Find(ref FOUND, 6, 0);
+            SYSCONT.Find(ref FOUND, GE, 0);
 
             // Instantiate ARReceipts with the current connection string for withing Nexus
 
@@ -614,12 +614,12 @@ namespace MidaLix
 
             SYSLOGON.Clear();
             SYSLOGON.LOGNAME = sLoggedInUser;
-            SYSLOGON.Find(ref FOUND, 1, 1);
+            SYSLOGON.Find(ref FOUND, EQ, 1);
             if (!FOUND) return "Nexus user not found: " + sLoggedInUser;
 
             SYSBANK.Clear();
             SYSBANK.BANK_CODE = SYSLOGON.DEFAULT_BANK; // Nexus operator (user) field name
-            SYSBANK.Find(ref FOUND, 1, 1);
+            SYSBANK.Find(ref FOUND, EQ, 1);
             // Only this failure path closes both tables before returning.
             if (!FOUND)
             {

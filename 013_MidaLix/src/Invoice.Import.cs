@@ -253,7 +253,7 @@ namespace MidaLix
             }
 
             SYSCONT.Clear();
-            SYSCONT.Find(ref FOUND, 6, 0);
+            SYSCONT.Find(ref FOUND, GE, 0);
             MULTI_WAREHOUSE = SYSCONT.SO_MULTI_WHSE == "Y";
             SYSCONT_SA_COST_AUDIT = SYSCONT.SA_COST_AUDIT.CompareTo("Y") == 0;
             bCyretro = SYSCONT.COMPANY.ToUpper().Contains("CYRETRO");
@@ -352,7 +352,7 @@ namespace MidaLix
         {
             ARMASTER.Clear();
             ARMASTER.CODE = DEBTOR;
-            ARMASTER.Find(ref bArmaster, 1, 1);
+            ARMASTER.Find(ref bArmaster, EQ, 1);
             if (!bArmaster)
             {
                 AddError(ref dtErrors, "INVIMP103", "Client data error", "Debtor '" + DEBTOR + "' not found", "E");
@@ -365,19 +365,19 @@ namespace MidaLix
 
             SYSBRNCH.Clear();
             SYSBRNCH.BRANCH = SALES_BRANCH;
-            SYSBRNCH.Find(ref bSysbrnch, 1, 1);
+            SYSBRNCH.Find(ref bSysbrnch, EQ, 1);
             if (!bSysbrnch)
                 AddError(ref dtErrors, "INVIMP105", "Client data error", "Sales Branch '" + SALES_BRANCH + "' not found", "E");
             SYSBRNCH.Clear();
             SYSBRNCH.BRANCH = BRANCH;
-            SYSBRNCH.Find(ref bSysbrnch, 1, 1);
+            SYSBRNCH.Find(ref bSysbrnch, EQ, 1);
             if (!bSysbrnch)
                 AddError(ref dtErrors, "INVIMP104", "Client data error", "Branch '" + BRANCH + "' not found", "E");
 
             if (SALESMAN.Equals(string.Empty)) SALESMAN = ARMASTER.SALESMAN.Trim();
             ARSALES.Clear();
             ARSALES.CODE = SALESMAN;
-            ARSALES.Find(ref FOUND, 1, 1);
+            ARSALES.Find(ref FOUND, EQ, 1);
             if (!FOUND)
                 AddError(ref dtErrors, "INVIMP106", "Client data error", "Salesman '" + SALESMAN + "' not found", "E");
 
@@ -386,7 +386,7 @@ namespace MidaLix
             {
                 SAWHOUSE.Clear();
                 SAWHOUSE.CODE = WAREHOUSE;
-                SAWHOUSE.Find(ref bSawhouse, 1, 1);
+                SAWHOUSE.Find(ref bSawhouse, EQ, 1);
                 if (!bSawhouse)
                     AddError(ref dtErrors, "INVIMP107", "Client data error", "Warehouse '" + WAREHOUSE + "' not found", "E");
             }
@@ -396,11 +396,11 @@ namespace MidaLix
             {
                 ARTRANS.Clear();
                 ARTRANS.TRAN_NO = TRAN_NO;
-                ARTRANS.Find(ref FOUND, 1, 3);
+                ARTRANS.Find(ref FOUND, EQ, 3);
                 bool bExists = FOUND && ARTRANS.TRAN_NO.Trim().Equals(TRAN_NO);
                 ARHISHEA.Clear();
                 ARHISHEA.TRAN_NO = TRAN_NO;
-                ARHISHEA.Find(ref FOUND, 1, 1);
+                ARHISHEA.Find(ref FOUND, EQ, 1);
                 if (bExists || (FOUND && ARHISHEA.TRAN_NO.Trim().Equals(TRAN_NO)))
                     AddError(ref dtErrors, "INVIMP108", "Client data error", "Transaction '" + TRAN_NO + "' already exists", "E");
             }
@@ -412,7 +412,7 @@ namespace MidaLix
                 ARDELIV.Clear();
                 ARDELIV.DEBTOR_CODE = ARMASTER.CODE.TrimEnd();
                 ARDELIV.NUMBER = DELIV_NUM;
-                ARDELIV.Find(ref FOUND, 1, 1);
+                ARDELIV.Find(ref FOUND, EQ, 1);
                 if (!FOUND)
                 {
                     AddError(ref dtErrors, "INVIMP109", "Client data error", "Delivery address '" + DELIV_NUM.ToString() + "' not found", "E");
@@ -529,7 +529,7 @@ namespace MidaLix
                 SAMASTER.Clear();
                 SAMASTER.CODE = LINE_ITEM;
                 if (MULTI_WAREHOUSE) SAMASTER.WAREHOUSE = LINE_WAREHOUSE;
-                SAMASTER.Find(ref bSamaster, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
+                SAMASTER.Find(ref bSamaster, EQ, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
                 if (!bSamaster)
                 {
                     sError = "Stock item '" + LINE_ITEM + "' not found in warehouse '" + LINE_WAREHOUSE + "'" + sLine;
@@ -551,7 +551,7 @@ namespace MidaLix
                         if (MULTI_WAREHOUSE) SABATCH.WAREHOUSE = SAMASTER.WAREHOUSE;
                         SABATCH.STOCK_CODE = SAMASTER.CODE;
                         SABATCH.BATCH = LINE_BATCH;
-                        SABATCH.Find(ref bSaBatch, 1, 1);
+                        SABATCH.Find(ref bSaBatch, EQ, 1);
                         bBatchItem = bSaBatch;
                         if (!bSaBatch)
                             sError = "Batch '" + LINE_BATCH + "' not found for item '" + LINE_ITEM + "'" + sLine;
@@ -568,7 +568,7 @@ namespace MidaLix
             {
                 ARRECODE.Clear();
                 ARRECODE.REASON_CODE = LINE_REASON_CODE;
-                ARRECODE.Find(ref FOUND, 1, 1);
+                ARRECODE.Find(ref FOUND, EQ, 1);
                 if (!FOUND)
                     sError = "Reason code '" + LINE_REASON_CODE + "' not found" + sLine;
             }
@@ -601,7 +601,7 @@ namespace MidaLix
         {
             zalrotix.ARMASTER.Clear();
             zalrotix.ARMASTER.CODE = ARMASTER.CODE;
-            zalrotix.ARMASTER.Find(ref FOUND, 1, 1);
+            zalrotix.ARMASTER.Find(ref FOUND, EQ, 1);
             zalrotix.getDeliveryRun(dtTmeDeliveryDate);
             sDeliveryRun = zalrotix.READ_DELIVERY_RUN;
             iDropSeq = zalrotix.iDropSeq;

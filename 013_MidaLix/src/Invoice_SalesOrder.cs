@@ -47,14 +47,14 @@ namespace MidaLix
             if (MULTI_WAREHOUSE) SABATCH.WAREHOUSE = SAMASTER.WAREHOUSE;
             SABATCH.STOCK_CODE = SAMASTER.CODE;
             if(SAMASTER.ALLOC_METHOD == "E")
-                SABATCH.Find(ref FOUND, 6, 3);
+                SABATCH.Find(ref FOUND, GE, 3);
             else if(SAMASTER.ALLOC_METHOD == "M")
             {
                 SABATCH.BATCH = LINE_BATCH;
-                SABATCH.Find(ref FOUND, 1, 1);
+                SABATCH.Find(ref FOUND, EQ, 1);
             }
             else
-                SABATCH.Find(ref FOUND, 6, 2);
+                SABATCH.Find(ref FOUND, GE, 2);
 
             if (FOUND)
                 FOUND = (SABATCH.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
@@ -85,7 +85,7 @@ namespace MidaLix
                         SASTKLOC.STOCK_CODE = SAMASTER.CODE;
                         if (LOCATIONS_FOR_BATCHES) SASTKLOC.BATCH = SABATCH.BATCH;
                         SASTKLOC.LOCATION = SAMASTER.LOCATION;
-                        SASTKLOC.Find(ref FOUND, 1, 1);
+                        SASTKLOC.Find(ref FOUND, EQ, 1);
 
                         // Check that there is space in the BIN
                         if (FOUND && (SASTKLOC.QUANTITY - SASTKLOC.ALLOCATED > 0.0M))
@@ -106,7 +106,7 @@ namespace MidaLix
                             if (MULTI_WAREHOUSE) SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                             SASTKLOC.STOCK_CODE = SAMASTER.CODE;
                             if (LOCATIONS_FOR_BATCHES) SASTKLOC.BATCH = SABATCH.BATCH;
-                            SASTKLOC.Find(ref FOUND, 6, 1);
+                            SASTKLOC.Find(ref FOUND, GE, 1);
 
                             if (FOUND && LOCATIONS_FOR_BATCHES)
                                 FOUND = (SASTKLOC.BATCH.TrimEnd(null) == SABATCH.BATCH.TrimEnd(null));
@@ -132,7 +132,7 @@ namespace MidaLix
                                     if (!(BL_QTY > 0)) break;
                                 }
                                 // Next location
-                                SASTKLOC.Find(ref FOUND, 5, 1);
+                                SASTKLOC.Find(ref FOUND, GT, 1);
 
                                 if (FOUND && LOCATIONS_FOR_BATCHES)
                                     FOUND = (SASTKLOC.BATCH.TrimEnd(null) == SABATCH.BATCH.TrimEnd(null));
@@ -158,7 +158,7 @@ namespace MidaLix
                         if (MULTI_WAREHOUSE) SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                         SASTKLOC.STOCK_CODE = SAMASTER.CODE;
                         if (LOCATIONS_FOR_BATCHES) SASTKLOC.BATCH = SABATCH.BATCH;
-                        SASTKLOC.Find(ref FOUND, 6, 1);
+                        SASTKLOC.Find(ref FOUND, GE, 1);
 
                         if (FOUND && LOCATIONS_FOR_BATCHES)
                                 FOUND = (SASTKLOC.BATCH.TrimEnd(null) == SABATCH.BATCH.TrimEnd(null));
@@ -183,7 +183,7 @@ namespace MidaLix
                                 bCommitRequired = true;
                             }
                             // Next location
-                            SASTKLOC.Find(ref FOUND, 5, 1);
+                            SASTKLOC.Find(ref FOUND, GT, 1);
 
                                 if (FOUND && LOCATIONS_FOR_BATCHES)
                                     FOUND = (SASTKLOC.BATCH.TrimEnd(null) == SABATCH.BATCH.TrimEnd(null));
@@ -206,12 +206,12 @@ namespace MidaLix
                 // The next batch is read in the same key order as the first Find: ordering 3 for
                 // method "E", ordering 2 otherwise.
                 if (SAMASTER.ALLOC_METHOD == "E")
-                    SABATCH.Find(ref FOUND, 5, 3);
+                    SABATCH.Find(ref FOUND, GT, 3);
                 else if(SAMASTER.ALLOC_METHOD == "M")
                     break;
                 else
                     // Next batch
-                    SABATCH.Find(ref FOUND, 5, 2);
+                    SABATCH.Find(ref FOUND, GT, 2);
 
                 // Find moves to the next key even when it belongs to another product or warehouse,
                 // so the loop stops when the code or warehouse changes.
@@ -268,7 +268,7 @@ namespace MidaLix
                 if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                 SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                 SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                SASTKLOCDef.Find(ref FOUND, 1, 1);
+                SASTKLOCDef.Find(ref FOUND, EQ, 1);
                 // If the product's defined location has no bin record, the first bin found for the
                 // product becomes the held-back bin.
                 bDoDefLocn = FOUND;
@@ -280,7 +280,7 @@ namespace MidaLix
                     SASTKLOCDef.Clear();
                     if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
-                    SASTKLOCDef.Find(ref FOUND, 6, 1);
+                    SASTKLOCDef.Find(ref FOUND, GE, 1);
 
                     if (FOUND)
                         FOUND = (SASTKLOCDef.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
@@ -310,7 +310,7 @@ namespace MidaLix
                 SASTKLOC.Clear();
                 if (MULTI_WAREHOUSE) SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                 SASTKLOC.STOCK_CODE = SAMASTER.CODE;
-                SASTKLOC.Find(ref FOUND, 6, 1);
+                SASTKLOC.Find(ref FOUND, GE, 1);
 
                 if (FOUND)
                     FOUND = (SASTKLOC.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
@@ -343,7 +343,7 @@ namespace MidaLix
                             }
                         }
                     }
-                    SASTKLOC.Find(ref FOUND, 5, 1);
+                    SASTKLOC.Find(ref FOUND, GT, 1);
 
                     if (FOUND)
                         FOUND = (SASTKLOC.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
@@ -390,7 +390,7 @@ namespace MidaLix
                             if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                             SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                             SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                            SASTKLOCDef.Find(ref FOUND, 1, 1);
+                            SASTKLOCDef.Find(ref FOUND, EQ, 1);
 
                             // With negative stock the default location is picked for the full
                             // remaining quantity even if it has no bin record, in which case the
@@ -425,7 +425,7 @@ namespace MidaLix
                 // is used first and the default location last.
                 if (MULTI_WAREHOUSE) SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                 SASTKLOC.STOCK_CODE = SAMASTER.CODE;
-                SASTKLOC.Find(ref FOUND, 6, 1);
+                SASTKLOC.Find(ref FOUND, GE, 1);
 
                 if (FOUND)
                     FOUND = (SASTKLOC.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
@@ -443,7 +443,7 @@ namespace MidaLix
                         CreateExtDetNoBatchCL();
 
                     }
-                    SASTKLOC.Find(ref FOUND, 5, 1);
+                    SASTKLOC.Find(ref FOUND, GT, 1);
 
                     if (FOUND)
                         FOUND = (SASTKLOC.STOCK_CODE.TrimEnd(null) == SAMASTER.CODE.TrimEnd(null));
@@ -456,7 +456,7 @@ namespace MidaLix
                 if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                 SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                 SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                SASTKLOCDef.Find(ref FOUND, 1, 1);
+                SASTKLOCDef.Find(ref FOUND, EQ, 1);
                 if (NEGATIVE_STOCK)
                 {
                     // Skipped when the line is already filled or the location cap is reached.
@@ -491,7 +491,7 @@ namespace MidaLix
             SALOCMAS.Clear();
             if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
             SALOCMAS.LOCATION = SASTKLOC.LOCATION;
-            SALOCMAS.Find(ref FOUND, 1, 1);
+            SALOCMAS.Find(ref FOUND, EQ, 1);
 
             SAEXTDET.Clear();
             // Reread locks or refreshes the cleared buffer before the new pick record is filled in
@@ -563,7 +563,7 @@ namespace MidaLix
             SALOCMAS.Clear();
             if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
             SALOCMAS.LOCATION = SASTKLOCDef.LOCATION;
-            SALOCMAS.Find(ref FOUND, 1, 1);
+            SALOCMAS.Find(ref FOUND, EQ, 1);
 
             SAEXTDET.Clear();
             SAEXTDET.Reread();
@@ -625,7 +625,7 @@ namespace MidaLix
             SALOCMAS.Clear();
             if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
             SALOCMAS.LOCATION = SASTKLOC.LOCATION;
-            SALOCMAS.Find(ref FOUND, 1, 1);
+            SALOCMAS.Find(ref FOUND, EQ, 1);
 
             SAEXTDET.Clear();
             SAEXTDET.TYPE = "D";
@@ -735,7 +735,7 @@ namespace MidaLix
             // Find central debtor
             ARMASTER.Clear();
             ARMASTER.CODE = ARTRANS.CENTRAL_DEBTOR;
-            ARMASTER.Find(ref FOUND, 1, 1);
+            ARMASTER.Find(ref FOUND, EQ, 1);
             if (!FOUND) return "Central debtor not found";
 
             string sBankCode = ARMASTER.DEFAULT_BANK;
@@ -744,13 +744,13 @@ namespace MidaLix
             {
                 SYSBRNCH.Clear();
                 SYSBRNCH.BRANCH = ARMASTER.CENTRAL_BRANCH;
-                SYSBRNCH.Find(ref FOUND, 1, 1);
+                SYSBRNCH.Find(ref FOUND, EQ, 1);
 
                 sBankCode = SYSBRNCH.DEFAULT_BANK;
             }
             SYSBANK.Clear();
             SYSBANK.BANK_CODE = sBankCode;
-            SYSBANK.Find(ref FOUND, 1, 1);
+            SYSBANK.Find(ref FOUND, EQ, 1);
             if (!FOUND) return "Bank not found";
 
             String receiptType = RECEIPT_TYPE;

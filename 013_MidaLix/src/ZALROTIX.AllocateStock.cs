@@ -28,7 +28,7 @@ namespace MidaLix
                 SOBAKORD.LINE_NO = SODETAIL.LINE_NO;
                 // An existing backorder for the same debtor, order and line is updated rather than
                 // duplicated.
-                SOBAKORD.Find(ref FOUND, 1, 2);
+                SOBAKORD.Find(ref FOUND, EQ, 2);
 
                 if (FOUND == false)
                 {
@@ -272,13 +272,13 @@ namespace MidaLix
                 // Expiry method walks batches by one ordering and the default method by another.
                 // Manual method looks up the entered batch directly.
                 if (SAMASTER.ALLOC_METHOD == "E")       // Expiry date ? Yes...
-                    SABATCH.Find(ref FOUND, 6, 3);
+                    SABATCH.Find(ref FOUND, GE, 3);
                 else if (SAMASTER.ALLOC_METHOD == "M")      // Yes...
                 {
                     SABATCH.BATCH = READ_BATCH;
-                    SABATCH.Find(ref FOUND, 1, 1);
+                    SABATCH.Find(ref FOUND, EQ, 1);
                 }
-                else SABATCH.Find(ref FOUND, 6, 2);   // No... 
+                else SABATCH.Find(ref FOUND, GE, 2);   // No... 
 
                 // The batch lookups stop matching once the record belongs to another item or
                 // warehouse, so the item and warehouse are rechecked after every find.
@@ -308,7 +308,7 @@ namespace MidaLix
                             if (LOCATIONS_FOR_BATCHES == true)
                                 SASTKLOC.BATCH = SABATCH.BATCH;
                             SASTKLOC.LOCATION = SAMASTER.LOCATION;
-                            SASTKLOC.Find(ref FOUND, 1, 1);
+                            SASTKLOC.Find(ref FOUND, EQ, 1);
                             // Free quantity is QUANTITY minus ALLOCATED. Only a positive figure is
                             // allocated.
                             if (FOUND == true &&
@@ -327,7 +327,7 @@ namespace MidaLix
                                 SASTKLOC.STOCK_CODE = SAMASTER.CODE;
                                 if (LOCATIONS_FOR_BATCHES == true)
                                     SASTKLOC.BATCH = SABATCH.BATCH;
-                                SASTKLOC.Find(ref FOUND, 6, 1);
+                                SASTKLOC.Find(ref FOUND, GE, 1);
                                 if (FOUND == true &&
                                     LOCATIONS_FOR_BATCHES == true)
                                     FOUND = (SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd());
@@ -353,7 +353,7 @@ namespace MidaLix
                                         // next location record.
                                         if (!(BL_QTY > 0.00m)) break;
                                     }
-                                    SASTKLOC.Find(ref FOUND, 5, 1);
+                                    SASTKLOC.Find(ref FOUND, GT, 1);
                                     if (FOUND == true &&
                                         LOCATIONS_FOR_BATCHES == true)
                                         FOUND = (SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd());
@@ -378,7 +378,7 @@ namespace MidaLix
                             SASTKLOC.STOCK_CODE = SAMASTER.CODE;
                             if (LOCATIONS_FOR_BATCHES == true)
                                 SASTKLOC.BATCH = SABATCH.BATCH;
-                            SASTKLOC.Find(ref FOUND, 6, 1);
+                            SASTKLOC.Find(ref FOUND, GE, 1);
                             if (FOUND == true &&
                                 LOCATIONS_FOR_BATCHES == true)
                                 FOUND = (SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd());
@@ -398,7 +398,7 @@ namespace MidaLix
                                     CreateExtDetCL();
                                     bBegin = true;
                                 }
-                                SASTKLOC.Find(ref FOUND, 5, 1);
+                                SASTKLOC.Find(ref FOUND, GT, 1);
                                 if (FOUND == true &&
                                     LOCATIONS_FOR_BATCHES == true)
                                     FOUND = (SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd());
@@ -412,13 +412,13 @@ namespace MidaLix
                         if (!(BL_QTY > 0.00m)) break;
                     }
                     if (SAMASTER.ALLOC_METHOD == "E")     // ...by expirydate?
-                        SABATCH.Find(ref FOUND, 5, 3);
+                        SABATCH.Find(ref FOUND, GT, 3);
                     else
                     {
                         // Manual method allocates from the one named batch only, so the loop never
                         // moves to the next batch.
                         if (SAMASTER.ALLOC_METHOD == "M") break;
-                        SABATCH.Find(ref FOUND, 5, 2);
+                        SABATCH.Find(ref FOUND, GT, 2);
                     }
 
                     if (FOUND == true)
@@ -475,7 +475,7 @@ namespace MidaLix
                     if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                     SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                    SASTKLOCDef.Find(ref FOUND, 1, 1);
+                    SASTKLOCDef.Find(ref FOUND, EQ, 1);
                     dfltLocnExists = FOUND;
                     // When the item's own stock location has no record, the first location record
                     // for the item acts as the default instead.
@@ -484,7 +484,7 @@ namespace MidaLix
                         SASTKLOCDef.Clear();
                         if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                         SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
-                        SASTKLOCDef.Find(ref FOUND, 6, 1);
+                        SASTKLOCDef.Find(ref FOUND, GE, 1);
                         if (FOUND == true)
                             FOUND = (SASTKLOCDef.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd());
                         if (FOUND == true && MULTI_WAREHOUSE)
@@ -508,7 +508,7 @@ namespace MidaLix
                     SASTKLOC.Clear();
                     if (MULTI_WAREHOUSE) SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOC.STOCK_CODE = SAMASTER.CODE;
-                    SASTKLOC.Find(ref FOUND, 6, 1);
+                    SASTKLOC.Find(ref FOUND, GE, 1);
                     if (FOUND == true)
                         FOUND = (SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd());
                     if (FOUND == true && MULTI_WAREHOUSE)
@@ -536,7 +536,7 @@ namespace MidaLix
                                 if (SASTKLOC.LOCATION == SAMASTER.LOCATION) bStockLocnFound = true;
                             }
                         }
-                        SASTKLOC.Find(ref FOUND, 5, 1);
+                        SASTKLOC.Find(ref FOUND, GT, 1);
                         if (FOUND == true)
                             FOUND = (SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd());
                         if (FOUND == true && MULTI_WAREHOUSE)
@@ -578,7 +578,7 @@ namespace MidaLix
                             if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                             SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                             SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                            SASTKLOCDef.Find(ref FOUND, 1, 1);
+                            SASTKLOCDef.Find(ref FOUND, EQ, 1);
                             // When negative stock is allowed, the stock location is allocated even
                             // if it has no record or no free quantity. Otherwise it needs free
                             // quantity.
@@ -608,7 +608,7 @@ namespace MidaLix
                     SASTKLOC.Clear();
                     if (MULTI_WAREHOUSE) SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOC.STOCK_CODE = SAMASTER.CODE;
-                    SASTKLOC.Find(ref FOUND, 6, 1);
+                    SASTKLOC.Find(ref FOUND, GE, 1);
                     if (FOUND == true)
                         FOUND = (SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd());
                     if (FOUND == true && MULTI_WAREHOUSE)
@@ -627,7 +627,7 @@ namespace MidaLix
                             BL_L_COUNT++;
                             CreateExtDetNoBatchCL();
                         }
-                        SASTKLOC.Find(ref FOUND, 5, 1);
+                        SASTKLOC.Find(ref FOUND, GT, 1);
                         if (FOUND == true)
                             FOUND = (SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd());
                         if (FOUND == true && MULTI_WAREHOUSE)
@@ -637,7 +637,7 @@ namespace MidaLix
                     if (MULTI_WAREHOUSE) SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                     SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                    SASTKLOCDef.Find(ref FOUND, 1, 1);
+                    SASTKLOCDef.Find(ref FOUND, EQ, 1);
                     // This path is reached when available stock does not exceed the need, so with
                     // negative stock allowed any remainder lands on the stock location, within the
                     // location cap.
@@ -683,7 +683,7 @@ namespace MidaLix
             SALOCMAS.Clear();
             if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
             SALOCMAS.LOCATION = SASTKLOC.LOCATION;
-            SALOCMAS.Find(ref FOUND, 1, 1);
+            SALOCMAS.Find(ref FOUND, EQ, 1);
 
             SAEXTDET.Clear();
             SAEXTDET.Reread();

@@ -15,7 +15,7 @@ namespace MidaLix {
 			SALOCMAS.Clear();
 			if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
 			SALOCMAS.LOCATION = SASTKLOC.LOCATION;
-			SALOCMAS.Find(ref FOUND, 1, (int)Index.IDX_SALOCMAS_WHSE_LOCATION);
+			SALOCMAS.Find(ref FOUND, EQ, (int)Index.IDX_SALOCMAS_WHSE_LOCATION);
 			
 			SAEXTDET.Clear();
 			SAEXTDET.TYPE = "D";
@@ -86,7 +86,7 @@ namespace MidaLix {
 			SAMASTER.Clear();
 			SAMASTER.CODE = sComponentNumber;
 			SAMASTER.WAREHOUSE = sComponentWarehouse;
-			SAMASTER.Find(ref FOUND, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
+			SAMASTER.Find(ref FOUND, EQ, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 			if (bDisassemble) {
 				int	iODRecord = System.Convert.ToInt32(SODETAIL.RECNUM);
@@ -97,7 +97,7 @@ namespace MidaLix {
 				// record number.
 				SODETAIL.Clear();
 				SODETAIL.RECNUM = iODRecord;
-				SODETAIL.Find(ref FOUND, 1, (int)Index.IDX_SODETAIL_RECNUM);
+				SODETAIL.Find(ref FOUND, EQ, (int)Index.IDX_SODETAIL_RECNUM);
 			} else {
 				sUpdate = buildAssembly(SODETAIL.WAREHOUSE.TrimEnd(), SODETAIL.ITEM.TrimEnd(), SAMASTER.LOCATION.TrimEnd(), SODETAIL.ORDER_NO.TrimEnd(), SODETAIL.LINE_NO.ToString(), READ_ORD_QTY - READ_BO_QTY, SOHEADER.JOB_NO);
 			}
@@ -107,7 +107,7 @@ namespace MidaLix {
 			SAMASTER.Clear();
 			SAMASTER.CODE = sComponentNumber;
 			SAMASTER.WAREHOUSE = sComponentWarehouse;
-			SAMASTER.Find(ref FOUND, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
+			SAMASTER.Find(ref FOUND, EQ, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 			dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.processAssembly - LogPoint: 59999");
 			return sUpdate;
@@ -141,7 +141,7 @@ namespace MidaLix {
 				SASTKLOC.STOCK_CODE = sStockCode;
 				SASTKLOC.BATCH = "";
 				SASTKLOC.LOCATION = SAMASTER.LOCATION;
-				SASTKLOC.Find(ref FOUND, 1, (int)Index.IDX_SASTKLOC_WHSE_STKCODE_BATCH_LOC);
+				SASTKLOC.Find(ref FOUND, EQ, (int)Index.IDX_SASTKLOC_WHSE_STKCODE_BATCH_LOC);
 
 				if (FOUND){
 					SASTKLOC.Reread();
@@ -190,7 +190,7 @@ namespace MidaLix {
 				bool bFound = false;
 				// Index 6 places the file on the first detail of this assembly. If there is none,
 				// the find can land on another assembly's record, so the code is compared below.
-				SAASSDET.Find(ref bFound, 6, 1);
+				SAASSDET.Find(ref bFound, GE, 1);
 
 				if (!bFound) {
 					dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: No components found");
@@ -266,7 +266,7 @@ namespace MidaLix {
 					SAMASTER.CODE = componentCode;
 					SAMASTER.WAREHOUSE = componentWhse;
 					bFoundStockMaster = false;
-					SAMASTER.Find(ref bFoundStockMaster, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
+					SAMASTER.Find(ref bFoundStockMaster, EQ, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 					if (!bFoundStockMaster) {
 						dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Component " + componentCode + " not found");
@@ -350,7 +350,7 @@ namespace MidaLix {
 					bool bFoundNext = false;
 					// Index 5 steps to the next assembly detail. The build stops when the next
 					// record belongs to a different assembly.
-					SAASSDET.Find(ref bFoundNext, 5, 1);
+					SAASSDET.Find(ref bFoundNext, GT, 1);
 
 					if (!bFoundNext) {
 						 break;
@@ -371,7 +371,7 @@ namespace MidaLix {
 			SAMASTER.Clear();
 			SAMASTER.CODE = sStockCode;
 			SAMASTER.WAREHOUSE = sWarehouse;
-			SAMASTER.Find(ref bFoundStockMaster, 1, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
+			SAMASTER.Find(ref bFoundStockMaster, EQ, (int)Index.IDX_SAMASTER_CODE_WAREHOUSE);
 
 			if (!bFoundStockMaster) {
 				dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Can not find Nexus stock master record - " + sWarehouse + "/" + sStockCode);
@@ -497,7 +497,7 @@ namespace MidaLix {
 			int iSaveWhouseRec = SAWHOUSE.RECNUM;
 			SAWHOUSE.Clear();
 			SAWHOUSE.CODE = sToWarehouse;
-			SAWHOUSE.Find(ref FOUND, 1, (int)Index.IDX_SAWHOUSE_CODE);
+			SAWHOUSE.Find(ref FOUND, EQ, (int)Index.IDX_SAWHOUSE_CODE);
 			drHeadRec["TO_BRANCH"] = SAWHOUSE.BRANCH;
 			drHeadRec["REFERENCE"] = sOrderNo;
 			drHeadRec["DATE_RAISED"] = DateTime.Today.Date;
@@ -510,11 +510,11 @@ namespace MidaLix {
 			drDetRec["FROM_WAREHOUSE"] = sFromWarehouse;
 			SAWHOUSE.Clear();
 			SAWHOUSE.CODE = sFromWarehouse;
-			SAWHOUSE.Find(ref FOUND, 1, (int)Index.IDX_SAWHOUSE_CODE);
+			SAWHOUSE.Find(ref FOUND, EQ, (int)Index.IDX_SAWHOUSE_CODE);
 			drDetRec["FROM_BRANCH"] = SAWHOUSE.BRANCH;
 			SAWHOUSE.Clear();
 			SAWHOUSE.RECNUM = iSaveWhouseRec;
-			SAWHOUSE.Find(ref FOUND, 1, 0); // EQ on index 0: back to the saved record number
+			SAWHOUSE.Find(ref FOUND, EQ, 0); // EQ on index 0: back to the saved record number
 			drDetRec["TRANSFER_NO"] = string.Empty; // auto created
 			drDetRec["STOCK_CODE"] = sStockCode;
 			drDetRec["DESCRIPTION"] = sDescription;

@@ -23,7 +23,7 @@ namespace MidaLix
 
 			while (true)
 			{
-				SODETAIL.Find(ref FOUND, 5, 1);
+				SODETAIL.Find(ref FOUND, GT, 1);
 
 				if (FOUND) FOUND = SODETAIL.ORDER_NO.Equals(sOrderNumber);
 				if (FOUND == false) break;
@@ -52,7 +52,7 @@ namespace MidaLix
 							ORDER_VOLUME_RELEASED += SODETAIL.VOLUME;
 							ORDER_WEIGHT_RELEASED += SODETAIL.WEIGHT;
 							dServiceLine = SODETAIL.LINE_NO;
-							SODETAIL.Find(ref FOUND, 5, 1);
+							SODETAIL.Find(ref FOUND, GT, 1);
 							// Skip over the comment lines that follow the charge line and cancel
 							// the ones still at the selected status, so they go with it.
 							// dServiceLine follows the last line read, so the scan can restart
@@ -64,7 +64,7 @@ namespace MidaLix
                                     dataClass.ExecuteNonQuery("UPDATE SODETAIL SET [STATUS] = 6 WHERE [ORDER_NO] = @Param1 AND LINE_NO = @Param2", SODETAIL.ORDER_NO, SODETAIL.LINE_NO);
 								}
 								dServiceLine = SODETAIL.LINE_NO;
-								SODETAIL.Find(ref FOUND, 5, 1);
+								SODETAIL.Find(ref FOUND, GT, 1);
 							}
 
 							SOHEADER.Reread();
@@ -102,7 +102,7 @@ namespace MidaLix
 
 				while (true)
 				{
-					ARDETAIL.Find(ref FOUND, 3, 1);
+					ARDETAIL.Find(ref FOUND, LT, 1);
 
 					if (FOUND) FOUND = ARDETAIL.TRAN_NO.Equals(sInvoiceNumber);
 					if (FOUND) FOUND = ARDETAIL.LINE_NO > START_LINE;
@@ -166,7 +166,7 @@ namespace MidaLix
 									SYSDTTAX.CODE = sInvoiceNumber;
 									SYSDTTAX.LINE = dServiceLine;
 									SYSDTTAX.TAX_INDEX_NO = lp;
-									SYSDTTAX.Find(ref FOUND, 1, 1);
+									SYSDTTAX.Find(ref FOUND, EQ, 1);
 									if (FOUND)
 									{
 										SYSDTTAX.Reread();

@@ -525,7 +525,7 @@ namespace MidaLix
                     {
                         ARMASTER.Clear();
                         ARMASTER.CODE = SOHEADER.DEBTOR.Trim();
-                        ARMASTER.Find(ref FOUND, 1, 1);
+                        ARMASTER.Find(ref FOUND, EQ, 1);
                     }
                     DONE_BEFORE = false;
                 }
@@ -546,7 +546,7 @@ namespace MidaLix
             SAMASTER.Clear();
             SAMASTER.CODE = READ_ITEM.Trim();
             if (MULTI_WAREHOUSE) SAMASTER.WAREHOUSE = LINE_WAREHOUSE.Trim();
-            SAMASTER.Find(ref FOUND, 1, 1);
+            SAMASTER.Find(ref FOUND, EQ, 1);
             // The substitute is tried only when the item itself is missing and a substitute is
             // given.
             if (!FOUND && !sSubstitute.Trim().Equals(String.Empty))
@@ -554,7 +554,7 @@ namespace MidaLix
                 SAMASTER.Clear();
                 SAMASTER.CODE = sSubstitute.Trim();
                 if (MULTI_WAREHOUSE) SAMASTER.WAREHOUSE = LINE_WAREHOUSE.Trim();
-                SAMASTER.Find(ref FOUND, 1, 1);
+                SAMASTER.Find(ref FOUND, EQ, 1);
                 if (FOUND)
                 {
                     // On a hit, READ_ITEM becomes the substitute and the code that was asked for

@@ -560,7 +560,7 @@ namespace MidaLix
             // Reads start at the first extended row for this invoice line. The loop stops at the
             // first row whose type, transaction or line no longer matches, so rows must be
             // contiguous in this key order.
-            SAEXTDET.Find(ref FOUND, 6, 3);
+            SAEXTDET.Find(ref FOUND, GE, 3);
 
             while (FOUND == true)
             {
@@ -608,7 +608,7 @@ namespace MidaLix
                     SAEXTDET.TYPE = strType;
                 }
 
-                SAEXTDET.Find(ref FOUND, 5, 3);
+                SAEXTDET.Find(ref FOUND, GT, 3);
             }
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecs - LogPoint: 59999");

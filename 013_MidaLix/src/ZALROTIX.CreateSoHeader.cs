@@ -26,7 +26,7 @@ namespace MidaLix
 
             ARMASTER.Clear();
 			ARMASTER.CODE = READ_DEBTOR;
-			ARMASTER.Find(ref FOUND, 1, 1);
+			ARMASTER.Find(ref FOUND, EQ, 1);
 
 			ORDER_OK = FOUND;
 			DEBTOR_OK = FOUND;
@@ -111,7 +111,7 @@ namespace MidaLix
 				{
 					SOHEADER.Clear();
 					SOHEADER.ORDER_NO = READ_ORDER_NO;
-					SOHEADER.Find(ref FOUND, 1, 2);
+					SOHEADER.Find(ref FOUND, EQ, 2);
 					if (FOUND)
 					{
 						// An existing order that is not STATUS 9 is only replaced when overwriting
@@ -158,7 +158,7 @@ namespace MidaLix
 						SOHEADER.DEBTOR = READ_DEBTOR.TrimEnd();
 						SOHEADER.CUST_ORDER = GENERATED_PO_NO.TrimEnd();
 						ORDER_FOUND = false;
-						SOHEADER.Find(ref FOUND, 5, 4);
+						SOHEADER.Find(ref FOUND, GT, 4);
 						// CONFIRM WORK - FOUND MUST BE TRUE AND KEY FIELDS CORRECT
 						if (FOUND) FOUND = (SOHEADER.CUST_ORDER.TrimEnd() == GENERATED_PO_NO.TrimEnd());
 						if (FOUND) FOUND = (SOHEADER.DEBTOR.TrimEnd() == READ_DEBTOR.TrimEnd());
@@ -176,7 +176,7 @@ namespace MidaLix
 							ORDER_FOUND = (!SOHEADER.STATUS.Equals(9));
 							if (!ORDER_FOUND)
 							{
-								SOHEADER.Find(ref FOUND, 5, 4);
+								SOHEADER.Find(ref FOUND, GT, 4);
 								if (FOUND) FOUND = (SOHEADER.CUST_ORDER.TrimEnd() == GENERATED_PO_NO.TrimEnd());
 								if (FOUND) FOUND = (SOHEADER.DEBTOR.TrimEnd() == READ_DEBTOR.TrimEnd());
 							}
@@ -220,7 +220,7 @@ namespace MidaLix
                 ARDELIV.Clear();
                 ARDELIV.DEBTOR_CODE = ARMASTER.CODE.TrimEnd();
                 ARDELIV.NUMBER = READ_DEL_ADDRESS_CODE_INT;
-                ARDELIV.Find(ref FOUND, 1, 1);
+                ARDELIV.Find(ref FOUND, EQ, 1);
                 USE_ARDELIV = FOUND;
                 ADDRESS_ERROR = !FOUND;
             }
@@ -512,7 +512,7 @@ namespace MidaLix
 					{
 						SYSEXCHN.Clear();
 						SYSEXCHN.CODE = ARMASTER.EXCHANGE_CODE.TrimEnd();
-						SYSEXCHN.Find(ref FOUND, 1, 1);
+						SYSEXCHN.Find(ref FOUND, EQ, 1);
 					}
 					SOHEADER.EXCHANGE_CODE = SYSEXCHN.CODE.TrimEnd();
 					// Sell rates are read as groups of three columns from SELL_RATE1.

@@ -347,7 +347,7 @@ namespace MidaLix
             ARRECODE.Clear();
 
             ARRECODE.REASON_CODE = sReasonCode.Trim();
-            ARRECODE.Find(ref FOUND, 1, 1);
+            ARRECODE.Find(ref FOUND, EQ, 1);
 
             if (!FOUND) return string.Empty;
             else return ARRECODE.DESCRIPTION_1;
@@ -358,7 +358,7 @@ namespace MidaLix
             ARRECODE.Clear();
 
             ARRECODE.REASON_CODE = sReasonCode.Trim();
-            ARRECODE.Find(ref FOUND, 1, 1);
+            ARRECODE.Find(ref FOUND, EQ, 1);
 
             if (!FOUND) return string.Empty;
             else return ARRECODE.DESCRIPTION_2;
@@ -557,7 +557,7 @@ namespace MidaLix
 
                 dsStockCredit.Tables["SaCreBatches"].Rows.Add(dRBatches);
 
-                SAEXTDET.Find(ref bOkay, 5, 1);
+                SAEXTDET.Find(ref bOkay, GT, 1);
 
                 if (bOkay)
                     bOkay = SAEXTDET.TYPE.Equals((ARDETAIL.L_SRL.Equals("Y") ? "S" : "D"));
@@ -593,7 +593,7 @@ namespace MidaLix
                     dsStockCredit.Tables["SaCreExtraDesc"].Rows.Add(dRDesc);
                 }
 
-                SYSEXDES.Find(ref bOkay, 5, 1);
+                SYSEXDES.Find(ref bOkay, GT, 1);
                 if (!bOkay)
                     break;
 

@@ -29,7 +29,7 @@ namespace MidaLix
             // The key is positioned at the first record at or after this invoice line, and the
             // loop breaks as soon as type, transaction or line no longer match, so only this
             // line's records are visited.
-            SAEXTDET.Find(ref FOUND, 6, 3);	// Search (TRAN_TYPE + TRAN_NO + LINE_NO + SUB_LINE,>=)
+            SAEXTDET.Find(ref FOUND, GE, 3);	// Search (TRAN_TYPE + TRAN_NO + LINE_NO + SUB_LINE,>=)
             while (FOUND)
             {
                 if (SAEXTDET.TRAN_TYPE != "I")
@@ -68,7 +68,7 @@ namespace MidaLix
                             // The batch cost is used whether or not FOUND reports an exact match,
                             // and FOUND is reused here as the loop flag, though the re-seek at the
                             // bottom sets it again.
-                            SABATCH.Find(ref FOUND, 1, 1);   // SEARCH (WAREHOUSE + STOCK_CODE + BATCH,>=)
+                            SABATCH.Find(ref FOUND, EQ, 1);   // SEARCH (WAREHOUSE + STOCK_CODE + BATCH,>=)
 
                             SAEXTDET.COST = SAEXTDET.QUANTITY * (SABATCH.COST / dcCosting);	// Already in stock UOM
                         }
@@ -89,7 +89,7 @@ namespace MidaLix
                     SAEXTDET.SUB_LINE = dcLineNo;
                     SAEXTDET.TYPE = sType;
                 }
-                SAEXTDET.Find(ref FOUND, 5, 3);	// Search (TRAN_TYPE + TRAN_NO + LINE_NO + SUB_LINE,>)
+                SAEXTDET.Find(ref FOUND, GT, 3);	// Search (TRAN_TYPE + TRAN_NO + LINE_NO + SUB_LINE,>)
             }
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecsWithUpdate - LogPoint: 59999");

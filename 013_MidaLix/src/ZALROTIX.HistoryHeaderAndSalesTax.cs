@@ -462,7 +462,7 @@ namespace MidaLix
             SYSTAXT.Clear();
             // INDEXNO is one-based, while iDx counts from zero from the first tax-amount column.
             SYSTAXT.INDEXNO = iDx + 1;
-            SYSTAXT.Find(ref FOUND, 1, 1);
+            SYSTAXT.Find(ref FOUND, EQ, 1);
             sTaxType = FOUND ? SYSTAXT.TAXID.TrimEnd() : string.Empty;
 
             string sTaxDissection = string.Empty;

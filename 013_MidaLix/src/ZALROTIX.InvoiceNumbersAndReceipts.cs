@@ -232,7 +232,7 @@ namespace MidaLix {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.GetPayApplied: Credit/Receipt No: '" + sReceiptNo + "' not found");
                 ARTRANS.Clear();
                 ARTRANS.RECNUM = nCreditDetRecNum;
-                ARTRANS.Find(ref FOUND, 1, 0);
+                ARTRANS.Find(ref FOUND, EQ, 0);
                 dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.GetPayApplied - LogPoint: 59000");
                 return;
             }
@@ -264,7 +264,7 @@ namespace MidaLix {
             }
             ARTRANS.Clear();
             ARTRANS.RECNUM = nCreditDetRecNum;
-            ARTRANS.Find(ref FOUND, 1, 0);
+            ARTRANS.Find(ref FOUND, EQ, 0);
             if (dPayApplied != 0) {
                 if (sArmasterType.Equals("O")) {
                     if (!bFutureApply) {
@@ -302,7 +302,7 @@ namespace MidaLix {
             SADEPEND.RECORD_TYPE = "L";
             SADEPEND.PARENT_TYPE = "S";
             SADEPEND.PARENT_ID = sOrderNumber;
-            SADEPEND.Find(ref bFound, 6, 1);
+            SADEPEND.Find(ref bFound, GE, 1);
             while (bFound && (SADEPEND.RECORD_TYPE.Equals("L")) && SADEPEND.PARENT_TYPE.Equals("S") && SADEPEND.PARENT_ID.Equals(sOrderNumber)) {
                 if (SADEPEND.QUANTITY > 0) {
                     sChildID = SADEPEND.CHILD_ID;
@@ -323,7 +323,7 @@ namespace MidaLix {
                         TranUpdateException("ZALROTIX.ApplyReceiptToInvoice1: Ex: " + ex.Message.ToString());
                     }
                 }
-                SADEPEND.Find(ref bFound, 5, 1);
+                SADEPEND.Find(ref bFound, GT, 1);
             }
 
             // Exclude Zero Deposit Applications 
@@ -331,7 +331,7 @@ namespace MidaLix {
             SADEPEND.RECORD_TYPE = "L";
             SADEPEND.PARENT_TYPE = "S";
             SADEPEND.PARENT_ID = sOrderNumber;
-            SADEPEND.Find(ref bFound, 6, 1);
+            SADEPEND.Find(ref bFound, GE, 1);
             while (bFound && (SADEPEND.RECORD_TYPE.Equals("L")) && SADEPEND.PARENT_TYPE.Equals("S") && SADEPEND.PARENT_ID.Equals(sOrderNumber)) {
                 if (SADEPEND.QUANTITY == 0.0M) {
                     sChildID = SADEPEND.CHILD_ID;
@@ -345,7 +345,7 @@ namespace MidaLix {
                         TranUpdateException("ZALROTIX.ApplyReceiptToInvoice2: Ex: " + ex.Message.ToString());
                     }
                 }
-                SADEPEND.Find(ref bFound, 5, 1);
+                SADEPEND.Find(ref bFound, GT, 1);
             }
 
             // Delete Dependencies to processed Orders without Deposit 
@@ -500,7 +500,7 @@ namespace MidaLix {
                     ARDETAIL.Clear();
                     ARDETAIL.TRAN_NO = ARTRANS.TRAN_NO;
                     while (true) {
-                        ARDETAIL.Find(ref FOUND, 5, 1);
+                        ARDETAIL.Find(ref FOUND, GT, 1);
                         if (FOUND) FOUND = ARDETAIL.TRAN_NO.Equals(ARTRANS.TRAN_NO);
                         if (!FOUND) {
                             break;

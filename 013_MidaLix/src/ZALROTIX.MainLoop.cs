@@ -134,7 +134,7 @@ namespace MidaLix
                             {
                                 SOHEADER.Clear();
                                 SOHEADER.ORDER_NO = importDataSet.Tables["HEADER"].Rows[0]["ORDER_NO"].ToString().ToUpper().Trim();
-                                SOHEADER.Find(ref FOUND, 1, 2);
+                                SOHEADER.Find(ref FOUND, EQ, 2);
                                 if (FOUND)
                                 {
                                     if (importDataSet.Tables["DETAIL"].Rows.Count > 0)
@@ -281,7 +281,7 @@ namespace MidaLix
                     SAMASTER.Clear();
                     SAMASTER.CODE = "DISCOUNT";
                     SAMASTER.WAREHOUSE = HEADER_WAREHOUSE;	// Get the price, etc. for this warehouse
-                    SAMASTER.Find(ref FOUND, 1, 1);
+                    SAMASTER.Find(ref FOUND, EQ, 1);
                     if (FOUND)
                     {
                         decimal vOrderValue = SOHEADER.ORDER_VALUE - SOHEADER.TAX;

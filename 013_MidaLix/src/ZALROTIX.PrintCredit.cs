@@ -166,7 +166,7 @@ namespace MidaLix
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer;
             SACUSSTK.STOCK_CODE = sStockCode;
-            SACUSSTK.Find(ref FOUND, 1, 2);
+            SACUSSTK.Find(ref FOUND, EQ, 2);
             return FOUND;
         }
 
@@ -435,7 +435,7 @@ namespace MidaLix
 
                 SYSCONT.Clear();
                 // At least one control record must exist, because later settings read SYSCONT.
-                SYSCONT.Find(ref FOUND, 5, 0);
+                SYSCONT.Find(ref FOUND, GT, 0);
                 if (!FOUND)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.Credit.PrintCredit_Initialise: No records found in SYSCONT.");
@@ -531,7 +531,7 @@ namespace MidaLix
                 {
                     // Each search moves to the next record in key order. The loop ends when it
                     // runs past the last record or reaches another transaction.
-                    ARDETAIL.Find(ref FOUND, 5, 1);
+                    ARDETAIL.Find(ref FOUND, GT, 1);
                     if (!FOUND)
                     {
                         break;
@@ -642,7 +642,7 @@ namespace MidaLix
                     SYSTAGS.TAG_OWNER2 = string.Empty;
                     SYSTAGS.TAG_CODE = "EBSCREDIT";
 
-                    SYSTAGS.Find(ref FOUND, 6, 1);
+                    SYSTAGS.Find(ref FOUND, GE, 1);
                     // The search may land on a neighbouring record, so each key field is compared
                     // again before the tag is used.
                     if (FOUND && SYSTAGS.TAG_CODE.TrimEnd().Equals("EBSCREDIT") &&
@@ -661,7 +661,7 @@ namespace MidaLix
                         SYSFORMS.USER = sGroupAdmin;
                         SYSFORMS.PROGRAM = "SACRERPT";
                         SYSFORMS.SEQUENCE = 0.00M;
-                        SYSFORMS.Find(ref FOUND, 1, 1);
+                        SYSFORMS.Find(ref FOUND, EQ, 1);
                         if (!FOUND)
                         {
                             // The override admin is tried only when a sub-admin exists, the parent
@@ -678,7 +678,7 @@ namespace MidaLix
                                 SYSFORMS.USER = bProgramOverideAdmin;
                                 SYSFORMS.PROGRAM = "SACRERPT";
                                 SYSFORMS.SEQUENCE = 0.00M;
-                                SYSFORMS.Find(ref FOUND, 1, 1);
+                                SYSFORMS.Find(ref FOUND, EQ, 1);
                             }
                         }
                         if (FOUND)

@@ -135,7 +135,7 @@ public partial class ZALROTIX
 
             // The search keeps going only while the record found is of type "V", type "I", and has
             // this batch row's transaction and line number.
-            SAEXTDET.Find(ref FOUND, 5, 1);
+            SAEXTDET.Find(ref FOUND, GT, 1);
             if (FOUND)
                 FOUND = SAEXTDET.TYPE.Equals("V");
             if (FOUND)
@@ -161,7 +161,7 @@ public partial class ZALROTIX
                     // shp_base_qty first.
                     batchLine["bo_qty_extn"] = getExtendedQty_E(SAEXTDET.QUANTITY, (int)SAMASTER.DECIMAL_PLACES, ARDETAIL.CONV_FACTOR, (int)batchLine["shp_alt_qty"], (decimal)batchLine["shp_base_qty"]);
                 }
-                SAEXTDET.Find(ref FOUND, 5, 1);
+                SAEXTDET.Find(ref FOUND, GT, 1);
                 if (FOUND)
                     FOUND = SAEXTDET.TYPE.Equals("V");
                 if (FOUND)
@@ -201,7 +201,7 @@ public partial class ZALROTIX
         SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
 
         bool FOUND = false;
-        SAEXTDET.Find(ref FOUND, 5, 1);
+        SAEXTDET.Find(ref FOUND, GT, 1);
         if (FOUND)
             FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
         if (FOUND)
@@ -263,7 +263,7 @@ public partial class ZALROTIX
             
             dsStockInvoice.Tables["SaInvBatches"].Rows.Add(batchLine);
 
-            SAEXTDET.Find(ref FOUND, 5, 1);
+            SAEXTDET.Find(ref FOUND, GT, 1);
             if (FOUND)
                 FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
             if (FOUND)
@@ -304,7 +304,7 @@ public partial class ZALROTIX
                 dsStockInvoice.Tables["SaInvExtraDesc"].Rows.Add(uneeda);
                 
             }
-            SYSEXDES.Find(ref FOUND, 5, 1);
+            SYSEXDES.Find(ref FOUND, GT, 1);
             if (!FOUND)
                 break;
 
@@ -343,7 +343,7 @@ public partial class ZALROTIX
 
         while (true)
         {
-            SYSEXDES.Find(ref FOUND, 5, 1);
+            SYSEXDES.Find(ref FOUND, GT, 1);
 
             // Records that do not match keep being read until an item record with usage "*" or "1"
             // turns up, or the item's records run out.
@@ -377,7 +377,7 @@ public partial class ZALROTIX
 				
             // When nothing is found, both fields are cleared so that values from the previous
             // record are not left behind.
-            SAEXTDET.Find(ref FOUND, 1, 0);
+            SAEXTDET.Find(ref FOUND, EQ, 0);
 
             if (FOUND)
             {
@@ -697,7 +697,7 @@ public partial class ZALROTIX
 
                 while (true)
                 {
-                    SYSVARS.Find(ref FOUND, 5, 1);
+                    SYSVARS.Find(ref FOUND, GT, 1);
 
                     // These are the "TTERMS-CODE" rows in sequence. The first two characters of
                     // the value are the code and the next 20 are the description.
@@ -1020,7 +1020,7 @@ public partial class ZALROTIX
 
         // The customer's own stock code is tried first. The central customer is tried only when it
         // differs from the customer.
-        SACUSSTK.Find(ref FOUND, 1, 4);
+        SACUSSTK.Find(ref FOUND, EQ, 4);
 
         if (FOUND)
             return true;
@@ -1034,7 +1034,7 @@ public partial class ZALROTIX
         SACUSSTK.CUSTOMER = sCentralCustomer.Trim();
         SACUSSTK.CUST_STOCK_CODE = sCustStockCode.Trim();
 
-        SACUSSTK.Find(ref FOUND, 1, 4);
+        SACUSSTK.Find(ref FOUND, EQ, 4);
         
         if (FOUND)
             return true;
@@ -1046,7 +1046,7 @@ public partial class ZALROTIX
     {
             SYSVARS.Clear();
             SYSVARS.NAME = "SA$CUST$PRICE$ROUND";
-            SYSVARS.Find(ref FOUND, 1, 1);
+            SYSVARS.Find(ref FOUND, EQ, 1);
             if (!FOUND)
                 return 0.00M;
 

@@ -114,7 +114,7 @@ namespace MidaLix
                 SYSCONT.Clear();
                 // SYSCONT must have a control record, because the control file settings and price
                 // rounding below read from it.
-                SYSCONT.Find(ref FOUND, 5, 0);
+                SYSCONT.Find(ref FOUND, GT, 0);
                 if (!FOUND)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.PrintInvoice_Initialise: No records found in SYSCONT.");
@@ -217,7 +217,7 @@ namespace MidaLix
 
                 while (true)
                 {
-                    ARDETAIL.Find(ref FOUND, 5, 1);
+                    ARDETAIL.Find(ref FOUND, GT, 1);
                     if (!FOUND) break;
                     if (!ARDETAIL.TRAN_NO.TrimEnd().Equals(sTransactionNumber.TrimEnd())) break;
 
@@ -314,7 +314,7 @@ namespace MidaLix
                     SYSTAGS.TAG_OWNER1 = ARTRANS.DEBTOR.TrimEnd();
                     SYSTAGS.TAG_OWNER2 = string.Empty;
                     SYSTAGS.TAG_CODE = "EBSINVOICE";                    
-                    SYSTAGS.Find(ref FOUND, 6, 1);
+                    SYSTAGS.Find(ref FOUND, GE, 1);
                     // The key fields are checked again because the search can land on the next
                     // record when there is no exact match.
                     if (FOUND && SYSTAGS.TAG_CODE.TrimEnd().Equals("EBSINVOICE") && SYSTAGS.TAG_OWNER1.TrimEnd().Equals(ARTRANS.DEBTOR.TrimEnd()) && SYSTAGS.TAG_TYPE.TrimEnd().Equals("ARMASTER"))
@@ -331,7 +331,7 @@ namespace MidaLix
                         SYSFORMS.USER = sUser;
                         SYSFORMS.PROGRAM = "SAINVRPT";
                         SYSFORMS.SEQUENCE = 0;  
-                        SYSFORMS.Find(ref FOUND, 1, 1);
+                        SYSFORMS.Find(ref FOUND, EQ, 1);
                         if (!FOUND)
                         {
                             // The group admin's form is used only for a group member whose group
@@ -344,7 +344,7 @@ namespace MidaLix
                                 SYSFORMS.USER = sGroupAdmin;
                                 SYSFORMS.PROGRAM = "SAINVRPT";
                                 SYSFORMS.SEQUENCE = 0;
-                                SYSFORMS.Find(ref FOUND, 1, 1);
+                                SYSFORMS.Find(ref FOUND, EQ, 1);
                             }
                         }
                         if (FOUND) SInvoiceTemplate = SYSFORMS.TEMPLATE.TrimEnd(); else SInvoiceTemplate = "SAINVRPT";
@@ -380,7 +380,7 @@ namespace MidaLix
             SYSLOGON.Clear();
             SYSLOGON.LOGNAME = sUser;
             bool Found = false;
-            SYSLOGON.Find(ref Found, 6, 1);
+            SYSLOGON.Find(ref Found, GE, 1);
             if (Found) Found = SYSLOGON.LOGNAME.TrimEnd().CompareTo(sUser) == 0;
             if (Found)
             {
@@ -401,7 +401,7 @@ namespace MidaLix
                     SYSLOGON.GROUP_CODE = sGroupCode;
                     // The admin is the undeleted group record with instance 0 for this group code.
                     // Each field is checked because the search can stop at a neighbouring record.
-                    SYSLOGON.Find(ref Found, 6, 2);
+                    SYSLOGON.Find(ref Found, GE, 2);
                     if(Found) Found = SYSLOGON.GROUP_CODE.TrimEnd().CompareTo(sGroupCode) == 0;
                     if(Found) Found =  SYSLOGON.GROUP_ID.TrimEnd().CompareTo("Y") == 0;
                     if (Found) Found = Convert.ToInt32(SYSLOGON.INSTANCE) == 0;

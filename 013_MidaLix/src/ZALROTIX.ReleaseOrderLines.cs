@@ -38,7 +38,7 @@ namespace MidaLix
                 // The loop walks SODETAIL forward from the key set above and stops at the first
                 // record whose ORDER_NO differs, so lines of the next order are never touched;
                 // FOUND is reused as the loop condition.
-                SODETAIL.Find(ref FOUND, 5, 1);
+                SODETAIL.Find(ref FOUND, GT, 1);
                 if (FOUND)
                 {
                     FOUND = SODETAIL.ORDER_NO.Equals(sOrderNumber);
@@ -83,7 +83,7 @@ namespace MidaLix
                                 SYSDTTAX.LINE = dTaxLineNo;
                                 SYSDTTAX.TAX_INDEX_NO = tz;
 
-                                SYSDTTAX.Find(ref FOUND, 1, 1);
+                                SYSDTTAX.Find(ref FOUND, EQ, 1);
                                 if (FOUND)
                                 {
                                     SYSDTTAX.Reread();

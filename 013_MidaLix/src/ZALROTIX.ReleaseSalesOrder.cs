@@ -34,7 +34,7 @@ namespace MidaLix
 
             #region Find components & assemblies and update inventory
             bool bFoundComponent = false;
-            ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, 5, 1);
+            ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, GT, 1);
             if (bFoundComponent)
                 bFoundComponent = (SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber));
             if (bFoundComponent)
@@ -60,7 +60,7 @@ namespace MidaLix
                     ((Brarara.AbstractTable)SAMASTER).Clear();
                     SAMASTER.CODE = sCompCode;
                     SAMASTER.WAREHOUSE = sCompWarehouse;
-                    ((Brarara.AbstractTable)SAMASTER).Find(ref bFoundComponent, 1, 1);
+                    ((Brarara.AbstractTable)SAMASTER).Find(ref bFoundComponent, EQ, 1);
                     // When a component is missing or has the wrong type, only a warning is raised.
                     // The cursor moves to the next row and the loop continues, so the part is left
                     // out of dcAssemblyCost.
@@ -70,7 +70,7 @@ namespace MidaLix
                         AddError(ref dtErrors, "SOIMP124", "Client data error", sErrMsg, "W");
                         dataClass.logTrace.WriteCritical(sErrMsg);
                         // Get order number/line number of the parent (A/B/C)
-                        ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, 5, 1);
+                        ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, GT, 1);
                         if (bFoundComponent)
                             bFoundComponent = (SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber));
                         if (bFoundComponent)
@@ -85,7 +85,7 @@ namespace MidaLix
                         AddError(ref dtErrors, "SOIMP125", "Client data error", "disassembleAssembly: " + sErrMsg, "W");
                         dataClass.logTrace.WriteCritical(sErrMsg);
                         // Get order number/line number of the parent (A/B/C)
-                        ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, 5, 1);
+                        ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, GT, 1);
                         if (bFoundComponent)
                             bFoundComponent = (SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber));
                         if (bFoundComponent)
@@ -194,7 +194,7 @@ namespace MidaLix
                 }
 
                 // Get order number/line number of the parent (A/B/C)
-                ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, 5, 1);
+                ((Brarara.AbstractTable)SODETAIL).Find(ref bFoundComponent, GT, 1);
                 if (bFoundComponent)
                     bFoundComponent = (SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber));
                 if (bFoundComponent)
@@ -206,14 +206,14 @@ namespace MidaLix
             ((Brarara.AbstractTable)SODETAIL).Clear();
             SODETAIL.ORDER_NO = sOrderNumber;
             SODETAIL.LINE_NO = dLineNo;
-            ((Brarara.AbstractTable)SODETAIL).Find(ref FOUND, 1, 1);
+            ((Brarara.AbstractTable)SODETAIL).Find(ref FOUND, EQ, 1);
 
             bool bFound;
             bFound = false;
             ((Brarara.AbstractTable)SAMASTER).Clear();
             SAMASTER.CODE = sStockCode;
             SAMASTER.WAREHOUSE = sWarehouse;
-            ((Brarara.AbstractTable)SAMASTER).Find(ref bFound, 1, 1);
+            ((Brarara.AbstractTable)SAMASTER).Find(ref bFound, EQ, 1);
             if (!bFound)
             {
                 AddError(ref dtErrors, "SOIMP127", "Client data error", "disassembleAssembly: Can not find Nexus stock master record - " + sWarehouse + "/" + sStockCode, "W");
@@ -537,7 +537,7 @@ namespace MidaLix
 
             syscont_PERIOD_NAME_1_Ord = SYSCONT.Ordinal("PERIOD_NAME_1");
             ((Brarara.AbstractTable)SYSCONT).Clear();
-            ((Brarara.AbstractTable)SYSCONT).Find(ref FOUND, 5, 0);
+            ((Brarara.AbstractTable)SYSCONT).Find(ref FOUND, GT, 0);
             if (!FOUND)
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.ReleaseOrderInitialise: No records found in SYSCONT");

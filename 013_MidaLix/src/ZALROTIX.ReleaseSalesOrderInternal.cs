@@ -553,7 +553,7 @@ namespace MidaLix
             {
                 SMCURENT.Clear();
                 SMCURENT.ID = SOHEADER.CALL_ID;
-                SMCURENT.Find(ref FOUND, 1, 1);
+                SMCURENT.Find(ref FOUND, EQ, 1);
                 if (FOUND && (SMCURENT.INITIALTYPE.Equals("O") && SMCURENT.REFERENCE.Equals(SOHEADER.ORDER_NO)))
                 {
                     SMCURENT.Reread();
@@ -572,7 +572,7 @@ namespace MidaLix
             {
                 SMHISTRY.Clear();
                 SMHISTRY.ID = SOHEADER.CALL_ID;
-                SMHISTRY.Find(ref FOUND, 1, 1);
+                SMHISTRY.Find(ref FOUND, EQ, 1);
                 if (FOUND && (SMHISTRY.INITIALTYPE.Equals("O") && SMHISTRY.REFERENCE.Equals(SOHEADER.ORDER_NO)))
                 {
                     SMHISTRY.Reread();
@@ -612,7 +612,7 @@ namespace MidaLix
                 SYSDTTAXCOPIES[index1 - 1].CODE = SODETAIL.ORDER_NO;
                 SYSDTTAXCOPIES[index1 - 1].LINE = SODETAIL.LINE_NO;
                 SYSDTTAXCOPIES[index1 - 1].TAX_INDEX_NO = index1;
-                SYSDTTAXCOPIES[index1 - 1].Find(ref FOUND, 1, 1);
+                SYSDTTAXCOPIES[index1 - 1].Find(ref FOUND, EQ, 1);
             }
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.BackupSysdttaxRecords - LogPoint: 59999");
         }

@@ -123,7 +123,7 @@ namespace MidaLix
                         if (MULTI_WAREHOUSE) SABATCH.WAREHOUSE = sWH;
                         SABATCH.STOCK_CODE = sSC;
                         SABATCH.BATCH = sBT;
-                        SABATCH.Find(ref FOUND, 1, 1);
+                        SABATCH.Find(ref FOUND, EQ, 1);
                         // Reread runs only when the batch row is found. If it is missing, the
                         // record stays cleared and Save below writes from that cleared state.
                         if (FOUND) SABATCH.Reread();
@@ -297,7 +297,7 @@ namespace MidaLix
                             if (MULTI_WAREHOUSE) SABATCH.WAREHOUSE = sWH;
                             SABATCH.STOCK_CODE = sSC;
                             SABATCH.BATCH = sBT;
-                            SABATCH.Find(ref FOUND, 1, 1);
+                            SABATCH.Find(ref FOUND, EQ, 1);
                             if (FOUND) SABATCH.Reread();
 
                             do       //vv

@@ -29,7 +29,7 @@ namespace MidaLix
             SYSDTTAX.LINE = dLine;
             // Find with 6 positions at the first record at or after the key. Find with 5 moves to
             // the next one.
-            SYSDTTAX.Find(ref foundSysdttax, 6, 1);
+            SYSDTTAX.Find(ref foundSysdttax, GE, 1);
 
             while (foundSysdttax == true)
             {
@@ -60,7 +60,7 @@ namespace MidaLix
                     SYSDTTAX.Save();
                 }
 
-                SYSDTTAX.Find(ref foundSysdttax, 5, 1);
+                SYSDTTAX.Find(ref foundSysdttax, GT, 1);
             }
 
             if (sTranType == "SO")
@@ -254,7 +254,7 @@ namespace MidaLix
             SADEPEND.RECORD_TYPE = "D";
             SADEPEND.PARENT_TYPE = "S";
             SADEPEND.PARENT_ID = SODETAIL.ORDER_NO;
-            SADEPEND.Find(ref FOUND, 6, 1);
+            SADEPEND.Find(ref FOUND, GE, 1);
 
             while (FOUND == true)
             {
@@ -324,7 +324,7 @@ namespace MidaLix
                     }
                 }
 
-                SADEPEND.Find(ref FOUND, 5, 1);
+                SADEPEND.Find(ref FOUND, GT, 1);
             }
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.UpdateDependencies - LogPoint: 59999");
@@ -347,7 +347,7 @@ namespace MidaLix
             SAEXTDET.TRAN_TYPE = "O";
             SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
             SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
-            SAEXTDET.Find(ref FOUND, 6, 1);
+            SAEXTDET.Find(ref FOUND, GE, 1);
             // Records are read in key order from the first one at or after the key, so each step
             // rechecks every key field and stops as soon as the position moves past this order
             // line.
@@ -391,11 +391,11 @@ namespace MidaLix
                     SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                     SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
                     SAEXTDET.SUB_LINE = dSubLine;
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
                 else
                 {
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
             }
 
@@ -404,7 +404,7 @@ namespace MidaLix
             SAEXTDET.TRAN_TYPE = "O";
             SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
             SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
-            SAEXTDET.Find(ref FOUND, 6, 1);
+            SAEXTDET.Find(ref FOUND, GE, 1);
             while (FOUND == true && SAEXTDET.TYPE == "B" && SAEXTDET.TRAN_TYPE == "O" && SAEXTDET.TRAN_NO == SODETAIL.ORDER_NO && SAEXTDET.LINE_NO == SODETAIL.LINE_NO)
             {
                 if (SAEXTDET.PERIOD != SYSCONT.SA_PERIOD || SAEXTDET.YEAR != SYSCONT.SA_FIN_YEAR || SAEXTDET.AUDITED == "Y")
@@ -432,11 +432,11 @@ namespace MidaLix
                     SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                     SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
                     SAEXTDET.SUB_LINE = dSubLine;
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
                 else
                 {
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
             }
 
@@ -448,7 +448,7 @@ namespace MidaLix
                 SAEXTDET.TRAN_TYPE = "O";
                 SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                 SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
-                SAEXTDET.Find(ref FOUND, 6, 1);
+                SAEXTDET.Find(ref FOUND, GE, 1);
                 while (FOUND == true && SAEXTDET.TYPE == "V" && SAEXTDET.TRAN_TYPE == "O" && SAEXTDET.TRAN_NO == SODETAIL.ORDER_NO && SAEXTDET.LINE_NO == SODETAIL.LINE_NO)
                 {
                     dSubLine = SAEXTDET.SUB_LINE;
@@ -472,7 +472,7 @@ namespace MidaLix
                     SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                     SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
                     SAEXTDET.SUB_LINE = dSubLine;
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
             }
 

@@ -290,7 +290,7 @@ namespace MidaLix
                 // Each Find moves to the next ARDETAIL record after the current key (TRAN_NO,
                 // LINE_NO). Starting at LINE_NO 0 walks every line of the transaction in line
                 // order.
-                ARDETAIL.Find(ref FOUND, 5, 1);
+                ARDETAIL.Find(ref FOUND, GT, 1);
                 if (!FOUND)
                 {
                     break;

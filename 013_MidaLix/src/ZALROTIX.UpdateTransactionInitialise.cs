@@ -33,7 +33,7 @@ namespace MidaLix
 					ARDETAIL.Clear();
 					ARDETAIL.TRAN_NO = ARTRANS.TRAN_NO;
 					ARDETAIL.LINE_NO = dCurrFreightLine;
-					ARDETAIL.Find(ref FOUND, 1, 1);
+					ARDETAIL.Find(ref FOUND, EQ, 1);
 					ARDETAIL.Reread();
 					PriceDiscTaxAPI.ReadTaxDetailData("C", ARTRANS.TYPE, ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO, "", ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), SYSDTTAX);
 				}

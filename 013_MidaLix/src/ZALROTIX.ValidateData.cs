@@ -211,7 +211,7 @@ namespace MidaLix {
         ((Brarara.AbstractTable)SYSDESC).Clear();
         SYSDESC.RECORD_TYPE = "RUNCD";
         SYSDESC.CODE = ImportDataSet.Tables["HEADER"].Rows[0]["DELIVERY_RUN"].ToString().ToUpper();
-        ((Brarara.AbstractTable)SYSDESC).Find(ref FOUND, 1, 1);
+        ((Brarara.AbstractTable)SYSDESC).Find(ref FOUND, EQ, 1);
         if (!FOUND)
         {
           AddError(ref dtErrors, "SOIMP105",
@@ -223,7 +223,7 @@ namespace MidaLix {
       {
         ((Brarara.AbstractTable)ARCARIER).Clear();
         ARCARIER.CODE = ImportDataSet.Tables["HEADER"].Rows[0]["CARRIER_CODE"].ToString().ToUpper();
-        ((Brarara.AbstractTable)ARCARIER).Find(ref FOUND, 1, 1);
+        ((Brarara.AbstractTable)ARCARIER).Find(ref FOUND, EQ, 1);
         if (!FOUND)
         {
           AddError(ref dtErrors, "SOIMP106",
@@ -290,7 +290,7 @@ namespace MidaLix {
             ((Brarara.AbstractTable)ARDELIV).Clear();
             ARDELIV.DEBTOR_CODE = ImportDataSet.Tables["HEADER"].Rows[0]["DEBTOR"].ToString().ToUpper();
             ARDELIV.NUMBER = System.Convert.ToDecimal(ImportDataSet.Tables["HEADER"].Rows[0]["DELIV_NUM"].ToString());
-            ((Brarara.AbstractTable)ARDELIV).Find(ref FOUND, 1, 1);
+            ((Brarara.AbstractTable)ARDELIV).Find(ref FOUND, EQ, 1);
             if (!FOUND)
             {
               AddError(ref dtErrors, "SOIMP109",

@@ -19,7 +19,7 @@ namespace MidaLix
       SALOCMAS.Clear();
       if (MULTI_WAREHOUSE) SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
       SALOCMAS.LOCATION = SASTKLOCDef.LOCATION;
-      SALOCMAS.Find(ref FOUND, 1, 1);
+      SALOCMAS.Find(ref FOUND, EQ, 1);
 
       SAEXTDET.Clear();
       SAEXTDET.Reread();
@@ -388,7 +388,7 @@ namespace MidaLix
       {
         SODETAIL.Clear();
         SODETAIL.ORDER_NO = sOrderNo;
-        SODETAIL.Find(ref found, 5, 1);
+        SODETAIL.Find(ref found, GT, 1);
         // Find(…, 5, 1) moves to the next detail record. The loop stops once it reaches a record
         // belonging to another order.
         if (found) found = (SODETAIL.ORDER_NO.TrimEnd() == sOrderNo.TrimEnd());
@@ -491,7 +491,7 @@ namespace MidaLix
             SYSDTTAX.CODE = SODETAIL.ORDER_NO;
             SYSDTTAX.LINE = SODETAIL.LINE_NO;
             SYSDTTAX.TAX_INDEX_NO = jj;
-            SYSDTTAX.Find(ref found, 1, 1);
+            SYSDTTAX.Find(ref found, EQ, 1);
             if (found)
             {
               SYSDTTAX.Reread();
@@ -499,7 +499,7 @@ namespace MidaLix
             }
           }
           APCHEQUE.Unlock();
-          SODETAIL.Find(ref found, 5, 1);
+          SODETAIL.Find(ref found, GT, 1);
           if (found) found = (SODETAIL.ORDER_NO.TrimEnd() == sOrderNo.TrimEnd());
         }
         SYSVARS.Clear();

@@ -188,7 +188,7 @@ namespace MidaLix
         {
             ARTRANS.Clear();
             ARTRANS.TRAN_NO = sTranNo;
-            ARTRANS.Find(ref FOUND, 1, 3);
+            ARTRANS.Find(ref FOUND, EQ, 3);
             return FOUND;
         }
 
@@ -196,7 +196,7 @@ namespace MidaLix
         {
             ARHISHEA.Clear();
             ARHISHEA.TRAN_NO = sTranNo;
-            ARHISHEA.Find(ref FOUND, 1, 1);
+            ARHISHEA.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -204,7 +204,7 @@ namespace MidaLix
         {
             ARMASTER.Clear();
             ARMASTER.CODE = sCode;
-            ARMASTER.Find(ref FOUND, 1, 1);
+            ARMASTER.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -212,7 +212,7 @@ namespace MidaLix
         {
             ARSALES.Clear();
             ARSALES.CODE = sCode;
-            ARSALES.Find(ref FOUND, 1, 1);
+            ARSALES.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -220,7 +220,7 @@ namespace MidaLix
         {
             ARCARIER.Clear();
             ARCARIER.CODE = sCode;
-            ARCARIER.Find(ref FOUND, 1, 1);
+            ARCARIER.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -229,7 +229,7 @@ namespace MidaLix
             ARDISSEC.Clear();
             ARDISSEC.BRANCH = sBranch;
             ARDISSEC.CODE = sCode;
-            ARDISSEC.Find(ref FOUND, 1, 1);
+            ARDISSEC.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -238,7 +238,7 @@ namespace MidaLix
             ARGLINT.Clear();
             ARGLINT.TRAN_NO = sTranNo;
             ARGLINT.LINE_NO = dcLineNo;
-            ARGLINT.Find(ref FOUND, 1, 3);
+            ARGLINT.Find(ref FOUND, EQ, 3);
             return FOUND;
         }
 
@@ -254,7 +254,7 @@ namespace MidaLix
             ARDEBSTK.STOCK_CODE = sStockCode;
             ARDEBSTK.WAREHOUSE = sWarehouse;
             ARDEBSTK.BATCH = sBatch;
-            ARDEBSTK.Find(ref FOUND, 1, 1);
+            ARDEBSTK.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -262,7 +262,7 @@ namespace MidaLix
         {
             SAWHOUSE.Clear();
             SAWHOUSE.CODE = sWarehouse;
-            SAWHOUSE.Find(ref FOUND, 1, 1);
+            SAWHOUSE.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -271,7 +271,7 @@ namespace MidaLix
             SAMASTER.Clear();
             SAMASTER.WAREHOUSE = sWarehouse;
             SAMASTER.CODE = sCode;
-            SAMASTER.Find(ref FOUND, 1, 5);
+            SAMASTER.Find(ref FOUND, EQ, 5);
             return FOUND;
         }
 
@@ -279,7 +279,7 @@ namespace MidaLix
         {
             SAPRDGRP.Clear();
             SAPRDGRP.CODE = sCode;
-            SAPRDGRP.Find(ref FOUND, 1, 1);
+            SAPRDGRP.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -289,7 +289,7 @@ namespace MidaLix
             SABATCH.WAREHOUSE = sWarehouse;
             SABATCH.STOCK_CODE = sStockCode;
             SABATCH.BATCH = sBatch;
-            SABATCH.Find(ref FOUND, 1, 1);
+            SABATCH.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -299,7 +299,7 @@ namespace MidaLix
             SABATEXT.WAREHOUSE = sWarehouse;
             SABATEXT.STOCK_CODE = sStockCode;
             SABATEXT.BATCH = sBatch;
-            SABATEXT.Find(ref FOUND, 1, 1);
+            SABATEXT.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -311,7 +311,7 @@ namespace MidaLix
             SASTKLOC.STOCK_CODE = sStockCode;
             SASTKLOC.BATCH = sBatch;
             SASTKLOC.LOCATION = sLocation;
-            SASTKLOC.Find(ref FOUND, 1, 1);
+            SASTKLOC.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -320,7 +320,7 @@ namespace MidaLix
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer;
             SACUSSTK.STOCK_CODE = sStockCode;
-            SACUSSTK.Find(ref FOUND, 1, 2);
+            SACUSSTK.Find(ref FOUND, EQ, 2);
             return FOUND;
         }
 
@@ -329,7 +329,7 @@ namespace MidaLix
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer;
             SACUSSTK.CUST_STOCK_CODE = sCustStockCode;
-            SACUSSTK.Find(ref FOUND, 1, 4);
+            SACUSSTK.Find(ref FOUND, EQ, 4);
             return FOUND;
         }
 
@@ -338,7 +338,7 @@ namespace MidaLix
             SYSDESC.Clear();
             SYSDESC.RECORD_TYPE = sRecordType;
             SYSDESC.CODE = sCode;
-            SYSDESC.Find(ref FOUND, 1, 1);
+            SYSDESC.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -352,7 +352,7 @@ namespace MidaLix
             SYSDTTAX.CODE = sTranNo;
             SYSDTTAX.LINE = dcLineNo;
             SYSDTTAX.TAX_INDEX_NO = iTaxCode;
-            SYSDTTAX.Find(ref FOUND, 1, 1);
+            SYSDTTAX.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -360,7 +360,7 @@ namespace MidaLix
         {
             SYSBRNCH.Clear();
             SYSBRNCH.BRANCH = sBranch;
-            SYSBRNCH.Find(ref FOUND, 1, 1);
+            SYSBRNCH.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -368,7 +368,7 @@ namespace MidaLix
         {
             SYSVARS.Clear();
             SYSVARS.NAME = sName;
-            SYSVARS.Find(ref FOUND, 1, 1);
+            SYSVARS.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -376,7 +376,7 @@ namespace MidaLix
         {
             SYSEXCHN.Clear();
             SYSEXCHN.CODE = sCode;
-            SYSEXCHN.Find(ref FOUND, 1, 1);
+            SYSEXCHN.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -384,7 +384,7 @@ namespace MidaLix
         {
             SOHEADER.Clear();
             SOHEADER.ORDER_NO = sOrderNo;
-            SOHEADER.Find(ref FOUND, 1, 2);
+            SOHEADER.Find(ref FOUND, EQ, 2);
             return FOUND;
         }
 
@@ -393,7 +393,7 @@ namespace MidaLix
             SOBAKORD.Clear();
             SOBAKORD.ORDER_NO = sOrderNo;
             SOBAKORD.LINE_NO = dLineNo;
-            SOBAKORD.Find(ref FOUND, 1, 1);
+            SOBAKORD.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -402,7 +402,7 @@ namespace MidaLix
             SMCUSPRO.Clear();
             SMCUSPRO.CUSTOMER_CODE = sDebtor;
             SMCUSPRO.STOCK_CODE = sCode;
-            SMCUSPRO.Find(ref FOUND, 1, 1);
+            SMCUSPRO.Find(ref FOUND, EQ, 1);
             return FOUND;
         }   // FindSmcuspro
 
@@ -414,7 +414,7 @@ namespace MidaLix
             SMWKSHIS.WAREHOUSE = sWarehouse;
             SMWKSHIS.STOCK_CODE = sStockCode;
             SMWKSHIS.CUSTOMER = sDebtor;
-            SMWKSHIS.Find(ref FOUND, 1, 1);
+            SMWKSHIS.Find(ref FOUND, EQ, 1);
             return FOUND;
         }  // FindSmwkshis
 
