@@ -27,7 +27,7 @@ namespace FennoRel
     {
       // AwayFromZero is stated because Math.Round otherwise rounds to even, which would turn 2.345
       // into 2.34.
-      return (decimal)(Math.Round(Decimal, DecimalPlaces, MidpointRounding.AwayFromZero));
+      return Math.Round(Decimal, DecimalPlaces, MidpointRounding.AwayFromZero);
     }
 
   }

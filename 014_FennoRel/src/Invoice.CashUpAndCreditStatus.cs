@@ -635,7 +635,7 @@ namespace FennoRel
 
             // For example an invoice raised 40 days ago with TERMS 30 gives 40 > 30, so over
             // terms; exactly 30 days is not over.
-            int iStatementDays = (int)(DateTime.Today.Date - dtOldest).Days;
+            int iStatementDays = (DateTime.Today.Date - dtOldest).Days;
 
             bOverTerms = (iStatementDays > iTerms);
 

@@ -236,10 +236,10 @@ namespace FennoRel
             // tax (12 - 2) gives 85, and at INVOICE_RATE 1.5 that is 127.5000.
             this.dcOSCost = (this.ARTRANS.COST - this.dcRebateTotal) + this.dcFreightFactorTotal;
             this.dcOSCost = this.DecimalEx.Round((this.dcOSCost - (this.ARTRANS.FREIGHT - this.ARTRANS.FREIGHT_TAX)) * this.ARTRANS.INVOICE_RATE, 4);
-            this.dcOSRebateTotal = this.DecimalEx.Round((decimal)(this.dcRebateTotal * this.ARTRANS.INVOICE_RATE), 4);
+            this.dcOSRebateTotal = this.DecimalEx.Round(this.dcRebateTotal * this.ARTRANS.INVOICE_RATE, 4);
             // The same rebate is kept twice: once at 4 places and once at DecimalEx.Round's
             // default precision.
-            this.dcOSRebateTotal2 = this.DecimalEx.Round((decimal)(this.dcRebateTotal * this.ARTRANS.INVOICE_RATE));
+            this.dcOSRebateTotal2 = this.DecimalEx.Round(this.dcRebateTotal * this.ARTRANS.INVOICE_RATE);
             if (this.ARTRANS.CENTRAL_DEBTOR != this.ARTRANS.DEBTOR)
             {
                 this.dataClass.ExecuteNonQuery("UPDATE ARMASTER SET [LAST_INVOICED] = @Param1 WHERE [CODE] = @Param2", this.ARTRANS.DATE_RAISED.Date, this.ARTRANS.DEBTOR);

@@ -104,11 +104,11 @@ public partial class ZALROTIX
       if (!this.bComponent)
       {
         this.LINE_NO = Math.Truncate(this.LINE_NO);
-        this.LINE_NO += (decimal)1.00m;
+        this.LINE_NO += 1.00m;
       }
       else
       {
-		this.LINE_NO += (decimal)0.01m;
+		this.LINE_NO += 0.01m;
 	  }
 		}
     if (this.SAMASTER.Found())
@@ -194,7 +194,7 @@ public partial class ZALROTIX
         // TIME_CREATED is written only when the table has that column; Ordinal returns -1 when it
         // is absent.
         if (!SODETAIL.Ordinal("TIME_CREATED").Equals(-1)) SODETAIL[SODETAIL.Ordinal("TIME_CREATED")] = (int)now.TimeOfDay.TotalSeconds;
-        SODETAIL.EDIT_STATUS = (decimal)11.00m;
+        SODETAIL.EDIT_STATUS = 11.00m;
         SODETAIL.Save();
 
         builder.Append(" After sodetail save point 1 ");
@@ -355,7 +355,7 @@ public partial class ZALROTIX
 
 					SODETAIL.USED_PRICE = USED_PRICE;
 
-					SODETAIL.EDIT_STATUS = (decimal)11.00m;
+					SODETAIL.EDIT_STATUS = 11.00m;
 
 					// Tax detail is written against the net of gross minus discount. It is written
 					// before the line save so that the line being saved is the same record passed
@@ -923,7 +923,7 @@ public partial class ZALROTIX
 
 					SODETAIL.USED_PRICE = USED_PRICE;
 
-					SODETAIL.EDIT_STATUS = (decimal)11.00m;
+					SODETAIL.EDIT_STATUS = 11.00m;
 
 					PriceDiscTaxAPI.WriteTaxDetailData_CL("SO", SODETAIL.ORDER_NO, SODETAIL.LINE_NO, SOHEADER.DATE_RAISED,
 						(short)SOHEADER.PERIOD_RAISED, (short)SOHEADER.YEAR_RAISED,

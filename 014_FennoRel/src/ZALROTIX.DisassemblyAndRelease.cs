@@ -95,9 +95,9 @@ namespace FennoRel
 
 					// Calculate cost
 					if (SYSCONT.SO_COST == "S")
-						dCost = SAMASTER.STANDARD_COST / (decimal)SAMASTER.COSTING_UNIT * Math.Abs(dQty);
+						dCost = SAMASTER.STANDARD_COST / SAMASTER.COSTING_UNIT * Math.Abs(dQty);
 					else
-						dCost = SAMASTER.AVERAGE_COST / (decimal)SAMASTER.COSTING_UNIT * Math.Abs(dQty);
+						dCost = SAMASTER.AVERAGE_COST / SAMASTER.COSTING_UNIT * Math.Abs(dQty);
 
 					// dCost uses Math.Abs, so it is never negative whatever the sign of the
 					// quantity. For example, a cost of 12.00 per costing unit of 10 and a quantity

@@ -37,7 +37,7 @@ namespace FennoRel
             {
                 PriceDiscTaxAPI.GetArmaster(ARTRANS.DEBTOR);
 
-                PriceDiscTaxAPI.ReadTaxHeaderData("C", ARTRANS.SALES_BRANCH, (object)ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
+                PriceDiscTaxAPI.ReadTaxHeaderData("C", ARTRANS.SALES_BRANCH, ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
                 PriceDiscTaxAPI.ClearSamasterFieldsValue();
                 PriceDiscTaxAPI.samasterPricingUnit = 1;
 
@@ -56,7 +56,7 @@ namespace FennoRel
                     ARDETAIL.Find(ref FOUND, 1, 1);
                     ARDETAIL.Reread();
 
-                    PriceDiscTaxAPI.ReadTaxDetailData("C",ARTRANS.TYPE,ARDETAIL.TRAN_NO,ARDETAIL.LINE_NO,"",(object)ARDETAIL,PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL),SYSDTTAX);
+                    PriceDiscTaxAPI.ReadTaxDetailData("C",ARTRANS.TYPE,ARDETAIL.TRAN_NO,ARDETAIL.LINE_NO,"",ARDETAIL,PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL),SYSDTTAX);
                 }
                 else
                 {
@@ -118,7 +118,7 @@ namespace FennoRel
                                                  ARDETAIL.DEBTOR, ARTRANS.EXCHANGE_CODE, ARTRANS.INVOICE_RATE,
                                                  ARDETAIL.BRANCH, ARTRANS.ADJ_NOTE, ARTRANS.EXPORT_DEBTOR,
                                                  ARDETAIL.DISSECTION, 0, "", "", nThisGross,
-                                                 (object)ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), SYSDTTAX, SYSCONT.COUNTRY.CompareTo("AUS") == 0);
+                                                 ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), SYSDTTAX, SYSCONT.COUNTRY.CompareTo("AUS") == 0);
 
                 ARDETAIL.CUST_VOLUME = 1;
                 ARDETAIL.CUST_ORD_QTY = 1;
@@ -148,7 +148,7 @@ namespace FennoRel
                     ARTRANS.DETAIL_LINES += 1;     // Only add one if adding a NEW line
 
 
-                PriceDiscTaxAPI.WriteTaxHeaderData_CL("C",(object)ARTRANS,PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
+                PriceDiscTaxAPI.WriteTaxHeaderData_CL("C",ARTRANS,PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
 
                 ARTRANS.Save();
 
@@ -228,7 +228,7 @@ namespace FennoRel
             {
                 PriceDiscTaxAPI.GetArmaster(ARTRANS.DEBTOR);
 
-                PriceDiscTaxAPI.ReadTaxHeaderData("C", ARTRANS.SALES_BRANCH, (object)ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
+                PriceDiscTaxAPI.ReadTaxHeaderData("C", ARTRANS.SALES_BRANCH, ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
                 PriceDiscTaxAPI.ClearSamasterFieldsValue();
                 PriceDiscTaxAPI.samasterPricingUnit = 1;
                 PriceDiscTaxAPI.InitTaxDetailData("C", "S", "", 1, dFuelLevy, 0, ref nThisNett, ref nThisTax, ref nThisDiscount, ref nThisGross);
@@ -261,7 +261,7 @@ namespace FennoRel
                                                  ARDETAIL.DEBTOR, ARTRANS.EXCHANGE_CODE, ARTRANS.INVOICE_RATE,
                                                  ARDETAIL.BRANCH, ARTRANS.ADJ_NOTE, ARTRANS.EXPORT_DEBTOR,
                                                  ARDETAIL.DISSECTION, 0, "", "", nThisGross,
-                                                 (object)ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), SYSDTTAX, SYSCONT.COUNTRY.CompareTo("AUS") == 0);
+                                                 ARDETAIL, PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL), SYSDTTAX, SYSCONT.COUNTRY.CompareTo("AUS") == 0);
 
                 ARDETAIL.CUST_VOLUME = 1;
                 ARDETAIL.CUST_ORD_QTY = 1;
@@ -284,7 +284,7 @@ namespace FennoRel
                 ARTRANS.STATE_AMOUNT = ARTRANS.NETT;
                 ARTRANS.DETAIL_LINES += 1;
 
-                PriceDiscTaxAPI.WriteTaxHeaderData_CL("C", (object)ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
+                PriceDiscTaxAPI.WriteTaxHeaderData_CL("C", ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
 
                 ARTRANS.Save();
 

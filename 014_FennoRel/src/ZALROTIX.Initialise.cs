@@ -74,7 +74,7 @@ namespace FennoRel
             BL_COST = 0.00M;
             BL_QTY = 0.00M;
             DETAIL_LINES = 0.00M;
-            FIELDINDEX = (decimal)0;
+            FIELDINDEX = 0;
             LINE_NO = 0.00M;
             nDefaultPrice = 0.00M;
             nLineDisc = 0.00M;
@@ -97,7 +97,7 @@ namespace FennoRel
             READ_BO_QTY = 0.00M;
             READ_PRICE = 0.00M;
             READ_DISC_PERCENT = 0.00M;
-            READ_TRADE_DISC_PERCENT = (decimal)0;
+            READ_TRADE_DISC_PERCENT = 0;
             READ_TAX = 0.00M;
             READ_WEBORDERID = 0.00M;
             SHIP_QTY = 0.00M;

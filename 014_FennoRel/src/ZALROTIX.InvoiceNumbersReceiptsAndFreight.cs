@@ -256,7 +256,7 @@ namespace FennoRel
         {
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.GetPayApplied - LogPoint: 50000");
             decimal nDebitAge = ARTRANS.AGE;
-            bool bFutureDatedLog = ARTRANS.AGE < (decimal)0;
+            bool bFutureDatedLog = ARTRANS.AGE < 0;
             decimal dDebitRate = ARTRANS.INVOICE_RATE;
             Int32 iID = ARTRANS.RECNUM;
             dPayApplied = 0;
@@ -275,12 +275,12 @@ namespace FennoRel
             decimal dCreditOutstanding = ARTRANS.NETT - (ARTRANS.AMOUNT_PAID + ARTRANS.FUTURE_APPLY);
             DateTime dtCreditDate = ARTRANS.DATE_RAISED;
             decimal nCreditAge = ARTRANS.AGE;
-            bool bFutureDatedCrd = ARTRANS.AGE < (decimal)0;
+            bool bFutureDatedCrd = ARTRANS.AGE < 0;
             decimal dCreditRate = ARTRANS.INVOICE_RATE;
             decimal dCreditTotalValue = ARTRANS.NETT;
             bool bFutureDated = bFutureDatedCrd || bFutureDatedLog;
-            dPayApplied = Math.Max(Math.Min(dDebitOutstanding, dCreditOutstanding), (decimal) 0);
-            if (dToApplied > (decimal)0) dPayApplied = Math.Min(dPayApplied, dToApplied);
+            dPayApplied = Math.Max(Math.Min(dDebitOutstanding, dCreditOutstanding), 0);
+            if (dToApplied > 0) dPayApplied = Math.Min(dPayApplied, dToApplied);
             string sArmasterType = ARMASTER.TYPE;
             string sCentralDebtor = ARMASTER.CODE;
             string sCentralDebtorAlias = ARMASTER.CENTRAL_DEBTOR;
@@ -374,7 +374,7 @@ namespace FennoRel
                     try
                     {
                         ARTRANS.Reread();
-                        GetPayApplied(sReceiptNumber, SADEPEND.CHILD_TYPE, (decimal)0, ref dPayApplied, dtLogonDate);
+                        GetPayApplied(sReceiptNumber, SADEPEND.CHILD_TYPE, 0, ref dPayApplied, dtLogonDate);
                         ARTRANS.Unlock();
                     }
                     catch (Exception ex)
@@ -427,7 +427,7 @@ namespace FennoRel
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.CreateFreightOrFuelLevyCharges - LogPoint: 50000");
             string sAutoFuelLev, sFuelLevy, sAutomatic = "";
             decimal dChargeRate, dCurrFreightLine, dChargeAmt;
-            dCurrFreightLine = (decimal)0; dChargeAmt = (decimal)0;
+            dCurrFreightLine = 0; dChargeAmt = 0;
             decimal dFuelLevyAmt;
             for (int iCount = 0; iCount < InvoicesLst.Rows.Count; iCount++)
             {
@@ -447,7 +447,7 @@ namespace FennoRel
                         {
                             if (FuelLevyDoesNotExist(ARTRANS.TRAN_NO))
                             {
-                                if (FindSysdesc("CUCAT", ARMASTER.CUST_CATEGORY)) dChargeRate = SYSDESC.SPARE_NUM_1; else dChargeRate = (decimal)0;
+                                if (FindSysdesc("CUCAT", ARMASTER.CUST_CATEGORY)) dChargeRate = SYSDESC.SPARE_NUM_1; else dChargeRate = 0;
                                 if (!StringEx.In(sAutoFuelLev, 1, "SC")) dFuelLevyAmt = dChargeRate > 0 ? dChargeRate : SYSVARS_DR_FUEL_LEVY;
                                 else dFuelLevyAmt = sAutoFuelLev.Equals("S") ? SYSVARS_DR_FUEL_LEVY : dChargeRate;
                                 if (dFuelLevyAmt > 0)
@@ -486,7 +486,7 @@ namespace FennoRel
                 if (IsFreight(sDetStockCode) && (sOpenStatus.Equals("") || StringEx.In(sDetLineStatus, 1, sOpenStatus)))
                 {
                     dCurrFreightLine = dDetLineNo;
-                    if (sChargeType.Equals("D") && !sDetChargeType.Equals("D")) dCurrFreightLine = (decimal)0;
+                    if (sChargeType.Equals("D") && !sDetChargeType.Equals("D")) dCurrFreightLine = 0;
                 }
                 if (!IsComment(sDetStockCode) && !IsFreight(sDetStockCode))
                 {
@@ -526,7 +526,7 @@ namespace FennoRel
             }
             if (sProcess.Equals("Y"))
             {
-                dCurrFreightLine = (decimal)0; dChargeAmt = (decimal)0;
+                dCurrFreightLine = 0; dChargeAmt = 0;
                 if (sTranType.Equals("I"))
                 {
                     ARDETAIL.Clear();

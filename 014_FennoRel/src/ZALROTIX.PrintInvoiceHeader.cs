@@ -47,7 +47,7 @@ namespace FennoRel
                     // Ordinal returns -1 when the table has no DELETED column, so that key field
                     // is set only when it exists.
                     if (!this.SYSLOGON.Ordinal("DELETED").Equals(-1))
-                        this.SYSLOGON[this.SYSLOGON.Ordinal("DELETED")] = (object)string.Empty;
+                        this.SYSLOGON[this.SYSLOGON.Ordinal("DELETED")] = string.Empty;
                     this.SYSLOGON.INSTANCE = 0.0M;
                     this.SYSLOGON.GROUP_ID = "Y";
                     this.SYSLOGON.GROUP_CODE = sGroupCode;

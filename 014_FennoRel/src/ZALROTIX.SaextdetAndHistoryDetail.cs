@@ -162,7 +162,7 @@ namespace FennoRel
             sSQLUpdate.Append("WHERE [TRAN_TYPE] = 'I' AND [TRAN_NO] = @Param1 AND [LINE_NO] = @Param2 AND ");
             sSQLUpdate.Append("[TYPE] <> 'V' AND [TYPE] <> 'D'");
 
-            dataClass.ExecuteNonQuery(sSQLUpdate.ToString(), (object)ARDETAIL.TRAN_NO, (object)ARDETAIL.LINE_NO);
+            dataClass.ExecuteNonQuery(sSQLUpdate.ToString(), ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO);
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateSAEXTDETRecs - LogPoint: 59999");
         }
@@ -180,7 +180,7 @@ namespace FennoRel
             sSQLUpdate.Append("WHERE [TRAN_TYPE] = 'I' AND [TRAN_NO] = @Param1 AND [LINE_NO] = @Param2 AND ");
             sSQLUpdate.Append("[TYPE] <> 'V'");
 
-            dataClass.ExecuteNonQuery(sSQLUpdate.ToString(), (object)ARDETAIL.TRAN_NO, (object)ARDETAIL.LINE_NO);
+            dataClass.ExecuteNonQuery(sSQLUpdate.ToString(), ARDETAIL.TRAN_NO, ARDETAIL.LINE_NO);
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateSAEXTDETRecsAll - LogPoint: 59999");
         }

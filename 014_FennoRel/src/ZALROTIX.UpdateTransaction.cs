@@ -34,7 +34,7 @@ namespace FennoRel
                     if (!sysCalendarModule.CLNDR_SPROCS_EXIST(sysCalendarModule.GetDrModuleCodeNumber()) ||
                         !sysCalendarModule.CLNDR_SPROCS_EXIST(sysCalendarModule.GetSaModuleCodeNumber()))
                     {
-                        return (string)"SYCLDMOD Could not find stored procedures for SA and/or AR";
+                        return "SYCLDMOD Could not find stored procedures for SA and/or AR";
                     }
 
                 }
@@ -96,7 +96,7 @@ namespace FennoRel
             catch (Exception exc)
             {
                 dataClass.logTrace.WriteException(exc);
-                return (string)"Cannot open Nexus Tables - " + exc.Message.ToString();
+                return "Cannot open Nexus Tables - " + exc.Message.ToString();
             }
 
             // Open() can complete without throwing and still leave a table unusable, so a table
@@ -134,7 +134,7 @@ namespace FennoRel
                )
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Cannot open Nexus Tables");
-                return (string)"Cannot open Nexus Tables";
+                return "Cannot open Nexus Tables";
             }
 
             if (SYSCONT_SM_INSTALL && SYSCONT_CM_INSTALL)      // SM and CM both installed
@@ -143,7 +143,7 @@ namespace FennoRel
                     SMHISTRY.TableNumber() < 1)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Cannot open Nexus Tables (CM)");
-                    return (string)"Cannot open Nexus Tables (CM)";
+                    return "Cannot open Nexus Tables (CM)";
                 }
             }
 
@@ -153,7 +153,7 @@ namespace FennoRel
                     SMCUSPRO.TableNumber() < 1)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Cannot open Nexus Tables (SM)");
-                    return (string)"Cannot open Nexus Tables (SM)";
+                    return "Cannot open Nexus Tables (SM)";
                 }
             }
 
@@ -177,13 +177,13 @@ namespace FennoRel
                 if (ARTRANS.STATUS >= 5)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Transaction has already been updated");
-                    return (string)"Transaction has already been updated";
+                    return "Transaction has already been updated";
                 }
             }
             else
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Transaction not found");
-                return (string)"Transaction not found";
+                return "Transaction not found";
             }
 
             // This is a substring test on "DI|DC", not a match against a list, so any TYPE value
@@ -191,7 +191,7 @@ namespace FennoRel
             if (!"DI|DC".Contains(ARTRANS.TYPE))
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Not a valid transaction type");
-                return (string)"Not a valid transaction type";
+                return "Not a valid transaction type";
             }
 
             // This is also a substring test, so CREATED_IN must be S or O for a stock invoice or
@@ -199,7 +199,7 @@ namespace FennoRel
             if (!"S|O".Contains(ARTRANS.CREATED_IN))
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: This is not a stock Invoice/Credit");
-                return (string)"This is not a stock Invoice/Credit";
+                return "This is not a stock Invoice/Credit";
             }
 
             bInvoice = (ARTRANS.TYPE.Equals("DI") ? true : false);
@@ -209,7 +209,7 @@ namespace FennoRel
             if (ARTRANS.ACTIVE.Equals("Y"))
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: This transaction is active");
-                return (string)"This transaction is active";
+                return "This transaction is active";
             }
 
             // This check is separate from the STATUS check. It stops posting when the transaction
@@ -218,7 +218,7 @@ namespace FennoRel
             {
                 // Duplicate found. Do no reposting.
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Transaction already in history");
-                return (string)"Transaction already in history";
+                return "Transaction already in history";
             }
 
             // Line 1 must exist. The line loop below starts from LINE_NO 0 and finds each next
@@ -227,7 +227,7 @@ namespace FennoRel
             if (drSql == null)
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: No detail lines found");
-                return (string)"No detail lines found";
+                return "No detail lines found";
             }
 
             // The debtor is trimmed before the lookup, but the later lookup after the totals
@@ -235,7 +235,7 @@ namespace FennoRel
             if (!this.FindArmaster((ARTRANS.DEBTOR.TrimEnd(null))))
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.UpdateTransaction: Debtor not found");
-                return (string)"Debtor not found";
+                return "Debtor not found";
             }
 
 
@@ -357,7 +357,7 @@ namespace FennoRel
                     {
                         // This appends to SAEXTDET_COLUMNS, which is cleared before the loop, so
                         // each call builds the column list once.
-                        this.SAEXTDET_COLUMNS = (string)this.SAEXTDET_COLUMNS + "[" + dataReader.GetString(0) + "],";
+                        this.SAEXTDET_COLUMNS = this.SAEXTDET_COLUMNS + "[" + dataReader.GetString(0) + "],";
                     }
                 }
                 dataReader.Close();
@@ -384,7 +384,7 @@ namespace FennoRel
                     dataReader.Close();
                     dataReader.Dispose();
                 }
-                return (string)"ZALROTIX.UpdateTransaction2: Error getting SAEXTDET table column names - Ex: " + exc.Message.ToString();
+                return "ZALROTIX.UpdateTransaction2: Error getting SAEXTDET table column names - Ex: " + exc.Message.ToString();
             }
 
 
