@@ -357,7 +357,7 @@ namespace FennoRel
         {
             // Lines are released when no backorder is due or the debtor takes none. Otherwise they
             // are backordered (7) or released (6) according to the backorder settings.
-            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.UpdateSodetail - Order: " + SODETAIL.ORDER_NO.TrimEnd(new char[0]) + " Line: " + SODETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
+            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.UpdateSodetail - Order: " + SODETAIL.ORDER_NO.TrimEnd() + " Line: " + SODETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
             string sWarehouse = SODETAIL.WAREHOUSE;
             string sItem = SODETAIL.ITEM;
 
@@ -451,7 +451,7 @@ namespace FennoRel
             // Comment lines and kit component lines take LAST_STATUS, so each line inherits the
             // status of the line processed before it. Processing order therefore matters.
             LAST_STATUS = (int)SODETAIL_STATUS;
-            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.UpdateSodetail - Order: " + SODETAIL.ORDER_NO.TrimEnd(new char[0]) + " Line: " + SODETAIL.LINE_NO.ToString() + " - LogPoint: 59999");
+            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.UpdateSodetail - Order: " + SODETAIL.ORDER_NO.TrimEnd() + " Line: " + SODETAIL.LINE_NO.ToString() + " - LogPoint: 59999");
         }
 
         /*

@@ -21,7 +21,7 @@ public partial class ZALROTIX
   /// </summary>
   internal void CreateSoDetail(DataTable dtErrors, string sSubstitute)
   {
-	  dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.CreateSoDetail - ITEM: " + this.READ_ITEM.TrimEnd((char[])null) + " WH: " + this.LINE_WAREHOUSE.TrimEnd((char[])null) + " - LogPoint: 50000");
+	  dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.CreateSoDetail - ITEM: " + this.READ_ITEM.TrimEnd() + " WH: " + this.LINE_WAREHOUSE.TrimEnd() + " - LogPoint: 50000");
 		StringBuilder builder = new StringBuilder();
     builder.Append("Original Item: + " + READ_ITEM);
     this.NOT_STOCK = true;
@@ -348,10 +348,10 @@ public partial class ZALROTIX
 
 					// For an EDI order code of 99, a spare string of up to 20 characters after
 					// trimming goes to EQUIPMENT_SERL. Anything else goes to SPARE_STR.
-					if (READ_EDI_ORDER.Equals(99) && READ_DETAIL_SPARE_STR.TrimEnd((char[])null).Length < 21)
-						SODETAIL.EQUIPMENT_SERL = this.READ_DETAIL_SPARE_STR.TrimEnd((char[])null);
+					if (READ_EDI_ORDER.Equals(99) && READ_DETAIL_SPARE_STR.TrimEnd().Length < 21)
+						SODETAIL.EQUIPMENT_SERL = this.READ_DETAIL_SPARE_STR.TrimEnd();
 					else
-						SODETAIL.SPARE_STR = this.READ_DETAIL_SPARE_STR.TrimEnd((char[])null);
+						SODETAIL.SPARE_STR = this.READ_DETAIL_SPARE_STR.TrimEnd();
 
 					SODETAIL.USED_PRICE = USED_PRICE;
 
@@ -412,7 +412,7 @@ public partial class ZALROTIX
 
 					builder.Append(" After soheader write tax header data cl ");
 					// A blank held flag is written as N.
-					if (SOHEADER.HELD.TrimEnd((char[])null) == "")
+					if (SOHEADER.HELD.TrimEnd() == "")
 						SOHEADER.HELD = "N";
 
 					SOHEADER.Save();
@@ -916,10 +916,10 @@ public partial class ZALROTIX
 					SODETAIL.SPARE_NUM_6 = this.READ_DETAIL_SPARE_NUM_6;
 					SODETAIL.SPARE_DATE_1 = this.READ_DETAIL_SPARE_DATE_1;
 
-					if (READ_EDI_ORDER.Equals(99) && READ_DETAIL_SPARE_STR.TrimEnd((char[])null).Length < 21)
-						SODETAIL.EQUIPMENT_SERL = this.READ_DETAIL_SPARE_STR.TrimEnd((char[])null);
+					if (READ_EDI_ORDER.Equals(99) && READ_DETAIL_SPARE_STR.TrimEnd().Length < 21)
+						SODETAIL.EQUIPMENT_SERL = this.READ_DETAIL_SPARE_STR.TrimEnd();
 					else
-						SODETAIL.SPARE_STR = this.READ_DETAIL_SPARE_STR.TrimEnd((char[])null);
+						SODETAIL.SPARE_STR = this.READ_DETAIL_SPARE_STR.TrimEnd();
 
 					SODETAIL.USED_PRICE = USED_PRICE;
 
@@ -1000,7 +1000,7 @@ public partial class ZALROTIX
 
 					builder.Append(" After WriteTaxHeaderData_CL point 2 ");
 					// A blank held flag is written as N before the header is saved.
-					if (SOHEADER.HELD.TrimEnd((char[])null) == "")
+					if (SOHEADER.HELD.TrimEnd() == "")
 						SOHEADER.HELD = "N";
 
 					SOHEADER.Save();

@@ -38,8 +38,8 @@ namespace FennoRel
 					// Kept apart from SODETAIL because the overwrite delete below needs this
 					// component's line number.
 					dContentsLineNo = SODETAIL.LINE_NO;
-					sCode = SODETAIL.ITEM.TrimEnd((char[])null);
-					sWh = SODETAIL.WAREHOUSE.TrimEnd((char[])null);
+					sCode = SODETAIL.ITEM.TrimEnd();
+					sWh = SODETAIL.WAREHOUSE.TrimEnd();
 
 					// Find component in SAMASTER
 					SAMASTER.Clear();
@@ -106,7 +106,7 @@ namespace FennoRel
 					dcAssemblyCost = dcAssemblyCost + dCost;
 
 					// Update SAEXTDET
-					sReturn = updateSoextdetBuild(sWh, sStockCode.TrimEnd((char[])null), sCode.TrimEnd((char[])null), SAMASTER.LOCATION, sOrderNumber, SODETAIL.LINE_NO.ToString(),
+					sReturn = updateSoextdetBuild(sWh, sStockCode.TrimEnd(), sCode.TrimEnd(), SAMASTER.LOCATION, sOrderNumber, SODETAIL.LINE_NO.ToString(),
 												"U", "I", dCost, Math.Abs(dQty), sJobNumber, SAMASTER.TYPE.Equals("N") ? "B" : "R");
 
 					// Taken before the average-cost calculation changes SAMASTER, so the
@@ -166,7 +166,7 @@ namespace FennoRel
 					if (SAMASTER.TYPE != "N")
 					{
 						// Stock levels move only for items other than "N".
-						sReturn = updateStockLevel(sWh.TrimEnd((char[])null), sCode.TrimEnd((char[])null), dQty, dQty, 0M, true);
+						sReturn = updateStockLevel(sWh.TrimEnd(), sCode.TrimEnd(), dQty, dQty, 0M, true);
 					}
 
 					// Save stock cost change
@@ -262,7 +262,7 @@ namespace FennoRel
 				SAMASTER.Reread();        // This seems necessary!!!!!!
 
 				// Update SAEXTDET
-				sReturn = updateSoextdetBuild(sWarehouse, string.Empty, sStockCode.TrimEnd((char[])null), sLocation.TrimEnd((char[])null), sOrderNumber, sLineNumber,
+				sReturn = updateSoextdetBuild(sWarehouse, string.Empty, sStockCode.TrimEnd(), sLocation.TrimEnd(), sOrderNumber, sLineNumber,
 												"U", "O", dcAssemblyCost, Math.Abs(dQuantity), sJobNumber, "R");
 
 				// Captured before CALC_NEW_STOCK_AVG_COST_DOWN changes SAMASTER.
@@ -282,7 +282,7 @@ namespace FennoRel
 				if (SAMASTER.TYPE != "N")
 				{
 					// Negated so the assembly's stock moves opposite to its components.
-					sReturn = updateStockLevel(sWarehouse.TrimEnd((char[])null), sStockCode.TrimEnd((char[])null), dQuantity * -1M, dQuantity * -1M, 0M, false);
+					sReturn = updateStockLevel(sWarehouse.TrimEnd(), sStockCode.TrimEnd(), dQuantity * -1M, dQuantity * -1M, 0M, false);
 				}
 
 				// Save stock costchange
@@ -485,14 +485,14 @@ namespace FennoRel
             dtSoheader.Clear();
             dtSodetail.Clear();
 
-            dataClass.PopulateHeaderTable("SELECT * FROM SOHEADER WHERE ORDER_NO = @Param", sOrderNumber.TrimEnd((char[])null), ref dtSoheader);
+            dataClass.PopulateHeaderTable("SELECT * FROM SOHEADER WHERE ORDER_NO = @Param", sOrderNumber.TrimEnd(), ref dtSoheader);
             if (dtSoheader.Rows.Count <= 0)
             {
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.FindOrder: Order not found");
                 return "Order not found";
             }
 
-            dataClass.PopulateDetailTable("SELECT * FROM SODETAIL WHERE ORDER_NO = @Param", sOrderNumber.TrimEnd((char[])null), ref dtSodetail);
+            dataClass.PopulateDetailTable("SELECT * FROM SODETAIL WHERE ORDER_NO = @Param", sOrderNumber.TrimEnd(), ref dtSodetail);
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.FindOrder - LogPoint: 59999");
 

@@ -26,22 +26,22 @@ namespace FennoRel
 
             ((AbstractTable)this.SYSLOGON).Find(ref found, 6, 1);
             if (found)
-                found = SYSLOGON.LOGNAME.TrimEnd(new char[] { }).CompareTo(sUser) == 0;
+                found = SYSLOGON.LOGNAME.TrimEnd().CompareTo(sUser) == 0;
 
             if (found)
             {
                 // A group record (GROUP_ID "Y") or a logon with a blank group code counts as a
                 // non-member.
-                sGroupMember = SYSLOGON.GROUP_ID.TrimEnd(new char[] { }).CompareTo("Y") == 0 || SYSLOGON.GROUP_CODE.TrimEnd(new char[] { }).CompareTo(string.Empty) == 0 ? "N" : "Y";
+                sGroupMember = SYSLOGON.GROUP_ID.TrimEnd().CompareTo("Y") == 0 || SYSLOGON.GROUP_CODE.TrimEnd().CompareTo(string.Empty) == 0 ? "N" : "Y";
                 if (sGroupMember.CompareTo("Y") == 0)
                 {
                     // The group code is copied before Clear, which wipes the buffer that holds it.
-                    sGroupCode = this.SYSLOGON.GROUP_CODE.TrimEnd(new char[] { });
+                    sGroupCode = this.SYSLOGON.GROUP_CODE.TrimEnd();
                     found = this.FindSysvars("SYSCONSY$ALLOW$OVRWRTE");
 
                     // The setting is "N" only when the sysvar exists and its value is "Y"; a
                     // missing sysvar gives "Y".
-                    sGroupSetting = !found || this.SYSVARS.VALUE.TrimEnd(new char[] { }).CompareTo("Y") != 0 ? "Y" : "N";
+                    sGroupSetting = !found || this.SYSVARS.VALUE.TrimEnd().CompareTo("Y") != 0 ? "Y" : "N";
 
                     ((AbstractTable)this.SYSLOGON).Clear();
                     // Ordinal returns -1 when the table has no DELETED column, so that key field
@@ -56,20 +56,20 @@ namespace FennoRel
                     // Each key field of the returned record is rechecked, because Find may stop on
                     // a neighbouring record.
                     if (found)
-                        found = this.SYSLOGON.GROUP_CODE.TrimEnd(new char[] { }).CompareTo(sGroupCode) == 0;
+                        found = this.SYSLOGON.GROUP_CODE.TrimEnd().CompareTo(sGroupCode) == 0;
                     if (found)
-                        found = this.SYSLOGON.GROUP_ID.TrimEnd(new char[] { }).CompareTo("Y") == 0;
+                        found = this.SYSLOGON.GROUP_ID.TrimEnd().CompareTo("Y") == 0;
                     if (found)
                         found = Convert.ToInt32(this.SYSLOGON.INSTANCE) == 0;
 
                     if (found)
                     {
                         if (!this.SYSLOGON.Ordinal("DELETED").Equals(-1))
-                            found = Convert.ToString(this.SYSLOGON[this.SYSLOGON.Ordinal("DELETED")]).TrimEnd(new char[] { }).CompareTo("") == 0;
+                            found = Convert.ToString(this.SYSLOGON[this.SYSLOGON.Ordinal("DELETED")]).TrimEnd().CompareTo("") == 0;
                     }
                     // An empty administrator means no matching live group record, and sUser is
                     // then left unchanged.
-                    sGroupAdmin = found ? this.SYSLOGON.LOGNAME.TrimEnd(new char[] { }) : "";
+                    sGroupAdmin = found ? this.SYSLOGON.LOGNAME.TrimEnd() : "";
                     if (sGroupSetting.CompareTo("Y") == 0 && sGroupAdmin.CompareTo("") != 0)
                         sUser = sGroupAdmin;
                 }
@@ -85,19 +85,19 @@ namespace FennoRel
         {
             // These lookups load the record buffers read below. SAWHOUSE must be found before
             // SYSBRNCH, because the branch comes from the warehouse.
-            FindSawhouse(ARTRANS.WAREHOUSE.TrimEnd(new char[] { }));
-            FindArmaster(ARTRANS.DEBTOR.TrimEnd(new char[] { }));
-            FindArsales(ARTRANS.SALESMAN.TrimEnd(new char[] { }));
-            FindSysbrnch(SAWHOUSE.BRANCH.TrimEnd(new char[] { }));
-            FindArcarier(ARTRANS.CARRIER_CODE.TrimEnd(new char[] { }));
+            FindSawhouse(ARTRANS.WAREHOUSE.TrimEnd());
+            FindArmaster(ARTRANS.DEBTOR.TrimEnd());
+            FindArsales(ARTRANS.SALESMAN.TrimEnd());
+            FindSysbrnch(SAWHOUSE.BRANCH.TrimEnd());
+            FindArcarier(ARTRANS.CARRIER_CODE.TrimEnd());
 
             // SOHEADER is only searched when SO is installed; the order fields further down use
             // the same guard.
             if (SYSCONT_SO_INSTALL)
                 // If the SO system is installed, then find the corresponding soheader record for this trantype
-                FindSoheader(ARDETAIL.ORDER_NO.TrimEnd(new char[] { }));
+                FindSoheader(ARDETAIL.ORDER_NO.TrimEnd());
 
-            FindSysexchn(ARTRANS.EXCHANGE_CODE.TrimEnd(new char[] { }));
+            FindSysexchn(ARTRANS.EXCHANGE_CODE.TrimEnd());
 
             // The dataset must already contain a "SaInvHeader" table.
             System.Data.DataRow drNew = dsStockInvoice.Tables["SaInvHeader"].NewRow();
@@ -213,9 +213,9 @@ namespace FennoRel
 
             // When the debtor has a different central debtor, the credit figures come from the
             // central account.
-            if (!ARMASTER.CODE.TrimEnd(new char[] { }).Equals(ARMASTER.CENTRAL_DEBTOR.TrimEnd(new char[] { })))
+            if (!ARMASTER.CODE.TrimEnd().Equals(ARMASTER.CENTRAL_DEBTOR.TrimEnd()))
             {
-                if (FindArmaster(ARMASTER.CENTRAL_DEBTOR.TrimEnd(new char[] { })))
+                if (FindArmaster(ARMASTER.CENTRAL_DEBTOR.TrimEnd()))
                 {
                     drNew["credit_limit"] = ARMASTER.CREDIT_LIMIT;
                     // A zero limit reports zero available credit instead of a negative amount. For
@@ -231,7 +231,7 @@ namespace FennoRel
 
                 // The invoice debtor is reloaded because FindArmaster replaced the buffer, and
                 // cust_territory below reads it.
-                FindArmaster(ARTRANS.DEBTOR.TrimEnd(new char[] { }));
+                FindArmaster(ARTRANS.DEBTOR.TrimEnd());
             }
             else
             {
@@ -256,9 +256,9 @@ namespace FennoRel
             drNew["sales_branch"] = ARTRANS.SALES_BRANCH;
             // SYSBRNCH still holds the warehouse's branch. It is reloaded only when the sales
             // branch differs, so the sb_ fields describe the sales branch.
-            if (!SYSBRNCH.BRANCH.TrimEnd(new char[] { }).Equals(ARTRANS.SALES_BRANCH.TrimEnd(new char[] { })))
+            if (!SYSBRNCH.BRANCH.TrimEnd().Equals(ARTRANS.SALES_BRANCH.TrimEnd()))
             {
-                FindSysbrnch(ARTRANS.SALES_BRANCH.TrimEnd(new char[] { }));
+                FindSysbrnch(ARTRANS.SALES_BRANCH.TrimEnd());
             }
 
             drNew["sales_branchdesc"] = SYSBRNCH.COMPANY; // SYSBRNCH desc

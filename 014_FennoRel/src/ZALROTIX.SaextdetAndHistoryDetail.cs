@@ -12,7 +12,7 @@ namespace FennoRel
         /// </summary>
         private void copySAEXTDETRecs()
         {
-            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecs - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd(new char[] { }) + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
+            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecs - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd() + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
 
             decimal subLine = 0;
             string dupType = string.Empty;
@@ -69,7 +69,7 @@ namespace FennoRel
         /// </summary>
         private void copySAEXTDETRecsWithUpdate()
         {
-            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecsWithUpdate - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd(new char[] { }) + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
+            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecsWithUpdate - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd() + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
 
             // A costing unit of zero is treated as 1, which keeps the divisions below from
             // throwing. For example, cost 12.00 with unit 10 gives 1.20 per unit, and a quantity
@@ -153,7 +153,7 @@ namespace FennoRel
         /// </summary>
         private void updateSAEXTDETRecs()
         {
-            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateSAEXTDETRecs - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd(new char[] { }) + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
+            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateSAEXTDETRecs - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd() + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
 
             sSQLUpdate.Clear();
             sSQLUpdate.Append("UPDATE SAEXTDET ");
@@ -172,7 +172,7 @@ namespace FennoRel
         /// </summary>
         private void updateSAEXTDETRecsAll()
         {
-            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateSAEXTDETRecsAll - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd(new char[] { }) + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
+            dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.updateSAEXTDETRecsAll - TRAN: " + ARDETAIL.TRAN_NO.TrimEnd() + " LINE: " + ARDETAIL.LINE_NO.ToString() + " - LogPoint: 50000");
 
             sSQLUpdate.Clear();
             sSQLUpdate.Append("UPDATE SAEXTDET ");
@@ -353,9 +353,9 @@ namespace FennoRel
 
             // A missing setting, a value longer than one character, or a value outside 1 to 7 all
             // return 1900-01-01. Callers treat that date as "no week".
-            if (FindSysvars("DOW$SALES$ENDS") && SYSVARS.VALUE.TrimEnd(new char[] { }).Length == 1)
+            if (FindSysvars("DOW$SALES$ENDS") && SYSVARS.VALUE.TrimEnd().Length == 1)
             {
-                if (!int.TryParse(SYSVARS.VALUE.TrimEnd(new char[] { }), out iSalesEndDay))
+                if (!int.TryParse(SYSVARS.VALUE.TrimEnd(), out iSalesEndDay))
                     iSalesEndDay = 0;
 
                 if (iSalesEndDay < 1 || iSalesEndDay > 7)
