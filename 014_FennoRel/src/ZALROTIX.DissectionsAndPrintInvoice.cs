@@ -53,7 +53,7 @@ namespace FennoRel
         /// levy lines can update stock sales but never the sales master. Example: flag "N" with
         /// code "****F" gives stock true and master false.
         /// </summary>
-        private void svalraToUpdateFlags()
+        private void setSalesUpdateFlags()
         {
             if
             (

@@ -790,7 +790,7 @@ namespace FennoRel
                         updateGLInterface();
 
                         // Update columns in SA_ANAL_CRE, SA_UPD_QTY
-                        this.svalraToUpdateFlags();
+                        this.setSalesUpdateFlags();
 
                         if (bUpdateSalesMaster)
                         {
