@@ -36,7 +36,7 @@ namespace FennoRel
             SALOCMAS.LOCATION = SASTKLOCDef.LOCATION;
 
             // The location record is read only to get PICK_ORDER for the allocation row.
-            SALOCMAS.Find(ref FOUND, 1, 1);
+            SALOCMAS.Find(ref FOUND, EQ, 1);
 
             SAEXTDET.Clear();
             SAEXTDET.Reread();
@@ -627,7 +627,7 @@ namespace FennoRel
                 SODETAIL.ORDER_NO = thisOrder;
                 // Index 5 is walked from the order number. The loop stops as soon as the key found
                 // belongs to another order, because Find moves on to the next record.
-                SODETAIL.Find(ref FoundDetail, 5, 1);
+                SODETAIL.Find(ref FoundDetail, GT, 1);
                 if (FoundDetail) FoundDetail = SODETAIL.ORDER_NO.TrimEnd() == thisOrder.TrimEnd();
                 while (FoundDetail)
                 {
@@ -757,7 +757,7 @@ namespace FennoRel
                         SYSDTTAX.CODE = SODETAIL.ORDER_NO;
                         SYSDTTAX.LINE = SODETAIL.LINE_NO;
                         SYSDTTAX.TAX_INDEX_NO = TaxMod;
-                        SYSDTTAX.Find(ref FoundDetail, 1, 1);
+                        SYSDTTAX.Find(ref FoundDetail, EQ, 1);
                         if (FoundDetail)
                         {
                             SYSDTTAX.Reread();
@@ -769,7 +769,7 @@ namespace FennoRel
 
                     // The same index-5 Find moves to the next detail line once this one has been
                     // processed.
-                    SODETAIL.Find(ref FoundDetail, 5, 1);
+                    SODETAIL.Find(ref FoundDetail, GT, 1);
                     if (FoundDetail) FoundDetail = SODETAIL.ORDER_NO.TrimEnd() == thisOrder.TrimEnd();
                 } // while FoundDetail
 

@@ -23,7 +23,7 @@ namespace FennoRel
                 SOBAKORD.LINE_NO = SODETAIL.LINE_NO;
                 // There is at most one back-order record per debtor, order and line. An existing
                 // record is reread and updated rather than duplicated.
-                SOBAKORD.Find(ref FOUND, 1, 2);
+                SOBAKORD.Find(ref FOUND, EQ, 2);
 
                 if (!FOUND)
                 {
@@ -256,14 +256,14 @@ namespace FennoRel
                 SABATCH.STOCK_CODE = SAMASTER.CODE;
 
                 if (SAMASTER.ALLOC_METHOD == "E")
-                    SABATCH.Find(ref FOUND, 6, 3);
+                    SABATCH.Find(ref FOUND, GE, 3);
                 else if (SAMASTER.ALLOC_METHOD == "M")
                 {
                     SABATCH.BATCH = READ_BATCH;
-                    SABATCH.Find(ref FOUND, 1, 1);
+                    SABATCH.Find(ref FOUND, EQ, 1);
                 }
                 else
-                    SABATCH.Find(ref FOUND, 6, 2);
+                    SABATCH.Find(ref FOUND, GE, 2);
 
                 // A positional Find can land on a record of another item or warehouse. The scan
                 // stops at the first such record.
@@ -294,7 +294,7 @@ namespace FennoRel
                                 SASTKLOC.BATCH = SABATCH.BATCH;
 
                             SASTKLOC.LOCATION = SAMASTER.LOCATION;
-                            SASTKLOC.Find(ref FOUND, 1, 1);
+                            SASTKLOC.Find(ref FOUND, EQ, 1);
 
                             if (FOUND && SASTKLOC.QUANTITY - SASTKLOC.ALLOCATED > 0)
                             {
@@ -313,7 +313,7 @@ namespace FennoRel
                                 if (LOCATIONS_FOR_BATCHES)
                                     SASTKLOC.BATCH = SABATCH.BATCH;
 
-                                SASTKLOC.Find(ref FOUND, 6, 1);
+                                SASTKLOC.Find(ref FOUND, GE, 1);
 
                                 if (FOUND && LOCATIONS_FOR_BATCHES)
                                     FOUND = SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd();
@@ -339,7 +339,7 @@ namespace FennoRel
                                         }
                                     }
 
-                                    SASTKLOC.Find(ref FOUND, 5, 1);
+                                    SASTKLOC.Find(ref FOUND, GT, 1);
 
                                     if (FOUND && LOCATIONS_FOR_BATCHES)
                                         FOUND = SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd();
@@ -367,7 +367,7 @@ namespace FennoRel
                             if (LOCATIONS_FOR_BATCHES)
                                 SASTKLOC.BATCH = SABATCH.BATCH;
 
-                            SASTKLOC.Find(ref FOUND, 6, 1);
+                            SASTKLOC.Find(ref FOUND, GE, 1);
 
                             if (FOUND && LOCATIONS_FOR_BATCHES)
                                 FOUND = SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd();
@@ -386,7 +386,7 @@ namespace FennoRel
                                     updated = true;
                                 }
 
-                                SASTKLOC.Find(ref FOUND, 5, 1);
+                                SASTKLOC.Find(ref FOUND, GT, 1);
 
                                 if (FOUND && LOCATIONS_FOR_BATCHES)
                                     FOUND = SASTKLOC.BATCH.TrimEnd() == SABATCH.BATCH.TrimEnd();
@@ -405,11 +405,11 @@ namespace FennoRel
                     }
 
                     if (SAMASTER.ALLOC_METHOD == "E")
-                        SABATCH.Find(ref FOUND, 5, 3);
+                        SABATCH.Find(ref FOUND, GT, 3);
                     else if (SAMASTER.ALLOC_METHOD == "M")
                         break;
                     else
-                        SABATCH.Find(ref FOUND, 5, 2);
+                        SABATCH.Find(ref FOUND, GT, 2);
 
                     if (FOUND)
                         FOUND = SABATCH.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
@@ -463,7 +463,7 @@ namespace FennoRel
                         SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                     SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                    SASTKLOCDef.Find(ref FOUND, 1, 1);
+                    SASTKLOCDef.Find(ref FOUND, EQ, 1);
                     FOUND_DEF = FOUND;
                     // Without a record at the main location, the first location record of the item
                     // becomes the default.
@@ -473,7 +473,7 @@ namespace FennoRel
                         if (MULTI_WAREHOUSE)
                             SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                         SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
-                        SASTKLOCDef.Find(ref FOUND, 6, 1);
+                        SASTKLOCDef.Find(ref FOUND, GE, 1);
                         if (FOUND)
                             FOUND = SASTKLOCDef.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
                         if (FOUND && MULTI_WAREHOUSE)
@@ -500,7 +500,7 @@ namespace FennoRel
                     if (MULTI_WAREHOUSE)
                         SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOC.STOCK_CODE = SAMASTER.CODE;
-                    SASTKLOC.Find(ref FOUND, 6, 1);
+                    SASTKLOC.Find(ref FOUND, GE, 1);
                     if (FOUND)
                         FOUND = SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
                     if (FOUND && MULTI_WAREHOUSE)
@@ -527,7 +527,7 @@ namespace FennoRel
                             }
                         }
 
-                        SASTKLOC.Find(ref FOUND, 5, 1);
+                        SASTKLOC.Find(ref FOUND, GT, 1);
                         if (FOUND)
                             FOUND = SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
                         if (FOUND && MULTI_WAREHOUSE)
@@ -572,7 +572,7 @@ namespace FennoRel
                                 SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                             SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                             SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                            SASTKLOCDef.Find(ref FOUND, 1, 1);
+                            SASTKLOCDef.Find(ref FOUND, EQ, 1);
 
                             if (NEGATIVE_STOCK)
                             {
@@ -602,7 +602,7 @@ namespace FennoRel
                     if (MULTI_WAREHOUSE)
                         SASTKLOC.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOC.STOCK_CODE = SAMASTER.CODE;
-                    SASTKLOC.Find(ref FOUND, 6, 1);
+                    SASTKLOC.Find(ref FOUND, GE, 1);
                     if (FOUND)
                         FOUND = SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
                     if (FOUND && MULTI_WAREHOUSE)
@@ -616,7 +616,7 @@ namespace FennoRel
                             CreateExtDetNoBatchCL();
                         }
 
-                        SASTKLOC.Find(ref FOUND, 5, 1);
+                        SASTKLOC.Find(ref FOUND, GT, 1);
                         if (FOUND)
                             FOUND = SASTKLOC.STOCK_CODE.TrimEnd() == SAMASTER.CODE.TrimEnd();
                         if (FOUND && MULTI_WAREHOUSE)
@@ -628,7 +628,7 @@ namespace FennoRel
                         SASTKLOCDef.WAREHOUSE = SAMASTER.WAREHOUSE;
                     SASTKLOCDef.STOCK_CODE = SAMASTER.CODE;
                     SASTKLOCDef.LOCATION = SAMASTER.LOCATION;
-                    SASTKLOCDef.Find(ref FOUND, 1, 1);
+                    SASTKLOCDef.Find(ref FOUND, EQ, 1);
                     // With negative stock allowed, the main location takes any remainder even when
                     // it has no record or no free balance, within the location cap.
                     if (NEGATIVE_STOCK)
@@ -672,7 +672,7 @@ namespace FennoRel
                 SALOCMAS.WAREHOUSE = SAMASTER.WAREHOUSE;
             SALOCMAS.LOCATION = SASTKLOC.LOCATION;
             // The location master is read only for its pick order.
-            SALOCMAS.Find(ref FOUND, 1, 1);
+            SALOCMAS.Find(ref FOUND, EQ, 1);
 
             SAEXTDET.Clear();
             SAEXTDET.Reread();

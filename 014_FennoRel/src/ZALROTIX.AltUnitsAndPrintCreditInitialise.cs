@@ -195,7 +195,7 @@ namespace FennoRel
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer.Trim();
             SACUSSTK.CUST_STOCK_CODE = sCustStockCode.Trim();
-            SACUSSTK.Find(ref FOUND, 1, 4);           
+            SACUSSTK.Find(ref FOUND, EQ, 4);           
 
             if (FOUND)                
                 return true;
@@ -208,7 +208,7 @@ namespace FennoRel
                     SACUSSTK.Clear();
                     SACUSSTK.CUSTOMER = sCentralCustomer.Trim();
                     SACUSSTK.CUST_STOCK_CODE = sCustStockCode.Trim();
-                    SACUSSTK.Find(ref FOUND, 1, 4);
+                    SACUSSTK.Find(ref FOUND, EQ, 4);
 
                     if (FOUND)
                         return true;
@@ -225,7 +225,7 @@ namespace FennoRel
         {
             SYSVARS.Clear();
             SYSVARS.NAME = "SA$CUST$PRICE$ROUND";
-            SYSVARS.Find(ref FOUND, 1, 1);
+            SYSVARS.Find(ref FOUND, EQ, 1);
 
             if (!FOUND)
                 return 0;
@@ -487,7 +487,7 @@ namespace FennoRel
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer;
             SACUSSTK.STOCK_CODE = sStockCode;
-            SACUSSTK.Find(ref FOUND, 1, 2);
+            SACUSSTK.Find(ref FOUND, EQ, 2);
 
             return FOUND;
         }
@@ -767,7 +767,7 @@ namespace FennoRel
                 SYSCONT.Clear();
                 // At least one SYSCONT record must exist, because the control settings below read
                 // from it.
-                SYSCONT.Find(ref FOUND, 5, 0);
+                SYSCONT.Find(ref FOUND, GT, 0);
                 if (!FOUND)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.Credit.PrintCredit_Initialise: No records found in SYSCONT.");

@@ -182,7 +182,7 @@ namespace FennoRel
             {
                 SMCURENT.Clear();
                 SMCURENT.ID = SOHEADER.CALL_ID;
-                SMCURENT.Find(ref FOUND, 1, 1);
+                SMCURENT.Find(ref FOUND, EQ, 1);
                 // Only a call that still points at this order as an order ("O") is moved to the
                 // invoice number with type "I". A second run therefore finds no match and changes
                 // nothing.
@@ -206,7 +206,7 @@ namespace FennoRel
             {
                 SMHISTRY.Clear();
                 SMHISTRY.ID = SOHEADER.CALL_ID;
-                SMHISTRY.Find(ref FOUND, 1, 1);
+                SMHISTRY.Find(ref FOUND, EQ, 1);
                 if (FOUND && SMHISTRY.INITIALTYPE.Equals("O") &&
                     SMHISTRY.REFERENCE.Equals(SOHEADER.ORDER_NO))
                 {
@@ -247,7 +247,7 @@ namespace FennoRel
                 SYSDTTAXCOPIES[loop - 1].CODE = SODETAIL.ORDER_NO;
                 SYSDTTAXCOPIES[loop - 1].LINE = SODETAIL.LINE_NO;
                 SYSDTTAXCOPIES[loop - 1].TAX_INDEX_NO = loop;
-                SYSDTTAXCOPIES[loop - 1].Find(ref FOUND, 1, 1);
+                SYSDTTAXCOPIES[loop - 1].Find(ref FOUND, EQ, 1);
             }
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.BackupSysdttaxRecords - LogPoint: 59999");
         }
@@ -273,7 +273,7 @@ namespace FennoRel
             SYSDTTAX.CODE = sCode;
             SYSDTTAX.LINE = dLine;
             bFound = false;
-            SYSDTTAX.Find(ref bFound, 6, 1);
+            SYSDTTAX.Find(ref bFound, GE, 1);
             while (bFound)
             {
                 // The scan stops at the first record whose type, code or line differs, so only
@@ -300,7 +300,7 @@ namespace FennoRel
                     SYSDTTAX.AMOUNT_OVERRIDE = "N";
                     SYSDTTAX.Save();
                 }
-                SYSDTTAX.Find(ref bFound, 5, 1);
+                SYSDTTAX.Find(ref bFound, GT, 1);
             }
 
             // The header totals are reduced and saved even when bZeroSysdttax is false, which
@@ -471,7 +471,7 @@ Else if qty on more than one dependency, sets to 0, due to release of partial/al
             SADEPEND.RECORD_TYPE = "D";
             SADEPEND.PARENT_TYPE = "S";
             SADEPEND.PARENT_ID = SODETAIL.ORDER_NO;
-            SADEPEND.Find(ref FOUND, 6, 1);
+            SADEPEND.Find(ref FOUND, GE, 1);
 
             while (FOUND)
             {
@@ -536,7 +536,7 @@ Else if qty on more than one dependency, sets to 0, due to release of partial/al
                         }
                     }
                 }
-                SADEPEND.Find(ref FOUND, 5, 1);
+                SADEPEND.Find(ref FOUND, GT, 1);
             }
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.UpdateDependencies - LogPoint: 59999");
         }

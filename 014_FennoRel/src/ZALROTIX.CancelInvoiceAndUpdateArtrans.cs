@@ -22,7 +22,7 @@ public partial class ZALROTIX
         SODETAIL.ORDER_NO = sOrderNumber;
         while (true)
         {
-            SODETAIL.Find(ref FOUND, 5, 1);
+            SODETAIL.Find(ref FOUND, GT, 1);
             if (FOUND)
                 FOUND = SODETAIL.ORDER_NO.Equals(sOrderNumber);
             if (FOUND == false)
@@ -53,7 +53,7 @@ public partial class ZALROTIX
                         // Comment lines right after a released freight or other line go with it.
                         // The scan ends at the first line that is not a comment or belongs to
                         // another order.
-                        SODETAIL.Find(ref FOUND, 5, 1);
+                        SODETAIL.Find(ref FOUND, GT, 1);
                         while (FOUND && SODETAIL.ORDER_NO.Equals(sOrderNumber) && IsComment(SODETAIL.ITEM))
                         {
                             if (SODETAIL.STATUS == SEL_STATUS)
@@ -62,7 +62,7 @@ public partial class ZALROTIX
                                 dataClass.ExecuteNonQuery("UPDATE SODETAIL SET [STATUS] = 6 WHERE [ORDER_NO] = @Param1 AND LINE_NO = @Param2", SODETAIL.ORDER_NO, SODETAIL.LINE_NO);
                             }
                             lastLine = SODETAIL.LINE_NO;
-                            SODETAIL.Find(ref FOUND, 5, 1);
+                            SODETAIL.Find(ref FOUND, GT, 1);
                         }
                         // reread header and zero SYSDTTAX records
                         SOHEADER.Reread();
@@ -97,7 +97,7 @@ public partial class ZALROTIX
             object lastLineNo;
             while (true)
             {
-                ARDETAIL.Find(ref FOUND, 3, 1);
+                ARDETAIL.Find(ref FOUND, LT, 1);
                 if (FOUND)
                     FOUND = ARDETAIL.TRAN_NO.Equals(sInvoiceNumber);
                 if (FOUND)
@@ -168,7 +168,7 @@ public partial class ZALROTIX
                                 SYSDTTAX.CODE = sInvoiceNumber;
                                 SYSDTTAX.LINE = lastLine;
                                 SYSDTTAX.TAX_INDEX_NO = x;
-                                SYSDTTAX.Find(ref FOUND, 1, 1);
+                                SYSDTTAX.Find(ref FOUND, EQ, 1);
                                 if (FOUND)
                                 {
                                     SYSDTTAX.Reread();

@@ -99,7 +99,7 @@ namespace FennoRel
 					{
 						ARMASTER.Clear();
 						ARMASTER.CODE = SOHEADER.DEBTOR.Trim();
-						ARMASTER.Find(ref FOUND, 1, 1);
+						ARMASTER.Find(ref FOUND, EQ, 1);
 					}
 
 					DONE_BEFORE = false;
@@ -130,7 +130,7 @@ namespace FennoRel
 			if (MULTI_WAREHOUSE)
 				SAMASTER.WAREHOUSE = LINE_WAREHOUSE.Trim();
 
-			SAMASTER.Find(ref FOUND, 1, 1);
+			SAMASTER.Find(ref FOUND, EQ, 1);
 			
 			// The substitute is tried only when the item itself is not found. On a match READ_ITEM
 			// becomes the substitute and SUBSTITUTED_ITEM keeps the code that was asked for.
@@ -142,7 +142,7 @@ namespace FennoRel
 				if (MULTI_WAREHOUSE)
 					SAMASTER.WAREHOUSE = LINE_WAREHOUSE.Trim();
 
-				SAMASTER.Find(ref FOUND, 1, 1);
+				SAMASTER.Find(ref FOUND, EQ, 1);
 
 				if (FOUND)
 				{
@@ -166,7 +166,7 @@ namespace FennoRel
 
 			SALOCMAS.LOCATION = SASTKLOC.LOCATION;
 
-			SALOCMAS.Find(ref FOUND, 1, 1);
+			SALOCMAS.Find(ref FOUND, EQ, 1);
 			
 			SAEXTDET.Clear();
 
@@ -261,7 +261,7 @@ namespace FennoRel
             SAMASTER.Clear();
             SAMASTER.CODE = sStockCode;
             SAMASTER.WAREHOUSE = sWarehouse;
-            SAMASTER.Find(ref FOUND, 1, 1);
+            SAMASTER.Find(ref FOUND, EQ, 1);
 
             if (bDisassemble)
             {
@@ -279,7 +279,7 @@ namespace FennoRel
 
                 SODETAIL.Clear();
                 SODETAIL.RECNUM = iRecnum;
-                SODETAIL.Find(ref FOUND, 1, 0);
+                SODETAIL.Find(ref FOUND, EQ, 0);
             }
             else
             {
@@ -297,7 +297,7 @@ namespace FennoRel
             SAMASTER.Clear();
             SAMASTER.CODE = sStockCode;
             SAMASTER.WAREHOUSE = sWarehouse;
-            SAMASTER.Find(ref FOUND, 1, 1);
+            SAMASTER.Find(ref FOUND, EQ, 1);
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.processAssembly - LogPoint: 59999");
             return sLineNumber;
@@ -336,7 +336,7 @@ namespace FennoRel
             SASTKLOC.STOCK_CODE = sStockCode;
             SASTKLOC.BATCH = "";
             SASTKLOC.LOCATION = SAMASTER.LOCATION;
-            SASTKLOC.Find(ref bFound, 1, 1);
+            SASTKLOC.Find(ref bFound, EQ, 1);
 
             if (bFound)
             {
@@ -389,7 +389,7 @@ namespace FennoRel
                 bool bFound = false;
                 // Positions on the first component of the assembly. The ASS_CODE check below is
                 // needed because the search can land on the next assembly's rows.
-                SAASSDET.Find(ref bFound, 6, 1);
+                SAASSDET.Find(ref bFound, GE, 1);
 
                 if (!bFound)
                 {
@@ -483,7 +483,7 @@ namespace FennoRel
                     SAMASTER.WAREHOUSE = sWrhs;
                     bool bFound = false;
 
-                    SAMASTER.Find(ref bFound, 1, 1);
+                    SAMASTER.Find(ref bFound, EQ, 1);
                     if (!bFound)
                     {
                         dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Component " + sCode + " not found");
@@ -618,7 +618,7 @@ namespace FennoRel
                 {   //stand build get next record
                     bool bFound = false;
 
-                    SAASSDET.Find(ref bFound, 5, 1);
+                    SAASSDET.Find(ref bFound, GT, 1);
 
                     if (!bFound)
                     {
@@ -644,7 +644,7 @@ namespace FennoRel
             SAMASTER.CODE = sStockCode;
 			SAMASTER.WAREHOUSE = sWarehouse;
 
-			SAMASTER.Find(ref bFound2, 1, 1);
+			SAMASTER.Find(ref bFound2, EQ, 1);
 			if (!bFound2)
 			{
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.BuildAssembly: Can not find Nexus stock master record - " + sWarehouse + "/" + sStockCode);
@@ -801,7 +801,7 @@ namespace FennoRel
             int iRecnumWhs = SAWHOUSE.RECNUM;
             SAWHOUSE.Clear();
             SAWHOUSE.CODE = sToWarehouse;
-            SAWHOUSE.Find(ref FOUND, 1, 1);
+            SAWHOUSE.Find(ref FOUND, EQ, 1);
             drHeader["TO_BRANCH"] = SAWHOUSE.BRANCH;
             drHeader["REFERENCE"] = sOrderNo;
             drHeader["DATE_RAISED"] = DateTime.Today.Date;
@@ -814,11 +814,11 @@ namespace FennoRel
             drLine["FROM_WAREHOUSE"] = sFromWarehouse;			
             SAWHOUSE.Clear();
             SAWHOUSE.CODE = sFromWarehouse;
-            SAWHOUSE.Find(ref FOUND, 1, 1);
+            SAWHOUSE.Find(ref FOUND, EQ, 1);
             drLine["FROM_BRANCH"] = SAWHOUSE.BRANCH;
             SAWHOUSE.Clear();
             SAWHOUSE.RECNUM = iRecnumWhs;
-            SAWHOUSE.Find(ref FOUND, 1, 0);
+            SAWHOUSE.Find(ref FOUND, EQ, 0);
             drLine["TRANSFER_NO"] = string.Empty;
             drLine["STOCK_CODE"] = sStockCode;
             drLine["DESCRIPTION"] = sDescription;

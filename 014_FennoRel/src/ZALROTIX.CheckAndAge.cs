@@ -23,7 +23,7 @@ namespace FennoRel
                         {
                             // Reloads the control record so the period compared against is the one
                             // now set, not one read earlier in the run.
-                            SYSCONT.Find(ref FOUND, 1, 0);
+                            SYSCONT.Find(ref FOUND, EQ, 0);
                             // The record is reread after the control record is refreshed, so the
                             // period test and the roll-forward work on current stored values
                             // rather than on what was loaded earlier.
@@ -99,7 +99,7 @@ namespace FennoRel
             // The control record is read only under the calendar scheme. Otherwise the year and
             // period come from whatever control values are already loaded.
             if (sysCalendarModule.IsCalendarPeriodBeingUsed())
-                SYSCONT.Find(ref FOUND, 1, 0);
+                SYSCONT.Find(ref FOUND, EQ, 0);
             // A new record is stamped with the current period, so the first ageing check compares
             // against the period it was created in.
             if (!(SAPRDGRP.Ordinal("YEAR_PERIOD") == -1))
@@ -126,7 +126,7 @@ namespace FennoRel
                     {
                         if (System.Convert.ToDecimal(SABATEXT[SABATEXT.Ordinal("YEAR_PERIOD")]) != 0)
                         {
-                            SYSCONT.Find(ref FOUND, 1, 0);
+                            SYSCONT.Find(ref FOUND, EQ, 0);
                             SABATEXT.Reread();
                             // Same year * 100 + period comparison as the product group ageing,
                             // using the stock system's year and period.
@@ -184,7 +184,7 @@ namespace FennoRel
             SABATEXT.PROD_MULT = SAMASTER.PROD_MULT;
             SABATEXT.LEAD_TIME = SAMASTER.LEAD_TIME;
             if (sysCalendarModule.IsCalendarPeriodBeingUsed())
-                SYSCONT.Find(ref FOUND, 1, 0);
+                SYSCONT.Find(ref FOUND, EQ, 0);
             if (!(SABATEXT.Ordinal("YEAR_PERIOD") == -1))
                 SABATEXT[SABATEXT.Ordinal("YEAR_PERIOD")] = SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD;
             SABATEXT.EDIT_STATUS = 11m;
@@ -206,7 +206,7 @@ namespace FennoRel
                     {
                         if (System.Convert.ToDecimal(ARSALES[ARSALES.Ordinal("YEAR_PERIOD")]) != 0)
                         {
-                            SYSCONT.Find(ref FOUND, 1, 0);
+                            SYSCONT.Find(ref FOUND, EQ, 0);
                             ARSALES.Reread();
                             // Customer sales records are aged against the receivables year and
                             // period (DR_), not the stock one (SA_). The flag tested is
@@ -245,7 +245,7 @@ namespace FennoRel
             // currency.
             ARSALES.EXCHANGE_CODE = ARTRANS.EXCHANGE_CODE;
             if (sysCalendarModule.IsCalendarPeriodBeingUsed())
-                SYSCONT.Find(ref FOUND, 1, 0);
+                SYSCONT.Find(ref FOUND, EQ, 0);
             if (!(ARSALES.Ordinal("YEAR_PERIOD") == -1))
                 ARSALES[ARSALES.Ordinal("YEAR_PERIOD")] = SYSCONT.DR_FIN_YEAR * 100 + SYSCONT.DR_PERIOD;
             ARSALES.EDIT_STATUS = 11m;
@@ -296,7 +296,7 @@ namespace FennoRel
                 ARDEBSTK.BATCH = SAEXTDET.BATCH;
             // Returns whether a record matches the whole key. On false the caller can create one
             // from the key already placed in the buffer.
-            ARDEBSTK.Find(ref FOUND, 1, 1);
+            ARDEBSTK.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -310,7 +310,7 @@ namespace FennoRel
                     {
                         if (System.Convert.ToDecimal(ARDEBSTK[ARDEBSTK.Ordinal("YEAR_PERIOD")]) != 0)
                         {
-                            SYSCONT.Find(ref FOUND, 1, 0);
+                            SYSCONT.Find(ref FOUND, EQ, 0);
                             ARDEBSTK.Reread();
                             // Uses the receivables year and period (DR_), matching the other
                             // customer-side records.
@@ -352,7 +352,7 @@ namespace FennoRel
                 ARDEBSTK.PRODUCT_CLASS = SAMASTER.PROD_CLASS;
             }
             if (sysCalendarModule.IsCalendarPeriodBeingUsed())
-                SYSCONT.Find(ref FOUND, 1, 0);
+                SYSCONT.Find(ref FOUND, EQ, 0);
             if (!(ARDEBSTK.Ordinal("YEAR_PERIOD") == -1))
                 ARDEBSTK[ARDEBSTK.Ordinal("YEAR_PERIOD")] = SYSCONT.DR_FIN_YEAR * 100 + SYSCONT.DR_PERIOD;
             ARDEBSTK.EDIT_STATUS = 11m;

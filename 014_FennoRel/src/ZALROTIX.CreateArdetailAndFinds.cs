@@ -194,7 +194,7 @@ namespace FennoRel
         {
             ARTRANS.Clear();
             ARTRANS.TRAN_NO = sTranNo;
-            ARTRANS.Find(ref FOUND, 1, 3);
+            ARTRANS.Find(ref FOUND, EQ, 3);
             return FOUND;
         }
 
@@ -202,7 +202,7 @@ namespace FennoRel
         {
             ARHISHEA.Clear();
             ARHISHEA.TRAN_NO = sTranNo;
-            ARHISHEA.Find(ref FOUND, 1, 1);
+            ARHISHEA.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -210,7 +210,7 @@ namespace FennoRel
         {
             ARMASTER.Clear();
             ARMASTER.CODE = sCode;
-            ARMASTER.Find(ref FOUND, 1, 1);
+            ARMASTER.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -218,7 +218,7 @@ namespace FennoRel
         {
             ARSALES.Clear();
             ARSALES.CODE = sCode;
-            ARSALES.Find(ref FOUND, 1, 1);
+            ARSALES.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -226,7 +226,7 @@ namespace FennoRel
         {
             ARCARIER.Clear();
             ARCARIER.CODE = sCode;
-            ARCARIER.Find(ref FOUND, 1, 1);
+            ARCARIER.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -235,7 +235,7 @@ namespace FennoRel
             ARDISSEC.Clear();
             ARDISSEC.BRANCH = sBranch;
             ARDISSEC.CODE = sCode;
-            ARDISSEC.Find(ref FOUND, 1, 1);
+            ARDISSEC.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -244,7 +244,7 @@ namespace FennoRel
             ARGLINT.Clear();
             ARGLINT.TRAN_NO = sTranNo;
             ARGLINT.LINE_NO = dcLineNo;
-            ARGLINT.Find(ref FOUND, 1, 3);
+            ARGLINT.Find(ref FOUND, EQ, 3);
             return FOUND;
         }
 
@@ -259,7 +259,7 @@ namespace FennoRel
             ARDEBSTK.STOCK_CODE = sStockCode;
             ARDEBSTK.WAREHOUSE = sWarehouse;
             ARDEBSTK.BATCH = sBatch;
-            ARDEBSTK.Find(ref FOUND, 1, 1);
+            ARDEBSTK.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -267,7 +267,7 @@ namespace FennoRel
         {
             SAWHOUSE.Clear();
             SAWHOUSE.CODE = sWarehouse;
-            SAWHOUSE.Find(ref FOUND, 1, 1);
+            SAWHOUSE.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -276,7 +276,7 @@ namespace FennoRel
             SAMASTER.Clear();
             SAMASTER.WAREHOUSE = sWarehouse;
             SAMASTER.CODE = sCode;
-            SAMASTER.Find(ref FOUND, 1, 5);
+            SAMASTER.Find(ref FOUND, EQ, 5);
             return FOUND;
         }
 
@@ -284,7 +284,7 @@ namespace FennoRel
         {
             SAPRDGRP.Clear();
             SAPRDGRP.CODE = sCode;
-            SAPRDGRP.Find(ref FOUND, 1, 1);
+            SAPRDGRP.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -294,7 +294,7 @@ namespace FennoRel
             SABATCH.WAREHOUSE = sWarehouse;
             SABATCH.STOCK_CODE = sStockCode;
             SABATCH.BATCH = sBatch;
-            SABATCH.Find(ref FOUND, 1, 1);
+            SABATCH.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -305,7 +305,7 @@ namespace FennoRel
             SAHISBUD.WAREHOUSE = warehouse;
             SAHISBUD.STOCK_CODE = stockCode;
             SAHISBUD.YEAR = year;
-            SAHISBUD.Find(ref FOUND, 1, 1);
+            SAHISBUD.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -315,7 +315,7 @@ namespace FennoRel
             SABATEXT.WAREHOUSE = sWarehouse;
             SABATEXT.STOCK_CODE = sStockCode;
             SABATEXT.BATCH = sBatch;
-            SABATEXT.Find(ref FOUND, 1, 1);
+            SABATEXT.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -326,7 +326,7 @@ namespace FennoRel
             SASTKLOC.STOCK_CODE = sStockCode;
             SASTKLOC.BATCH = sBatch;
             SASTKLOC.LOCATION = sLocation;
-            SASTKLOC.Find(ref FOUND, 1, 1);
+            SASTKLOC.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -335,7 +335,7 @@ namespace FennoRel
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer;
             SACUSSTK.STOCK_CODE = sStockCode;
-            SACUSSTK.Find(ref FOUND, 1, 2);
+            SACUSSTK.Find(ref FOUND, EQ, 2);
             return FOUND;
         }
 
@@ -348,7 +348,7 @@ namespace FennoRel
             SACUSSTK.Clear();
             SACUSSTK.CUSTOMER = sCustomer;
             SACUSSTK.CUST_STOCK_CODE = sCustStockCode;
-            SACUSSTK.Find(ref FOUND, 1, 4);
+            SACUSSTK.Find(ref FOUND, EQ, 4);
             return FOUND;
         }
 
@@ -357,7 +357,7 @@ namespace FennoRel
             SYSDESC.Clear();
             SYSDESC.RECORD_TYPE = sRecordType;
             SYSDESC.CODE = sCode;
-            SYSDESC.Find(ref FOUND, 1, 1);
+            SYSDESC.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -368,7 +368,7 @@ namespace FennoRel
             SYSDTTAX.CODE = sTranNo;
             SYSDTTAX.LINE = dcLineNo;
             SYSDTTAX.TAX_INDEX_NO = iTaxCode;
-            SYSDTTAX.Find(ref FOUND, 1, 1);
+            SYSDTTAX.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -376,7 +376,7 @@ namespace FennoRel
         {
             SYSBRNCH.Clear();
             SYSBRNCH.BRANCH = sBranch;
-            SYSBRNCH.Find(ref FOUND, 1, 1);
+            SYSBRNCH.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -384,7 +384,7 @@ namespace FennoRel
         {
             SYSVARS.Clear();
             SYSVARS.NAME = sName;
-            SYSVARS.Find(ref FOUND, 1, 1);
+            SYSVARS.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -392,7 +392,7 @@ namespace FennoRel
         {
             SYSEXCHN.Clear();
             SYSEXCHN.CODE = sCode;
-            SYSEXCHN.Find(ref FOUND, 1, 1);
+            SYSEXCHN.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -400,7 +400,7 @@ namespace FennoRel
         {
             SOHEADER.Clear();
             SOHEADER.ORDER_NO = sOrderNo;
-            SOHEADER.Find(ref FOUND, 1, 2);
+            SOHEADER.Find(ref FOUND, EQ, 2);
             return FOUND;
         }
 
@@ -409,7 +409,7 @@ namespace FennoRel
             SOBAKORD.Clear();
             SOBAKORD.ORDER_NO = sOrderNo;
             SOBAKORD.LINE_NO = dLineNo;
-            SOBAKORD.Find(ref FOUND, 1, 1);
+            SOBAKORD.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -418,7 +418,7 @@ namespace FennoRel
             SMCUSPRO.Clear();
             SMCUSPRO.CUSTOMER_CODE = sDebtor;
             SMCUSPRO.STOCK_CODE = sCode;
-            SMCUSPRO.Find(ref FOUND, 1, 1);
+            SMCUSPRO.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 
@@ -429,7 +429,7 @@ namespace FennoRel
             SMWKSHIS.WAREHOUSE = sWarehouse;
             SMWKSHIS.STOCK_CODE = sStockCode;
             SMWKSHIS.CUSTOMER = sDebtor;
-            SMWKSHIS.Find(ref FOUND, 1, 1);
+            SMWKSHIS.Find(ref FOUND, EQ, 1);
             return FOUND;
         }
 

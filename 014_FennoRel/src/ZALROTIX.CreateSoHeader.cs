@@ -132,7 +132,7 @@ namespace FennoRel
             //** see if debtor exists ** 
             ARMASTER.Clear();
             ARMASTER.CODE = READ_DEBTOR;
-            ARMASTER.Find(ref FOUND, 1, 1);
+            ARMASTER.Find(ref FOUND, EQ, 1);
 
             // ORDER_OK is only ever cleared in these checks, never set back to true. The first
             // failure sticks, and later lookups still run to record their own flags.
@@ -251,7 +251,7 @@ namespace FennoRel
                     SOHEADER.Clear();
                     SOHEADER.ORDER_NO = READ_ORDER_NO;
 
-                    SOHEADER.Find(ref FOUND, 1, 2);
+                    SOHEADER.Find(ref FOUND, EQ, 2);
 
                     if (FOUND)
                     {
@@ -299,7 +299,7 @@ namespace FennoRel
 
                         ORDER_FOUND = false;
 
-                        SOHEADER.Find(ref FOUND, 5, 4);
+                        SOHEADER.Find(ref FOUND, GT, 4);
 
                         // Find can move to a near record, so both key fields are compared again
                         // before the match is accepted.
@@ -320,7 +320,7 @@ namespace FennoRel
 
                             if (!ORDER_FOUND)
                             {
-                                SOHEADER.Find(ref FOUND, 5, 4);
+                                SOHEADER.Find(ref FOUND, GT, 4);
                                 if (FOUND)
                                     FOUND = SOHEADER.CUST_ORDER.TrimEnd() == GENERATED_PO_NO.TrimEnd();
 
@@ -378,7 +378,7 @@ namespace FennoRel
                     ARDELIV.Clear();
                     ARDELIV.DEBTOR_CODE = ARMASTER.CODE.TrimEnd();
                     ARDELIV.NUMBER = READ_DEL_ADDRESS_CODE_INT;
-                    ARDELIV.Find(ref FOUND, 1, 1);
+                    ARDELIV.Find(ref FOUND, EQ, 1);
                     // If the delivery address code is not found, the debtor's own delivery address
                     // is used, and ADDRESS_ERROR is set so the problem can be reported.
                     USE_ARDELIV = FOUND;
@@ -680,7 +680,7 @@ namespace FennoRel
                         SYSEXCHN.Clear();
                         SYSEXCHN.CODE = ARMASTER.EXCHANGE_CODE.TrimEnd();
 
-                        SYSEXCHN.Find(ref FOUND, 1, 1);
+                        SYSEXCHN.Find(ref FOUND, EQ, 1);
                     }
 
                     SOHEADER.EXCHANGE_CODE = SYSEXCHN.CODE.TrimEnd();

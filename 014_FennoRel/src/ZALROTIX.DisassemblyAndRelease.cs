@@ -21,7 +21,7 @@ namespace FennoRel
 			bool bFound = false;
 
 			// Find order line which is a component in SODETAIL
-			SODETAIL.Find(ref bFound, 5, 1);
+			SODETAIL.Find(ref bFound, GT, 1);
 			// A line belongs to this assembly only while key 5 gives lines of the same order with
 			// L_TYPE "C". The first line that fails either test ends the scan, so components must
 			// come straight after the assembly in that key order.
@@ -45,7 +45,7 @@ namespace FennoRel
 					SAMASTER.Clear();
 					SAMASTER.CODE = sCode;
 					SAMASTER.WAREHOUSE = sWh;
-					SAMASTER.Find(ref bFound, 1, 1);
+					SAMASTER.Find(ref bFound, EQ, 1);
 					// A missing component is only a warning. It adds nothing to dcAssemblyCost and
 					// the scan moves on. Each continue must advance SODETAIL itself, because it
 					// skips the advance at the bottom of the loop and would otherwise reread the
@@ -56,7 +56,7 @@ namespace FennoRel
 						AddError(ref dtErrors, "SOIMP124", "Client data error", sReturn, "W");
 						dataClass.logTrace.WriteCritical(sReturn);
 						// Continue to look for more components
-						SODETAIL.Find(ref bFound, 5, 1);
+						SODETAIL.Find(ref bFound, GT, 1);
 						if (bFound)
 							bFound = SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber);
 						if (bFound)
@@ -73,7 +73,7 @@ namespace FennoRel
 						AddError(ref dtErrors, "SOIMP125", "Client data error", "disassembleAssembly: " + sReturn, "W");
 						dataClass.logTrace.WriteCritical(sReturn);
 						// Continue to look for more components
-						SODETAIL.Find(ref bFound, 5, 1);
+						SODETAIL.Find(ref bFound, GT, 1);
 						if (bFound)
 							bFound = SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber);
 						if (bFound)
@@ -215,7 +215,7 @@ namespace FennoRel
 				}
 
 				// Continue to look for more components
-				SODETAIL.Find(ref bFound, 5, 1);
+				SODETAIL.Find(ref bFound, GT, 1);
 				if (bFound)
 					bFound = SODETAIL.ORDER_NO.Trim().Equals(sOrderNumber);
 				if (bFound)
@@ -227,7 +227,7 @@ namespace FennoRel
 			SODETAIL.ORDER_NO = sOrderNumber;
 			SODETAIL.LINE_NO = dAssemblyLineNo;
 			// Puts SODETAIL back on the assembly line that was saved before the scan.
-			SODETAIL.Find(ref FOUND, 1, 1);
+			SODETAIL.Find(ref FOUND, EQ, 1);
 
 			bool bAssFound = false;
 
@@ -235,7 +235,7 @@ namespace FennoRel
 			SAMASTER.Clear();
 			SAMASTER.CODE = sStockCode;
 			SAMASTER.WAREHOUSE = sWarehouse;
-			SAMASTER.Find(ref bAssFound, 1, 1);
+			SAMASTER.Find(ref bAssFound, EQ, 1);
 			// Returns a message other than "OK"; "OK" is returned only when this point is passed.
 			if (!bAssFound)
 			{
@@ -607,7 +607,7 @@ namespace FennoRel
 
 			SYSCONT.Clear();
 			// The first record holds the system settings read below.
-			SYSCONT.Find(ref FOUND, 5, 0);		// Read first
+			SYSCONT.Find(ref FOUND, GT, 0);		// Read first
 			if (!FOUND)
 			{
 				dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.ReleaseOrderInitialise: No records found in SYSCONT");

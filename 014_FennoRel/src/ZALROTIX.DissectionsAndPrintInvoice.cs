@@ -456,7 +456,7 @@ namespace FennoRel
                 artrans_TAX_AMOUNT1_Ord = ARTRANS.Ordinal("TAX_AMOUNT1");
 
                 SYSCONT.Clear();
-                SYSCONT.Find(ref FOUND, 5, 0);
+                SYSCONT.Find(ref FOUND, GT, 0);
                 if (!FOUND)
                 {
                     dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.PrintInvoice_Initialise: No records found in SYSCONT.");
@@ -548,7 +548,7 @@ namespace FennoRel
                 while (true)
                 {
 
-                    ARDETAIL.Find(ref FOUND, 5, 1);
+                    ARDETAIL.Find(ref FOUND, GT, 1);
                     if (!FOUND) break;
                     if (!ARDETAIL.TRAN_NO.TrimEnd().Equals(sTransactionNumber.TrimEnd())) break;
 
@@ -651,7 +651,7 @@ namespace FennoRel
                     SYSTAGS.TAG_OWNER1 = ARTRANS.DEBTOR.TrimEnd();
                     SYSTAGS.TAG_OWNER2 = string.Empty;
                     SYSTAGS.TAG_CODE = "EBSINVOICE";
-                    SYSTAGS.Find(ref FOUND, 6, 1);
+                    SYSTAGS.Find(ref FOUND, GE, 1);
 
                     // Each key field is compared again because Find can leave the table on a
                     // different record when no exact match exists.
@@ -675,7 +675,7 @@ namespace FennoRel
                         SYSFORMS.USER = sBranchCode;
                         SYSFORMS.PROGRAM = "SAINVRPT";
                         SYSFORMS.SEQUENCE = 0.00M;
-                        SYSFORMS.Find(ref FOUND, 1, 1);
+                        SYSFORMS.Find(ref FOUND, EQ, 1);
 
                         // Falls back to the primary admin's form only when group admin is "Y", the
                         // user is not local, a primary admin is set and it differs from the user.
@@ -686,7 +686,7 @@ namespace FennoRel
                             SYSFORMS.USER = sPrimaryAdmin;
                             SYSFORMS.PROGRAM = "SAINVRPT";
                             SYSFORMS.SEQUENCE = 0.00M;
-                            SYSFORMS.Find(ref FOUND, 1, 1);
+                            SYSFORMS.Find(ref FOUND, EQ, 1);
                         }
                         if (FOUND) SInvoiceTemplate = SYSFORMS.TEMPLATE.TrimEnd();
                         else SInvoiceTemplate = "SAINVRPT";

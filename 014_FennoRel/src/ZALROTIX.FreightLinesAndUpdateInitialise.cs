@@ -53,7 +53,7 @@ namespace FennoRel
                     ARDETAIL.TRAN_NO = ARTRANS.TRAN_NO;
                     ARDETAIL.LINE_NO = dCurrFreightLine;
 
-                    ARDETAIL.Find(ref FOUND, 1, 1);
+                    ARDETAIL.Find(ref FOUND, EQ, 1);
                     ARDETAIL.Reread();
 
                     PriceDiscTaxAPI.ReadTaxDetailData("C",ARTRANS.TYPE,ARDETAIL.TRAN_NO,ARDETAIL.LINE_NO,"",ARDETAIL,PriceDiscTaxAPI.ArdetailTaxField(ARDETAIL),SYSDTTAX);
@@ -634,7 +634,7 @@ namespace FennoRel
                     {
                         // SYSCONT and SAMASTER are reread so the comparison and update use current
                         // values.
-                        SYSCONT.Find(ref FOUND, 1, 0);
+                        SYSCONT.Find(ref FOUND, EQ, 0);
                         SAMASTER.Reread();
                         // YEAR_PERIOD is year * 100 + period. For example, year 12 and period 3
                         // gives 1203, so any earlier pair compares as lower.
@@ -695,7 +695,7 @@ namespace FennoRel
             // SYSCONT is reread under calendar periods so the stamped YEAR_PERIOD uses the current
             // SA year and period.
             if (sysCalendarModule.IsCalendarPeriodBeingUsed())
-                SYSCONT.Find(ref FOUND, 1, 0);
+                SYSCONT.Find(ref FOUND, EQ, 0);
             if (SAMASTER.Ordinal("YEAR_PERIOD") != -1)
                 SAMASTER[SAMASTER.Ordinal("YEAR_PERIOD")] = SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD;
             SAMASTER.EDIT_STATUS = 11;

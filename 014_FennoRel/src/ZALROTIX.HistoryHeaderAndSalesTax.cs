@@ -507,7 +507,7 @@ namespace FennoRel
 
             SYSTAXT.Clear();
             SYSTAXT.INDEXNO = iDx + 1;
-            SYSTAXT.Find(ref FOUND, 1, 1);
+            SYSTAXT.Find(ref FOUND, EQ, 1);
             sTaxId = (FOUND) ? SYSTAXT.TAXID.TrimEnd() : string.Empty;
 
             string sDissType = string.Empty;

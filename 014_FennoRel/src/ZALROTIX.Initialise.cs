@@ -231,7 +231,7 @@ namespace FennoRel
             // can satisfy the lookup; a missing record stops initialisation before any options are
             // read.
             SYSCONT.Clear();
-            SYSCONT.Find(ref FOUND, 5, 0);
+            SYSCONT.Find(ref FOUND, GT, 0);
             if (!FOUND)
             {
                 dataClass.logTrace.WriteCritical("FennoRel.ZALROTIX.iniVariables: No SYSCONT record found");

@@ -266,7 +266,7 @@ namespace FennoRel
                 dataClass.logTrace.WriteCritical("MidaLix.ZALROTIX.GetPayApplied: Credit/Receipt No: '" + sReceiptNo + "' not found");
                 ARTRANS.Clear();
                 ARTRANS.RECNUM = iID;
-                ARTRANS.Find(ref FOUND, 1, 0);
+                ARTRANS.Find(ref FOUND, EQ, 0);
                 dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.GetPayApplied - LogPoint: 59000");
                 return;
             }
@@ -299,7 +299,7 @@ namespace FennoRel
             }
             ARTRANS.Clear();
             ARTRANS.RECNUM = iID;
-            ARTRANS.Find(ref FOUND, 1, 0);
+            ARTRANS.Find(ref FOUND, EQ, 0);
             if (dPayApplied != 0)
             {
                 if (sArmasterType.Equals("O"))
@@ -333,7 +333,7 @@ namespace FennoRel
             SADEPEND.RECORD_TYPE = "L";
             SADEPEND.PARENT_TYPE = "S";
             SADEPEND.PARENT_ID = sOrderNumber;
-            SADEPEND.Find(ref FOUND, 6, 1);
+            SADEPEND.Find(ref FOUND, GE, 1);
             while (FOUND && SADEPEND.RECORD_TYPE.Equals("L") && SADEPEND.PARENT_TYPE.Equals("S") && SADEPEND.PARENT_ID.Equals(sOrderNumber))
             {
                 if (SADEPEND.QUANTITY > 0)
@@ -358,13 +358,13 @@ namespace FennoRel
                         TranUpdateException("ZALROTIX.ApplyReceiptToInvoice1: Ex: " + ex.Message.ToString());
                     }
                 }
-                SADEPEND.Find(ref FOUND, 5, 1);
+                SADEPEND.Find(ref FOUND, GT, 1);
             }
             SADEPEND.Clear();
             SADEPEND.RECORD_TYPE = "L";
             SADEPEND.PARENT_TYPE = "S";
             SADEPEND.PARENT_ID = sOrderNumber;
-            SADEPEND.Find(ref FOUND, 6, 1);
+            SADEPEND.Find(ref FOUND, GE, 1);
             while (FOUND && SADEPEND.RECORD_TYPE.Equals("L") && SADEPEND.PARENT_TYPE.Equals("S") && SADEPEND.PARENT_ID.Equals(sOrderNumber))
             {
                 if (SADEPEND.QUANTITY == 0)
@@ -383,7 +383,7 @@ namespace FennoRel
                         TranUpdateException("ZALROTIX.ApplyReceiptToInvoice2: Ex: " + ex.Message.ToString());
                     }
                 }
-                SADEPEND.Find(ref FOUND, 5, 1);
+                SADEPEND.Find(ref FOUND, GT, 1);
             }
             if (SOHEADER.STATUS == 6)
             {
@@ -533,7 +533,7 @@ namespace FennoRel
                     ARDETAIL.TRAN_NO = ARTRANS.TRAN_NO;
                     while (true)
                     {
-                        ARDETAIL.Find(ref FOUND, 5, 1);
+                        ARDETAIL.Find(ref FOUND, GT, 1);
                         if (FOUND) FOUND = ARDETAIL.TRAN_NO.Equals(ARTRANS.TRAN_NO);
                         if (!FOUND)
                         {

@@ -143,7 +143,7 @@ namespace FennoRel
                             {
                                 SOHEADER.Clear();
                                 SOHEADER.ORDER_NO = importDataSet.Tables["HEADER"].Rows[0]["ORDER_NO"].ToString().ToUpper().Trim();
-                                SOHEADER.Find(ref FOUND, 1, 2);
+                                SOHEADER.Find(ref FOUND, EQ, 2);
                                 if (FOUND)
                                 {
                                     if (importDataSet.Tables["DETAIL"].Rows.Count > 0)
@@ -261,7 +261,7 @@ namespace FennoRel
                     SAMASTER.Clear();
                     SAMASTER.CODE = "DISCOUNT";
                     SAMASTER.WAREHOUSE = HEADER_WAREHOUSE;
-                    SAMASTER.Find(ref FOUND,1,1);
+                    SAMASTER.Find(ref FOUND,EQ,1);
                     if (FOUND)
                     {
                         // The discount is a percentage of the order value without tax, rounded

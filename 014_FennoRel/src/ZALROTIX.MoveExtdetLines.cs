@@ -19,7 +19,7 @@ namespace FennoRel
             SAEXTDET.TRAN_TYPE = "O";
             SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
             SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
-            SAEXTDET.Find(ref FOUND, 6, 1);
+            SAEXTDET.Find(ref FOUND, GE, 1);
             while (FOUND && SAEXTDET.TYPE == "R" && SAEXTDET.TRAN_TYPE == "O" && SAEXTDET.TRAN_NO == SODETAIL.ORDER_NO && SAEXTDET.LINE_NO == SODETAIL.LINE_NO)
             {
                 // A note is archived and reversed when it is audited or when its period lies
@@ -55,13 +55,13 @@ namespace FennoRel
                     SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                     SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
                     SAEXTDET.SUB_LINE = dSubLine;
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
                 else
                 {
                     // Rows that need no reversal just advance the scan; the loop ends when Find
                     // fails or the key leaves this order line.
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
             }
 
@@ -71,7 +71,7 @@ namespace FennoRel
             SAEXTDET.TRAN_TYPE = "O";
             SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
             SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
-            SAEXTDET.Find(ref FOUND, 6, 1);
+            SAEXTDET.Find(ref FOUND, GE, 1);
             while (FOUND && SAEXTDET.TYPE == "B" && SAEXTDET.TRAN_TYPE == "O" && SAEXTDET.TRAN_NO == SODETAIL.ORDER_NO && SAEXTDET.LINE_NO == SODETAIL.LINE_NO)
             {
                 if (SAEXTDET.AUDITED.CompareTo("Y") == 0 || sysCalendarModule.GetPeriodDifference(Convert.ToInt32(SAEXTDET.PERIOD), Convert.ToInt32(SAEXTDET.YEAR), sysCalendarModule.CLENDAR_SA_PERIOD, sysCalendarModule.CLENDAR_SA_FIN_YEAR) < 0)
@@ -101,11 +101,11 @@ namespace FennoRel
                     SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                     SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
                     SAEXTDET.SUB_LINE = dSubLine;
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
                 else
                 {
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
             }
 
@@ -118,7 +118,7 @@ namespace FennoRel
                 SAEXTDET.TRAN_TYPE = "O";
                 SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                 SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
-                SAEXTDET.Find(ref FOUND, 6, 1);
+                SAEXTDET.Find(ref FOUND, GE, 1);
                 while (FOUND && SAEXTDET.TYPE == "V" && SAEXTDET.TRAN_TYPE == "O" && SAEXTDET.TRAN_NO == SODETAIL.ORDER_NO && SAEXTDET.LINE_NO == SODETAIL.LINE_NO)
                 {
                     dSubLine = SAEXTDET.SUB_LINE;
@@ -140,7 +140,7 @@ namespace FennoRel
                     SAEXTDET.TRAN_NO = SODETAIL.ORDER_NO;
                     SAEXTDET.LINE_NO = SODETAIL.LINE_NO;
                     SAEXTDET.SUB_LINE = dSubLine;
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
                 }
             }
 

@@ -68,7 +68,7 @@ namespace FennoRel
                 ARDETAIL.LINE_NO = 0.00M;
                 while (true)
                 {
-                    ARDETAIL.Find(ref FOUND, 5, 1);
+                    ARDETAIL.Find(ref FOUND, GT, 1);
                     if (!FOUND) break;
                     // Find moves on past the last line into the next transaction, so the loop
                     // stops when the transaction number changes.
@@ -172,7 +172,7 @@ namespace FennoRel
                     SYSTAGS.TAG_OWNER1 = ARTRANS.DEBTOR.TrimEnd();
                     SYSTAGS.TAG_OWNER2 = string.Empty;
                     SYSTAGS.TAG_CODE = "EBSCREDIT";
-                    SYSTAGS.Find(ref FOUND, 6, 1);
+                    SYSTAGS.Find(ref FOUND, GE, 1);
                     // The key fields are compared again because a found record can belong to
                     // another customer or tag.
                     if (FOUND && SYSTAGS.TAG_CODE.TrimEnd().Equals("EBSCREDIT") && SYSTAGS.TAG_OWNER1.TrimEnd().Equals(ARTRANS.DEBTOR.TrimEnd()) && SYSTAGS.TAG_TYPE.TrimEnd().Equals("ARMASTER"))
@@ -193,7 +193,7 @@ namespace FennoRel
                         SYSFORMS.USER = sUserName;
                         SYSFORMS.PROGRAM = "SACRERPT";
                         SYSFORMS.SEQUENCE = 0;
-                        SYSFORMS.Find(ref FOUND, 1, 1);
+                        SYSFORMS.Find(ref FOUND, EQ, 1);
                         if (!FOUND)
                         {
                             // If not found, fall back to the group admin's entry.
@@ -206,7 +206,7 @@ namespace FennoRel
                                 SYSFORMS.USER = sGroupAdmin1;
                                 SYSFORMS.PROGRAM = "SACRERPT";
                                 SYSFORMS.SEQUENCE = 0;
-                                SYSFORMS.Find(ref FOUND, 1, 1);
+                                SYSFORMS.Find(ref FOUND, EQ, 1);
                             }
                         }
                         if (FOUND) SCreditTemplate = SYSFORMS.TEMPLATE.TrimEnd();
@@ -546,7 +546,7 @@ namespace FennoRel
         {
             ARRECODE.Clear();
             ARRECODE.REASON_CODE = sReasonCode.Trim();
-            ARRECODE.Find(ref FOUND, 1, 1);
+            ARRECODE.Find(ref FOUND, EQ, 1);
             if (!FOUND) return string.Empty;
             else return ARRECODE.DESCRIPTION_1;
         }
@@ -558,7 +558,7 @@ namespace FennoRel
         {
             ARRECODE.Clear();
             ARRECODE.REASON_CODE = sReasonCode.Trim();
-            ARRECODE.Find(ref FOUND, 1, 1);
+            ARRECODE.Find(ref FOUND, EQ, 1);
             if (!FOUND) return string.Empty;
             else return ARRECODE.DESCRIPTION_2;
         }

@@ -188,7 +188,7 @@ drStockCredit["qty_extn"] = getExtendedQty_E(ARDETAIL.QUANTITY+ARDETAIL.BO_QTY, 
 
                 dsStockCredit.Tables["SaCreBatches"].Rows.Add(drStockCredit);
 
-                ((Brarara.AbstractTable)SAEXTDET).Find(ref serialLine, 5, 1);
+                ((Brarara.AbstractTable)SAEXTDET).Find(ref serialLine, GT, 1);
                 if (serialLine) serialLine = SAEXTDET.TYPE.Equals((ARDETAIL.L_SRL.Equals("Y") ? "S" : "D"));
                 if (serialLine) serialLine = SAEXTDET.TRAN_TYPE.Equals("I");
                 if (serialLine) serialLine = SAEXTDET.TRAN_NO.Equals(ARDETAIL.TRAN_NO);
@@ -212,7 +212,7 @@ drStockCredit["qty_extn"] = getExtendedQty_E(ARDETAIL.QUANTITY+ARDETAIL.BO_QTY, 
                 drStockCredit["extra_desc"] = SYSEXDES.DESCRIPTION;
                 dsStockCredit.Tables["SaCreExtraDesc"].Rows.Add(drStockCredit);
 
-                ((Brarara.AbstractTable)SYSEXDES).Find(ref lExtraDesc, 5, 1);
+                ((Brarara.AbstractTable)SYSEXDES).Find(ref lExtraDesc, GT, 1);
                 // The loop ends at the end of the table. Otherwise it continues only while the
                 // record has type "S", its code matches the item (trailing spaces ignored), and
                 // its usage is "*" or contains "1".

@@ -24,7 +24,7 @@ namespace FennoRel
             ((AbstractTable)this.SYSLOGON).Clear();
             this.SYSLOGON.LOGNAME = sUser;
 
-            ((AbstractTable)this.SYSLOGON).Find(ref found, 6, 1);
+            ((AbstractTable)this.SYSLOGON).Find(ref found, GE, 1);
             if (found)
                 found = SYSLOGON.LOGNAME.TrimEnd().CompareTo(sUser) == 0;
 
@@ -51,7 +51,7 @@ namespace FennoRel
                     this.SYSLOGON.INSTANCE = 0.0M;
                     this.SYSLOGON.GROUP_ID = "Y";
                     this.SYSLOGON.GROUP_CODE = sGroupCode;
-                    ((AbstractTable)this.SYSLOGON).Find(ref found, 6, 2);
+                    ((AbstractTable)this.SYSLOGON).Find(ref found, GE, 2);
 
                     // Each key field of the returned record is rechecked, because Find may stop on
                     // a neighbouring record.

@@ -247,7 +247,7 @@ namespace FennoRel
                 SAEXTDET.LINE_NO = this.DataColumnEx.GetDecimal(drBatches, "lineno");
                 bool FOUND = false;
 
-                SAEXTDET.Find(ref FOUND, 5, 1);
+                SAEXTDET.Find(ref FOUND, GT, 1);
 
                 if (FOUND) FOUND = SAEXTDET.TYPE.Equals("V");
                 if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
@@ -278,7 +278,7 @@ namespace FennoRel
 
                     }
 
-                    SAEXTDET.Find(ref FOUND, 5, 1);
+                    SAEXTDET.Find(ref FOUND, GT, 1);
 
                     if (FOUND) FOUND = SAEXTDET.TYPE.Equals("V");
                     if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
@@ -311,7 +311,7 @@ namespace FennoRel
 
             bool FOUND  = false;
 
-            SAEXTDET.Find(ref FOUND, 5, 1);
+            SAEXTDET.Find(ref FOUND, GT, 1);
 
             if (FOUND) FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
             if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
@@ -365,7 +365,7 @@ namespace FennoRel
                 dsStockInvoice.Tables["SaInvBatches"].Rows.Add(drDetailRow);
 
                 // Find the next serial or batch if it exists
-                SAEXTDET.Find(ref FOUND, 5, 1);
+                SAEXTDET.Find(ref FOUND, GT, 1);
 
                 if (FOUND) FOUND = SAEXTDET.TYPE.Equals(ARDETAIL.L_SRL.Equals("Y") ? "S" : "D");
                 if (FOUND) FOUND = SAEXTDET.TRAN_TYPE.Equals("I");
@@ -395,7 +395,7 @@ namespace FennoRel
                     dsStockInvoice.Tables["SaInvExtraDesc"].Rows.Add(drDetailRow);
                 }
 
-                SYSEXDES.Find(ref FOUND, 5, 1);
+                SYSEXDES.Find(ref FOUND, GT, 1);
                 if (!FOUND) break;
 
                 // The scan ends at the first record for another type or item.
@@ -426,7 +426,7 @@ namespace FennoRel
 
             while (true)
             {
-                SYSEXDES.Find(ref FOUND, 5, 1);
+                SYSEXDES.Find(ref FOUND, GT, 1);
                 if (FOUND) FOUND = SYSEXDES.TYPE.Equals("S");
                 if (FOUND) FOUND = SYSEXDES.CODE.TrimEnd().Equals(ARDETAIL.ITEM.TrimEnd());
                 if (!FOUND) break;
@@ -446,7 +446,7 @@ namespace FennoRel
         {
             SAEXTDET.Clear();
             SAEXTDET.RECNUM = iRecnum;
-            SAEXTDET.Find(ref FOUND, 1, 0);
+            SAEXTDET.Find(ref FOUND, EQ, 0);
 
             if (FOUND)
             {
@@ -735,7 +735,7 @@ namespace FennoRel
             this.SYSVARS.NAME = "TTERMS-CODE";
             while (true)
             {
-                this.SYSVARS.Find(ref FOUND, 5, 1);
+                this.SYSVARS.Find(ref FOUND, GT, 1);
                 // Scans SYSVARS forward from the TTERMS-CODE key and stops at the first name
                 // outside that prefix, so an unknown code returns an empty string.
                 if (FOUND) FOUND = this.SYSVARS.NAME.Substring(0, 11).CompareTo("TTERMS-CODE") == 0;

@@ -38,7 +38,7 @@ namespace FennoRel
 			{
 				// FOUND is cleared once the record reached belongs to another order, which ends
 				// the walk.
-				SODETAIL.Find(ref FOUND, 5, 1);
+				SODETAIL.Find(ref FOUND, GT, 1);
 				if (FOUND) FOUND = SODETAIL.ORDER_NO.Equals(sOrderNumber);
 				if (!FOUND) { break; }
 
@@ -65,7 +65,7 @@ namespace FennoRel
 								SYSDTTAX.CODE = sInvoiceNumber;
 								SYSDTTAX.LINE = dTAX_LINE_NO;
 								SYSDTTAX.TAX_INDEX_NO = iLoop;  //Input is integer
-								SYSDTTAX.Find(ref FOUND, 1, 1);
+								SYSDTTAX.Find(ref FOUND, EQ, 1);
 								if (FOUND)
 								{
 									SYSDTTAX.Reread();

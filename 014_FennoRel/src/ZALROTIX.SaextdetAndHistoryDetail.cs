@@ -23,7 +23,7 @@ namespace FennoRel
             SAEXTDET.TRAN_NO = ARDETAIL.TRAN_NO;
             SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
 
-            SAEXTDET.Find(ref FOUND, 6, 3);
+            SAEXTDET.Find(ref FOUND, GE, 3);
             while (FOUND)
             {
                 // The scan walks the key order and stops at the first record outside this invoice
@@ -58,7 +58,7 @@ namespace FennoRel
                     SAEXTDET.TYPE = dupType;
                 }
 
-                SAEXTDET.Find(ref FOUND, 5, 3);
+                SAEXTDET.Find(ref FOUND, GT, 3);
             }
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecs - LogPoint: 59999");
@@ -86,7 +86,7 @@ namespace FennoRel
             SAEXTDET.TRAN_NO = ARDETAIL.TRAN_NO;
             SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
 
-            SAEXTDET.Find(ref FOUND, 6, 3);
+            SAEXTDET.Find(ref FOUND, GE, 3);
             while (FOUND)
             {
                 if (SAEXTDET.TRAN_TYPE != "I") break;
@@ -115,7 +115,7 @@ namespace FennoRel
                             SABATCH.WAREHOUSE = SAEXTDET.WAREHOUSE;
                             SABATCH.STOCK_CODE = SAEXTDET.STOCK_CODE;
                             SABATCH.BATCH = SAEXTDET.BATCH;
-                            SABATCH.Find(ref FOUND, 1, 1);
+                            SABATCH.Find(ref FOUND, EQ, 1);
                             // SABATCH.Find overwrites FOUND, the loop's control flag. The loop
                             // still works only because the SAEXTDET.Find at the end of the loop
                             // body resets FOUND before the loop tests it again. Keep that Find as
@@ -142,7 +142,7 @@ namespace FennoRel
 
                 }
 
-                SAEXTDET.Find(ref FOUND, 5, 3);
+                SAEXTDET.Find(ref FOUND, GT, 3);
             }
 
             dataClass.logTrace.WriteInformation("MidaLix.ZALROTIX.copySAEXTDETRecsWithUpdate - LogPoint: 59999");

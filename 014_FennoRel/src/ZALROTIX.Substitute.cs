@@ -26,7 +26,7 @@ namespace FennoRel
             SAMASTER.CODE = sSubstitute;
             if (MULTI_WAREHOUSE)
                 SAMASTER.WAREHOUSE = sWarehouse;
-            SAMASTER.Find(ref bFound, 1, 1);
+            SAMASTER.Find(ref bFound, EQ, 1);
 
             if (bFound && SAMASTER.AVAILABLE >= READ_ORD_QTY)
             {
@@ -39,7 +39,7 @@ namespace FennoRel
                 SAMASTER.CODE = READ_ITEM.Trim();
                 if (MULTI_WAREHOUSE)
                     SAMASTER.WAREHOUSE = sWarehouse;
-                SAMASTER.Find(ref FOUND, 1, 1);
+                SAMASTER.Find(ref FOUND, EQ, 1);
             }
 
             dataClass.logTrace.WriteInformation("FennoRel.ZALROTIX.CheckForSubstitute - LogPoint: 59999");

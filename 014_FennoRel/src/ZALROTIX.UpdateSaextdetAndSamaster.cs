@@ -126,7 +126,7 @@ namespace FennoRel
                         if (MULTI_WAREHOUSE) SABATCH.WAREHOUSE = p_WAREHOUSE;
                         SABATCH.STOCK_CODE = p_STOCK_CODE;
                         SABATCH.BATCH = p_BATCH;
-                        SABATCH.Find(ref FOUND, 1, 1);
+                        SABATCH.Find(ref FOUND, EQ, 1);
 
                         // Reread happens only when found. The fields below are set and Save is
                         // called either way.
@@ -270,7 +270,7 @@ namespace FennoRel
                             if (MULTI_WAREHOUSE) SABATCH.WAREHOUSE = p_WAREHOUSE;
                             SABATCH.STOCK_CODE = p_STOCK_CODE;
                             SABATCH.BATCH = p_BATCH;
-                            SABATCH.Find(ref FOUND, 1, 1);
+                            SABATCH.Find(ref FOUND, EQ, 1);
                             if (FOUND) SABATCH.Reread();
 
                             do

@@ -266,7 +266,7 @@ namespace FennoRel
 
                 // The header is read again so that PERIOD_RAISED, YEAR_RAISED and AGE are current
                 // before the calendar module is seeded from them.
-                ARTRANS.Find(ref FOUND, 1, 0);
+                ARTRANS.Find(ref FOUND, EQ, 0);
 
                 sysCalendarModule.CLENDAR_DR_PERIOD = (int)ARTRANS.PERIOD_RAISED;
                 sysCalendarModule.CLENDAR_DR_FIN_YEAR = (int)ARTRANS.YEAR_RAISED;
@@ -432,7 +432,7 @@ namespace FennoRel
             while (true)
             {
                 // increment the ARDETAIL pointers
-                ARDETAIL.Find(ref FOUND, 5, 1);
+                ARDETAIL.Find(ref FOUND, GT, 1);
                 if (!FOUND)
                 {
                     break;
@@ -557,7 +557,7 @@ namespace FennoRel
                                 SAEXTDET.TRAN_NO = ARDETAIL.TRAN_NO;
                                 SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
                                 bool FOUND = false;
-                                SAEXTDET.Find(ref FOUND, 6, 1);
+                                SAEXTDET.Find(ref FOUND, GE, 1);
                                 while (FOUND)
                                 {
                                     if (SAEXTDET.LINE_NO != ARDETAIL.LINE_NO)
@@ -587,7 +587,7 @@ namespace FennoRel
                                         this.createSabatext();
                                     }
 
-                                    SAEXTDET.Find(ref FOUND, 5, 1);
+                                    SAEXTDET.Find(ref FOUND, GT, 1);
                                 }
                             }
                             else
@@ -613,7 +613,7 @@ namespace FennoRel
                             SAEXTDET.TRAN_NO = ARDETAIL.TRAN_NO;
                             SAEXTDET.LINE_NO = ARDETAIL.LINE_NO;
                             bool FOUND = false;
-                            SAEXTDET.Find(ref FOUND, 6, 1);
+                            SAEXTDET.Find(ref FOUND, GE, 1);
                             while (FOUND)
                             {
                                 if (SAEXTDET.LINE_NO != ARDETAIL.LINE_NO)
@@ -634,7 +634,7 @@ namespace FennoRel
                                     this.createSabatext();
                                 }
 
-                                SAEXTDET.Find(ref FOUND, 5, 1);
+                                SAEXTDET.Find(ref FOUND, GT, 1);
                             }
                         }
 
@@ -904,7 +904,7 @@ namespace FennoRel
                             this.SAMASTER.WAREHOUSE.CompareTo(this.ARDETAIL.WAREHOUSE) == 0 &&
                             this.SAMASTER.CODE.CompareTo(this.ARDETAIL.ITEM) == 0)
                         {
-                            this.SAMASTER.Find(ref FOUND, 1, 5);
+                            this.SAMASTER.Find(ref FOUND, EQ, 5);
                         }
                         else
                         {

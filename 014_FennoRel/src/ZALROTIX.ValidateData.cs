@@ -239,7 +239,7 @@ namespace FennoRel
                 SYSDESC.Clear();
                 SYSDESC.RECORD_TYPE = "RUNCD";
                 SYSDESC.CODE = ImportDataSet.Tables["HEADER"].Rows[0]["DELIVERY_RUN"].ToString().ToUpper();
-                SYSDESC.Find(ref FOUND, 1, 1);
+                SYSDESC.Find(ref FOUND, EQ, 1);
                 if (!FOUND)
                 {
                     AddError(ref dtErrors, "SOIMP105", "Client data error",
@@ -251,7 +251,7 @@ namespace FennoRel
             {
                 ARCARIER.Clear();
                 ARCARIER.CODE = ImportDataSet.Tables["HEADER"].Rows[0]["CARRIER_CODE"].ToString().ToUpper();
-                ARCARIER.Find(ref FOUND, 1, 1);
+                ARCARIER.Find(ref FOUND, EQ, 1);
                 if (!FOUND)
                 {
                     AddError(ref dtErrors, "SOIMP106", "Client data error",
@@ -318,7 +318,7 @@ namespace FennoRel
                         ARDELIV.DEBTOR_CODE = ImportDataSet.Tables["HEADER"].Rows[0]["DEBTOR"].ToString().ToUpper();
                         // DELIV_NUM has already parsed above, so this conversion succeeds.
                         ARDELIV.NUMBER = Convert.ToDecimal(ImportDataSet.Tables["HEADER"].Rows[0]["DELIV_NUM"].ToString());
-                        ARDELIV.Find(ref FOUND, 1, 1);
+                        ARDELIV.Find(ref FOUND, EQ, 1);
                         if (!FOUND)
                         {
                             AddError(ref dtErrors, "SOIMP109", "Client data error",
