@@ -262,11 +262,11 @@ namespace FennoRel
             {
                 ARTRANS.Clear();
                 ARTRANS.TRAN_NO = TRAN_NO;
-                ARTRANS.Find(ref FOUND, (short)1, (short)3);
+                ARTRANS.Find(ref FOUND, 1, 3);
             }
             else
             {
-                ARTRANS.Find(ref FOUND, (short)1, (short)0);
+                ARTRANS.Find(ref FOUND, 1, 0);
             }
 
             if (FOUND == true && ARTRANS.ACTIVE.CompareTo("Y") == 0)

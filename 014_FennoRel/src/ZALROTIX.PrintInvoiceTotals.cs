@@ -579,7 +579,7 @@ namespace FennoRel
             }
 
             int numberOfDays = termsNumber.Equals(string.Empty) ? 0 : Convert.ToInt32(termsNumber);
-            return ARTRANS.DATE_RAISED.AddDays((double)numberOfDays);
+            return ARTRANS.DATE_RAISED.AddDays(numberOfDays);
         }  //  private DateTime splGet_GB_INV_DUE()
 
         /// <summary>
@@ -826,8 +826,7 @@ namespace FennoRel
             {
                 // Rounded to 4 places away from zero, e.g. 2.50 * 0.3333 = 0.83325 gives 0.8333. A
                 // zero factor means no alternate unit, so the price is returned as is.
-                decimal dcBase = Math.Round(dcAltPrice * dcConvFactor, 4, MidpointRounding.AwayFromZero);
-                return dcBase;
+                return Math.Round(dcAltPrice * dcConvFactor, 4, MidpointRounding.AwayFromZero);
             }
         }  //  private decimal getBasePrice(decimal dcAltPrice)
 
