@@ -241,7 +241,7 @@ namespace FennoRel
         /// Adds one row to SaCreHeader from ARTRANS, the customer, the warehouse branch, the sales
         /// branch and the carrier.
         /// </summary>
-        private string updateCreditTransactionHeader(DataSet dcStockCredit)
+        private string updateCreditTransactionHeader(DataSet dsStockCredit)
         {
 
             // The warehouse must be found first, because its BRANCH drives the SYSBRNCH lookup
@@ -257,7 +257,7 @@ namespace FennoRel
             // ORDER_NO.
             if (SYSCONT_SO_INSTALL) FindSoheader(ARDETAIL.ORDER_NO.TrimEnd());
 
-            DataRow NewRowInsert = dcStockCredit.Tables["SaCreHeader"].NewRow();
+            DataRow NewRowInsert = dsStockCredit.Tables["SaCreHeader"].NewRow();
             NewRowInsert["branch"] = ARTRANS.SALES_BRANCH;
             NewRowInsert["tran_no"] = ARTRANS.TRAN_NO;
             NewRowInsert["company_no"] = splGetCompanyNo();
@@ -386,8 +386,8 @@ namespace FennoRel
             NewRowInsert["sb_sys_companyno"] = SYSBRNCH.COMPANY_NO;
             NewRowInsert["sb_sys_registration1"] = SYSBRNCH.REGISTRATION1;
 
-            dcStockCredit.Tables["SaCreHeader"].Rows.Add(NewRowInsert);
-            dcStockCredit.Tables["SaCreHeader"].AcceptChanges();
+            dsStockCredit.Tables["SaCreHeader"].Rows.Add(NewRowInsert);
+            dsStockCredit.Tables["SaCreHeader"].AcceptChanges();
 
             return "OK";
         }
@@ -395,12 +395,12 @@ namespace FennoRel
         /// Adds one SaCreDetails row for the current ARDETAIL line, then any extra descriptions and
         /// batches for stock items.
         /// </summary>
-        private string updateCreditTransactionDetails(DataSet dcStockCredit)
+        private string updateCreditTransactionDetails(DataSet dsStockCredit)
         {
             decimal nLineValue = 0.00M;
             int InsertLines = 0;
 
-            DataRow NewRowInsert = dcStockCredit.Tables["SaCreDetails"].NewRow();
+            DataRow NewRowInsert = dsStockCredit.Tables["SaCreDetails"].NewRow();
 
             NewRowInsert["tran_no"] = ARDETAIL.TRAN_NO;
             NewRowInsert["lineno"] = ARDETAIL.LINE_NO;
@@ -527,13 +527,13 @@ namespace FennoRel
 
             // The line row is added before extra descriptions and batches, so those rows follow
             // it.
-            dcStockCredit.Tables["SaCreDetails"].Rows.Add(NewRowInsert);
-            dcStockCredit.Tables["SaCreDetails"].AcceptChanges();
+            dsStockCredit.Tables["SaCreDetails"].Rows.Add(NewRowInsert);
+            dsStockCredit.Tables["SaCreDetails"].AcceptChanges();
 
             if (IsStockCode(ARDETAIL.ITEM))
             {
-                if (tblCheckForExtraDesc(dcStockCredit)) writeCreditExtraDescriptions(dcStockCredit);
-                if (tblCheckForBatches(dcStockCredit)) writeCreditBatches(dcStockCredit);
+                if (tblCheckForExtraDesc(dsStockCredit)) writeCreditExtraDescriptions(dsStockCredit);
+                if (tblCheckForBatches(dsStockCredit)) writeCreditBatches(dsStockCredit);
             }
 
             return "OK";

@@ -7,25 +7,25 @@ namespace FennoRel
 {
     public partial class ZALROTIX
     {
-        string updateCreditTransactionTotals(DataSet dcStockCredit)
+        string updateCreditTransactionTotals(DataSet dsStockCredit)
         {
             DataRow drStockCredit;
             decimal TotalOverDue;
             int tax_id1, tax_name1, at_str1, tax_rate1, percent_str1, sales_tax1;
             int i;
 
-            drStockCredit = dcStockCredit.Tables["SaCreTotals"].NewRow();
+            drStockCredit = dsStockCredit.Tables["SaCreTotals"].NewRow();
 
             // This adds all five buckets, including CURRENT.
             TotalOverDue = ARMASTER.OVER120 + ARMASTER.OVER90 + ARMASTER.OVER60 + ARMASTER.OVER30 + ARMASTER.CURRENT;
 
             i = 0;
-            tax_id1 = dcStockCredit.Tables["SaCreTotals"].Columns["tax_id1"].Ordinal;
-            tax_name1 = dcStockCredit.Tables["SaCreTotals"].Columns["tax_name1"].Ordinal;
-            at_str1 = dcStockCredit.Tables["SaCreTotals"].Columns["at_str1"].Ordinal;
-            tax_rate1 = dcStockCredit.Tables["SaCreTotals"].Columns["tax_rate1"].Ordinal;
-            percent_str1 = dcStockCredit.Tables["SaCreTotals"].Columns["percent_str1"].Ordinal;
-            sales_tax1 = dcStockCredit.Tables["SaCreTotals"].Columns["sales_tax1"].Ordinal;
+            tax_id1 = dsStockCredit.Tables["SaCreTotals"].Columns["tax_id1"].Ordinal;
+            tax_name1 = dsStockCredit.Tables["SaCreTotals"].Columns["tax_name1"].Ordinal;
+            at_str1 = dsStockCredit.Tables["SaCreTotals"].Columns["at_str1"].Ordinal;
+            tax_rate1 = dsStockCredit.Tables["SaCreTotals"].Columns["tax_rate1"].Ordinal;
+            percent_str1 = dsStockCredit.Tables["SaCreTotals"].Columns["percent_str1"].Ordinal;
+            sales_tax1 = dsStockCredit.Tables["SaCreTotals"].Columns["sales_tax1"].Ordinal;
             string[] transTaxInfo=PriceDiscTaxAPI.TaxExemptionFieldsValue(ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
             // Fills six tax slots. Each set of columns (tax_id1 to tax_id6, and the others) must
             // have consecutive ordinals, because the slot is found as the first ordinal plus i.
@@ -118,22 +118,22 @@ namespace FennoRel
             drStockCredit["over3only_1"] = splGetFormatAmount3(ARMASTER.OVER90);
             
             // AcceptChanges leaves the new row Unchanged.
-            dcStockCredit.Tables["SaCreTotals"].Rows.Add(drStockCredit);
-            dcStockCredit.Tables["SaCreTotals"].AcceptChanges();
+            dsStockCredit.Tables["SaCreTotals"].Rows.Add(drStockCredit);
+            dsStockCredit.Tables["SaCreTotals"].AcceptChanges();
 
-            tblCreditCheckFreight(dcStockCredit);
+            tblCreditCheckFreight(dsStockCredit);
 
             return "OK";
         }
 
 
-        void tblCheckCreditFreight(DataSet dcStockCredit)
+        void tblCheckCreditFreight(DataSet dsStockCredit)
         {
             Columns dcolArdetailScan;
             bool freight;
 
             // A freight-only line is added only when the credit has no detail rows at all.
-            if (dcStockCredit.Tables["SaCreDetails"].Rows.Count > 0) return;
+            if (dsStockCredit.Tables["SaCreDetails"].Rows.Count > 0) return;
 
             dcolArdetailScan = dataClass.FindARow(
                 "SELECT TOP 1 [BRANCH], [TRAN_NO], [LINE_NO], [ITEM] FROM ARDETAIL WHERE [TRAN_NO] = @Param ORDER BY [LINE_NO] ASC",
@@ -147,12 +147,12 @@ namespace FennoRel
             {
                 DataRow drStockCredit;
 
-                drStockCredit = dcStockCredit.Tables["SaCreDetails"].NewRow();
+                drStockCredit = dsStockCredit.Tables["SaCreDetails"].NewRow();
                 drStockCredit["branch"] = dcolArdetailScan.Column(0).AsString();
                 drStockCredit["tran_no"] = dcolArdetailScan.Column(1).AsString();
                 drStockCredit["lineno"] =  dcolArdetailScan.Column(2).AsDecimal();
-                dcStockCredit.Tables["SaCreDetails"].Rows.Add(drStockCredit);
-                dcStockCredit.Tables["SaCreDetails"].AcceptChanges();
+                dsStockCredit.Tables["SaCreDetails"].Rows.Add(drStockCredit);
+                dsStockCredit.Tables["SaCreDetails"].AcceptChanges();
             }
         }
 
