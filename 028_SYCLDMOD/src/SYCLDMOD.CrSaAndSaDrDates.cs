@@ -255,7 +255,7 @@ namespace SYCLDMOD
                 // A return of 9 means the date was outside the window and has been replaced by a
                 // default in CLNDR_CR_DATE and CLNDR_SA_DATE. The caller can still save, and shows
                 // CLNDR_RET_MSG0 and CLNDR_RET_MSG.
-                return 9;
+                return CLNDR_ERR_DATE;
             }
         }
 
@@ -353,7 +353,7 @@ namespace SYCLDMOD
                     this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
                 }
                 this.CLNDR_SA_DATE = this.CLNDR_CR_DATE;
-                return 9;
+                return CLNDR_ERR_DATE;
             }
         }
 
@@ -521,7 +521,7 @@ namespace SYCLDMOD
                 this.CLNDR_RET_MSG = "Date must be between " + this.CLNDR_CP_START_DATE.ToString() + " and " + this.CLNDR_CP_END_DATE.ToString();
                 this.CLNDR_DR_DATE = this.CLNDR_CALC_DEFLT_DATE(this.CLNDR_CP_START_DATE, this.CLNDR_CP_END_DATE);
                 this.CLNDR_SA_DATE = this.CLNDR_DR_DATE;
-                return 9;
+                return CLNDR_ERR_DATE;
             }
         }
     }

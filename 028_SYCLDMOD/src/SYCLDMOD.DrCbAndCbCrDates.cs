@@ -133,7 +133,7 @@ namespace SYCLDMOD
 
             // 9 means the date is out of range; 0 means valid; other positive values come from the
             // ledger check.
-            return 9;
+            return CLNDR_ERR_DATE;
         }
 
         //==================================================================
@@ -214,7 +214,7 @@ namespace SYCLDMOD
             if (syscont.CbInstall == "Y")
                 CLNDR_CB_DATE = CLNDR_DR_DATE;
 
-            return 9;
+            return CLNDR_ERR_DATE;
         }
 
         //==================================================================
@@ -444,7 +444,7 @@ namespace SYCLDMOD
             CLNDR_CB_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
             CLNDR_CR_DATE = CLNDR_CB_DATE;
 
-            return 9;
+            return CLNDR_ERR_DATE;
         }
 
         //==================================================================
@@ -512,7 +512,7 @@ namespace SYCLDMOD
             CLNDR_RET_MSG = "Date must be between " + CLNDR_CP_START_DATE + " and " + CLNDR_CP_END_DATE;
             CLNDR_CB_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
             CLNDR_CR_DATE = CLNDR_CB_DATE;
-            return 9;
+            return CLNDR_ERR_DATE;
         }
     }
 }

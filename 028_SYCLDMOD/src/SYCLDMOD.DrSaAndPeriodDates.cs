@@ -137,7 +137,7 @@ public partial class SYCLDMOD
         }
         CLNDR_SA_DATE = CLNDR_DR_DATE;
         // Nine means the date was rejected and a default was put in its place.
-        return 9;
+        return CLNDR_ERR_DATE;
     }
 
     public int CLNDR_SET_DR_SA_DATE_PERIOD(bool refreshSyscont, DateTime dateRaised)
@@ -216,7 +216,7 @@ public partial class SYCLDMOD
         }
         CLNDR_SA_DATE = CLNDR_DR_DATE;
         
-        return 9;
+        return CLNDR_ERR_DATE;
     }
     
     public bool CLNDR_DELETE_DELAY_EOP_RECORD(string moduleCode) => CLNDR_DELETE_DELAY_EOP_RECORD_INT(moduleCode, true);
@@ -317,7 +317,7 @@ public partial class SYCLDMOD
             if (moduleFuture & flag && moduleCodeNumber == 5)
                 CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
             // Nine tells the caller the raised date was replaced by a default.
-            return 9;
+            return CLNDR_ERR_DATE;
         }
         
         // The same rule as above, on the success path.

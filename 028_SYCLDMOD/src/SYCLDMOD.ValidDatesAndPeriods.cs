@@ -467,7 +467,7 @@ namespace SYCLDMOD
                 this.CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
             }
 
-            return 9; //MNDR_INVDATE
+            return CLNDR_ERR_DATE; //MNDR_INVDATE
         }
 
         /// <summary>
