@@ -78,10 +78,10 @@ public partial class SYCLDMOD
         CLNDR_RET_MSG = "";
         CLNDR_DR_DATE = dateRaised;
         CLNDR_SA_DATE = dateRaised;
-        int num1 = CLNDR_GET_VALID_DR_SA_DATES(refreshSyscont);
+        int error = CLNDR_GET_VALID_DR_SA_DATES(refreshSyscont);
         // A positive code means the valid dates could not be fetched. It is returned as is.
-        if (num1 > 0)
-            return num1;
+        if (error > 0)
+            return error;
         
         if (!(dateRaised >= CLNDR_CP_START_DATE && dateRaised <= CLNDR_CP_END_DATE) &&
             !CLNDR_DR_FUT && !CLNDR_SA_FUT)
@@ -255,10 +255,10 @@ public partial class SYCLDMOD
         ref int moduleYear,
         ref bool moduleFuture)
     {
-        bool flag = false;
+        bool stockMovedToNextPeriod = false;
         this.CLNDR_RET_MSG = "";
         this.CLNDR_RET_MSG0 = "";
-        int num = 0;
+        int result = 0;
         // Fills the current and next period dates and this module's period, year and future flag.
         CLNDR_GET_VALID_DATES(refreshSyscont, moduleCodeNumber, ref modulePeriod, ref moduleYear, ref moduleFuture);
         if (allowFuture)
@@ -294,7 +294,7 @@ public partial class SYCLDMOD
                     // Marks that stock was moved forward here, not already flagged as future by
                     // the lookup.
                     if (moduleCodeNumber == 5)
-                        flag = true;
+                        stockMovedToNextPeriod = true;
                 }
             }
         }
@@ -314,17 +314,17 @@ public partial class SYCLDMOD
                            && moduleDate <= CLNDR_NP_END_DATE;
             // The stock period is stepped only when this call first moved the module into the next
             // period and the chosen date lies in it.
-            if (moduleFuture & flag && moduleCodeNumber == 5)
+            if (moduleFuture & stockMovedToNextPeriod && moduleCodeNumber == 5)
                 CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
             // Nine tells the caller the raised date was replaced by a default.
             return CLNDR_ERR_DATE;
         }
         
         // The same rule as above, on the success path.
-        if (moduleFuture & flag && moduleCodeNumber == 5)
+        if (moduleFuture & stockMovedToNextPeriod && moduleCodeNumber == 5)
             CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
         moduleDate = dateRaised;
-        return num;
+        return result;
     }
     
     private DateTime? CLNDR_CALC_DEFLT_DATE(DateTime? startDate, DateTime? endDate)
