@@ -626,8 +626,7 @@ namespace SYCLDMOD
                 return this.UseCalendarPeriod.Value;
             }
 
-            var CALENDAR_CURRENT_PERIOD = this.syscontRepo.GetUseCurrentPeriodValue(); 
-            this.UseCalendarPeriod = CALENDAR_CURRENT_PERIOD.Trim().ToLower().Equals("y");
+            this.UseCalendarPeriod = this.syscontRepo.GetUseCurrentPeriodValue().Trim().ToLower().Equals("y");
             return this.UseCalendarPeriod.Value;
         }
         /// <summary>
