@@ -89,7 +89,7 @@ namespace SYCLDMOD
             this.CLNDR_NP_END_DATE = null;
             // The dates are built from the AP module's recorded period in both cases. The future
             // flag passed in decides whether the next-period pair is filled.
-            this.CLNDR_GET_PERIOD_DATES(this.CLNDR_CR_FUT, (decimal)this.CLNDR_MDL_PERIOD[4], (decimal)this.CLNDR_MDL_FIN_YEAR[4]);
+            this.CLNDR_GET_PERIOD_DATES(this.CLNDR_CR_FUT, this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]);
             // When AP is in a future period, that next period becomes the current window, and the
             // working AP period is reset to the recorded one.
             if (this.CLNDR_CR_FUT)
@@ -120,7 +120,7 @@ namespace SYCLDMOD
                 // This stops the window from stretching by two periods.
                 if (!this.CLNDR_CR_FUT && !this.CLNDR_SA_FUT && dateRaised > this.CLNDR_CP_END_DATE)
                 {
-                    this.CLNDR_GET_PERIOD_DATES(true, (decimal)this.CLNDR_MDL_PERIOD[4], (decimal)this.CLNDR_MDL_FIN_YEAR[4]);
+                    this.CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]);
                     this.CLNDR_CP_END_DATE = this.CLNDR_NP_END_DATE;
                 }
             }
@@ -417,7 +417,7 @@ namespace SYCLDMOD
                 // interchangeable.
                 if (allowFuture && !this.CLNDR_DR_FUT && !this.CLNDR_SA_FUT && dateRaised >= this.CLNDR_CP_END_DATE)
                 {
-                    this.CLNDR_GET_PERIOD_DATES(true, (decimal)this.CLNDR_MDL_PERIOD[3], (decimal)this.CLNDR_MDL_FIN_YEAR[3]);
+                    this.CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]);
                     this.CLNDR_CP_END_DATE = this.CLNDR_NP_END_DATE;
                 }
             }
@@ -471,7 +471,7 @@ namespace SYCLDMOD
             {
                 if (allowFuture && !this.CLNDR_DR_FUT && !this.CLNDR_SA_FUT)
                 {
-                    this.CLNDR_GET_PERIOD_DATES(true, (decimal)this.CLENDAR_DR_PERIOD, (decimal)this.CLENDAR_DR_FIN_YEAR);
+                    this.CLNDR_GET_PERIOD_DATES(true, this.CLENDAR_DR_PERIOD, this.CLENDAR_DR_FIN_YEAR);
                     this.CLNDR_CP_END_DATE = this.CLNDR_NP_END_DATE;
                 }
             }

@@ -23,7 +23,7 @@ public partial class SYCLDMOD
                 {
                     // Neither module may post ahead, so load the next period after AR's period
                     // just to extend the upper bound.
-                    CLNDR_GET_PERIOD_DATES(true, (decimal)this.CLNDR_MDL_PERIOD[3], (decimal)this.CLNDR_MDL_FIN_YEAR[3]);
+                    CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]);
                     CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
                 }
             }
@@ -156,7 +156,7 @@ public partial class SYCLDMOD
         {
             // Here the next period may also become the current range when the date falls in it,
             // unlike the validate method.
-            CLNDR_GET_PERIOD_DATES(true, (decimal)CLENDAR_DR_PERIOD, (decimal)CLENDAR_DR_FIN_YEAR);
+            CLNDR_GET_PERIOD_DATES(true, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
             if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
             {
                 CLNDR_DR_FUT = true;
@@ -356,7 +356,7 @@ public partial class SYCLDMOD
         // Negated so the helper steps backwards by periodsAgo periods.
         CLNDR_INCREMENT_PERIOD(periodsAgo * -1, ref period, ref year);
         // Only the start and end of that period are kept. The next-period outputs are thrown away.
-        CLNDR_GET_PERIOD_DATES_INT(false, (decimal)period, (decimal)year, ref this.CLNDR_PA_START_DATE, ref this.CLNDR_PA_END_DATE, ref startDate, ref endDate);
+        CLNDR_GET_PERIOD_DATES_INT(false, period, year, ref this.CLNDR_PA_START_DATE, ref this.CLNDR_PA_END_DATE, ref startDate, ref endDate);
     }
 
     public DateTime? CLNDR_GET_PERIOD_START_DATE(int modulePeriod, int moduleYear)
