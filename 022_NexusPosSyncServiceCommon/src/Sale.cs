@@ -199,9 +199,9 @@ namespace NexusPosSyncServiceCommon
         /// </summary>
         public static Sale LoadBySaleID(SqlConnection scConnection, long lngSaleID, decimal decTaxRate)
         {
-            string text = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID] FROM [Sales] WHERE [fldSaleID] = @SaleID";
+            string strSQL = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID] FROM [Sales] WHERE [fldSaleID] = @SaleID";
             Sale pReturn = null;
-            using (SqlCommand scCommand = new SqlCommand(text, scConnection))
+            using (SqlCommand scCommand = new SqlCommand(strSQL, scConnection))
             {
                 scCommand.Parameters.Add("@SaleID", SqlDbType.BigInt).Value = lngSaleID;
                 using (SqlDataReader drReader = scCommand.ExecuteReader())
@@ -234,8 +234,8 @@ namespace NexusPosSyncServiceCommon
         public static List<Sale> LoadUnsent(SqlConnection scConnection, decimal decTaxRate)
         {
             List<Sale> lstReturn = new List<Sale>();
-            string text = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID]\r\nFROM [Sales]\r\nWHERE [fldSaleComplete] = 1\r\nAND ([fldSaleExported] IS NULL OR [fldSaleExported] = 0)";
-            using (SqlCommand scCommand = new SqlCommand(text, scConnection))
+            string strSQL = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID]\r\nFROM [Sales]\r\nWHERE [fldSaleComplete] = 1\r\nAND ([fldSaleExported] IS NULL OR [fldSaleExported] = 0)";
+            using (SqlCommand scCommand = new SqlCommand(strSQL, scConnection))
             {
                 using (SqlDataReader drReader = scCommand.ExecuteReader())
                 {
@@ -266,31 +266,31 @@ namespace NexusPosSyncServiceCommon
                 }
             }
             Dictionary<long, List<Payment>> lstPayments = Payment.LoadUnsent(scConnection);
-            using (List<Sale>.Enumerator enumerator2 = lstReturn.GetEnumerator())
+            using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Sale sSale2 = enumerator2.Current;
-                    if (lstPayments.ContainsKey(sSale2.SaleID))
+                    Sale sSale = enumerator.Current;
+                    if (lstPayments.ContainsKey(sSale.SaleID))
                     {
-                        sSale2.m_apPayments = lstPayments[sSale2.SaleID].ToArray();
+                        sSale.m_apPayments = lstPayments[sSale.SaleID].ToArray();
                     }
                     else
                     {
-                        sSale2.m_apPayments = new Payment[0];
+                        sSale.m_apPayments = new Payment[0];
                     }
                 }
             }
             Dictionary<long, Customer> lstCustomers = Customer.LoadAllDictionary(scConnection);
-            using (List<Sale>.Enumerator enumerator3 = lstReturn.GetEnumerator())
+            using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
-                while (enumerator3.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Sale sSale3 = enumerator3.Current;
+                    Sale sSale = enumerator.Current;
                     // Customers not found are left null, so callers must allow a missing Customer.
-                    if (lstCustomers.ContainsKey(sSale3.m_lngCustomerID))
+                    if (lstCustomers.ContainsKey(sSale.m_lngCustomerID))
                     {
-                        sSale3.m_cCustomer = lstCustomers[sSale3.m_lngCustomerID];
+                        sSale.m_cCustomer = lstCustomers[sSale.m_lngCustomerID];
                     }
                 }
             }
@@ -305,8 +305,8 @@ namespace NexusPosSyncServiceCommon
         {
             List<Sale> lstReturn = new List<Sale>();
             List<long> lstSaleIDs = new List<long>();
-            string text = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID] FROM [Sales] WHERE [fldSaleComplete] = 1 AND [fldSaleDateTime] > @CutoffDate";
-            using (SqlCommand scCommand = new SqlCommand(text, scConnection))
+            string strSQL = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID] FROM [Sales] WHERE [fldSaleComplete] = 1 AND [fldSaleDateTime] > @CutoffDate";
+            using (SqlCommand scCommand = new SqlCommand(strSQL, scConnection))
             {
                 scCommand.Parameters.Add("@CutoffDate", SqlDbType.DateTime).Value = dCutoff;
                 using (SqlDataReader drReader = scCommand.ExecuteReader())
@@ -345,30 +345,30 @@ namespace NexusPosSyncServiceCommon
                 }
             }
             Dictionary<long, List<Payment>> lstPayments = Payment.LoadSaleIDs(lstSaleIDs, scConnection);
-            using (List<Sale>.Enumerator enumerator2 = lstReturn.GetEnumerator())
+            using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Sale sSale2 = enumerator2.Current;
-                    if (lstPayments.ContainsKey(sSale2.SaleID))
+                    Sale sSale = enumerator.Current;
+                    if (lstPayments.ContainsKey(sSale.SaleID))
                     {
-                        sSale2.m_apPayments = lstPayments[sSale2.SaleID].ToArray();
+                        sSale.m_apPayments = lstPayments[sSale.SaleID].ToArray();
                     }
                     else
                     {
-                        sSale2.m_apPayments = new Payment[0];
+                        sSale.m_apPayments = new Payment[0];
                     }
                 }
             }
             Dictionary<long, Customer> lstCustomers = Customer.LoadAllDictionary(scConnection);
-            using (List<Sale>.Enumerator enumerator3 = lstReturn.GetEnumerator())
+            using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
-                while (enumerator3.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Sale sSale3 = enumerator3.Current;
-                    if (lstCustomers.ContainsKey(sSale3.m_lngCustomerID))
+                    Sale sSale = enumerator.Current;
+                    if (lstCustomers.ContainsKey(sSale.m_lngCustomerID))
                     {
-                        sSale3.m_cCustomer = lstCustomers[sSale3.m_lngCustomerID];
+                        sSale.m_cCustomer = lstCustomers[sSale.m_lngCustomerID];
                     }
                 }
             }
@@ -382,8 +382,8 @@ namespace NexusPosSyncServiceCommon
         public static List<Sale> LoadDate(SqlConnection scConnection, DateTime dDate, decimal decTaxRate)
         {
             List<Sale> lstReturn = new List<Sale>();
-            string text = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID] FROM [Sales] WHERE [fldSaleComplete] = 1 AND (CAST([fldSaleDateTime] AS DATE) = @fldSaleDateTime)";
-            using (SqlCommand scCommand = new SqlCommand(text, scConnection))
+            string strSQL = "SELECT [fldSaleID] AS [SaleID], [fldSalesShiftID] AS [ShiftID], [fldSaleComputerName] AS [TerminalName], [fldSaleDateTime] AS [SaleTimestamp], [SaleNotes] AS [Notes], [fldCustomerID] AS [CustomerID], [fldSaleExported] AS [Exported], [ExternalSaleID] FROM [Sales] WHERE [fldSaleComplete] = 1 AND (CAST([fldSaleDateTime] AS DATE) = @fldSaleDateTime)";
+            using (SqlCommand scCommand = new SqlCommand(strSQL, scConnection))
             {
                 scCommand.Parameters.Add("@fldSaleDateTime", SqlDbType.Date).Value = dDate.Date;
                 using (SqlDataReader drReader = scCommand.ExecuteReader())
@@ -415,30 +415,30 @@ namespace NexusPosSyncServiceCommon
                 }
             }
             Dictionary<long, List<Payment>> lstPayments = Payment.LoadSaleIDs(lstSaleIDs, scConnection);
-            using (List<Sale>.Enumerator enumerator2 = lstReturn.GetEnumerator())
+            using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Sale sSale2 = enumerator2.Current;
-                    if (lstPayments.ContainsKey(sSale2.SaleID))
+                    Sale sSale = enumerator.Current;
+                    if (lstPayments.ContainsKey(sSale.SaleID))
                     {
-                        sSale2.m_apPayments = lstPayments[sSale2.SaleID].ToArray();
+                        sSale.m_apPayments = lstPayments[sSale.SaleID].ToArray();
                     }
                     else
                     {
-                        sSale2.m_apPayments = new Payment[0];
+                        sSale.m_apPayments = new Payment[0];
                     }
                 }
             }
             Dictionary<long, Customer> lstCustomers = Customer.LoadAllDictionary(scConnection);
-            using (List<Sale>.Enumerator enumerator3 = lstReturn.GetEnumerator())
+            using (List<Sale>.Enumerator enumerator = lstReturn.GetEnumerator())
             {
-                while (enumerator3.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Sale sSale3 = enumerator3.Current;
-                    if (lstCustomers.ContainsKey(sSale3.m_lngCustomerID))
+                    Sale sSale = enumerator.Current;
+                    if (lstCustomers.ContainsKey(sSale.m_lngCustomerID))
                     {
-                        sSale3.m_cCustomer = lstCustomers[sSale3.m_lngCustomerID];
+                        sSale.m_cCustomer = lstCustomers[sSale.m_lngCustomerID];
                     }
                 }
             }
@@ -451,8 +451,8 @@ namespace NexusPosSyncServiceCommon
         /// </summary>
         public void Update(SqlConnection scConnection)
         {
-            string text = "UPDATE [Sales] SET [ExternalSaleID] = @ExternalSaleID, [fldSaleExported] = @Exported WHERE [fldSaleID] = @SaleID";
-            using (SqlCommand scCommand = new SqlCommand(text, scConnection))
+            string strSQL = "UPDATE [Sales] SET [ExternalSaleID] = @ExternalSaleID, [fldSaleExported] = @Exported WHERE [fldSaleID] = @SaleID";
+            using (SqlCommand scCommand = new SqlCommand(strSQL, scConnection))
             {
                 // A null ExternalSaleID must be sent as DBNull; a plain null parameter value would
                 // make the command fail.
