@@ -112,18 +112,17 @@ WHERE [fldConfigKey] = @fldConfigKey";
                                 // Reactivation happens only when updates are allowed; with updates
                                 // disabled, an inactive customer that exists in Nexus stays
                                 // inactive.
-                                var withBlock = oCustomerIterator;
-                                withBlock.Code = oNexusCustomer.Code;
-                                withBlock.Name = oNexusCustomer.Name;
-                                withBlock.PostCode = oNexusCustomer.PostCode;
-                                withBlock.Email = oNexusCustomer.Email;
+                                oCustomerIterator.Code = oNexusCustomer.Code;
+                                oCustomerIterator.Name = oNexusCustomer.Name;
+                                oCustomerIterator.PostCode = oNexusCustomer.PostCode;
+                                oCustomerIterator.Email = oNexusCustomer.Email;
                                 // Dirty state is sampled after the four field copies but before
                                 // reactivation, so a customer that is only reactivated counts as
                                 // reactivated and not also as updated.
-                                bool bModified = withBlock.IsDirty;
-                                if (withBlock.Active == false)
+                                bool bModified = oCustomerIterator.IsDirty;
+                                if (oCustomerIterator.Active == false)
                                 {
-                                    withBlock.Active = true;
+                                    oCustomerIterator.Active = true;
                                     oReturnResult.CountReactivated += 1;
                                 }
 

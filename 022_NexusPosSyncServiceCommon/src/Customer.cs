@@ -297,20 +297,19 @@ namespace NexusPosSyncServiceCommon
             Customer objItem = null;
             {
                 // The connection must already be open; this method neither opens nor closes it.
-                var withBlock = scConnection;
                 // SQL Statement
                 var strSQL = "SELECT [fldCustomerID], [fldCustomerCode], [fldCustomerName], [fldCustomerPostcode], [fldCustomerEmail], [fldCustomerContact1], [fldCustomerContact2], [fldCustomerActive] FROM [Customer] WHERE [fldCustomerID] = @fldCustomerID";
 
                 {
-                    var withBlock1 = new SqlCommand(strSQL, withBlock);
+                    var scCommand = new SqlCommand(strSQL, scConnection);
 
                     try
                     {
                         // Parameters
-                        withBlock1.Parameters.Add("@fldCustomerID", SqlDbType.BigInt).Value = lngCustomerID;
+                        scCommand.Parameters.Add("@fldCustomerID", SqlDbType.BigInt).Value = lngCustomerID;
 
                         // Grab the data
-                        using (var drReader = withBlock1.ExecuteReader())
+                        using (var drReader = scCommand.ExecuteReader())
                         {
                             try
                             {
@@ -331,7 +330,7 @@ namespace NexusPosSyncServiceCommon
                     }
                     finally
                     {
-                        withBlock1?.Dispose();
+                        scCommand?.Dispose();
                     }
                 }
             }
@@ -347,17 +346,16 @@ namespace NexusPosSyncServiceCommon
             var Collection = new List<Customer>();
 
             {
-                var withBlock = scConnection;
                 // SQL Statement
                 var strSQL = "SELECT [fldCustomerID], [fldCustomerCode], [fldCustomerName], [fldCustomerPostcode], [fldCustomerEmail], [fldCustomerContact1], [fldCustomerContact2], [fldCustomerActive] FROM [Customer]";
 
                 {
-                    var withBlock1 = new SqlCommand(strSQL, withBlock);
+                    var scCommand = new SqlCommand(strSQL, scConnection);
 
                     try
                     {
                         // Grab the data
-                        using (var drReader = withBlock1.ExecuteReader())
+                        using (var drReader = scCommand.ExecuteReader())
                         {
                             try
                             {
@@ -382,7 +380,7 @@ namespace NexusPosSyncServiceCommon
                     }
                     finally
                     {
-                        withBlock1?.Dispose();
+                        scCommand?.Dispose();
                     }
                 }
             }
@@ -398,17 +396,16 @@ namespace NexusPosSyncServiceCommon
             var colCollection = new Dictionary<long, Customer>();
 
             {
-                var withBlock = scConnection;
                 // SQL Statement
                 var strSQL = "SELECT [fldCustomerID], [fldCustomerCode], [fldCustomerName], [fldCustomerPostcode], [fldCustomerEmail], [fldCustomerContact1], [fldCustomerContact2], [fldCustomerActive] FROM [Customer]";
 
                 {
-                    var withBlock1 = new SqlCommand(strSQL, withBlock);
+                    var scCommand = new SqlCommand(strSQL, scConnection);
 
                     try
                     {
                         // Grab the data
-                        using (var drReader = withBlock1.ExecuteReader())
+                        using (var drReader = scCommand.ExecuteReader())
                         {
                             try
                             {
@@ -430,7 +427,7 @@ namespace NexusPosSyncServiceCommon
                     }
                     finally
                     {
-                        withBlock1?.Dispose();
+                        scCommand?.Dispose();
                     }
                 }
             }
