@@ -267,18 +267,18 @@ WHERE [fldConfigKey] = @fldConfigKey";
             /// </summary>
             public string GetResultString()
             {
-                List<string> lstProblems = new List<string>();
+                List<string> lstResults = new List<string>();
                 if (CountNew > 0)
-                    lstProblems.Add(Conversions.ToString(CountNew) + " customers added.");
+                    lstResults.Add(Conversions.ToString(CountNew) + " customers added.");
                 if (CountUpdated > 0)
-                    lstProblems.Add(Conversions.ToString(CountUpdated) + " customers updated.");
+                    lstResults.Add(Conversions.ToString(CountUpdated) + " customers updated.");
                 if (CountDeactivated > 0)
-                    lstProblems.Add(Conversions.ToString(CountDeactivated) + " customers deactivated.");
+                    lstResults.Add(Conversions.ToString(CountDeactivated) + " customers deactivated.");
                 if (CountReactivated > 0)
-                    lstProblems.Add(Conversions.ToString(CountReactivated) + " customers reactivated.");
+                    lstResults.Add(Conversions.ToString(CountReactivated) + " customers reactivated.");
                 // Returns an empty string when nothing changed; for example 2 new and 1
                 // deactivated gives "2 customers added. 1 customers deactivated."
-                return string.Join(" ", lstProblems);
+                return string.Join(" ", lstResults);
             }
 
             public override string ToString()

@@ -311,9 +311,9 @@ namespace NexusPosSyncService
             int intSpecialsUpdated = 0;
             int intSpecialsDeleted = 0;
 
-            // Holds the Special objects that should survive, not codes. The delete pass below
+            // Holds the Special objects that should survive. The delete pass below
             // keeps every special found in this list.
-            var lstProcessedCodes = new List<Special>();
+            var lstProcessedSpecials = new List<Special>();
 
             foreach (var pNexusProduct in lstProducts)
             {
@@ -338,9 +338,9 @@ namespace NexusPosSyncService
                         }
 
                         // Guards against a product code appearing twice in the external list.
-                        if (!lstProcessedCodes.Contains(dicPcsSpecials[pNexusProduct.Code]))
+                        if (!lstProcessedSpecials.Contains(dicPcsSpecials[pNexusProduct.Code]))
                         {
-                            lstProcessedCodes.Add(dicPcsSpecials[pNexusProduct.Code]);
+                            lstProcessedSpecials.Add(dicPcsSpecials[pNexusProduct.Code]);
                         }
                     }
                     else
@@ -352,7 +352,7 @@ namespace NexusPosSyncService
                         dicPcsSpecials.Add(pNexusProduct.Code, pPcsSpecial);
                         intSpecialsAdded += 1;
                         specialsAdded.Add(pPcsSpecial);
-                        lstProcessedCodes.Add(pPcsSpecial);
+                        lstProcessedSpecials.Add(pPcsSpecial);
                     }
                 }
             }
@@ -362,7 +362,7 @@ namespace NexusPosSyncService
             var lstSpecialsToDelete = new List<Special>();
             foreach (Special pPcsSpecial in lstSpecials)
             {
-                if (!lstProcessedCodes.Contains(pPcsSpecial))
+                if (!lstProcessedSpecials.Contains(pPcsSpecial))
                 {
                     lstSpecialsToDelete.Add(pPcsSpecial);
                 }

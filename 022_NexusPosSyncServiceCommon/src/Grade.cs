@@ -154,11 +154,11 @@ namespace NexusPosSyncServiceCommon
             {
                 while (drReader.Read())
                 {
-                    Grade dExecReport = new Grade(drReader);
-                    lstGrades.Add(dExecReport);
+                    Grade gGrade = new Grade(drReader);
+                    lstGrades.Add(gGrade);
                     // Dictionary.Add throws on a repeated code, so two rows with the same grade
                     // code abort the whole load.
-                    dicGrades.Add(dExecReport.Code, dExecReport);
+                    dicGrades.Add(gGrade.Code, gGrade);
                 }
             }
 
