@@ -30,16 +30,16 @@ public class NexusSyncDaemon : DaemonBase
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value1 = new ScheduledTask.TriggeredEventHandler(m_stSaleSync_Triggered);
+            var oTriggeredHandler = new ScheduledTask.TriggeredEventHandler(m_stSaleSync_Triggered);
             if (_m_stSaleSync is not null)
             {
-                _m_stSaleSync.Triggered -= value1;
+                _m_stSaleSync.Triggered -= oTriggeredHandler;
             }
 
             _m_stSaleSync = value;
             if (_m_stSaleSync is not null)
             {
-                _m_stSaleSync.Triggered += value1;
+                _m_stSaleSync.Triggered += oTriggeredHandler;
             }
         }
     }
@@ -50,16 +50,16 @@ public class NexusSyncDaemon : DaemonBase
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value1 = new ScheduledTask.TriggeredEventHandler(m_stShiftSync_Triggered);
+            var oTriggeredHandler = new ScheduledTask.TriggeredEventHandler(m_stShiftSync_Triggered);
             if (_m_stShiftSync is not null)
             {
-                _m_stShiftSync.Triggered -= value1;
+                _m_stShiftSync.Triggered -= oTriggeredHandler;
             }
 
             _m_stShiftSync = value;
             if (_m_stShiftSync is not null)
             {
-                _m_stShiftSync.Triggered += value1;
+                _m_stShiftSync.Triggered += oTriggeredHandler;
             }
         }
     }
@@ -70,16 +70,16 @@ public class NexusSyncDaemon : DaemonBase
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value1 = new ScheduledTask.TriggeredEventHandler(m_stProductSync_Triggered);
+            var oTriggeredHandler = new ScheduledTask.TriggeredEventHandler(m_stProductSync_Triggered);
             if (_m_stProductSync is not null)
             {
-                _m_stProductSync.Triggered -= value1;
+                _m_stProductSync.Triggered -= oTriggeredHandler;
             }
 
             _m_stProductSync = value;
             if (_m_stProductSync is not null)
             {
-                _m_stProductSync.Triggered += value1;
+                _m_stProductSync.Triggered += oTriggeredHandler;
             }
         }
     }
@@ -90,16 +90,16 @@ public class NexusSyncDaemon : DaemonBase
         [MethodImpl(MethodImplOptions.Synchronized)]
         set
         {
-            var value1 = new ScheduledTask.TriggeredEventHandler(m_stCustomerSync_Triggered);
+            var oTriggeredHandler = new ScheduledTask.TriggeredEventHandler(m_stCustomerSync_Triggered);
             if (_m_stCustomerSync is not null)
             {
-                _m_stCustomerSync.Triggered -= value1;
+                _m_stCustomerSync.Triggered -= oTriggeredHandler;
             }
 
             _m_stCustomerSync = value;
             if (_m_stCustomerSync is not null)
             {
-                _m_stCustomerSync.Triggered += value1;
+                _m_stCustomerSync.Triggered += oTriggeredHandler;
             }
         }
     }

@@ -69,31 +69,31 @@ namespace NexusPosSyncServiceCommon
         {
             add
             {
-                PropertyChangedEventHandler propertyChangedEventHandler = PropertyChangedEvent;
-                PropertyChangedEventHandler propertyChangedEventHandler2;
+                PropertyChangedEventHandler oCurrentHandler = PropertyChangedEvent;
+                PropertyChangedEventHandler oPreviousHandler;
                 do
                 {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
+                    oPreviousHandler = oCurrentHandler;
+                    PropertyChangedEventHandler oNewHandler = (PropertyChangedEventHandler)Delegate.Combine(oPreviousHandler, value);
                     // Lock-free subscribe: retries until no other thread replaced the delegate
                     // between the read and the swap, so a concurrent add is never lost.
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, propertyChangedEventHandler2);
+                    oCurrentHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, oNewHandler, oPreviousHandler);
                 }
-                while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+                while ((object)oCurrentHandler != (object)oPreviousHandler);
             }
             remove
             {
-                PropertyChangedEventHandler propertyChangedEventHandler = PropertyChangedEvent;
-                PropertyChangedEventHandler propertyChangedEventHandler2;
+                PropertyChangedEventHandler oCurrentHandler = PropertyChangedEvent;
+                PropertyChangedEventHandler oPreviousHandler;
                 do
                 {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
+                    oPreviousHandler = oCurrentHandler;
+                    PropertyChangedEventHandler oNewHandler = (PropertyChangedEventHandler)Delegate.Remove(oPreviousHandler, value);
                     // Same compare-and-retry loop as add, so concurrent removes and adds do not
                     // overwrite each other.
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, propertyChangedEventHandler2);
+                    oCurrentHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, oNewHandler, oPreviousHandler);
                 }
-                while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+                while ((object)oCurrentHandler != (object)oPreviousHandler);
             }
         }
 

@@ -84,27 +84,27 @@ namespace NexusPosSyncServiceCommon
         {
             add
             {
-                PropertyChangedEventHandler propertyChangedEventHandler = PropertyChangedEvent;
-                PropertyChangedEventHandler propertyChangedEventHandler2;
+                PropertyChangedEventHandler oCurrentHandler = PropertyChangedEvent;
+                PropertyChangedEventHandler oPreviousHandler;
                 do
                 {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, propertyChangedEventHandler2);
+                    oPreviousHandler = oCurrentHandler;
+                    PropertyChangedEventHandler oNewHandler = (PropertyChangedEventHandler)Delegate.Combine(oPreviousHandler, value);
+                    oCurrentHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, oNewHandler, oPreviousHandler);
                 }
-                while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+                while ((object)oCurrentHandler != (object)oPreviousHandler);
             }
             remove
             {
-                PropertyChangedEventHandler propertyChangedEventHandler = PropertyChangedEvent;
-                PropertyChangedEventHandler propertyChangedEventHandler2;
+                PropertyChangedEventHandler oCurrentHandler = PropertyChangedEvent;
+                PropertyChangedEventHandler oPreviousHandler;
                 do
                 {
-                    propertyChangedEventHandler2 = propertyChangedEventHandler;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
-                    propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, value2, propertyChangedEventHandler2);
+                    oPreviousHandler = oCurrentHandler;
+                    PropertyChangedEventHandler oNewHandler = (PropertyChangedEventHandler)Delegate.Remove(oPreviousHandler, value);
+                    oCurrentHandler = System.Threading.Interlocked.CompareExchange(ref PropertyChangedEvent, oNewHandler, oPreviousHandler);
                 }
-                while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+                while ((object)oCurrentHandler != (object)oPreviousHandler);
             }
         }
 
