@@ -12,21 +12,21 @@ namespace NexusPosSyncServiceCommon
         {
             if ((lstFilterValues != null) && (lstFilterValues.Count > 0))
             {
-                List<string> list = new List<string>();
-                int num = 0;
-                foreach (string str in lstFilterValues)
+                List<string> lstParamNames = new List<string>();
+                int intParamIndex = 0;
+                foreach (string strValue in lstFilterValues)
                 {
-                    list.Add(string.Format("@{0}{1}", strParamPrefix, num));
-                    lstParams.Add(new SqlParameter(string.Format("@{0}{1}", strParamPrefix, num), SqlDbType.VarChar) { Value = str });
-                    num++;
+                    lstParamNames.Add(string.Format("@{0}{1}", strParamPrefix, intParamIndex));
+                    lstParams.Add(new SqlParameter(string.Format("@{0}{1}", strParamPrefix, intParamIndex), SqlDbType.VarChar) { Value = strValue });
+                    intParamIndex++;
                 }
                 if (blnInvertFilter)
                 {
-                    lstWhere.Add(string.Format("{0} NOT IN ({1})", strFieldName, string.Join(", ", list)));
+                    lstWhere.Add(string.Format("{0} NOT IN ({1})", strFieldName, string.Join(", ", lstParamNames)));
                 }
                 else
                 {
-                    lstWhere.Add(string.Format("{0} IN ({1})", strFieldName, string.Join(", ", list)));
+                    lstWhere.Add(string.Format("{0} IN ({1})", strFieldName, string.Join(", ", lstParamNames)));
                 }
             }
         }

@@ -22,25 +22,25 @@ namespace NexusPosSyncServiceCommon
         /// </summary>
         public string GetInvoiceNoForSaleID(SqlConnection scConnection, long lngSaleID, string strWarehouse)
         {
-            string str;
-            object objectValue = null;
+            string strInvoiceNo;
+            object objResult = null;
             string cmdText = "SELECT [TRAN_NO]\r\nFROM [armaster]\r\nWHERE [WAREHOUSE] = @Warehouse\r\nAND [] = @SaleID";
             using (SqlCommand command = new SqlCommand(cmdText, scConnection))
             {
                 command.Parameters.Add("@Warehouse", SqlDbType.VarChar).Value = strWarehouse;
                 // The sale ID is sent as text because the parameter is typed VarChar.
                 command.Parameters.Add("@SaleID", SqlDbType.VarChar).Value = lngSaleID.ToString();
-                objectValue = RuntimeHelpers.GetObjectValue(command.ExecuteScalar());
+                objResult = RuntimeHelpers.GetObjectValue(command.ExecuteScalar());
             }
-            if ((objectValue == null) || (objectValue is DBNull))
+            if ((objResult == null) || (objResult is DBNull))
             {
-                str = null;
+                strInvoiceNo = null;
             }
             else
             {
-                str = Conversions.ToString(objectValue);
+                strInvoiceNo = Conversions.ToString(objResult);
             }
-            return str;
+            return strInvoiceNo;
         }
 
         public abstract void UploadSinglePayment(SqlConnection scConnection, Sale sSale, string strNexusUser, string strInvoiceNo, Payment pPayment);
