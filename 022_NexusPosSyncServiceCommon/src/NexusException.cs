@@ -30,8 +30,7 @@ namespace NexusPosSyncServiceCommon
              };
             foreach (NexusError error in aneErrors)
             {
-                string[] strArray = new string[] { error.ErrorCode, ": ", error.ErrorMessage };
-                list.Add(string.Concat(strArray));
+                list.Add(string.Concat(new string[] { error.ErrorCode, ": ", error.ErrorMessage }));
             }
             return string.Join("\r\n", list);
         }

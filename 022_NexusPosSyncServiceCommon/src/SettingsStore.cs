@@ -566,8 +566,7 @@ namespace NexusPosSyncServiceCommon
                 // The ProjectData calls keep the Visual Basic runtime's error state set while the
                 // exception is handled, then reset it. They do not change what the catch does.
                 ProjectData.SetProjectError(ex);
-                var objEx = ex;
-                Log.LogError("Error saving settings", objEx);
+                Log.LogError("Error saving settings", ex);
                 ProjectData.ClearProjectError();
             }
         }
