@@ -366,14 +366,14 @@ namespace NexusPosSyncServiceInterface_v9_5
             drHeader.CALCULATETAX = "N";
             drHeader.WEBORDERID = 0;
             // A null source value is sent as an empty string rather than null.
-            drHeader.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
-            drHeader.BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
-            drHeader.SALES_BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
+            drHeader.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
+            drHeader.BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty;
+            drHeader.SALES_BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty;
             drHeader.DATE_RAISED = sSale.SaleTimestamp;
             drHeader.CUST_ORDER = SettingsStore.Instance.NexusCustOrderPrefix + sSale.SaleID.ToString();
             drHeader.COMMENT1 = sSale.Notes ?? string.Empty;
             drHeader.COMMENT2 = string.Empty;
-            drHeader.CONTACT = Convert.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
+            drHeader.CONTACT = modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty;
             drHeader.SALESMAN = string.Empty;
             drHeader.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             drHeader.EXCHANGE_RATE = 1.0m;
@@ -396,7 +396,7 @@ namespace NexusPosSyncServiceInterface_v9_5
                     var drDetail = iResult.DETAIL.NewDETAILRow();
                     drDetail.CUST_ORDER = SettingsStore.Instance.NexusCustOrderPrefix + sSale.SaleID.ToString();
                     drDetail.LINE_NUMBER = intDetailLine;
-                    drDetail.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+                    drDetail.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
                     drDetail.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     drDetail.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     drDetail.ITEM = slLine.ProductPLU;
@@ -444,14 +444,14 @@ namespace NexusPosSyncServiceInterface_v9_5
             chHeader.SUPPLIED_LINE_NUMBERS = "Y";
             chHeader.CALCULATETAX = "N";
             chHeader.WEBORDERID = 0;
-            chHeader.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
-            chHeader.BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
-            chHeader.SALES_BRANCH = Convert.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
+            chHeader.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
+            chHeader.BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty;
+            chHeader.SALES_BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty;
             chHeader.DATE_RAISED = sSale.SaleTimestamp;
             chHeader.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
             chHeader.COMMENT1 = sSale.Notes ?? string.Empty;
             chHeader.COMMENT2 = string.Empty;
-            chHeader.CONTACT = Convert.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
+            chHeader.CONTACT = modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty;
             chHeader.SALESMAN = string.Empty;
             chHeader.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             chHeader.EXCHANGE_RATE = 1.0m;
@@ -473,7 +473,7 @@ namespace NexusPosSyncServiceInterface_v9_5
                     cdDetail.SUB_SET_NUM = "0";
                     cdDetail.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
                     cdDetail.LINE_NUMBER = intDetailLine;
-                    cdDetail.DEBTOR = Convert.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+                    cdDetail.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
                     cdDetail.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     cdDetail.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     cdDetail.ITEM = slLine.ProductPLU;

@@ -493,9 +493,9 @@ namespace NexusPosSyncServiceInterface_v10
             hHeaderRow.CALCULATETAX = "N";
             hHeaderRow.WEBORDERID = Decimal.Zero;
 
-            hHeaderRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
-            hHeaderRow.BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
-            hHeaderRow.SALES_BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
+            hHeaderRow.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
+            hHeaderRow.BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty;
+            hHeaderRow.SALES_BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty;
 
             hHeaderRow.DATE_RAISED = sSale.SaleTimestamp;
             // The customer order is the configured prefix plus the POS sale ID. Refunds use a
@@ -505,7 +505,7 @@ namespace NexusPosSyncServiceInterface_v10
             // the first 60 characters are kept.
             hHeaderRow.COMMENT1 = LimitString(sSale.Notes ?? string.Empty, siInvoice.HEADER.COMMENT1Column.MaxLength);
             hHeaderRow.COMMENT2 = string.Empty;
-            hHeaderRow.CONTACT = Conversions.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
+            hHeaderRow.CONTACT = modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty;
             hHeaderRow.SALESMAN = string.Empty;
             hHeaderRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             hHeaderRow.EXCHANGE_RATE = Decimal.One;
@@ -534,7 +534,7 @@ namespace NexusPosSyncServiceInterface_v10
 
                     dDetailRow.CUST_ORDER = SettingsStore.Instance.NexusCustOrderPrefix + sSale.SaleID.ToString();
                     dDetailRow.LINE_NUMBER = new decimal(intCounter);
-                    dDetailRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+                    dDetailRow.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
                     dDetailRow.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     dDetailRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     // The POS PLU is sent as the Nexus item code, so it has to exist in Nexus with
@@ -587,15 +587,15 @@ namespace NexusPosSyncServiceInterface_v10
             hHeaderRow.CALCULATETAX = "N";
             hHeaderRow.WEBORDERID = Decimal.Zero;
 
-            hHeaderRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
-            hHeaderRow.BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty);
-            hHeaderRow.SALES_BRANCH = Conversions.ToString(modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty);
+            hHeaderRow.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
+            hHeaderRow.BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusBranchCodeSource, SettingsStore.Instance.NexusBranchCode) ?? string.Empty;
+            hHeaderRow.SALES_BRANCH = modNexusFunctions.GetBranch(SettingsStore.Instance.NexusSalesBranchCodeSource, SettingsStore.Instance.NexusSalesBranchCode) ?? string.Empty;
 
             hHeaderRow.DATE_RAISED = sSale.SaleTimestamp;
             hHeaderRow.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
             hHeaderRow.COMMENT1 = LimitString(sSale.Notes ?? string.Empty, cnCreditNote.HEADER.COMMENT1Column.MaxLength);
             hHeaderRow.COMMENT2 = string.Empty;
-            hHeaderRow.CONTACT = Conversions.ToString(modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty);
+            hHeaderRow.CONTACT = modNexusFunctions.GetContact(sSale, SettingsStore.Instance.NexusOrderContactSource) ?? string.Empty;
             hHeaderRow.SALESMAN = string.Empty;
             hHeaderRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
             hHeaderRow.EXCHANGE_RATE = Decimal.One;
@@ -623,7 +623,7 @@ namespace NexusPosSyncServiceInterface_v10
                     dDetailRow.SUB_SET_NUM = "0";
                     dDetailRow.CUST_ORDER = SettingsStore.Instance.NexusCustOrderCreditPrefix + sSale.SaleID.ToString();
                     dDetailRow.LINE_NUMBER = new decimal(intCounter);
-                    dDetailRow.DEBTOR = Conversions.ToString(modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty);
+                    dDetailRow.DEBTOR = modNexusFunctions.GetDebtor(sSale, SettingsStore.Instance.NexusOrderDebtorSource) ?? string.Empty;
                     dDetailRow.BRANCH = SettingsStore.Instance.NexusBranchCode;
                     dDetailRow.WAREHOUSE = SettingsStore.Instance.NexusWarehouseCode;
                     dDetailRow.ITEM = slLine.ProductPLU;
