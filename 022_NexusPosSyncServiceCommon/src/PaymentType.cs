@@ -54,7 +54,6 @@ namespace NexusPosSyncServiceCommon
 
         private static PaymentTypeProcessEnum ParseProcess(string strProcess)
         {
-            PaymentTypeProcessEnum unknown;
             // Matching is on the exact lowercased text, with no trimming. Any other text,
             // maps to Unknown.
             string strProcessLower = strProcess.ToLower();
@@ -82,8 +81,7 @@ namespace NexusPosSyncServiceCommon
             {
                 return PaymentTypeProcessEnum.Cheque;
             }
-            unknown = PaymentTypeProcessEnum.Unknown;
-            return unknown;
+            return PaymentTypeProcessEnum.Unknown;
         }
 
         // Properties

@@ -702,8 +702,7 @@ namespace NexusPosSyncServiceCommon
         {
             get
             {
-                var folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Valtatia Pty Ltd\NexusPosSyncService");
-                return folder;
+                return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), @"Valtatia Pty Ltd\NexusPosSyncService");
             }
         }
 
