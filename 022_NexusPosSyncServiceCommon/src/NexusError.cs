@@ -30,12 +30,12 @@ namespace NexusPosSyncServiceCommon
         /// </summary>
         public static List<NexusError> LoadErrors(DataTable dtErrors)
         {
-            List<NexusError> list = new List<NexusError>();
+            List<NexusError> lstErrors = new List<NexusError>();
             foreach (DataRow row in dtErrors.Rows)
             {
-                list.Add(new NexusError(row));
+                lstErrors.Add(new NexusError(row));
             }
-            return list;
+            return lstErrors;
         }
 
         // Properties

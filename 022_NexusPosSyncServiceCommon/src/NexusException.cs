@@ -25,14 +25,14 @@ namespace NexusPosSyncServiceCommon
 
         private static object CompileMessage(string message, NexusError[] aneErrors)
         {
-            List<string> list = new List<string> { 
+            List<string> lstLines = new List<string> { 
                 message
              };
             foreach (NexusError error in aneErrors)
             {
-                list.Add(string.Concat(new string[] { error.ErrorCode, ": ", error.ErrorMessage }));
+                lstLines.Add(string.Concat(new string[] { error.ErrorCode, ": ", error.ErrorMessage }));
             }
-            return string.Join("\r\n", list);
+            return string.Join("\r\n", lstLines);
         }
 
         // Properties

@@ -106,7 +106,7 @@ namespace NexusPosSyncServiceCommon
         public static Dictionary<long, List<Payment>> LoadUnsent(SqlConnection scConnection)
         {
             string strQuery;
-            Dictionary<long, List<Payment>> busDic = new Dictionary<long, List<Payment>>();
+            Dictionary<long, List<Payment>> dcPayments = new Dictionary<long, List<Payment>>();
             // A sale counts as unsent when its exported flag is NULL or 0; only completed sales
             // are read.
             strQuery = "SELECT ppt.[TransactionSaleID], ppt.[TransactionGuid] AS [ID], p.[fldPaymentDescription] AS [Name], p.[fldPaymentProcess] AS [Process], ppt.[TransactionAmountRounded] AS [Amount], ppt.[TransactionAmount2] AS [CashOut], ppt.[TransactonReceipt] AS [Receipt], ppt.[TransactionRef] AS [Reference] FROM [PosPaymentsTransaction] ppt INNER JOIN [Payments] p ON p.[fldPaymentID] = ppt.[TransactionPaymentID] INNER JOIN [Sales] s ON s.[fldSaleID] = ppt.[TransactionSaleID] WHERE s.[fldSaleComplete] = 1 AND (s.[fldSaleExported] IS NULL OR s.[fldSaleExported] = 0)";
@@ -120,10 +120,10 @@ namespace NexusPosSyncServiceCommon
                         {
                             // Column 0 is the sale ID; payments are grouped per sale, and a sale
                             // with no payment rows gets no key.
-                            if (busDic.ContainsKey(Conversions.ToLong(drReader[0])))
-                                busDic[Conversions.ToLong(drReader[0])].Add(new Payment(drReader));
+                            if (dcPayments.ContainsKey(Conversions.ToLong(drReader[0])))
+                                dcPayments[Conversions.ToLong(drReader[0])].Add(new Payment(drReader));
                             else
-                                busDic.Add(Conversions.ToLong(drReader[0]), new List<Payment>() { new Payment(drReader) });
+                                dcPayments.Add(Conversions.ToLong(drReader[0]), new List<Payment>() { new Payment(drReader) });
                         }
                     }
                     finally
@@ -132,7 +132,7 @@ namespace NexusPosSyncServiceCommon
                     }
                 }
             }
-            return busDic;
+            return dcPayments;
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace NexusPosSyncServiceCommon
         public static Dictionary<long, List<Payment>> LoadSaleIDs(List<long> lstSaleIDs, SqlConnection scConnection)
         {
             string strQuery;
-            Dictionary<long, List<Payment>> busDic = new Dictionary<long, List<Payment>>();
+            Dictionary<long, List<Payment>> dcPayments = new Dictionary<long, List<Payment>>();
             // The temp table is session-scoped, so the connection must already be open and stay
             // the same for the bulk copy, the query and the drop below.
             strQuery = "CREATE TABLE #Source ([SaleID] BIGINT NOT NULL)";
@@ -180,10 +180,10 @@ INNER JOIN #Source s ON s.[SaleID] = ppt.[TransactionSaleID]";
                         {
                             while (drReader.Read())
                             {
-                                if (busDic.ContainsKey(Conversions.ToLong(drReader[0])))
-                                    busDic[Conversions.ToLong(drReader[0])].Add(new Payment(drReader));
+                                if (dcPayments.ContainsKey(Conversions.ToLong(drReader[0])))
+                                    dcPayments[Conversions.ToLong(drReader[0])].Add(new Payment(drReader));
                                 else
-                                    busDic.Add(Conversions.ToLong(drReader[0]), new List<Payment>() { new Payment(drReader) });
+                                    dcPayments.Add(Conversions.ToLong(drReader[0]), new List<Payment>() { new Payment(drReader) });
                             }
                         }
                         finally
@@ -199,7 +199,7 @@ INNER JOIN #Source s ON s.[SaleID] = ppt.[TransactionSaleID]";
                 using (SqlCommand cmdQuery = new SqlCommand(strQuery, scConnection))
                     cmdQuery.ExecuteNonQuery();
             }
-            return busDic;
+            return dcPayments;
         }
 
         /// <summary>

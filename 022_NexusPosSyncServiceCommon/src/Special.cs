@@ -23,13 +23,13 @@ namespace NexusPosSyncServiceCommon
             this.m_strProductCode = strProductCode;
             // Taxable is held as a decimal, and any nonzero value counts as taxable wherever
             // Convert.ToBoolean reads it.
-            this.m_blnTaxable = Conversions.ToDecimal(blnTaxable);
+            this.m_decTaxable = Conversions.ToDecimal(blnTaxable);
             this.m_decTaxRate = decTaxRate;
             this.m_decPriceExTax = decPriceExTax;
             this.m_blnEnabled = blnEnabled;
             // Stays new until Save inserts it and stores the generated ID.
             this.m_blnIsNew = true;
-            if (Convert.ToBoolean(this.m_blnTaxable))
+            if (Convert.ToBoolean(this.m_decTaxable))
             {
                 // The tax rate is a fraction. For example, 10.00 ex-tax at a rate of 0.15 gives
                 // 11.50 inc-tax.
@@ -49,12 +49,12 @@ namespace NexusPosSyncServiceCommon
         {
             this.m_intID = Conversions.ToInteger(drReader["ID"]);
             this.m_strProductCode = Conversions.ToString(drReader["ProductCode"]);
-            this.m_blnTaxable = Conversions.ToDecimal(drReader["Taxable"]);
+            this.m_decTaxable = Conversions.ToDecimal(drReader["Taxable"]);
             this.m_decPriceIncTax = Conversions.ToDecimal(drReader["PriceIncTax"]);
             this.m_blnEnabled = Conversions.ToBoolean(drReader["Enabled"]);
             // Only the inc-tax price is stored, so the ex-tax price is worked back from it. For
             // example, 11.50 / (1 + 0.15) gives 10.00. A rate of -1 would divide by zero.
-            this.m_decPriceExTax = Convert.ToBoolean(this.m_blnTaxable) ? (this.m_decPriceIncTax / (decimal.One + decTaxRate)) : this.m_decPriceIncTax;
+            this.m_decPriceExTax = Convert.ToBoolean(this.m_decTaxable) ? (this.m_decPriceIncTax / (decimal.One + decTaxRate)) : this.m_decPriceIncTax;
             this.m_decTaxRate = decTaxRate;
         }
 
@@ -123,7 +123,7 @@ namespace NexusPosSyncServiceCommon
 
         public static List<Special> LoadAll(SqlConnection scConnection, decimal decTaxRate)
         {
-            List<Special> list = new List<Special>();
+            List<Special> lstSpecials = new List<Special>();
             using (SqlCommand cmdCommand = CreateSelectCommand(scConnection))
             {
                 using (SqlDataReader drReader = cmdCommand.ExecuteReader())
@@ -132,7 +132,7 @@ namespace NexusPosSyncServiceCommon
                     {
                         while (drReader.Read())
                         {
-                            list.Add(new Special(drReader, decTaxRate));
+                            lstSpecials.Add(new Special(drReader, decTaxRate));
                         }
                     }
                     finally
@@ -141,7 +141,7 @@ namespace NexusPosSyncServiceCommon
                     }
                 }
             }
-            return list;
+            return lstSpecials;
         }
 
         private void RaisePropertyChanged(string strPropertyName)
@@ -298,16 +298,16 @@ namespace NexusPosSyncServiceCommon
         {
             get
             {
-                return Convert.ToBoolean(this.m_blnTaxable);
+                return Convert.ToBoolean(this.m_decTaxable);
             }
             set
             {
-                if (!object.Equals(this.m_blnTaxable, value))
+                if (!object.Equals(this.m_decTaxable, value))
                 {
-                    this.m_blnTaxable = Conversions.ToDecimal(value);
+                    this.m_decTaxable = Conversions.ToDecimal(value);
                     this.m_blnIsDirty = true;
                     RaisePropertyChanged("Taxable");
-                    if (Convert.ToBoolean(this.m_blnTaxable))
+                    if (Convert.ToBoolean(this.m_decTaxable))
                     {
                         // Changing Taxable keeps the ex-tax price and recomputes the inc-tax price
                         // from it.
@@ -335,7 +335,7 @@ namespace NexusPosSyncServiceCommon
                     this.m_decPriceExTax = value;
                     this.m_blnIsDirty = true;
                     RaisePropertyChanged("PriceExTax");
-                    if (Convert.ToBoolean(this.m_blnTaxable))
+                    if (Convert.ToBoolean(this.m_decTaxable))
                     {
                         // The ex-tax price drives the inc-tax price here. In PriceIncTax the
                         // direction is reversed.
@@ -365,7 +365,7 @@ namespace NexusPosSyncServiceCommon
                     this.m_decPriceIncTax = value;
                     this.m_blnIsDirty = true;
                     RaisePropertyChanged("PriceIncTax");
-                    if (Convert.ToBoolean(this.m_blnTaxable))
+                    if (Convert.ToBoolean(this.m_decTaxable))
                     {
                         // Setting the inc-tax price recalculates the ex-tax price. For example,
                         // 11.50 at a rate of 0.15 gives 10.00.
@@ -403,7 +403,7 @@ namespace NexusPosSyncServiceCommon
         /// <summary>
         /// Nonzero means taxable. The value is written only as the decimal form of a bool.
         /// </summary>
-        private decimal m_blnTaxable;
+        private decimal m_decTaxable;
         private decimal m_decPriceExTax;
         private decimal m_decPriceIncTax;
         private bool m_blnEnabled;
