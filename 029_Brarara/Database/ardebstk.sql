@@ -1,5 +1,5 @@
 -- ardebstk: table class Brarara.Ardebstk (029_Brarara/src/ardebstk.cs).
--- 014 updates YEAR_PERIOD through plain SQL (ZALROTIX.29.cs), outside the table class.
+-- 014 updates YEAR_PERIOD through plain SQL (ZALROTIX.UpdateSalesSummary.cs), outside the table class.
 -- Index 1: BRANCH, DEBTOR, SALESPERSON, DISSECTION, PRODUCT_GROUP, STOCK_CODE, WAREHOUSE, BATCH (013/014 FindArdebstk; the same columns in the same order are the WHERE of their plain SQL on ardebstk)
 CREATE TABLE dbo.ardebstk (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,

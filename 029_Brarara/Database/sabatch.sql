@@ -1,7 +1,7 @@
 -- sabatch: table class Brarara.Sabatch (029_Brarara/src/Sabatch.cs).
 -- Index 1: WAREHOUSE, STOCK_CODE, BATCH (013/014, 018/019)
 -- Index 2: WAREHOUSE, STOCK_CODE, DATE_RCVD, RCVD_SEQ (013/014, 018/019: receipt order (FIFO); LT with RCVD_SEQ 99999999 gives a day's last batch)
--- Index 3: WAREHOUSE, STOCK_CODE, EXPIRY_DATE, DATE_RCVD, RCVD_SEQ (013/014, 018/019 for allocation method E; callers set WAREHOUSE, STOCK_CODE; the rest is the order of 013's SQL for the same method (ZALROTIX.12.cs))
+-- Index 3: WAREHOUSE, STOCK_CODE, EXPIRY_DATE, DATE_RCVD, RCVD_SEQ (013/014, 018/019 for allocation method E; callers set WAREHOUSE, STOCK_CODE; the rest is the order of 013's SQL for the same method (ZALROTIX.CancelStockLevels.cs))
 CREATE TABLE dbo.sabatch (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [WAREHOUSE] varchar(5) NOT NULL DEFAULT '',

@@ -1,6 +1,6 @@
 -- saextdet: table class Brarara.Saextdet (029_Brarara/src/Saextdet.cs).
 -- Index 1: TYPE, TRAN_TYPE, TRAN_NO, LINE_NO, SUB_LINE (013/014, 018/019 (LE with SUB_LINE 9999; loops while TYPE, TRAN_TYPE, TRAN_NO, LINE_NO equal))
--- Index 3: TRAN_TYPE, TRAN_NO, LINE_NO, SUB_LINE (013/014, 018/019; 013 ZALROTIX.21.cs names it TRAN_TYPE + TRAN_NO + LINE_NO + SUB_LINE)
+-- Index 3: TRAN_TYPE, TRAN_NO, LINE_NO, SUB_LINE (013/014, 018/019; 013 ZALROTIX.HistoryDetailAndWeeklySales.cs names it TRAN_TYPE + TRAN_NO + LINE_NO + SUB_LINE)
 CREATE TABLE dbo.saextdet (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [TYPE] varchar(1) NOT NULL DEFAULT '',

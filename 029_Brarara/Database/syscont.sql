@@ -1,4 +1,4 @@
--- syscont: table class Brarara.Syscont (029_Brarara/src/SYSCONT.2.cs).
+-- syscont: table class Brarara.Syscont (029_Brarara/src/Syscont.Fields.cs).
 -- A one-record control table (NexusTables.SystemTable 1): every read is forced to RECNUM 1; 015 reads and updates it WHERE RECNUM = 1.
 -- 015 RemoteProgramStart parses NU and RL2_3 as integers (Int32.TryParse of the value's text) and counts NU up and down by 1.
 CREATE TABLE dbo.syscont (

@@ -1,4 +1,4 @@
--- sysistax: table class Brarara.Sysistax (029_Brarara/src/TableClasses.2.cs).
+-- sysistax: table class Brarara.Sysistax (029_Brarara/src/Sysistax.cs).
 -- Index 1: TYPE, CODE (018/019 Tax)
 CREATE TABLE dbo.sysistax (
     RECNUM int IDENTITY(1,1) NOT NULL PRIMARY KEY,
