@@ -307,7 +307,7 @@ namespace MidaLix
         /// <summary>
         /// Sets the flags to indicate the sales dissection analysis flag settings.
         /// </summary>
-        private void svalraToUpdateFlags()
+        private void setSalesUpdateFlags()
         {
             // Case 7s and Dissection Fuel level 7s (special case where dissection is changed)
             if (!(ARDISSEC.SA_ANAL_FLAG.TrimEnd().Equals("N") && !ARDISSEC.CODE.TrimEnd().Equals("****F")) || ARDISSEC.CODE.TrimEnd().Equals(sFuelLevyDissection.TrimEnd()))

@@ -488,7 +488,7 @@ namespace MidaLix
 
                         updateGLInterface();
 
-                        svalraToUpdateFlags();
+                        setSalesUpdateFlags();
 
                         if (bUpdateSalesMaster)
                         {
