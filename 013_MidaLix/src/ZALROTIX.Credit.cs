@@ -13,7 +13,7 @@ namespace MidaLix
         /// Fills the single header row of the credit note. ARTRANS and ARDETAIL must already be
         /// positioned on the credit, because every lookup below is keyed from them.
         /// </summary>
-        private string updateCreditTransactionHeader(DataSet dcStockCredit)
+        private string updateCreditTransactionHeader(DataSet dsStockCredit)
         {
             FindSawhouse(ARTRANS.WAREHOUSE.TrimEnd());
             FindArmaster(ARTRANS.DEBTOR.TrimEnd());
@@ -27,7 +27,7 @@ namespace MidaLix
             // checks the same flag before reading it.
             if (SYSCONT_SO_INSTALL) FindSoheader(ARDETAIL.ORDER_NO.TrimEnd());
 
-            DataRow dRHeader = dcStockCredit.Tables["SaCreHeader"].NewRow();
+            DataRow dRHeader = dsStockCredit.Tables["SaCreHeader"].NewRow();
 
             dRHeader["branch"] = ARTRANS.SALES_BRANCH;
             dRHeader["tran_no"] = ARTRANS.TRAN_NO;
@@ -152,10 +152,10 @@ namespace MidaLix
             dRHeader["sb_sys_companyno"] = SYSBRNCH.COMPANY_NO;
             dRHeader["sb_sys_registration1"] = SYSBRNCH.REGISTRATION1;
 
-            dcStockCredit.Tables["SaCreHeader"].Rows.Add(dRHeader);
+            dsStockCredit.Tables["SaCreHeader"].Rows.Add(dRHeader);
             // AcceptChanges marks the added row as Unchanged, so the dataset reports no pending
             // changes.
-            dcStockCredit.Tables["SaCreHeader"].AcceptChanges();
+            dsStockCredit.Tables["SaCreHeader"].AcceptChanges();
 
             return ("OK");
         }
@@ -164,11 +164,11 @@ namespace MidaLix
         /// Adds one detail row for the current ARDETAIL line. Columns not set for a line type, such
         /// as pricing on comment lines, stay DBNull.
         /// </summary>
-        private string updateCreditTransactionDetails(DataSet dcStockCredit)
+        private string updateCreditTransactionDetails(DataSet dsStockCredit)
         {
             decimal dBaseQty = (decimal)0.00;
             int nConversion = 0;
-            DataRow dRDetail = dcStockCredit.Tables["SaCreDetails"].NewRow();
+            DataRow dRDetail = dsStockCredit.Tables["SaCreDetails"].NewRow();
 
             dRDetail["tran_no"] = ARDETAIL.TRAN_NO;
             dRDetail["lineno"] = ARDETAIL.LINE_NO;
@@ -322,17 +322,17 @@ namespace MidaLix
             dRDetail["reasoncodedesc1"] = getReasonCodeDesc1(ARDETAIL.REASON_CODE);
             dRDetail["reasoncodedesc2"] = getReasonCodeDesc2(ARDETAIL.REASON_CODE);
 
-            dcStockCredit.Tables["SaCreDetails"].Rows.Add(dRDetail);
-            dcStockCredit.Tables["SaCreDetails"].AcceptChanges();
+            dsStockCredit.Tables["SaCreDetails"].Rows.Add(dRDetail);
+            dsStockCredit.Tables["SaCreDetails"].AcceptChanges();
 
             // Extra descriptions and batches are written only for stock items, and only after the
             // detail row exists.
             if (IsStockCode(ARDETAIL.ITEM))
             {
-                if (tblCheckForExtraDesc(dcStockCredit))
-                    writeCreditExtraDescriptions(dcStockCredit);
-                if (tblCheckForBatches(dcStockCredit))
-                    writeCreditBatches(dcStockCredit);
+                if (tblCheckForExtraDesc(dsStockCredit))
+                    writeCreditExtraDescriptions(dsStockCredit);
+                if (tblCheckForBatches(dsStockCredit))
+                    writeCreditBatches(dsStockCredit);
 
             }
             return ("OK");
@@ -364,9 +364,9 @@ namespace MidaLix
             else return ARRECODE.DESCRIPTION_2;
         }
 
-        private string updateCreditTransactionTotals(DataSet dcStockCredit)
+        private string updateCreditTransactionTotals(DataSet dsStockCredit)
         {
-            DataRow dRTotals = dcStockCredit.Tables["SaCreTotals"].NewRow();
+            DataRow dRTotals = dsStockCredit.Tables["SaCreTotals"].NewRow();
 
             decimal owedAmount;
             decimal owedTotal;
@@ -382,12 +382,12 @@ namespace MidaLix
             int i = 0;
             // Writing through ordinal + i requires each set of six columns (tax_id1..tax_id6 and
             // the others) to sit next to each other, in order, in the table schema.
-            int tax_id1 = dcStockCredit.Tables["SaCreTotals"].Columns["tax_id1"].Ordinal;
-            int tax_name1 = dcStockCredit.Tables["SaCreTotals"].Columns["tax_name1"].Ordinal;
-            int tax_at_str1 = dcStockCredit.Tables["SaCreTotals"].Columns["at_str1"].Ordinal;
-            int tax_rate1 = dcStockCredit.Tables["SaCreTotals"].Columns["tax_rate1"].Ordinal;
-            int percent_str1 = dcStockCredit.Tables["SaCreTotals"].Columns["percent_str1"].Ordinal;
-            int sales_tax1 = dcStockCredit.Tables["SaCreTotals"].Columns["sales_tax1"].Ordinal;
+            int tax_id1 = dsStockCredit.Tables["SaCreTotals"].Columns["tax_id1"].Ordinal;
+            int tax_name1 = dsStockCredit.Tables["SaCreTotals"].Columns["tax_name1"].Ordinal;
+            int tax_at_str1 = dsStockCredit.Tables["SaCreTotals"].Columns["at_str1"].Ordinal;
+            int tax_rate1 = dsStockCredit.Tables["SaCreTotals"].Columns["tax_rate1"].Ordinal;
+            int percent_str1 = dsStockCredit.Tables["SaCreTotals"].Columns["percent_str1"].Ordinal;
+            int sales_tax1 = dsStockCredit.Tables["SaCreTotals"].Columns["sales_tax1"].Ordinal;
 
             string[] sTaxExemptions = PriceDiscTaxAPI.TaxExemptionFieldsValue(ARTRANS, PriceDiscTaxAPI.ArtransTaxFields(ARTRANS));
             // Six tax slots. Each slot i is written to column ordinal + i.
@@ -475,10 +475,10 @@ namespace MidaLix
             dRTotals["over3only_str1"] = splGetOver3Str1((int)ARMASTER.AGEING_PERIOD, "");
             dRTotals["over3only_1"] = splGetFormatAmount3(ARMASTER.OVER90);
 
-            dcStockCredit.Tables["SaCreTotals"].Rows.Add(dRTotals);
-            dcStockCredit.Tables["SaCreTotals"].AcceptChanges();
+            dsStockCredit.Tables["SaCreTotals"].Rows.Add(dRTotals);
+            dsStockCredit.Tables["SaCreTotals"].AcceptChanges();
 
-            tblCreditCheckFreight(dcStockCredit);
+            tblCreditCheckFreight(dsStockCredit);
             return ("OK");
         }
 
@@ -487,9 +487,9 @@ namespace MidaLix
         /// the transaction's lowest-numbered ARDETAIL line is a freight item, so freight-only
         /// credits still print a line.
         /// </summary>
-        private void tblCheckCreditFreight(DataSet dcStockCredit)
+        private void tblCheckCreditFreight(DataSet dsStockCredit)
         {
-            if (dcStockCredit.Tables["SaCreDetails"].Rows.Count > 0)
+            if (dsStockCredit.Tables["SaCreDetails"].Rows.Count > 0)
                 return;
 
             Columns row = dataClass.FindARow("SELECT TOP 1 [BRANCH], [TRAN_NO], [LINE_NO], [ITEM] FROM ARDETAIL WHERE [TRAN_NO] = @Param ORDER BY [LINE_NO] ASC", ARTRANS.TRAN_NO);
@@ -501,14 +501,14 @@ namespace MidaLix
 
             if (foundRow)
             {
-                DataRow dRDetail = dcStockCredit.Tables["SaCreDetails"].NewRow();
+                DataRow dRDetail = dsStockCredit.Tables["SaCreDetails"].NewRow();
 
                 dRDetail["branch"] = row.Column(0).AsString();
                 dRDetail["tran_no"] = row.Column(1).AsString();
                 dRDetail["lineno"] = row.Column(2).AsDecimal();
 
-                dcStockCredit.Tables["SaCreDetails"].Rows.Add(dRDetail);
-                dcStockCredit.Tables["SaCreDetails"].AcceptChanges();
+                dsStockCredit.Tables["SaCreDetails"].Rows.Add(dRDetail);
+                dsStockCredit.Tables["SaCreDetails"].AcceptChanges();
             }
         }
 
