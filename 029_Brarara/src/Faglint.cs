@@ -499,8 +499,7 @@ namespace Brarara
         {
             get
             {
-                int num = index;
-                switch (num)
+                switch (index)
                 {
                     case 0:
                         return System.Convert.ToInt32(this.paramSQLfaglint[0].Value);
@@ -539,8 +538,7 @@ namespace Brarara
             }
             set
             {
-                int num = index;
-                switch (num)
+                switch (index)
                 {
                     case 0:
                         this.paramSQLfaglint[0].Value = value;
