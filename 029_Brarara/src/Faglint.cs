@@ -54,23 +54,23 @@ namespace Brarara
 
         public override void Clear()
         {
-            this.paramSQLfaglint[0].Value = (object)0;
-            this.paramSQLfaglint[1].Value = (object)string.Empty;
-            this.paramSQLfaglint[2].Value = (object)string.Empty;
-            this.paramSQLfaglint[3].Value = (object)0;
+            this.paramSQLfaglint[0].Value = 0;
+            this.paramSQLfaglint[1].Value = string.Empty;
+            this.paramSQLfaglint[2].Value = string.Empty;
+            this.paramSQLfaglint[3].Value = 0;
             // A cleared row carries 1900-01-01, not the SQL minimum, so an untouched DATE_RAISED
             // reads back as 1900-01-01 and is saved as that.
             this.paramSQLfaglint[4].Value = this._baseDate;
-            this.paramSQLfaglint[5].Value = (object)string.Empty;
-            this.paramSQLfaglint[6].Value = (object)string.Empty;
-            this.paramSQLfaglint[7].Value = (object)string.Empty;
-            this.paramSQLfaglint[8].Value = (object)0;
-            this.paramSQLfaglint[9].Value = (object)string.Empty;
-            this.paramSQLfaglint[10].Value = (object)0;
-            this.paramSQLfaglint[11].Value = (object)string.Empty;
-            this.paramSQLfaglint[12].Value = (object)string.Empty;
-            this.paramSQLfaglint[13].Value = (object)0;
-            this.paramSQLfaglint[14].Value = (object)string.Empty;
+            this.paramSQLfaglint[5].Value = string.Empty;
+            this.paramSQLfaglint[6].Value = string.Empty;
+            this.paramSQLfaglint[7].Value = string.Empty;
+            this.paramSQLfaglint[8].Value = 0;
+            this.paramSQLfaglint[9].Value = string.Empty;
+            this.paramSQLfaglint[10].Value = 0;
+            this.paramSQLfaglint[11].Value = string.Empty;
+            this.paramSQLfaglint[12].Value = string.Empty;
+            this.paramSQLfaglint[13].Value = 0;
+            this.paramSQLfaglint[14].Value = string.Empty;
             this._status = false;
             this._found = false;
             return;
@@ -312,7 +312,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[0].Value = (object)value;
+                this.paramSQLfaglint[0].Value = value;
             }
         }
 
@@ -327,7 +327,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[1].Value = (object)value;
+                this.paramSQLfaglint[1].Value = value;
             }
         }
 
@@ -339,7 +339,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[2].Value = (object)value;
+                this.paramSQLfaglint[2].Value = value;
             }
         }
 
@@ -351,7 +351,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[3].Value = (object)value;
+                this.paramSQLfaglint[3].Value = value;
             }
         }
 
@@ -382,7 +382,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[5].Value = (object)value;
+                this.paramSQLfaglint[5].Value = value;
             }
         }
 
@@ -394,7 +394,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[6].Value = (object)value;
+                this.paramSQLfaglint[6].Value = value;
             }
         }
 
@@ -406,7 +406,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[7].Value = (object)value;
+                this.paramSQLfaglint[7].Value = value;
             }
         }
 
@@ -418,7 +418,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[8].Value = (object)value;
+                this.paramSQLfaglint[8].Value = value;
             }
         }
 
@@ -430,7 +430,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[9].Value = (object)value;
+                this.paramSQLfaglint[9].Value = value;
             }
         }
 
@@ -442,7 +442,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[10].Value = (object)value;
+                this.paramSQLfaglint[10].Value = value;
             }
         }
 
@@ -454,7 +454,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[11].Value = (object)value;
+                this.paramSQLfaglint[11].Value = value;
             }
         }
 
@@ -466,7 +466,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[12].Value = (object)value;
+                this.paramSQLfaglint[12].Value = value;
             }
         }
 
@@ -478,7 +478,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[13].Value = (object)value;
+                this.paramSQLfaglint[13].Value = value;
             }
         }
 
@@ -490,7 +490,7 @@ namespace Brarara
             }
             set
             {
-                this.paramSQLfaglint[14].Value = (object)value;
+                this.paramSQLfaglint[14].Value = value;
             }
         }
 
