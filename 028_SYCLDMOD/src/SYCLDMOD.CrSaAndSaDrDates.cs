@@ -13,26 +13,26 @@ namespace SYCLDMOD
         public int CLNDR_CHECK_CR_SA_PERIODS(bool refreshSyscont)
         {
             if (refreshSyscont) this.ReadSyscontValues();
-            this.CLNDR_GET_PERIOD_YEAR(4, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR);
-            this.CLNDR_GET_PERIOD_YEAR(5, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
-            this.GetModuleStatus(4, this.CLENDAR_CR_PERIOD, this.CLENDAR_CR_FIN_YEAR);
-            this.GetModuleStatus(5, this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR);
+            this.CLNDR_GET_PERIOD_YEAR(CLNDR_CR_MDL_CODE, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR);
+            this.CLNDR_GET_PERIOD_YEAR(CLNDR_SA_MDL_CODE, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
+            this.GetModuleStatus(CLNDR_CR_MDL_CODE, this.CLENDAR_CR_PERIOD, this.CLENDAR_CR_FIN_YEAR);
+            this.GetModuleStatus(CLNDR_SA_MDL_CODE, this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR);
             // A closed module (status > 0) is treated as already sitting in its next period, so
             // the comparison below uses the period that entry would actually post to.
-            if (this.CLNDR_MDL_STATUS[4] > 0) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR);
-            if (this.CLNDR_MDL_STATUS[5] > 0) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
+            if (this.CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR);
+            if (this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
             // Difference between the AP and stock periods. The sign convention is taken from the
             // branches below: a result below -1 is reported as stock running ahead of AP, and
             // above 1 as AP running ahead of stock.
-            this.CLNDR_MDL_PERIOD_DIFF[4] = this.GetPeriodDifference(this.CLENDAR_CR_PERIOD, this.CLENDAR_CR_FIN_YEAR, this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR);
+            this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] = this.GetPeriodDifference(this.CLENDAR_CR_PERIOD, this.CLENDAR_CR_FIN_YEAR, this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR);
             // Only gaps of two or more periods are rejected; a gap of exactly one is tolerated and
             // evened out by CLNDR_GET_VALID_CR_SA_DATES. For example, AP in period 3 and stock in
             // period 5 gives -2 and returns 2, or 4 if stock has closed.
-            if (this.CLNDR_MDL_PERIOD_DIFF[4] != 0 && this.CLNDR_MDL_PERIOD_DIFF[4] < -1)
+            if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] != 0 && this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] < -1)
             {
                 // The code returned depends on whether the module that is ahead got there by
                 // closing, so callers can tell a closure from an ordinary gap.
-                if (this.CLNDR_MDL_STATUS[5] > 0)
+                if (this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG = "Stock Period closed - Stock Period now more than 1 ahead of AP";
                     return 4;
@@ -43,9 +43,9 @@ namespace SYCLDMOD
                     return 2;
                 }
             }
-            else if (this.CLNDR_MDL_PERIOD_DIFF[4] != 0 && this.CLNDR_MDL_PERIOD_DIFF[4] > 1)
+            else if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] != 0 && this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] > 1)
             {
-                if (this.CLNDR_MDL_STATUS[4] > 0)
+                if (this.CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG = "CR Period closed - CR Period now more than 1 ahead of Stock Period";
                     return 3;
@@ -77,27 +77,27 @@ namespace SYCLDMOD
             // A gap of one is allowed. The module that is behind is stepped forward one period so
             // that AP and stock are compared in the same period. For example, AP in 4 and stock in
             // 5 gives -1, and AP moves to 5.
-            if (this.CLNDR_MDL_PERIOD_DIFF[4] == -1) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR);
-            if (this.CLNDR_MDL_PERIOD_DIFF[4] == 1) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
+            if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] == -1) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR);
+            if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_CR_MDL_CODE] == 1) this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
             // A period counts as future when the working period is ahead of the module's recorded
             // period. These flags drive the future-period handling in every caller.
-            this.CLNDR_CR_FUT = this.GetPeriodDifference(this.CLENDAR_CR_PERIOD, this.CLENDAR_CR_FIN_YEAR, this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) > 0;
-            this.CLNDR_SA_FUT = this.GetPeriodDifference(this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR, this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5]) > 0;
+            this.CLNDR_CR_FUT = this.GetPeriodDifference(this.CLENDAR_CR_PERIOD, this.CLENDAR_CR_FIN_YEAR, this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) > 0;
+            this.CLNDR_SA_FUT = this.GetPeriodDifference(this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR, this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE]) > 0;
             // The next-period dates are cleared first, so if CLNDR_GET_PERIOD_DATES does not set
             // them they do not carry over from an earlier call.
             this.CLNDR_NP_START_DATE = null;
             this.CLNDR_NP_END_DATE = null;
             // The dates are built from the AP module's recorded period in both cases. The future
             // flag passed in decides whether the next-period pair is filled.
-            this.CLNDR_GET_PERIOD_DATES(this.CLNDR_CR_FUT, this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]);
+            this.CLNDR_GET_PERIOD_DATES(this.CLNDR_CR_FUT, this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]);
             // When AP is in a future period, that next period becomes the current window, and the
             // working AP period is reset to the recorded one.
             if (this.CLNDR_CR_FUT)
             {
                 this.CLNDR_CP_START_DATE = this.CLNDR_NP_START_DATE.Value;
                 this.CLNDR_CP_END_DATE = this.CLNDR_NP_END_DATE.Value;
-                this.CLENDAR_CR_PERIOD = this.CLNDR_MDL_PERIOD[4];
-                this.CLENDAR_CR_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[4];
+                this.CLENDAR_CR_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE];
+                this.CLENDAR_CR_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE];
             }
             return resp;
         }
@@ -120,7 +120,7 @@ namespace SYCLDMOD
                 // This stops the window from stretching by two periods.
                 if (!this.CLNDR_CR_FUT && !this.CLNDR_SA_FUT && dateRaised > this.CLNDR_CP_END_DATE)
                 {
-                    this.CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]);
+                    this.CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]);
                     this.CLNDR_CP_END_DATE = this.CLNDR_NP_END_DATE;
                 }
             }
@@ -132,7 +132,7 @@ namespace SYCLDMOD
                 // Stock follows AP into the next period only when both modules record the same
                 // period. If stock were already one ahead, moving it again would push it two
                 // ahead.
-                if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) == 0)
+                if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) == 0)
                 {
                     if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)
                     {
@@ -154,10 +154,10 @@ namespace SYCLDMOD
                 this.CLNDR_CR_FUT = (this.CLNDR_CR_DATE >= this.CLNDR_NP_START_DATE && this.CLNDR_CR_DATE <= this.CLNDR_NP_END_DATE);
                 // Here stock is reset to its recorded period before it is stepped forward. This
                 // avoids a double step if stock had already been moved by the sync adjustment.
-                if (this.CLNDR_CR_FUT && !this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) == 0)
+                if (this.CLNDR_CR_FUT && !this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) == 0)
                 {
-                    this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[5];
-                    this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[5];
+                    this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE];
+                    this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE];
                     this.CLNDR_SA_FUT = true;
                     this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
                 }
@@ -200,7 +200,7 @@ namespace SYCLDMOD
                 }
             }
             if (!this.CLNDR_CR_FUT && (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)) this.CLNDR_CR_FUT = true;
-            if (!this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) == 0)
+            if (!this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) == 0)
             {
                 if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)
                 {
@@ -216,21 +216,21 @@ namespace SYCLDMOD
             {
                 // The reason message looks at closures first, then at stock being ahead, and falls
                 // back to naming the AP period. Only the first matching reason is reported.
-                if (this.CLNDR_MDL_STATUS[4] > 0 && this.CLNDR_MDL_STATUS[5] > 0)
+                if (this.CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0 && this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG0 = "AP and Stock Period " + this.CLENDAR_CR_PERIOD.ToString() + " have closed";
                 }
-                else if (this.CLNDR_MDL_STATUS[4] > 0)
+                else if (this.CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG0 = "AP Period " + this.CLENDAR_CR_PERIOD.ToString() + " has closed";
                 }
-                else if (this.CLNDR_MDL_STATUS[5] > 0)
+                else if (this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
                     // Stock is reported by its recorded period, while AP is reported by its
                     // working period.
-                    this.CLNDR_RET_MSG0 = "Stock Period " + this.CLNDR_MDL_PERIOD[5].ToString() + " has closed";
+                    this.CLNDR_RET_MSG0 = "Stock Period " + this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE].ToString() + " has closed";
                 }
-                else if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) > 0)
+                else if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) > 0)
                 {
                     this.CLNDR_RET_MSG0 = "Stock Period is 1 ahead of AP Period";
                 }
@@ -244,10 +244,10 @@ namespace SYCLDMOD
                 // This condition needs stock to be future already, whereas the matching step in
                 // CLNDR_GET_CR_SA_DFLT_DATE needs it not to be. Any change has to be made to both
                 // methods deliberately.
-                if (this.CLNDR_CR_FUT && this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) == 0)
+                if (this.CLNDR_CR_FUT && this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) == 0)
                 {
-                    this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[5];
-                    this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[5];
+                    this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE];
+                    this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE];
                     this.CLNDR_SA_FUT = true;
                     this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
                 }
@@ -304,7 +304,7 @@ namespace SYCLDMOD
             {
                 if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE) this.CLNDR_CR_FUT = true;
                 this.WriteToLog("CLNDR_SET_CR_SA_DATE_PERIOD - CLNDR_CR_FUT: " + this.CLNDR_CR_FUT.ToString() + " ST_DATE: " + this.CLNDR_CP_START_DATE.ToString() + " ED_DATE: " + this.CLNDR_CP_END_DATE.ToString() + " NP_START: " + this.CLNDR_NP_START_DATE.ToString() + " NP_END: " + this.CLNDR_NP_END_DATE.ToString());
-                if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) == 0)
+                if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) == 0)
                 {
                     if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)
                     {
@@ -322,19 +322,19 @@ namespace SYCLDMOD
             }
             else
             {
-                if (this.CLNDR_MDL_STATUS[4] > 0 && this.CLNDR_MDL_STATUS[5] > 0)
+                if (this.CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0 && this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG0 = "AP and Stock Period " + this.CLENDAR_CR_PERIOD.ToString() + " have closed";
                 }
-                else if (this.CLNDR_MDL_STATUS[4] > 0)
+                else if (this.CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG0 = "AP Period " + this.CLENDAR_CR_PERIOD.ToString() + " has closed";
                 }
-                else if (this.CLNDR_MDL_STATUS[5] > 0)
+                else if (this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
-                    this.CLNDR_RET_MSG0 = "Stock Period " + this.CLNDR_MDL_PERIOD[5].ToString() + " has closed";
+                    this.CLNDR_RET_MSG0 = "Stock Period " + this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE].ToString() + " has closed";
                 }
-                else if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) > 0)
+                else if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) > 0)
                 {
                     this.CLNDR_RET_MSG0 = "Stock Period is 1 ahead of AP Period";
                 }
@@ -345,10 +345,10 @@ namespace SYCLDMOD
                 this.CLNDR_RET_MSG = "Date must be between " + this.CLNDR_CP_START_DATE.ToString() + " and " + this.CLNDR_CP_END_DATE.ToString();
                 this.CLNDR_CR_DATE = this.CLNDR_CALC_DEFLT_DATE(this.CLNDR_CP_START_DATE, this.CLNDR_CP_END_DATE);
                 this.CLNDR_CR_FUT = (this.CLNDR_CR_DATE >= this.CLNDR_NP_START_DATE && this.CLNDR_CR_DATE <= this.CLNDR_NP_END_DATE);
-                if (this.CLNDR_CR_FUT && this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[4], this.CLNDR_MDL_FIN_YEAR[4]) == 0)
+                if (this.CLNDR_CR_FUT && this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) == 0)
                 {
-                    this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[5];
-                    this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[5];
+                    this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE];
+                    this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE];
                     this.CLNDR_SA_FUT = true;
                     this.CLNDR_INCREMENT_PERIOD(1, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR);
                 }
@@ -417,7 +417,7 @@ namespace SYCLDMOD
                 // interchangeable.
                 if (allowFuture && !this.CLNDR_DR_FUT && !this.CLNDR_SA_FUT && dateRaised >= this.CLNDR_CP_END_DATE)
                 {
-                    this.CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]);
+                    this.CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]);
                     this.CLNDR_CP_END_DATE = this.CLNDR_NP_END_DATE;
                 }
             }
@@ -426,7 +426,7 @@ namespace SYCLDMOD
                 if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)
                     this.CLNDR_DR_FUT = true;
             }
-            if (!this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]) == 0)
+            if (!this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0)
             {
                 if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)
                 {
@@ -479,7 +479,7 @@ namespace SYCLDMOD
             // falls in the next period.
             if (allowFuture && !this.CLNDR_DR_FUT && (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE))
                 this.CLNDR_DR_FUT = true;
-            if (!this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]) == 0)
+            if (!this.CLNDR_SA_FUT && this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0)
             {
                 if (dateRaised >= this.CLNDR_NP_START_DATE && dateRaised <= this.CLNDR_NP_END_DATE)
                 {
@@ -498,25 +498,25 @@ namespace SYCLDMOD
             {
                 // Receivables checks stock closure before its own closure, which is the reverse of
                 // the AP order.
-                if (this.CLNDR_MDL_STATUS[3] > 0 && this.CLNDR_MDL_STATUS[5] > 0)
+                if (this.CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0 && this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG0 = "Stock and AR Period " + this.CLENDAR_DR_PERIOD.ToString() + " have closed";
                 }
-                else if (this.CLNDR_MDL_STATUS[5] > 0)
+                else if (this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                 {
-                    this.CLNDR_RET_MSG0 = "Stock Period " + this.CLNDR_MDL_PERIOD[5].ToString() + " has closed";
+                    this.CLNDR_RET_MSG0 = "Stock Period " + this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE].ToString() + " has closed";
                 }
-                else if (this.CLNDR_MDL_STATUS[3] > 0)
+                else if (this.CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                 {
                     this.CLNDR_RET_MSG0 = "AR Period " + this.CLENDAR_DR_PERIOD.ToString() + " has closed";
                 }
-                else if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5], this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]) < 0)
+                else if (this.GetPeriodDifference(this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) < 0)
                 {
                     this.CLNDR_RET_MSG0 = "AR Period is 1 ahead of Stock Period";
                 }
                 else
                 {
-                    this.CLNDR_RET_MSG0 = "Stock is in Period " + this.CLNDR_MDL_PERIOD[5].ToString();
+                    this.CLNDR_RET_MSG0 = "Stock is in Period " + this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE].ToString();
                 }
                 this.CLNDR_RET_MSG = "Date must be between " + this.CLNDR_CP_START_DATE.ToString() + " and " + this.CLNDR_CP_END_DATE.ToString();
                 this.CLNDR_DR_DATE = this.CLNDR_CALC_DEFLT_DATE(this.CLNDR_CP_START_DATE, this.CLNDR_CP_END_DATE);

@@ -173,32 +173,32 @@ namespace SYCLDMOD
         {
             switch (moduleCodeNumber)
             {
-                case (1):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 1, allowFuture, dateRaised, ref this.CLENDAR_GL_PERIOD, ref this.CLENDAR_GL_FIN_YEAR, ref this.CLNDR_GL_FUT);
+                case CLNDR_GL_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_GL_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_GL_PERIOD, ref this.CLENDAR_GL_FIN_YEAR, ref this.CLNDR_GL_FUT);
 
-                case (2):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 2, allowFuture, dateRaised, ref this.CLENDAR_CB_PERIOD, ref this.CLENDAR_CB_FIN_YEAR, ref this.CLNDR_CB_FUT);
+                case CLNDR_CB_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_CB_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_CB_PERIOD, ref this.CLENDAR_CB_FIN_YEAR, ref this.CLNDR_CB_FUT);
 
-                case (3):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 3, allowFuture, dateRaised, ref this.CLENDAR_DR_PERIOD, ref this.CLENDAR_DR_FIN_YEAR, ref this.CLNDR_DR_FUT);
+                case CLNDR_DR_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_DR_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_DR_PERIOD, ref this.CLENDAR_DR_FIN_YEAR, ref this.CLNDR_DR_FUT);
 
-                case (4):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 4, allowFuture, dateRaised, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR, ref this.CLNDR_CR_FUT);
+                case CLNDR_CR_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_CR_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR, ref this.CLNDR_CR_FUT);
 
-                case (5):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 5, allowFuture, dateRaised, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR, ref this.CLNDR_SA_FUT);
+                case CLNDR_SA_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_SA_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR, ref this.CLNDR_SA_FUT);
 
-                case (6):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 6, allowFuture, dateRaised, ref this.CLENDAR_JC_PERIOD, ref this.CLENDAR_JC_FIN_YEAR, ref this.CLNDR_JC_FUT);
+                case CLNDR_JC_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_JC_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_JC_PERIOD, ref this.CLENDAR_JC_FIN_YEAR, ref this.CLNDR_JC_FUT);
 
-                case (7):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 7, allowFuture, dateRaised, ref this.CLENDAR_PR_PERIOD, ref this.CLENDAR_PR_FIN_YEAR, ref this.CLNDR_PR_FUT);
+                case CLNDR_PR_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_PR_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_PR_PERIOD, ref this.CLENDAR_PR_FIN_YEAR, ref this.CLNDR_PR_FUT);
 
-                case (8):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 8, allowFuture, dateRaised, ref this.CLENDAR_FA_PERIOD, ref this.CLENDAR_FA_FIN_YEAR, ref this.CLNDR_FA_FUT);
+                case CLNDR_FA_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_FA_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_FA_PERIOD, ref this.CLENDAR_FA_FIN_YEAR, ref this.CLNDR_FA_FUT);
 
-                case (9):
-                    return CLNDR_GET_DFLT_DATE(refreshSyscont, 9, allowFuture, dateRaised, ref this.CLENDAR_PC_PERIOD, ref this.CLENDAR_PC_FIN_YEAR, ref this.CLNDR_PC_FUT);
+                case CLNDR_PC_MDL_CODE:
+                    return CLNDR_GET_DFLT_DATE(refreshSyscont, CLNDR_PC_MDL_CODE, allowFuture, dateRaised, ref this.CLENDAR_PC_PERIOD, ref this.CLENDAR_PC_FIN_YEAR, ref this.CLNDR_PC_FUT);
                 default:
                     return null;
             }
@@ -398,14 +398,14 @@ namespace SYCLDMOD
             string docsApp = "";
             int startPoint;
             int startPoint2;
-            if (moduleCodeNumber == 0 || moduleCodeNumber == 3) /* DR */
+            if (moduleCodeNumber == 0 || moduleCodeNumber == CLNDR_DR_MDL_CODE) /* DR */
             {
-                if (CLNDR_CHECK_AND_REAGE[3])
+                if (CLNDR_CHECK_AND_REAGE[CLNDR_DR_MDL_CODE])
                 {
                     ReadSyscontValues();
                     // Year and period are packed as year*100+period for comparison, e.g. year 2024
                     // period 3 gives 202403; this assumes fewer than 100 periods per year.
-                    if ((syscont.DrFinancialYear * 100 + syscont.DrPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[3])
+                    if ((syscont.DrFinancialYear * 100 + syscont.DrPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[CLNDR_DR_MDL_CODE])
                     {
                         startPoint = 0;
                         startPoint2 = 0;
@@ -464,7 +464,7 @@ namespace SYCLDMOD
                         }
                     }
                     // The flag is read and cleared by index 3, so a call with 0 re-ages DR too.
-                    CLNDR_CHECK_AND_REAGE[3] = false;
+                    CLNDR_CHECK_AND_REAGE[CLNDR_DR_MDL_CODE] = false;
                 }
                 /* Blank Arrays */
                 for (var i = 0; i < AR_DOC_CRT_CNT; i++)
@@ -478,12 +478,12 @@ namespace SYCLDMOD
                 AR_DOC_CRT_CNT = 0;
                 AR_DOC_APP_CNT = 0;
             }
-            if (moduleCodeNumber == 0 || moduleCodeNumber == 4) /* CR */
+            if (moduleCodeNumber == 0 || moduleCodeNumber == CLNDR_CR_MDL_CODE) /* CR */
             {
-                if (CLNDR_CHECK_AND_REAGE[4])
+                if (CLNDR_CHECK_AND_REAGE[CLNDR_CR_MDL_CODE])
                 {
                     ReadSyscontValues();
-                    if ((syscont.CrFinancialYear * 100 + syscont.CrPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[4])
+                    if ((syscont.CrFinancialYear * 100 + syscont.CrPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[CLNDR_CR_MDL_CODE])
                     {
                         startPoint = 0;
                         startPoint2 = 0;
@@ -531,7 +531,7 @@ namespace SYCLDMOD
                             }
                         }
                     }
-                    CLNDR_CHECK_AND_REAGE[4] = false;
+                    CLNDR_CHECK_AND_REAGE[CLNDR_CR_MDL_CODE] = false;
                 }
                 /* Blank Arrays */
                 for (var i = 0; i < AP_DOC_CRT_CNT; i++)
@@ -545,12 +545,12 @@ namespace SYCLDMOD
                 AP_DOC_CRT_CNT = 0;
                 AP_DOC_APP_CNT = 0;
             }
-            if (moduleCodeNumber == 0 || moduleCodeNumber == 2) /* CB */
+            if (moduleCodeNumber == 0 || moduleCodeNumber == CLNDR_CB_MDL_CODE) /* CB */
             {
-                if (CLNDR_CHECK_AND_REAGE[2])
+                if (CLNDR_CHECK_AND_REAGE[CLNDR_CB_MDL_CODE])
                 {
                     ReadSyscontValues();
-                    if ((syscont.CbFinancialYear * 100 + syscont.CbPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[2])
+                    if ((syscont.CbFinancialYear * 100 + syscont.CbPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[CLNDR_CB_MDL_CODE])
                     {
                         startPoint = 0;
                         while (startPoint < CB_DOC_CRT_CNT)
@@ -580,7 +580,7 @@ namespace SYCLDMOD
                             }
                         }
                     }
-                    CLNDR_CHECK_AND_REAGE[2] = false;
+                    CLNDR_CHECK_AND_REAGE[CLNDR_CB_MDL_CODE] = false;
                 }
                 /* Blank Arrays */
                 for (var i = 0; i < CB_DOC_CRT_CNT; i++)
@@ -589,20 +589,20 @@ namespace SYCLDMOD
                 }
                 CB_DOC_CRT_CNT = 0;
             }
-            if (moduleCodeNumber == 0 || moduleCodeNumber == 5) /* SA */
+            if (moduleCodeNumber == 0 || moduleCodeNumber == CLNDR_SA_MDL_CODE) /* SA */
             {
                 // Like the other blocks, SA tests its own flag (index 5); stock ageing is not
                 // limited to collected documents.
-                if (CLNDR_CHECK_AND_REAGE[5])
+                if (CLNDR_CHECK_AND_REAGE[CLNDR_SA_MDL_CODE])
                 {
                     ReadSyscontValues();
-                    if ((syscont.SaFinancialYear * 100 + syscont.SaPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[5])
+                    if ((syscont.SaFinancialYear * 100 + syscont.SaPeriod) > CLNDR_MDL_STARTED_YEAR_PERIOD[CLNDR_SA_MDL_CODE])
                     {
                         sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Start ETEopSA_Fix_Stock_Ageing',''");
                         sqlDataAccessLayer.executeNonQuery("ETEopSA_Fix_Stock_Ageing 0");
                         sqlDataAccessLayer.executeNonQuery("ETLogToSysmsglg '" + EscapeSqlLiteral(logonUser) + "', 'SYCLDMOD','','Finish ETEopSA_Fix_Stock_Ageing',''");
                     }
-                    CLNDR_CHECK_AND_REAGE[5] = false;
+                    CLNDR_CHECK_AND_REAGE[CLNDR_SA_MDL_CODE] = false;
                 }
             }
         }
@@ -613,32 +613,32 @@ namespace SYCLDMOD
         {
             switch (moduleCodeNumber)
             {
-                case (1):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 1, ref this.CLENDAR_GL_PERIOD, ref this.CLENDAR_GL_FIN_YEAR, ref this.CLNDR_GL_FUT);
+                case CLNDR_GL_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_GL_MDL_CODE, ref this.CLENDAR_GL_PERIOD, ref this.CLENDAR_GL_FIN_YEAR, ref this.CLNDR_GL_FUT);
                     break;
-                case (2):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 2, ref this.CLENDAR_CB_PERIOD, ref this.CLENDAR_CB_FIN_YEAR, ref this.CLNDR_CB_FUT);
+                case CLNDR_CB_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_CB_MDL_CODE, ref this.CLENDAR_CB_PERIOD, ref this.CLENDAR_CB_FIN_YEAR, ref this.CLNDR_CB_FUT);
                     break;
-                case (3):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 3, ref this.CLENDAR_DR_PERIOD, ref this.CLENDAR_DR_FIN_YEAR, ref this.CLNDR_DR_FUT);
+                case CLNDR_DR_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_DR_MDL_CODE, ref this.CLENDAR_DR_PERIOD, ref this.CLENDAR_DR_FIN_YEAR, ref this.CLNDR_DR_FUT);
                     break;
-                case (4):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 4, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR, ref this.CLNDR_CR_FUT);
+                case CLNDR_CR_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_CR_MDL_CODE, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR, ref this.CLNDR_CR_FUT);
                     break;
-                case (5):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 5, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR, ref this.CLNDR_SA_FUT);
+                case CLNDR_SA_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_SA_MDL_CODE, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR, ref this.CLNDR_SA_FUT);
                     break;
-                case (6):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 6, ref this.CLENDAR_JC_PERIOD, ref this.CLENDAR_JC_FIN_YEAR, ref this.CLNDR_JC_FUT);
+                case CLNDR_JC_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_JC_MDL_CODE, ref this.CLENDAR_JC_PERIOD, ref this.CLENDAR_JC_FIN_YEAR, ref this.CLNDR_JC_FUT);
                     break;
-                case (7):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 7, ref this.CLENDAR_PR_PERIOD, ref this.CLENDAR_PR_FIN_YEAR, ref this.CLNDR_PR_FUT);
+                case CLNDR_PR_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_PR_MDL_CODE, ref this.CLENDAR_PR_PERIOD, ref this.CLENDAR_PR_FIN_YEAR, ref this.CLNDR_PR_FUT);
                     break;
-                case (8):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 8, ref this.CLENDAR_FA_PERIOD, ref this.CLENDAR_FA_FIN_YEAR, ref this.CLNDR_FA_FUT);
+                case CLNDR_FA_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_FA_MDL_CODE, ref this.CLENDAR_FA_PERIOD, ref this.CLENDAR_FA_FIN_YEAR, ref this.CLNDR_FA_FUT);
                     break;
-                case (9):
-                    CLNDR_GET_VALID_DATES(refreshSyscont, 9, ref this.CLENDAR_PC_PERIOD, ref this.CLENDAR_PC_FIN_YEAR, ref this.CLNDR_PC_FUT);
+                case CLNDR_PC_MDL_CODE:
+                    CLNDR_GET_VALID_DATES(refreshSyscont, CLNDR_PC_MDL_CODE, ref this.CLENDAR_PC_PERIOD, ref this.CLENDAR_PC_FIN_YEAR, ref this.CLNDR_PC_FUT);
                     break;
             }
         }
@@ -648,32 +648,32 @@ namespace SYCLDMOD
         {
             switch (moduleCodeNumber)
             {
-                case (1):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 1, dateRaised, ref this.CLNDR_GL_DATE, ref this.CLENDAR_GL_PERIOD, ref this.CLENDAR_GL_FIN_YEAR, ref this.CLNDR_GL_FUT);
+                case CLNDR_GL_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_GL_MDL_CODE, dateRaised, ref this.CLNDR_GL_DATE, ref this.CLENDAR_GL_PERIOD, ref this.CLENDAR_GL_FIN_YEAR, ref this.CLNDR_GL_FUT);
                     break;
-                case (2):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 2, dateRaised, ref this.CLNDR_CB_DATE, ref this.CLENDAR_CB_PERIOD, ref this.CLENDAR_CB_FIN_YEAR, ref this.CLNDR_CB_FUT);
+                case CLNDR_CB_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_CB_MDL_CODE, dateRaised, ref this.CLNDR_CB_DATE, ref this.CLENDAR_CB_PERIOD, ref this.CLENDAR_CB_FIN_YEAR, ref this.CLNDR_CB_FUT);
                     break;
-                case (3):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 3, dateRaised, ref this.CLNDR_DR_DATE, ref this.CLENDAR_DR_PERIOD, ref this.CLENDAR_DR_FIN_YEAR, ref this.CLNDR_DR_FUT);
+                case CLNDR_DR_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_DR_MDL_CODE, dateRaised, ref this.CLNDR_DR_DATE, ref this.CLENDAR_DR_PERIOD, ref this.CLENDAR_DR_FIN_YEAR, ref this.CLNDR_DR_FUT);
                     break;
-                case (4):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 4, dateRaised, ref this.CLNDR_CR_DATE, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR, ref this.CLNDR_CR_FUT);
+                case CLNDR_CR_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_CR_MDL_CODE, dateRaised, ref this.CLNDR_CR_DATE, ref this.CLENDAR_CR_PERIOD, ref this.CLENDAR_CR_FIN_YEAR, ref this.CLNDR_CR_FUT);
                     break;
-                case (5):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 5, dateRaised, ref this.CLNDR_SA_DATE, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR, ref this.CLNDR_SA_FUT);
+                case CLNDR_SA_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_SA_MDL_CODE, dateRaised, ref this.CLNDR_SA_DATE, ref this.CLENDAR_SA_PERIOD, ref this.CLENDAR_SA_FIN_YEAR, ref this.CLNDR_SA_FUT);
                     break;
-                case (6):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 6, dateRaised, ref this.CLNDR_JC_DATE, ref this.CLENDAR_JC_PERIOD, ref this.CLENDAR_JC_FIN_YEAR, ref this.CLNDR_JC_FUT);
+                case CLNDR_JC_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_JC_MDL_CODE, dateRaised, ref this.CLNDR_JC_DATE, ref this.CLENDAR_JC_PERIOD, ref this.CLENDAR_JC_FIN_YEAR, ref this.CLNDR_JC_FUT);
                     break;
-                case (7):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 7, dateRaised, ref this.CLNDR_PR_DATE, ref this.CLENDAR_PR_PERIOD, ref this.CLENDAR_PR_FIN_YEAR, ref this.CLNDR_PR_FUT);
+                case CLNDR_PR_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_PR_MDL_CODE, dateRaised, ref this.CLNDR_PR_DATE, ref this.CLENDAR_PR_PERIOD, ref this.CLENDAR_PR_FIN_YEAR, ref this.CLNDR_PR_FUT);
                     break;
-                case (8):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 8, dateRaised, ref this.CLNDR_FA_DATE, ref this.CLENDAR_FA_PERIOD, ref this.CLENDAR_FA_FIN_YEAR, ref this.CLNDR_FA_FUT);
+                case CLNDR_FA_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_FA_MDL_CODE, dateRaised, ref this.CLNDR_FA_DATE, ref this.CLENDAR_FA_PERIOD, ref this.CLENDAR_FA_FIN_YEAR, ref this.CLNDR_FA_FUT);
                     break;
-                case (9):
-                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, 9, dateRaised, ref this.CLNDR_PC_DATE, ref this.CLENDAR_PC_PERIOD, ref this.CLENDAR_PC_FIN_YEAR, ref this.CLNDR_PC_FUT);
+                case CLNDR_PC_MDL_CODE:
+                    CLNDR_GET_VALID_DATES_SET_D(refreshSyscont, CLNDR_PC_MDL_CODE, dateRaised, ref this.CLNDR_PC_DATE, ref this.CLENDAR_PC_PERIOD, ref this.CLENDAR_PC_FIN_YEAR, ref this.CLNDR_PC_FUT);
                     break;
             }
         }
@@ -692,42 +692,42 @@ namespace SYCLDMOD
                 ReadSyscontValues();
             }
 
-            CLNDR_GET_PERIOD_YEAR(3, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
-            CLNDR_GET_PERIOD_YEAR(5, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR);
+            CLNDR_GET_PERIOD_YEAR(CLNDR_DR_MDL_CODE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
+            CLNDR_GET_PERIOD_YEAR(CLNDR_SA_MDL_CODE, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR);
 
-            GetModuleStatus(3, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
-            GetModuleStatus(5, CLENDAR_SA_PERIOD, CLENDAR_SA_FIN_YEAR);
+            GetModuleStatus(CLNDR_DR_MDL_CODE, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
+            GetModuleStatus(CLNDR_SA_MDL_CODE, CLENDAR_SA_PERIOD, CLENDAR_SA_FIN_YEAR);
 
             // A negative status (starting) is treated as open, so the period is not advanced.
-            if (CLNDR_MDL_STATUS[3] < 0)
+            if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] < 0)
             {
-                CLNDR_MDL_STATUS[3] = 0;
+                CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] = 0;
             }
-            if (CLNDR_MDL_STATUS[5] < 0)
+            if (CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] < 0)
             {
-                CLNDR_MDL_STATUS[5] = 0;
+                CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] = 0;
             }
 
             // A closed period means work is posted to the next one, so the comparison uses the
             // following period.
-            if (CLNDR_MDL_STATUS[3] > 0)
+            if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
             {
                 CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
             }
-            if (CLNDR_MDL_STATUS[5] > 0)
+            if (CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
             {
                 CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR);
             }
 
             // The sign convention comes from GetPeriodDifference: the branches below treat a
             // negative result as stock ahead and a positive one as AR ahead.
-            this.CLNDR_MDL_PERIOD_DIFF[3] = GetPeriodDifference(this.CLENDAR_DR_PERIOD, this.CLENDAR_DR_FIN_YEAR, this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR);
+            this.CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] = GetPeriodDifference(this.CLENDAR_DR_PERIOD, this.CLENDAR_DR_FIN_YEAR, this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR);
 
-            if (this.CLNDR_MDL_PERIOD_DIFF[3] != 0)
+            if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] != 0)
             {
-                if (this.CLNDR_MDL_PERIOD_DIFF[3] < -1)
+                if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] < -1)
                 {
-                    if (this.CLNDR_MDL_STATUS[5] > 0)
+                    if (this.CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0)
                     {
                         this.CLNDR_RET_MSG = "Stock Period closed - Stock Period now more than 1 ahead of AR";
                         return 4;
@@ -738,9 +738,9 @@ namespace SYCLDMOD
                         return 2;
                     }
                 }
-                else if (this.CLNDR_MDL_PERIOD_DIFF[3] > 0)
+                else if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] > 0)
                 {
-                    if (this.CLNDR_MDL_STATUS[3] > 0)
+                    if (this.CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                     {
                         this.CLNDR_RET_MSG = "AR Period closed - AR Period now ahead of Stock Period";
                         return 7;
@@ -769,15 +769,15 @@ namespace SYCLDMOD
             }
 
             // Stock is exactly one period ahead, so AR is moved up to match it.
-            if (this.CLNDR_MDL_PERIOD_DIFF[3] == -1)
+            if (this.CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] == -1)
             {
                 CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
             }
 
-            this.CLNDR_DR_FUT = GetPeriodDifference(this.CLENDAR_DR_PERIOD, this.CLENDAR_DR_FIN_YEAR, this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]) > 0;
-            this.CLNDR_SA_FUT = GetPeriodDifference(this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR, this.CLNDR_MDL_PERIOD[5], this.CLNDR_MDL_FIN_YEAR[5]) > 0;
+            this.CLNDR_DR_FUT = GetPeriodDifference(this.CLENDAR_DR_PERIOD, this.CLENDAR_DR_FIN_YEAR, this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) > 0;
+            this.CLNDR_SA_FUT = GetPeriodDifference(this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR, this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE]) > 0;
 
-            CLNDR_GET_PERIOD_DATES(CLNDR_DR_FUT, CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]);
+            CLNDR_GET_PERIOD_DATES(CLNDR_DR_FUT, CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]);
 
             // The next-period dates are overwritten with the current time after being computed, so
             // the current-period bounds copied below are both set to now when AR is in the future.
@@ -787,8 +787,8 @@ namespace SYCLDMOD
             {
                 CLNDR_CP_START_DATE = CLNDR_NP_START_DATE;
                 CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
-                this.CLENDAR_DR_PERIOD = this.CLNDR_MDL_PERIOD[3];
-                this.CLENDAR_DR_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[3];
+                this.CLENDAR_DR_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE];
+                this.CLENDAR_DR_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE];
             }
 
             return checkResult;

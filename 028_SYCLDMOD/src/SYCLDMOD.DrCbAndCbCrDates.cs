@@ -27,7 +27,7 @@ namespace SYCLDMOD
                 // falls through to the default date below.
                 if (!CLNDR_DR_FUT && (!(syscont.CbInstall == "Y") || !CLNDR_CB_FUT) && dateRaised > CLNDR_CP_END_DATE)
                 {
-                    CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]);
+                    CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]);
                     // Only the end moves, so a valid range covers both the current and next
                     // period, e.g. current 1 Mar to 31 Mar widened to 1 Mar to 30 Apr.
                     CLNDR_CP_END_DATE = CLNDR_NP_END_DATE.Value;
@@ -42,7 +42,7 @@ namespace SYCLDMOD
             // The cash book is only flagged as future when it sits in the same period as
             // receivables; a cash book already one period ahead is left alone.
             if (syscont.CbInstall == "Y" && !CLNDR_CB_FUT &&
-                0 == GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3])
+                0 == GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE])
                 && dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                 CLNDR_CB_FUT = true;
 
@@ -95,7 +95,7 @@ namespace SYCLDMOD
             // This tests the cash book flag itself, as the defaulting method does at the same
             // point.
             if (syscont.CbInstall == "Y" && !CLNDR_CB_FUT &&
-                0 == GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3])
+                0 == GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE])
                 && dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                 CLNDR_CB_FUT = true;
 
@@ -106,18 +106,18 @@ namespace SYCLDMOD
             {
                 // Message order matters: both ledgers closed is reported before either one alone,
                 // and a ledger gap is only reported when nothing is closed.
-                if (CLNDR_MDL_STATUS[3] > 0 && CLNDR_MDL_STATUS[2] > 0)
+                if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0 && CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                     CLNDR_RET_MSG0 = "AR and CB Period " + CLENDAR_DR_PERIOD + " have closed";
-                else if (CLNDR_MDL_STATUS[3] > 0)
+                else if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                     CLNDR_RET_MSG0 = "AR Period " + CLENDAR_DR_PERIOD + " has closed";
-                else if (CLNDR_MDL_STATUS[2] > 0)
+                else if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                     CLNDR_RET_MSG0 = "CB Period " + CLENDAR_CB_PERIOD + " has closed";
-                else if (0 < GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]))
+                else if (0 < GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]))
                     CLNDR_RET_MSG0 = "CB Period is 1 ahead of AR Period";
                 else
                     CLNDR_RET_MSG0 = "AR is in Period " + CLENDAR_DR_PERIOD;
             }
-            else if (CLNDR_MDL_STATUS[3] > 0)
+            else if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "AR Period " + CLENDAR_DR_PERIOD + " has closed";
             else
                 CLNDR_RET_MSG0 = "AR is in Period " + CLENDAR_DR_PERIOD;
@@ -178,7 +178,7 @@ namespace SYCLDMOD
                        $"NP_START: {CLNDR_NP_START_DATE} NP_END: {CLNDR_NP_END_DATE}");
 
             if (syscont.CbInstall == "Y" && !CLNDR_CB_FUT &&
-                0 == GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3])
+                0 == GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE])
                 && dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                 CLNDR_CB_FUT = true;
 
@@ -193,18 +193,18 @@ namespace SYCLDMOD
 
             if (syscont.CbInstall == "Y")
             {
-                if (CLNDR_MDL_STATUS[3] > 0 && CLNDR_MDL_STATUS[2] > 0)
+                if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0 && CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                     CLNDR_RET_MSG0 = "AR and CB Period " + CLENDAR_DR_PERIOD + " have closed";
-                else if (CLNDR_MDL_STATUS[3] > 0)
+                else if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                     CLNDR_RET_MSG0 = "AR Period " + CLENDAR_DR_PERIOD + " has closed";
-                else if (CLNDR_MDL_STATUS[2] > 0)
+                else if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                     CLNDR_RET_MSG0 = "CB Period " + CLENDAR_CB_PERIOD + " has closed";
-                else if (0 < GetPeriodDifference(CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]))
+                else if (0 < GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]))
                     CLNDR_RET_MSG0 = "CB Period is 1 ahead of AR Period";
                 else
                     CLNDR_RET_MSG0 = "AR is in Period " + CLENDAR_DR_PERIOD;
             }
-            else if (CLNDR_MDL_STATUS[3] > 0)
+            else if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "AR Period " + CLENDAR_DR_PERIOD + " has closed";
             else
                 CLNDR_RET_MSG0 = "AR is in Period " + CLENDAR_DR_PERIOD;
@@ -227,26 +227,26 @@ namespace SYCLDMOD
 
             // Index 2 is the cash book and index 4 is payables; the same slots are used in the
             // status and difference arrays.
-            CLNDR_GET_PERIOD_YEAR(2, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
-            CLNDR_GET_PERIOD_YEAR(4, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR);
-            GetModuleStatus(2, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
-            GetModuleStatus(4, CLENDAR_CR_PERIOD, CLENDAR_CR_FIN_YEAR);
+            CLNDR_GET_PERIOD_YEAR(CLNDR_CB_MDL_CODE, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
+            CLNDR_GET_PERIOD_YEAR(CLNDR_CR_MDL_CODE, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR);
+            GetModuleStatus(CLNDR_CB_MDL_CODE, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
+            GetModuleStatus(CLNDR_CR_MDL_CODE, CLENDAR_CR_PERIOD, CLENDAR_CR_FIN_YEAR);
 
             // Positive when the cash book is ahead of payables, e.g. cash book in period 5 and
             // payables in 4 gives 1.
-            CLNDR_MDL_PERIOD_DIFF[2] = GetPeriodDifference(
+            CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] = GetPeriodDifference(
                 CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR,
                 CLENDAR_CR_PERIOD, CLENDAR_CR_FIN_YEAR);
 
             // A gap of at most one period either way is allowed; anything wider is rejected
             // outright.
-            if (CLNDR_MDL_PERIOD_DIFF[2] > 1)
+            if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] > 1)
             {
                 CLNDR_RET_MSG = "ERROR: CB module is more than 1 period ahead of AP";
                 return 1;
             }
 
-            if (CLNDR_MDL_PERIOD_DIFF[2] < -1)
+            if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] < -1)
             {
                 CLNDR_RET_MSG = "ERROR: AP module is more than 1 period ahead of CB";
                 return 2;
@@ -254,17 +254,17 @@ namespace SYCLDMOD
 
             // With a one-period gap, closing the period of the leading ledger would widen the gap
             // to two, so that is reported as an error.
-            if (CLNDR_MDL_PERIOD_DIFF[2] != 0)
+            if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] != 0)
             {
-                if (CLNDR_MDL_PERIOD_DIFF[2] == 1)
+                if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 1)
                 {
-                    if (CLNDR_MDL_STATUS[2] > 0)
+                    if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                     {
                         CLNDR_RET_MSG = "ERROR: CB PERIOD CLOSED - CB NOW MORE THAN 1 AHEAD OF AP";
                         return 3;
                     }
                 }
-                else if (CLNDR_MDL_STATUS[4] > 0)
+                else if (CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 {
                     CLNDR_RET_MSG = "ERROR: AP PERIOD CLOSED - AP NOW MORE THAN 1 AHEAD OF CB";
                     return 4;
@@ -291,27 +291,27 @@ namespace SYCLDMOD
 
             // The difference used here is set by earlier ledger checks, not by this method, so it
             // must be current when this runs.
-            if (CLNDR_MDL_PERIOD_DIFF[2] == 0)
+            if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 0)
             {
                 // When both ledgers are level and one has closed its period, both move forward
                 // together so they stay in step.
-                if (CLNDR_MDL_STATUS[2] > 0)
+                if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                 {
                     CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
                     CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR);
                 }
-                else if (CLNDR_MDL_STATUS[4] > 0)
+                else if (CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 {
                     CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR);
                     CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
                 }
             }
-            else if (CLNDR_MDL_PERIOD_DIFF[2] == -1)  // CB Behind AP
+            else if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == -1)  // CB Behind AP
             {
                 // Only the ledger that is behind moves forward, so a one-period gap is closed.
                 CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
             }
-            else if (CLNDR_MDL_PERIOD_DIFF[2] == 1)   // AP Behind CB
+            else if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 1)   // AP Behind CB
             {
                 CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR);
             }
@@ -319,15 +319,15 @@ namespace SYCLDMOD
             // A ledger counts as future when its working period is now past the period held in the
             // module arrays.
             CLNDR_CB_FUT = GetPeriodDifference(CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR,
-                                               CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2]) > 0;
+                                               CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE]) > 0;
             CLNDR_CR_FUT = GetPeriodDifference(CLENDAR_CR_PERIOD, CLENDAR_CR_FIN_YEAR,
-                                               CLNDR_MDL_PERIOD[4], CLNDR_MDL_FIN_YEAR[4]) > 0;
+                                               CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE]) > 0;
 
             // The next-period dates are cleared so that a failed lookup cannot leave dates from an
             // earlier call in place.
             CLNDR_NP_START_DATE = null;
             CLNDR_NP_END_DATE = null;
-            CLNDR_GET_PERIOD_DATES(CLNDR_CB_FUT, CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2]);
+            CLNDR_GET_PERIOD_DATES(CLNDR_CB_FUT, CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE]);
 
             // When the cash book is in the future its next period becomes the current window, and
             // payables is reset to the module's own period.
@@ -335,8 +335,8 @@ namespace SYCLDMOD
             {
                 CLNDR_CP_START_DATE = CLNDR_NP_START_DATE;
                 CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
-                CLENDAR_CR_PERIOD = CLNDR_MDL_PERIOD[4];
-                CLENDAR_CR_FIN_YEAR = CLNDR_MDL_FIN_YEAR[4];
+                CLENDAR_CR_PERIOD = CLNDR_MDL_PERIOD[CLNDR_CR_MDL_CODE];
+                CLENDAR_CR_FIN_YEAR = CLNDR_MDL_FIN_YEAR[CLNDR_CR_MDL_CODE];
             }
 
             return ret;
@@ -358,7 +358,7 @@ namespace SYCLDMOD
                     // window can extend by at most one period.
                     if (!CLNDR_CB_FUT && !CLNDR_CR_FUT)
                     {
-                        CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2]);
+                        CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE]);
                         CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
                     }
                 }
@@ -370,7 +370,7 @@ namespace SYCLDMOD
 
                     // Payables may only follow the cash book into the future when both were in the
                     // same period; if they were a period apart, payables stays where it is.
-                    if (CLNDR_MDL_PERIOD_DIFF[2] == 0)
+                    if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 0)
                     {
                         if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                             CLNDR_CR_FUT = true;
@@ -404,7 +404,7 @@ namespace SYCLDMOD
                 {
                     if (!CLNDR_CB_FUT && !CLNDR_CR_FUT)
                     {
-                        CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2]);
+                        CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE]);
                         // .Value throws if no next-period end date was found, where the defaulting
                         // method stores the nullable value as is.
                         CLNDR_CP_END_DATE = CLNDR_NP_END_DATE.Value;
@@ -416,7 +416,7 @@ namespace SYCLDMOD
                     if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                         CLNDR_CB_FUT = true;
 
-                    if (CLNDR_MDL_PERIOD_DIFF[2] == 0)
+                    if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 0)
                     {
                         if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                             CLNDR_CR_FUT = true;
@@ -429,13 +429,13 @@ namespace SYCLDMOD
 
             // The reported period follows the ledger named in the message; both closed reports the
             // cash book period.
-            if (CLNDR_MDL_STATUS[4] > 0 && CLNDR_MDL_STATUS[2] > 0)
+            if (CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0 && CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "CB and AP Period " + CLENDAR_CB_PERIOD + " have closed";
-            else if (CLNDR_MDL_STATUS[2] > 0)
+            else if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "CB Period " + CLENDAR_CB_PERIOD + " has closed";
-            else if (CLNDR_MDL_STATUS[4] > 0)
+            else if (CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "AP Period " + CLENDAR_CR_PERIOD + " has closed";
-            else if (CLNDR_MDL_PERIOD_DIFF[2] < 0)
+            else if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] < 0)
                 CLNDR_RET_MSG0 = "AP Period is 1 ahead of CB Period";
             else
                 CLNDR_RET_MSG0 = "CB is in Period " + CLENDAR_CB_PERIOD;
@@ -465,7 +465,7 @@ namespace SYCLDMOD
                 {
                     if (!CLNDR_CB_FUT && !CLNDR_CR_FUT)
                     {
-                        CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2]);
+                        CLNDR_GET_PERIOD_DATES(true, CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE]);
                         // A next-period date moves the window forward as a whole; any other date
                         // only stretches the end.
                         if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
@@ -483,7 +483,7 @@ namespace SYCLDMOD
                     if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                         CLNDR_CB_FUT = true;
 
-                    if (CLNDR_MDL_PERIOD_DIFF[2] == 0)
+                    if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] == 0)
                     {
                         if (dateRaised >= CLNDR_NP_START_DATE && dateRaised <= CLNDR_NP_END_DATE)
                             CLNDR_CR_FUT = true;
@@ -498,13 +498,13 @@ namespace SYCLDMOD
                 return ret;
             }
 
-            if (CLNDR_MDL_STATUS[4] > 0 && CLNDR_MDL_STATUS[2] > 0)
+            if (CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0 && CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "CB and AP Period " + CLENDAR_CB_PERIOD + " have closed";
-            else if (CLNDR_MDL_STATUS[2] > 0)
+            else if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "CB Period " + CLENDAR_CB_PERIOD + " has closed";
-            else if (CLNDR_MDL_STATUS[4] > 0)
+            else if (CLNDR_MDL_STATUS[CLNDR_CR_MDL_CODE] > 0)
                 CLNDR_RET_MSG0 = "AP Period " + CLENDAR_CR_PERIOD + " has closed";
-            else if (CLNDR_MDL_PERIOD_DIFF[2] < 0)
+            else if (CLNDR_MDL_PERIOD_DIFF[CLNDR_CB_MDL_CODE] < 0)
                 CLNDR_RET_MSG0 = "AP Period is 1 ahead of CB Period";
             else
                 CLNDR_RET_MSG0 = "CB is in Period " + CLENDAR_CB_PERIOD;

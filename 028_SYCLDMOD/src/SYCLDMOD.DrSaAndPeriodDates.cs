@@ -23,7 +23,7 @@ public partial class SYCLDMOD
                 {
                     // Neither module may post ahead, so load the next period after AR's period
                     // just to extend the upper bound.
-                    CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[3], this.CLNDR_MDL_FIN_YEAR[3]);
+                    CLNDR_GET_PERIOD_DATES(true, this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]);
                     CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
                 }
             }
@@ -37,7 +37,7 @@ public partial class SYCLDMOD
 
         // Stock may follow AR into the next period only when both modules sit in the same period.
         if (!CLNDR_SA_FUT 
-            && GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) == 0 
+            && GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0 
             && dateRaised >= CLNDR_NP_START_DATE 
             && dateRaised <= CLNDR_NP_END_DATE)
         {
@@ -58,12 +58,12 @@ public partial class SYCLDMOD
         CLNDR_DR_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
         // The property pattern makes a null default date count as not future.
         CLNDR_DR_FUT = CLNDR_DR_DATE is { } dt && dt >= CLNDR_NP_START_DATE && dt <= CLNDR_NP_END_DATE;
-        if (this.CLNDR_DR_FUT && !CLNDR_SA_FUT && GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) == 0)
+        if (this.CLNDR_DR_FUT && !CLNDR_SA_FUT && GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0)
         {
             // Reset to the stock module's own period first, so the increment moves on from that
             // period and not from a value left by an earlier call.
-            this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[5];
-            this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[5];
+            this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE];
+            this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE];
             CLNDR_SA_FUT = true;
             CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR);
         }
@@ -98,7 +98,7 @@ public partial class SYCLDMOD
         }
 
         if (!CLNDR_SA_FUT 
-            && GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) == 0 
+            && GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0 
             && dateRaised >= CLNDR_NP_START_DATE 
             && dateRaised <= CLNDR_NP_END_DATE)
         {
@@ -114,12 +114,12 @@ public partial class SYCLDMOD
 
         // Both modules closed gives one combined message. Otherwise the message names the single
         // closed module, or explains why stock and AR are out of step.
-        CLNDR_RET_MSG0 = CLNDR_MDL_STATUS[3] <= 0 || CLNDR_MDL_STATUS[5] <= 0 
-            ? CLNDR_MDL_STATUS[3] > 0 
+        CLNDR_RET_MSG0 = CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] <= 0 || CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] <= 0 
+            ? CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0 
                 ? "AR Period " + CLENDAR_DR_PERIOD + " has closed" 
-                : CLNDR_MDL_STATUS[5] > 0 
-                    ? "Stock Period " + CLNDR_MDL_PERIOD[5] + " has closed" 
-                    : this.GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) > 0 
+                : CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0 
+                    ? "Stock Period " + CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE] + " has closed" 
+                    : this.GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) > 0 
                         ? "Stock Period is 1 ahead of AR Period" 
                         : "AR is in Period " + CLENDAR_DR_PERIOD
             : "AR and Stock Period " + CLENDAR_DR_PERIOD + " have closed";
@@ -128,10 +128,10 @@ public partial class SYCLDMOD
         // The replacement date is today clamped into the allowed range.
         CLNDR_DR_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
         CLNDR_DR_FUT = CLNDR_DR_DATE >= CLNDR_NP_START_DATE && CLNDR_DR_DATE <= CLNDR_NP_END_DATE;
-        if (CLNDR_DR_FUT && !CLNDR_SA_FUT && GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) == 0)
+        if (CLNDR_DR_FUT && !CLNDR_SA_FUT && GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0)
         {
-            this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[5];
-            this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[5];
+            this.CLENDAR_SA_PERIOD = this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE];
+            this.CLENDAR_SA_FIN_YEAR = this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE];
             CLNDR_SA_FUT = true;
             CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR);
         }
@@ -180,7 +180,7 @@ public partial class SYCLDMOD
         }
 
         if (!this.CLNDR_SA_FUT 
-            && GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) == 0 
+            && GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0 
             && dateRaised >= CLNDR_NP_START_DATE 
             && dateRaised <= CLNDR_NP_END_DATE)
         {
@@ -195,11 +195,11 @@ public partial class SYCLDMOD
             return error;
         }
 
-        CLNDR_RET_MSG0 = CLNDR_MDL_STATUS[3] <= 0 || CLNDR_MDL_STATUS[5] <= 0 ? 
-            CLNDR_MDL_STATUS[3] > 0 
-            ? "AR Period " + CLENDAR_DR_PERIOD + " has closed" : CLNDR_MDL_STATUS[5] > 0 
-                ? "Stock Period " + CLNDR_MDL_PERIOD[5] + " has closed" 
-                : this.GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) > 0 
+        CLNDR_RET_MSG0 = CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] <= 0 || CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] <= 0 ? 
+            CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0 
+            ? "AR Period " + CLENDAR_DR_PERIOD + " has closed" : CLNDR_MDL_STATUS[CLNDR_SA_MDL_CODE] > 0 
+                ? "Stock Period " + CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE] + " has closed" 
+                : this.GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) > 0 
                     ? "Stock Period is 1 ahead of AR Period" 
                     : "AR is in Period " + CLENDAR_DR_PERIOD 
             : "AR and Stock Period " + CLENDAR_DR_PERIOD + " have closed";
@@ -207,10 +207,10 @@ public partial class SYCLDMOD
         CLNDR_RET_MSG = "Date must be between " + CLNDR_CP_START_DATE + " and " + CLNDR_CP_END_DATE;
         CLNDR_DR_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
         CLNDR_DR_FUT = CLNDR_DR_DATE >= CLNDR_NP_START_DATE && CLNDR_DR_DATE <= CLNDR_NP_END_DATE;
-        if (CLNDR_DR_FUT && !CLNDR_SA_FUT && GetPeriodDifference(CLNDR_MDL_PERIOD[5], CLNDR_MDL_FIN_YEAR[5], CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) == 0)
+        if (CLNDR_DR_FUT && !CLNDR_SA_FUT && GetPeriodDifference(CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE], CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) == 0)
         {
-            CLENDAR_SA_PERIOD = CLNDR_MDL_PERIOD[5];
-            CLENDAR_SA_FIN_YEAR = CLNDR_MDL_FIN_YEAR[5];
+            CLENDAR_SA_PERIOD = CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE];
+            CLENDAR_SA_FIN_YEAR = CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE];
             CLNDR_SA_FUT = true;
             CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR);
         }
@@ -232,15 +232,15 @@ public partial class SYCLDMOD
         // number returns zero and changes nothing.
         return moduleCodeNumber switch
         {
-            1 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 1, allowFuture, dateRaised, ref CLNDR_GL_DATE, ref CLENDAR_GL_PERIOD, ref CLENDAR_GL_FIN_YEAR, ref CLNDR_GL_FUT),
-            2 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 2, allowFuture, dateRaised, ref CLNDR_CB_DATE, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR, ref CLNDR_CB_FUT),
-            3 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 3, allowFuture, dateRaised, ref CLNDR_DR_DATE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR, ref CLNDR_DR_FUT),
-            4 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 4, allowFuture, dateRaised, ref CLNDR_CR_DATE, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR, ref CLNDR_CR_FUT),
-            5 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 5, allowFuture, dateRaised, ref CLNDR_SA_DATE, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR, ref CLNDR_SA_FUT),
-            6 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 6, allowFuture, dateRaised, ref CLNDR_JC_DATE, ref CLENDAR_JC_PERIOD, ref CLENDAR_JC_FIN_YEAR, ref CLNDR_JC_FUT),
-            7 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 7, allowFuture, dateRaised, ref CLNDR_PR_DATE, ref CLENDAR_PR_PERIOD, ref CLENDAR_PR_FIN_YEAR, ref CLNDR_PR_FUT),
-            8 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 8, allowFuture, dateRaised, ref CLNDR_FA_DATE, ref CLENDAR_FA_PERIOD, ref CLENDAR_FA_FIN_YEAR, ref CLNDR_FA_FUT),
-            9 => CLNDR_SET_DATE_PERIOD(refreshSyscont, 9, allowFuture, dateRaised, ref CLNDR_PC_DATE, ref CLENDAR_PC_PERIOD, ref CLENDAR_PC_FIN_YEAR, ref CLNDR_PC_FUT),
+            CLNDR_GL_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_GL_MDL_CODE, allowFuture, dateRaised, ref CLNDR_GL_DATE, ref CLENDAR_GL_PERIOD, ref CLENDAR_GL_FIN_YEAR, ref CLNDR_GL_FUT),
+            CLNDR_CB_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_CB_MDL_CODE, allowFuture, dateRaised, ref CLNDR_CB_DATE, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR, ref CLNDR_CB_FUT),
+            CLNDR_DR_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_DR_MDL_CODE, allowFuture, dateRaised, ref CLNDR_DR_DATE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR, ref CLNDR_DR_FUT),
+            CLNDR_CR_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_CR_MDL_CODE, allowFuture, dateRaised, ref CLNDR_CR_DATE, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR, ref CLNDR_CR_FUT),
+            CLNDR_SA_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_SA_MDL_CODE, allowFuture, dateRaised, ref CLNDR_SA_DATE, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR, ref CLNDR_SA_FUT),
+            CLNDR_JC_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_JC_MDL_CODE, allowFuture, dateRaised, ref CLNDR_JC_DATE, ref CLENDAR_JC_PERIOD, ref CLENDAR_JC_FIN_YEAR, ref CLNDR_JC_FUT),
+            CLNDR_PR_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_PR_MDL_CODE, allowFuture, dateRaised, ref CLNDR_PR_DATE, ref CLENDAR_PR_PERIOD, ref CLENDAR_PR_FIN_YEAR, ref CLNDR_PR_FUT),
+            CLNDR_FA_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_FA_MDL_CODE, allowFuture, dateRaised, ref CLNDR_FA_DATE, ref CLENDAR_FA_PERIOD, ref CLENDAR_FA_FIN_YEAR, ref CLNDR_FA_FUT),
+            CLNDR_PC_MDL_CODE => CLNDR_SET_DATE_PERIOD(refreshSyscont, CLNDR_PC_MDL_CODE, allowFuture, dateRaised, ref CLNDR_PC_DATE, ref CLENDAR_PC_PERIOD, ref CLENDAR_PC_FIN_YEAR, ref CLNDR_PC_FUT),
             _ => 0
         };
     }
@@ -293,7 +293,7 @@ public partial class SYCLDMOD
 
                     // Marks that stock was moved forward here, not already flagged as future by
                     // the lookup.
-                    if (moduleCodeNumber == 5)
+                    if (moduleCodeNumber == CLNDR_SA_MDL_CODE)
                         stockMovedToNextPeriod = true;
                 }
             }
@@ -314,14 +314,14 @@ public partial class SYCLDMOD
                            && moduleDate <= CLNDR_NP_END_DATE;
             // The stock period is stepped only when this call first moved the module into the next
             // period and the chosen date lies in it.
-            if (moduleFuture & stockMovedToNextPeriod && moduleCodeNumber == 5)
+            if (moduleFuture & stockMovedToNextPeriod && moduleCodeNumber == CLNDR_SA_MDL_CODE)
                 CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
             // Nine tells the caller the raised date was replaced by a default.
             return CLNDR_ERR_DATE;
         }
         
         // The same rule as above, on the success path.
-        if (moduleFuture & stockMovedToNextPeriod && moduleCodeNumber == 5)
+        if (moduleFuture & stockMovedToNextPeriod && moduleCodeNumber == CLNDR_SA_MDL_CODE)
             CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
         moduleDate = dateRaised;
         return result;

@@ -48,7 +48,7 @@ namespace SYCLDMOD
 
             // Only module 5 also has its returned period moved on by one when it is in the future
             // state. The other modules keep the open period.
-            if (moduleFuture && moduleCodeNumber == 5)
+            if (moduleFuture && moduleCodeNumber == CLNDR_SA_MDL_CODE)
             {
                 this.CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
             }
@@ -136,39 +136,39 @@ namespace SYCLDMOD
             {
                 switch (moduleCodeNumber)
                 {
-                    case 1:
+                    case CLNDR_GL_MDL_CODE:
                         modulePeriod = syscont.GlPeriod;
                         moduleYear = syscont.GlFinancialYear;
                         break;
-                    case 2:
+                    case CLNDR_CB_MDL_CODE:
                         modulePeriod = syscont.CbPeriod;
                         moduleYear = syscont.CbFinancialYear;
                         break;
-                    case 3:
+                    case CLNDR_DR_MDL_CODE:
                         modulePeriod = syscont.DrPeriod;
                         moduleYear = syscont.DrFinancialYear;
                         break;
-                    case 4:
+                    case CLNDR_CR_MDL_CODE:
                         modulePeriod = syscont.CrPeriod;
                         moduleYear = syscont.CrFinancialYear;
                         break;
-                    case 5:
+                    case CLNDR_SA_MDL_CODE:
                         modulePeriod = syscont.SaPeriod;
                         moduleYear = syscont.SaFinancialYear;
                         break;
-                    case 6:
+                    case CLNDR_JC_MDL_CODE:
                         modulePeriod = syscont.JcPeriod;
                         moduleYear = syscont.JcFinancialYear;
                         break;
-                    case 7:
+                    case CLNDR_PR_MDL_CODE:
                         modulePeriod = syscont.PrPeriod;
                         moduleYear = syscont.PrFinancialYear;
                         break;
-                    case 8:
+                    case CLNDR_FA_MDL_CODE:
                         modulePeriod = syscont.FaPeriod;
                         moduleYear = syscont.FaFinancialYear;
                         break;
-                    case 9:
+                    case CLNDR_PC_MDL_CODE:
                         modulePeriod = syscont.PcPeriod;
                         moduleYear = syscont.PcFinancialYear;
                         break;
@@ -312,39 +312,39 @@ namespace SYCLDMOD
 
             switch (moduleCodeNumber)
             {
-                case 1:
+                case CLNDR_GL_MDL_CODE:
                     modulePeriod = (int)syscont.GlPeriod;
                     moduleYear = (int)syscont.GlFinancialYear;
                     break;
-                case 2:
+                case CLNDR_CB_MDL_CODE:
                     modulePeriod = (int)syscont.CbPeriod;
                     moduleYear = (int)syscont.CbFinancialYear;
                     break;
-                case 3:
+                case CLNDR_DR_MDL_CODE:
                     modulePeriod = (int)syscont.DrPeriod;
                     moduleYear = (int)syscont.DrFinancialYear;
                     break;
-                case 4:
+                case CLNDR_CR_MDL_CODE:
                     modulePeriod = (int)syscont.CrPeriod;
                     moduleYear = (int)syscont.CrFinancialYear;
                     break;
-                case 5:
+                case CLNDR_SA_MDL_CODE:
                     modulePeriod = (int)syscont.SaPeriod;
                     moduleYear = (int)syscont.SaFinancialYear;
                     break;
-                case 6:
+                case CLNDR_JC_MDL_CODE:
                     modulePeriod = (int)syscont.JcPeriod;
                     moduleYear = (int)syscont.JcFinancialYear;
                     break;
-                case 7:
+                case CLNDR_PR_MDL_CODE:
                     modulePeriod = (int)syscont.PrPeriod;
                     moduleYear = (int)syscont.PrFinancialYear;
                     break;
-                case 8:
+                case CLNDR_FA_MDL_CODE:
                     modulePeriod = (int)syscont.FaPeriod;
                     moduleYear = (int)syscont.FaFinancialYear;
                     break;
-                case 9:
+                case CLNDR_PC_MDL_CODE:
                     modulePeriod = (int)syscont.PcPeriod;
                     moduleYear = (int)syscont.PcFinancialYear;
                     break;
@@ -362,32 +362,32 @@ namespace SYCLDMOD
             int returnValue = 0;
             switch (moduleCodeNumber)
             {
-                case 1:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 1, allowFuture, dateRaised, ref CLNDR_GL_DATE, ref CLENDAR_GL_PERIOD, ref CLENDAR_GL_FIN_YEAR, ref CLNDR_GL_FUT);
+                case CLNDR_GL_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_GL_MDL_CODE, allowFuture, dateRaised, ref CLNDR_GL_DATE, ref CLENDAR_GL_PERIOD, ref CLENDAR_GL_FIN_YEAR, ref CLNDR_GL_FUT);
                     break;
-                case 2:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 2, allowFuture, dateRaised, ref CLNDR_CB_DATE, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR, ref CLNDR_CB_FUT);
+                case CLNDR_CB_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_CB_MDL_CODE, allowFuture, dateRaised, ref CLNDR_CB_DATE, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR, ref CLNDR_CB_FUT);
                     break;
-                case 3:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 3, allowFuture, dateRaised, ref CLNDR_DR_DATE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR, ref CLNDR_DR_FUT);
+                case CLNDR_DR_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_DR_MDL_CODE, allowFuture, dateRaised, ref CLNDR_DR_DATE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR, ref CLNDR_DR_FUT);
                     break;
-                case 4:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 4, allowFuture, dateRaised, ref CLNDR_CR_DATE, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR, ref CLNDR_CR_FUT);
+                case CLNDR_CR_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_CR_MDL_CODE, allowFuture, dateRaised, ref CLNDR_CR_DATE, ref CLENDAR_CR_PERIOD, ref CLENDAR_CR_FIN_YEAR, ref CLNDR_CR_FUT);
                     break;
-                case 5:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 5, allowFuture, dateRaised, ref CLNDR_SA_DATE, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR, ref CLNDR_SA_FUT);
+                case CLNDR_SA_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_SA_MDL_CODE, allowFuture, dateRaised, ref CLNDR_SA_DATE, ref CLENDAR_SA_PERIOD, ref CLENDAR_SA_FIN_YEAR, ref CLNDR_SA_FUT);
                     break;
-                case 6:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 6, allowFuture, dateRaised, ref CLNDR_JC_DATE, ref CLENDAR_JC_PERIOD, ref CLENDAR_JC_FIN_YEAR, ref CLNDR_JC_FUT);
+                case CLNDR_JC_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_JC_MDL_CODE, allowFuture, dateRaised, ref CLNDR_JC_DATE, ref CLENDAR_JC_PERIOD, ref CLENDAR_JC_FIN_YEAR, ref CLNDR_JC_FUT);
                     break;
-                case 7:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 7, allowFuture, dateRaised, ref CLNDR_PR_DATE, ref CLENDAR_PR_PERIOD, ref CLENDAR_PR_FIN_YEAR, ref CLNDR_PR_FUT);
+                case CLNDR_PR_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_PR_MDL_CODE, allowFuture, dateRaised, ref CLNDR_PR_DATE, ref CLENDAR_PR_PERIOD, ref CLENDAR_PR_FIN_YEAR, ref CLNDR_PR_FUT);
                     break;
-                case 8:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 8, allowFuture, dateRaised, ref CLNDR_FA_DATE, ref CLENDAR_FA_PERIOD, ref CLENDAR_FA_FIN_YEAR, ref CLNDR_FA_FUT);
+                case CLNDR_FA_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_FA_MDL_CODE, allowFuture, dateRaised, ref CLNDR_FA_DATE, ref CLENDAR_FA_PERIOD, ref CLENDAR_FA_FIN_YEAR, ref CLNDR_FA_FUT);
                     break;
-                case 9:
-                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, 9, allowFuture, dateRaised, ref CLNDR_PC_DATE, ref CLENDAR_PC_PERIOD, ref CLENDAR_PC_FIN_YEAR, ref CLNDR_PC_FUT);
+                case CLNDR_PC_MDL_CODE:
+                    returnValue = this.CLNDR_VALIDATE_DATE(refreshSyscont, CLNDR_PC_MDL_CODE, allowFuture, dateRaised, ref CLNDR_PC_DATE, ref CLENDAR_PC_PERIOD, ref CLENDAR_PC_FIN_YEAR, ref CLNDR_PC_FUT);
                     break;
             }
             return returnValue;
@@ -418,7 +418,7 @@ namespace SYCLDMOD
                     // stretched.
                     CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
 
-                    if (moduleCodeNumber == 5)
+                    if (moduleCodeNumber == CLNDR_SA_MDL_CODE)
                     {
                         decrementFirstTime = true;
                     }
@@ -439,7 +439,7 @@ namespace SYCLDMOD
             {
                 CLNDR_RET_MSG = "";
 
-                if (moduleFuture && decrementFirstTime && moduleCodeNumber == 5)
+                if (moduleFuture && decrementFirstTime && moduleCodeNumber == CLNDR_SA_MDL_CODE)
                 {
                     this.CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
                 }
@@ -462,7 +462,7 @@ namespace SYCLDMOD
             // The future flag follows the default date, not the rejected one.
             moduleFuture = moduleDate >= CLNDR_NP_START_DATE && moduleDate <= CLNDR_NP_END_DATE;
 
-            if (moduleFuture && decrementFirstTime && moduleCodeNumber == 5)
+            if (moduleFuture && decrementFirstTime && moduleCodeNumber == CLNDR_SA_MDL_CODE)
             {
                 this.CLNDR_INCREMENT_PERIOD(1, ref modulePeriod, ref moduleYear);
             }
@@ -644,31 +644,31 @@ namespace SYCLDMOD
             string moduleCode = "";
             switch (moduleCodeNumber)
             {
-                case 1:
+                case CLNDR_GL_MDL_CODE:
                     moduleCode = CLNDR_GL_MDL_CHAR_CODE;
                     break;
-                case 2:
+                case CLNDR_CB_MDL_CODE:
                     moduleCode = CLNDR_CB_MDL_CHAR_CODE;
                     break;
-                case 3:
+                case CLNDR_AR_MDL_CODE:
                     moduleCode = "AR";
                     break;
-                case 4:
+                case CLNDR_AP_MDL_CODE:
                     moduleCode = "AP";
                     break;
-                case 5:
+                case CLNDR_SA_MDL_CODE:
                     moduleCode = CLNDR_SA_MDL_CHAR_CODE;
                     break;
-                case 6:
+                case CLNDR_JC_MDL_CODE:
                     moduleCode = CLNDR_JC_MDL_CHAR_CODE;
                     break;
-                case 7:
+                case CLNDR_PR_MDL_CODE:
                     moduleCode = CLNDR_PR_MDL_CHAR_CODE;
                     break;
-                case 8:
+                case CLNDR_FA_MDL_CODE:
                     moduleCode = CLNDR_FA_MDL_CHAR_CODE;
                     break;
-                case 9:
+                case CLNDR_PC_MDL_CODE:
                     moduleCode = CLNDR_PC_MDL_CHAR_CODE;
                     break;
             }
@@ -689,31 +689,31 @@ namespace SYCLDMOD
             switch (moduleCode)
             {
                 case CLNDR_GL_MDL_CHAR_CODE:
-                    moduleCodeNumber = 1;
+                    moduleCodeNumber = CLNDR_GL_MDL_CODE;
                     break;
                 case CLNDR_CB_MDL_CHAR_CODE:
-                    moduleCodeNumber = 2;
+                    moduleCodeNumber = CLNDR_CB_MDL_CODE;
                     break;
                 case "AR":
-                    moduleCodeNumber = 3;
+                    moduleCodeNumber = CLNDR_AR_MDL_CODE;
                     break;
                 case "AP":
-                    moduleCodeNumber = 4;
+                    moduleCodeNumber = CLNDR_AP_MDL_CODE;
                     break;
                 case CLNDR_SA_MDL_CHAR_CODE:
-                    moduleCodeNumber = 5;
+                    moduleCodeNumber = CLNDR_SA_MDL_CODE;
                     break;
                 case CLNDR_JC_MDL_CHAR_CODE:
-                    moduleCodeNumber = 6;
+                    moduleCodeNumber = CLNDR_JC_MDL_CODE;
                     break;
                 case CLNDR_PR_MDL_CHAR_CODE:
-                    moduleCodeNumber = 7;
+                    moduleCodeNumber = CLNDR_PR_MDL_CODE;
                     break;
                 case CLNDR_FA_MDL_CHAR_CODE:
-                    moduleCodeNumber = 8;
+                    moduleCodeNumber = CLNDR_FA_MDL_CODE;
                     break;
                 case CLNDR_PC_MDL_CHAR_CODE:
-                    moduleCodeNumber = 9;
+                    moduleCodeNumber = CLNDR_PC_MDL_CODE;
                     break;
             }
             return moduleCodeNumber;
@@ -735,10 +735,10 @@ namespace SYCLDMOD
                 this.ReadSyscontValues();
             }
 
-            this.CLNDR_GET_PERIOD_YEAR(3, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
+            this.CLNDR_GET_PERIOD_YEAR(CLNDR_DR_MDL_CODE, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
 
-            this.GetModuleStatus(3, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
-            if (CLNDR_MDL_STATUS[3] > 0)
+            this.GetModuleStatus(CLNDR_DR_MDL_CODE, CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR);
+            if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
             {
                 this.CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
             }
@@ -747,22 +747,22 @@ namespace SYCLDMOD
             // returned.
             if (syscont.CbInstall == "Y")
             {
-                this.CLNDR_GET_PERIOD_YEAR(2, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
-                this.GetModuleStatus(2, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
-                if (CLNDR_MDL_STATUS[2] > 0)
+                this.CLNDR_GET_PERIOD_YEAR(CLNDR_CB_MDL_CODE, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
+                this.GetModuleStatus(CLNDR_CB_MDL_CODE, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
+                if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                 {
                     CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
                 }
 
                 // This is the receivables period minus the cash book period. A negative value
                 // means the cash book is ahead.
-                CLNDR_MDL_PERIOD_DIFF[3] = this.GetPeriodDifference(CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
+                CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] = this.GetPeriodDifference(CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR, CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR);
 
-                if (CLNDR_MDL_PERIOD_DIFF[3] != 0)
+                if (CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] != 0)
                 {
-                    if (CLNDR_MDL_PERIOD_DIFF[3] < -1)
+                    if (CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] < -1)
                     {
-                        if (CLNDR_MDL_STATUS[2] > 0)
+                        if (CLNDR_MDL_STATUS[CLNDR_CB_MDL_CODE] > 0)
                         {
                             CLNDR_RET_MSG = "CB Period closed - CB Period now more than 1 ahead of AR";
                             return BCBCLOSED;
@@ -773,9 +773,9 @@ namespace SYCLDMOD
                             return 2; //CLNDR_CBBEHINDDR;
                         }
                     }
-                    else if (CLNDR_MDL_PERIOD_DIFF[3] > 1)
+                    else if (CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] > 1)
                     {
-                        if (CLNDR_MDL_STATUS[3] > 0)
+                        if (CLNDR_MDL_STATUS[CLNDR_DR_MDL_CODE] > 0)
                         {
                             CLNDR_RET_MSG = "AR Period closed - AR Period now more than 1 ahead of CB";
                             return BADRCLOSED;
@@ -809,11 +809,11 @@ namespace SYCLDMOD
             {
                 // A gap of exactly one is closed by moving the side that is behind on by one, so
                 // both post to the same period.
-                if (CLNDR_MDL_PERIOD_DIFF[3] == -1)
+                if (CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] == -1)
                 {
                     this.CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_DR_PERIOD, ref CLENDAR_DR_FIN_YEAR);
                 }
-                else if (CLNDR_MDL_PERIOD_DIFF[3] == 1)
+                else if (CLNDR_MDL_PERIOD_DIFF[CLNDR_DR_MDL_CODE] == 1)
                 {
                     this.CLNDR_INCREMENT_PERIOD(1, ref CLENDAR_CB_PERIOD, ref CLENDAR_CB_FIN_YEAR);
                 }
@@ -821,27 +821,27 @@ namespace SYCLDMOD
 
             // The cache still holds the stored open period. A working period past it means posting
             // goes into the next period, so that period's dates become the current range.
-            CLNDR_DR_FUT = GetPeriodDifference(CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR, CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]) > 0;
+            CLNDR_DR_FUT = GetPeriodDifference(CLENDAR_DR_PERIOD, CLENDAR_DR_FIN_YEAR, CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) > 0;
             CLNDR_NP_START_DATE = null;
             CLNDR_NP_END_DATE = null;
 
-            this.CLNDR_GET_PERIOD_DATES(CLNDR_DR_FUT, CLNDR_MDL_PERIOD[3], CLNDR_MDL_FIN_YEAR[3]);
+            this.CLNDR_GET_PERIOD_DATES(CLNDR_DR_FUT, CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]);
 
             if (CLNDR_DR_FUT)
             {
                 CLNDR_CP_START_DATE = CLNDR_NP_START_DATE;
                 CLNDR_CP_END_DATE = CLNDR_NP_END_DATE;
-                CLENDAR_DR_PERIOD = CLNDR_MDL_PERIOD[3];
-                CLENDAR_DR_FIN_YEAR = CLNDR_MDL_FIN_YEAR[3];
+                CLENDAR_DR_PERIOD = CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE];
+                CLENDAR_DR_FIN_YEAR = CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE];
             }
 
             if (syscont.CbInstall == "Y")
             {
-                CLNDR_CB_FUT = GetPeriodDifference(CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR, CLNDR_MDL_PERIOD[2], CLNDR_MDL_FIN_YEAR[2]) > 0;
+                CLNDR_CB_FUT = GetPeriodDifference(CLENDAR_CB_PERIOD, CLENDAR_CB_FIN_YEAR, CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE]) > 0;
                 if (CLNDR_CB_FUT)
                 {
-                    CLENDAR_CB_PERIOD = CLNDR_MDL_PERIOD[2];
-                    CLENDAR_CB_FIN_YEAR = CLNDR_MDL_FIN_YEAR[2];
+                    CLENDAR_CB_PERIOD = CLNDR_MDL_PERIOD[CLNDR_CB_MDL_CODE];
+                    CLENDAR_CB_FIN_YEAR = CLNDR_MDL_FIN_YEAR[CLNDR_CB_MDL_CODE];
                 }
             }
 

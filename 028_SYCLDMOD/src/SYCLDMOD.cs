@@ -587,15 +587,15 @@ namespace SYCLDMOD
             Int32 year;
             switch (moduleCodeNumber)
             {
-                case 1: period = (Int32)syscont.GlPeriod; year = (Int32)syscont.GlFinancialYear; break;
-                case 2: period = (Int32)syscont.CbPeriod; year = (Int32)syscont.CbFinancialYear; break;
-                case 3: period = (Int32)syscont.DrPeriod; year = (Int32)syscont.DrFinancialYear; break;
-                case 4: period = (Int32)syscont.CrPeriod; year = (Int32)syscont.CrFinancialYear; break;
-                case 5: period = (Int32)syscont.SaPeriod; year = (Int32)syscont.SaFinancialYear; break;
-                case 6: period = (Int32)syscont.JcPeriod; year = (Int32)syscont.JcFinancialYear; break;
-                case 7: period = (Int32)syscont.PrPeriod; year = (Int32)syscont.PrFinancialYear; break;
-                case 8: period = (Int32)syscont.FaPeriod; year = (Int32)syscont.FaFinancialYear; break;
-                case 9: period = (Int32)syscont.PcPeriod; year = (Int32)syscont.PcFinancialYear; break;
+                case CLNDR_GL_MDL_CODE: period = (Int32)syscont.GlPeriod; year = (Int32)syscont.GlFinancialYear; break;
+                case CLNDR_CB_MDL_CODE: period = (Int32)syscont.CbPeriod; year = (Int32)syscont.CbFinancialYear; break;
+                case CLNDR_DR_MDL_CODE: period = (Int32)syscont.DrPeriod; year = (Int32)syscont.DrFinancialYear; break;
+                case CLNDR_CR_MDL_CODE: period = (Int32)syscont.CrPeriod; year = (Int32)syscont.CrFinancialYear; break;
+                case CLNDR_SA_MDL_CODE: period = (Int32)syscont.SaPeriod; year = (Int32)syscont.SaFinancialYear; break;
+                case CLNDR_JC_MDL_CODE: period = (Int32)syscont.JcPeriod; year = (Int32)syscont.JcFinancialYear; break;
+                case CLNDR_PR_MDL_CODE: period = (Int32)syscont.PrPeriod; year = (Int32)syscont.PrFinancialYear; break;
+                case CLNDR_FA_MDL_CODE: period = (Int32)syscont.FaPeriod; year = (Int32)syscont.FaFinancialYear; break;
+                case CLNDR_PC_MDL_CODE: period = (Int32)syscont.PcPeriod; year = (Int32)syscont.PcFinancialYear; break;
 
                 default:
                 return false;
