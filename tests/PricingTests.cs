@@ -134,6 +134,22 @@ INSERT INTO sysdisct (RECORD_TYPE, PRODUCT_GROUP, DR_DISC, QTY_FROM1, TYPE1, DIS
             Assert.Equal((decimal)nett, n);
         }
 
+        // An item priced per dozen: 24 at 60.00 a dozen is 120.00, and 10% tax on it is 12.00.
+        [Fact]
+        public void PercentageTaxFollowsThePricingUnit()
+        {
+            var api = Engine("E");
+            var taxTab = new ArrayList { Tax(1, "GST", "P", 10M) };
+            decimal flat = 0, percent = 0, n = 0, t = 0, d = 0, g = 0;
+            string[] exemption = new string[6];
+
+            api.CalculateTax("C", "S", 24M, 60M, 0M, 12M, ref taxTab, ref flat, ref percent, ref exemption,
+                Six(), Six(), true, ref n, ref t, ref d, ref g);
+
+            Assert.Equal(120.00M, g);
+            Assert.Equal(12.00M, t);
+        }
+
         // A tax cumulative on another is charged on the price plus that tax: 5% of 100, then
         // 10% of 105. The effective percent is what PriceTaxEx strips from an inclusive price.
         [Fact]

@@ -4142,7 +4142,7 @@ namespace MireFen
                         }
                         else
                         {
-                            calcAmount = PriceToBeUsed * iTax.RATEVALUE / 100.00M;
+                            calcAmount = PriceToBeUsed * iTax.RATEVALUE / 100.00M / PricingUnit;
                             if (iTax.MAXVALUE > 0.00M)
                             {
                                 calcAmount = Math.Min(calcAmount, iTax.MAXVALUE);
