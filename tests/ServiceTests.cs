@@ -44,6 +44,7 @@ namespace Tests
                 ReloadSettings();
                 SettingsStore.Instance.ConnectionString = "Data Source=127.0.0.1;Initial Catalog=PCS";
                 SettingsStore.Instance.ScheduleSaleSync = TimeSpan.FromMinutes(7);
+                SettingsStore.Instance.ScheduleCustomerSync = TimeSpan.FromMinutes(45);
                 SettingsStore.Instance.NexusTerminalUsers.Add(new SettingsTerminalUser { Name = "TILL1", NexusUsername = "nexus1" });
                 SettingsStore.Instance.SaveSettings();
 
@@ -56,6 +57,7 @@ namespace Tests
 
                 Assert.Equal("Data Source=127.0.0.1;Initial Catalog=PCS", SettingsStore.Instance.ConnectionString);
                 Assert.Equal(TimeSpan.FromMinutes(7), SettingsStore.Instance.ScheduleSaleSync);
+                Assert.Equal(TimeSpan.FromMinutes(45), SettingsStore.Instance.ScheduleCustomerSync);
                 Assert.Equal("nexus1", Assert.Single(SettingsStore.Instance.NexusTerminalUsers).NexusUsername);
             }
             finally

@@ -425,6 +425,9 @@ namespace NexusPosSyncServiceCommon
         [Browsable(false)]
         public double ScheduleProductSyncProxy { get => ScheduleProductSync.TotalSeconds; set => ScheduleProductSync = TimeSpan.FromSeconds(value); }
 
+        [Browsable(false)]
+        public double ScheduleCustomerSyncProxy { get => ScheduleCustomerSync.TotalSeconds; set => ScheduleCustomerSync = TimeSpan.FromSeconds(value); }
+
         /// <summary>
         /// The serializer calls this constructor before it applies the XML elements. Any element
         /// missing from an older file therefore keeps the default set here. A new setting stays
