@@ -59,6 +59,24 @@ namespace Tests
             Assert.False(found);
         }
 
+        // Reread opens a transaction on the connection; a query helper run before it ends reads
+        // inside it, instead of failing and returning an empty table.
+        [Fact]
+        public void QueryHelperRunsInsideTheTransactionThatRereadOpened()
+        {
+            SqlInterface sql = OpenNexus(server, "intransaction");
+            var sysvars = new Sysvars(ref sql);
+            sysvars.Open();
+            sysvars.Clear();
+            sysvars.NAME = "A";
+            sysvars.Save();
+            bool found = false;
+            sysvars.Find(ref found, 1, 1);
+            sysvars.Reread();
+            Assert.Equal("A", sql.SqlGetDataTableFromQuery("SELECT NAME FROM sysvars").Rows[0]["NAME"]);
+            sysvars.Unlock();
+        }
+
         // syscont is a one-record system table (NexusTables.SystemTable): any find reads RECNUM 1.
         [Fact]
         public void SystemTableFindReadsItsOneRecord()

@@ -1162,6 +1162,14 @@ namespace Brarara
 				dbCommandSqlVarious.CommandType = CommandType.Text;
 				dbCommandSqlVarious.CommandTimeout = iCommandTimeOutBulk;
 				dbCommandSqlVarious.CommandText = SQLQuery;
+				if (inSqlTransaction)
+				{
+					dbCommandSqlVarious.Transaction = dbSqlTran;
+				}
+				else
+				{
+					dbCommandSqlVarious.Transaction = null;
+				}
 				for (int inI = 0; inI < parameters.Length; inI++)
 				{
 					dbCommandSqlVarious.Parameters.Add(parameters[inI]);
@@ -1201,6 +1209,14 @@ namespace Brarara
 				dbCommandSqlVarious.CommandType = CommandType.StoredProcedure;
 				dbCommandSqlVarious.CommandTimeout = iCommandTimeOutBulk;
 				dbCommandSqlVarious.CommandText = SQLStoredProcedureName;
+				if (inSqlTransaction)
+				{
+					dbCommandSqlVarious.Transaction = dbSqlTran;
+				}
+				else
+				{
+					dbCommandSqlVarious.Transaction = null;
+				}
 				for (int inI = 0; inI < parameters.Length; inI++)
 				{
 					dbCommandSqlVarious.Parameters.Add(parameters[inI]);
@@ -1241,6 +1257,14 @@ namespace Brarara
 				dbCommandSqlVarious.CommandType = CommandType.Text;
 				dbCommandSqlVarious.CommandTimeout = iCommandTimeOutBulk;
 				dbCommandSqlVarious.CommandText = SQLQuery;
+				if (inSqlTransaction)
+				{
+					dbCommandSqlVarious.Transaction = dbSqlTran;
+				}
+				else
+				{
+					dbCommandSqlVarious.Transaction = null;
+				}
 				dbReader = dbCommandSqlVarious.ExecuteReader();
 				SQLDataTable.Load(dbReader);
 			}
@@ -1275,6 +1299,14 @@ namespace Brarara
 				dbCommandSqlVarious.CommandType = CommandType.StoredProcedure;
 				dbCommandSqlVarious.CommandTimeout = iCommandTimeOutBulk;
 				dbCommandSqlVarious.CommandText = SQLStoredProcedureName;
+				if (inSqlTransaction)
+				{
+					dbCommandSqlVarious.Transaction = dbSqlTran;
+				}
+				else
+				{
+					dbCommandSqlVarious.Transaction = null;
+				}
 				dbReader = dbCommandSqlVarious.ExecuteReader();
 				SQLDataTable.Load(dbReader);
 			}
@@ -1314,6 +1346,14 @@ namespace Brarara
 				dbCommandSqlVarious.CommandType = CommandType.StoredProcedure;
 				dbCommandSqlVarious.CommandTimeout = iCommandTimeOutBulk;
 				dbCommandSqlVarious.CommandText = SQLStoredProcedureName;
+				if (inSqlTransaction)
+				{
+					dbCommandSqlVarious.Transaction = dbSqlTran;
+				}
+				else
+				{
+					dbCommandSqlVarious.Transaction = null;
+				}
 				dbReader = dbCommandSqlVarious.ExecuteReader();
 				while (dbReader.Read())
 				{
@@ -1354,6 +1394,14 @@ namespace Brarara
 				dbCommandSqlVarious.CommandType = CommandType.Text;
 				dbCommandSqlVarious.CommandTimeout = iCommandTimeOutBulk;
 				dbCommandSqlVarious.CommandText = SQLQuery;
+				if (inSqlTransaction)
+				{
+					dbCommandSqlVarious.Transaction = dbSqlTran;
+				}
+				else
+				{
+					dbCommandSqlVarious.Transaction = null;
+				}
 				dbReader = dbCommandSqlVarious.ExecuteReader();
 				while (dbReader.Read())
 				{
