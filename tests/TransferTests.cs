@@ -277,6 +277,8 @@ namespace Tests
             Assert.Contains("1001", slip);
             Assert.Contains("ITEM1", slip);
             Assert.Contains("LOT7", slip);
+            // ITEM1 (no batch locations, no multi-location) gets one batch row, linked to its line 1: line, bin BIN1, quantity 0.
+            Assert.Contains("1.000000BIN10", slip);
 
             // A reprint leaves the header at status 3; it returns one slip and stores a second revision.
             Assert.Contains("1001", PdfText(pick.RePrint("1001", ref result).Single()));

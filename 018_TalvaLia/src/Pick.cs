@@ -1083,8 +1083,8 @@ namespace TalvaLia
             else
             {
                 DataRow crB = dsPick.Tables["SaPicBatches"].NewRow();
-                crB["Transfer_No"] = _data.saextdet.TRAN_NO;
-                crB["LineNo"] = _data.saextdet.LINE_NO;
+                crB["Transfer_No"] = _data.sawatdet.TRANSFER_NO;
+                crB["LineNo"] = _data.sawatdet.LINE_NO;
                 crB["BatchSerial"] = "";
                 crB["Description"] = "";
                 crB["Quantity"] = 0;
