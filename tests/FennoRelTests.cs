@@ -444,6 +444,34 @@ namespace Tests
             }
         }
 
+        // A receipt for the logged-in user (NexusLogin, CreateReceipt) is made with the user's default
+        // bank; refused or made, the call closes the connections it opens.
+        [Fact]
+        public void ReceiptOfTheLoggedInUser()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                var invoice = new Invoice();
+                Func<string, SqlConnection> connection = field => field == "sqlInterface"
+                    ? ((SqlInterface)typeof(Invoice).GetField(field, Any).GetValue(invoice)).dbConnection
+                    : ((ETARReceiptsX64.ARReceiptsX64)typeof(Invoice).GetField(field, Any).GetValue(invoice)).sqlinterface.dbConnection;
+                Assert.Equal("User not logged in", invoice.CreateReceipt("C001", "RCPT", DateTime.Today, "", "", 5m, false, ""));
+                Assert.Equal(ConnectionState.Closed, connection("sqlInterface").State);
+                Assert.Equal("OK", invoice.NexusLogin("pos"));
+                try
+                {
+                    object receipts = Scalar(nexus, "SELECT COUNT(*) FROM [artrans] WHERE [DEBTOR] = 'C001' AND [TYPE] = 'DR'");
+                    Assert.Equal("", invoice.CreateReceipt("C001", "RCPT", DateTime.Today, "", "", 5m, false, ""));
+                    Assert.Equal((int)receipts + 1, Scalar(nexus, "SELECT COUNT(*) FROM [artrans] WHERE [DEBTOR] = 'C001' AND [TYPE] = 'DR'"));
+                    Assert.Equal(new[] { ConnectionState.Closed, ConnectionState.Closed }, new[] { connection("sqlInterface").State, connection("arReceipts").State });
+                }
+                finally
+                {
+                    invoice.NexusLogout("pos");
+                }
+            }
+        }
+
         // Numbers of the credit notes the refund import writes (Credit.ImportCredit), from the invoice
         // series: with per-branch numbers (syscont SYSTEM_WIDE_NOS N) a branch with its own numbers gives
         // its prefix and its counter (ETNextBranchNumber); a branch without them, the company's counter

@@ -16,7 +16,8 @@ namespace FennoRel
         {
             invoice.dataClass.logTrace.WriteInformation("ValraTo.Invoice.ZALROTIXCreateReceipt - LogPoint: 50000");
 
-            // The logon and bank tables are replaced and closed here; the cash-up reopens its own.
+            // The connection and the logon and bank tables are replaced and closed here; the cash-up
+            // reopens its own.
             bCashUpInitialised = false;
             sqlInterface = new SqlInterface();
             sqlInterface.sSqlPFXINIPath = ".";
@@ -33,7 +34,10 @@ namespace FennoRel
             }
 
             if (sLoggedInUser.Trim().Equals(string.Empty))
+            {
+                sqlInterface.SqlCloseConnection();
                 return "User not logged in";
+            }
 
             // Get the Nexus user id and Bank Code from the logged-in user
             SYSLOGON = new Syslogon(ref sqlInterface);
@@ -48,7 +52,7 @@ namespace FennoRel
             {
                 AddError(ref dtErrors, "INVREC100", "System error", "Cannot open Nexus Tables:" + excOpen.Message, "I");
                 invoice.dataClass.logTrace.WriteCritical("ZALROTIXCreateReceipt: Cannot open Nexus Tables:" + excOpen.Message);
-               
+                sqlInterface.SqlCloseConnection();
                 return "ZALROTIXCreateReceipt: Cannot open Nexus Tables: " + excOpen.Message;
             }
 
@@ -56,6 +60,7 @@ namespace FennoRel
             {
                 AddError(ref dtErrors, "INVREC101", "System error", "Cannot open Nexus Tables", "I");
                 invoice.dataClass.logTrace.WriteCritical("ZALROTIXCreateReceipt: Cannot open Nexus Tables");
+                sqlInterface.SqlCloseConnection();
                 return "ZALROTIXCreateReceipt: Cannot open Nexus Tables";
 
             }
@@ -69,6 +74,7 @@ namespace FennoRel
                 // when the opens themselves fail.
                 SYSLOGON.Close();
                 SYSBANK.Close();
+                sqlInterface.SqlCloseConnection();
                 return "Nexus user not found: " + sLoggedInUser;
             }
 
@@ -81,15 +87,19 @@ namespace FennoRel
             {
                 SYSLOGON.Close();
                 SYSBANK.Close();
+                sqlInterface.SqlCloseConnection();
                 return "Nexus bank not found: " + SYSLOGON.DEFAULT_BANK;
                }
 
-            // The receipts component gets the connection string, not the open connection.
+            // The receipts component gets the connection string, not the open connection, and
+            // opens its own, which is closed again once the receipt is made.
             arReceipts = new ETARReceiptsX64.ARReceiptsX64(sqlInterface.sSqlConnectionString, 0);
             sReturn = arReceipts.CreateReceipt(sLoggedInUser, sDebtor, sReference, dtTmeReceiptDate, sOrderNumber, sInvoiceNumber, dcAmount, bApplyToOldest, sCreditCard, SYSBANK.BANK_CODE);
+            arReceipts.sqlinterface.SqlCloseConnection();
             invoice.dataClass.logTrace.WriteInformation("ValraTo.Invoice.ZALROTIXCreateReceipt - LogPoint: 59999");
             SYSLOGON.Close();
             SYSBANK.Close();
+            sqlInterface.SqlCloseConnection();
             return sReturn;
         }
     }
