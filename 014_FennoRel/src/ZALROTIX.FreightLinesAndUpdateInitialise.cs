@@ -668,8 +668,9 @@ namespace FennoRel
                             if (SAMASTER.Ordinal("YEAR_PERIOD") != -1) SAMASTER[SAMASTER.Ordinal("YEAR_PERIOD")] = SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD;
 
                             SAMASTER.Save();
-                            SAMASTER.Unlock();
                         }
+                        // The record is released whether or not it was aged.
+                        SAMASTER.Unlock();
                     }
                 }
             }
