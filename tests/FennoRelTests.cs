@@ -337,6 +337,48 @@ namespace Tests
             }
         }
 
+        // With calendar periods in use, an invoice of the current period starts the item's new stock
+        // history row with its opening stock, as without them. The ageing check of a future-period
+        // posting releases the item it rereads when the item already holds this period's figures.
+        [Fact]
+        public void InvoiceOfTheCurrentCalendarPeriod()
+        {
+            using (SqlConnection nexus = server.Open("NEXUS"))
+            {
+                ZALROTIX release = Zalrotix();
+                DataTable errors = ReturnSet().Tables["Errors"];
+                string order = release.MainLoop(OrderImport("C001", "PO-C", new object[] { "PLU1", 1 }), true, ref errors, "");
+                Assert.Equal("OK", release.UpdateTransaction_Initialise());
+                DataSet result = ReturnSet();
+                release.ReleaseSalesOrder(order, ref result);
+                Assert.Equal("", Errors(result.Tables["Errors"]));
+                string invoice = (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+                Scalar(nexus, $"UPDATE [artrans] SET [PERIOD_RAISED] = 1, [YEAR_RAISED] = 2026, [AGE] = 0 WHERE [TRAN_NO] = '{invoice}'");
+                object[] before = Row(nexus, "SELECT [OPENING_STOCK], [S4] FROM [samaster], [syscont] WHERE [CODE] = 'PLU1'");
+                Scalar(nexus, "DELETE FROM [sahisbud] WHERE [STOCK_CODE] = 'PLU1'; UPDATE [samaster] SET [OPENING_STOCK] = 20, [YEAR_PERIOD] = 202601 WHERE [CODE] = 'PLU1'; UPDATE [syscont] SET [GL_FIN_YEAR] = 2026, [S4] = '              010101020103010401050106010701080109011001110112    01'; INSERT INTO [sysvars] ([NAME], [VALUE]) VALUES ('SY$CALENDAR$PERIOD', 'Y')");
+                try
+                {
+                    ZALROTIX post = Zalrotix();
+                    Assert.Equal("OK", post.UpdateTransaction_Initialise());
+                    DataSet posted = ReturnSet();
+                    Assert.Equal("OK", post.UpdateTransaction(invoice, ref posted));
+                    Assert.Equal("", Errors(posted.Tables["Errors"]));
+                    Assert.Equal(20m, Scalar(nexus, "SELECT [OPENING_QTY1] FROM [sahisbud] WHERE [TYPE] = 'H' AND [STOCK_CODE] = 'PLU1'"));
+
+                    post.GetType().GetField("futureStock", Any).SetValue(post, true);
+                    object dataClass = post.GetType().GetField("dataClass", Any).GetValue(post);
+                    var sql = (SqlInterface)dataClass.GetType().GetField("sqlInterface", Any).GetValue(dataClass);
+                    Assert.True((bool)typeof(ZALROTIX).GetMethod("FindSamaster", Any).Invoke(post, new object[] { "01", "PLU1" }));
+                    typeof(ZALROTIX).GetMethod("CheckAndAgeSamaster", Any).Invoke(post, null);
+                    Assert.False(sql.inSqlTransaction);
+                }
+                finally
+                {
+                    Scalar(nexus, $"UPDATE [samaster] SET [OPENING_STOCK] = {before[0]}, [YEAR_PERIOD] = 0 WHERE [CODE] = 'PLU1'; UPDATE [syscont] SET [GL_FIN_YEAR] = 0, [S4] = '{before[1]}'; DELETE FROM [sysvars] WHERE [NAME] = 'SY$CALENDAR$PERIOD'");
+                }
+            }
+        }
+
         // Print data of a posted stock invoice and credit note (PrintInvoice_Initialise/PrintInvoice,
         // PrintCredit_Initialise/PrintCredit): the report's header, one detail row a line and the totals,
         // from the shipped report schemas; the printed invoice is marked printed (status 2).

@@ -961,6 +961,10 @@ namespace FennoRel
                                 {
                                     SAHISBUD.Reread();
                                 }
+                                else
+                                {
+                                    SetSahisBudOpeningQty(IU_PERIOD_INDEX);
+                                }
                                 if (!bStockLineNoUpdate)
                                     SetSahisBudQuanity(IU_PERIOD_INDEX, IU_MT_HIST_QTY);
                                 SetSahisBudCost(IU_PERIOD_INDEX, IU_MT_HIST_CST);
