@@ -66,8 +66,9 @@ namespace FennoRel
                                 if (!(SAPRDGRP.Ordinal("YEAR_PERIOD") == -1))
                                     SAPRDGRP[SAPRDGRP.Ordinal("YEAR_PERIOD")] = SYSCONT.SA_FIN_YEAR * 100 + SYSCONT.SA_PERIOD;
                                 SAPRDGRP.Save();
-                                SAPRDGRP.Unlock();
                             }
+                            // The record is released whether or not it was aged.
+                            SAPRDGRP.Unlock();
                         }
                     }
 
