@@ -860,9 +860,9 @@ public partial class ZALROTIX
 							SODETAIL.CUST_SHIP_QTY = READ_CUST_ORD_QTY - READ_CUST_BO_QTY;
 
 							// When part of the order is on back order, the shipped quantity in
-							// customer units is converted from base units. If the conversion
-							// reports no loss of precision at the customer's places, it is redone
-							// at 4 places with code N.
+							// customer units is converted from base units. If the conversion is
+							// not exact at the customer's places (the flag reports an exact
+							// result), it is redone at 4 places with code N.
 							if (SODETAIL.ORD_QTY != SODETAIL.QUANTITY)
 							{
 								bool bLossOfPrecision = false;
