@@ -130,6 +130,19 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
             Assert.True(calendar.CLNDR_CB_FUT);
         }
 
+        // With stock a period ahead of AR, AR posts into its next period: April's dates bound
+        // it, and a date in April is taken as AR's future date.
+        [Fact]
+        public void StockAPeriodAheadMovesReceivablesIntoTheNextPeriod()
+        {
+            var calendar = Calendar("calendar_sa_ahead", "UPDATE syscont SET SA_PERIOD = 4;");
+
+            Assert.Equal(0, calendar.CLNDR_GET_VALID_DR_SA_DATES(true));
+            Assert.Equal(new DateTime?[] { new DateTime(2024, 4, 1), new DateTime(2024, 4, 30) }, new[] { calendar.CLNDR_CP_START_DATE, calendar.CLNDR_CP_END_DATE });
+            Assert.Equal(0, calendar.CLNDR_VALIDATE_DR_SA_DATE(true, new DateTime(2024, 4, 10)));
+            Assert.True(calendar.CLNDR_DR_FUT);
+        }
+
         // New periods: the calendar and every module's periods for two years (those before the
         // module's own ended), and the delayed end-of-period rows of the programs posting in a
         // period, one instance each, which a closed period does not take.

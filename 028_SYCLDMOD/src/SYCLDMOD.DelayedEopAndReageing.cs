@@ -777,12 +777,12 @@ namespace SYCLDMOD
             this.CLNDR_DR_FUT = GetPeriodDifference(this.CLENDAR_DR_PERIOD, this.CLENDAR_DR_FIN_YEAR, this.CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]) > 0;
             this.CLNDR_SA_FUT = GetPeriodDifference(this.CLENDAR_SA_PERIOD, this.CLENDAR_SA_FIN_YEAR, this.CLNDR_MDL_PERIOD[CLNDR_SA_MDL_CODE], this.CLNDR_MDL_FIN_YEAR[CLNDR_SA_MDL_CODE]) > 0;
 
+            // The next-period dates are cleared before they are loaded, so that a failed lookup
+            // cannot leave dates from an earlier call in place.
+            CLNDR_NP_START_DATE = null;
+            CLNDR_NP_END_DATE = null;
             CLNDR_GET_PERIOD_DATES(CLNDR_DR_FUT, CLNDR_MDL_PERIOD[CLNDR_DR_MDL_CODE], CLNDR_MDL_FIN_YEAR[CLNDR_DR_MDL_CODE]);
 
-            // The next-period dates are overwritten with the current time after being computed, so
-            // the current-period bounds copied below are both set to now when AR is in the future.
-            CLNDR_NP_START_DATE = System.DateTime.Now;
-            CLNDR_NP_END_DATE = System.DateTime.Now;
             if (CLNDR_DR_FUT)
             {
                 CLNDR_CP_START_DATE = CLNDR_NP_START_DATE;
