@@ -143,6 +143,37 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
             Assert.True(calendar.CLNDR_DR_FUT);
         }
 
+        // Setting stock's and AR's date and period (as 019 does) answers 0 for a date taken, the
+        // date error for one replaced by a default (in CLNDR_SA_DATE), and the period check's own
+        // code when stock is more than a period ahead of AR.
+        [Theory]
+        [InlineData("", "20240315", 0, "20240315")]
+        [InlineData("", "20240210", ErrDate, "20240331")]
+        [InlineData("UPDATE syscont SET SA_PERIOD = 5;", "20240315", 2, "20240315")]
+        public void SettingStockAndReceivablesDatesAnswersWhatHappened(string rows, string date, int code, string saDate)
+        {
+            var calendar = Calendar("calendar_sadr" + code, rows);
+
+            Assert.Equal(code, calendar.CLNDR_SET_SA_DR_DATE_PERIOD(true, false, DateTime.ParseExact(date, "yyyyMMdd", null)));
+            Assert.Equal(DateTime.ParseExact(saDate, "yyyyMMdd", null), calendar.CLNDR_SA_DATE);
+        }
+
+        // Likewise for the cash book and AR (set as 007 and 014 do): the date error for a date
+        // replaced by a default, and the period check's code when the cash book is more than a
+        // period ahead of AR.
+        [Theory]
+        [InlineData(3, "20240315", 0)]
+        [InlineData(3, "20240210", ErrDate)]
+        [InlineData(5, "20240315", 2)]
+        public void CheckingCashBookAndReceivablesDatesAnswersWhatHappened(int cbPeriod, string date, int code)
+        {
+            var calendar = Calendar("calendar_cbdr" + code, "UPDATE syscont SET CB_INSTALL = 'Y', CB_PERIOD = " + cbPeriod + "; INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('CB', 2024, 2, 3), ('CB', 2024, 3, 0);");
+            DateTime raised = DateTime.ParseExact(date, "yyyyMMdd", null);
+
+            Assert.Equal(code, calendar.Clndr_Validate_Cb_Dr_Date(true, true, raised));
+            Assert.Equal(code, calendar.CLNDR_SET_CB_DR_DATE_PERIOD(true, true, raised));
+        }
+
         // New periods: the calendar and every module's periods for two years (those before the
         // module's own ended), and the delayed end-of-period rows of the programs posting in a
         // period, one instance each, which a closed period does not take.

@@ -16,15 +16,17 @@ namespace SYCLDMOD
         * @param refreshSyscont Refresh syscont table?
         * @param allowFuture Allow a date that is in the future?
         * @param dateRaised The date raised from the CASH BOOK
-        * @return Moved period?
+        * @return 0 when the date is taken, CLNDR_ERR_DATE when a default replaces it, or the
+        *         code of the AR and Stock period check
         */
 //@endcond
         public int CLNDR_SET_SA_DR_DATE_PERIOD(bool refreshSyscont, bool allowFuture, DateTime dateRaised)
         {
             CLNDR_RET_MSG0 = "";
             CLNDR_RET_MSG = "";
-            if (CLNDR_GET_VALID_SA_DR_DATES(refreshSyscont) > 0)
-                return -1;
+            int checkResult = CLNDR_GET_VALID_SA_DR_DATES(refreshSyscont);
+            if (checkResult > 0)
+                return checkResult;
 
             WriteToLog("CLNDR_SET_SA_DR_DATE_PERIOD - CLNDR_DR_FUT: " + CLNDR_DR_FUT + " ST_DATE: " +
                        CLNDR_CP_START_DATE
@@ -108,14 +110,14 @@ namespace SYCLDMOD
                 // Stock gets the same suggested date as AR, so the two modules stay in step.
                 CLNDR_DR_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
                 CLNDR_SA_DATE = CLNDR_DR_DATE;
-                return -1;
+                return CLNDR_ERR_DATE;
             }
 
             // For an accepted date, the CR and Stock dates are set. The AR date is not touched
             // here.
             CLNDR_CR_DATE = dateRaised; // always raise as CR present
             CLNDR_SA_DATE = dateRaised;
-            return -1;
+            return 0;
         }
 
         /**
@@ -472,10 +474,10 @@ namespace SYCLDMOD
 
             int result = Clndr_Get_Valid_CB_Dr_Dates(refreshSyscont);
 
-            // Period-check errors come back as -1, and their code is not passed on. CLNDR_RET_MSG
-            // still holds the reason.
+            // Period-check errors come back with their own code, and CLNDR_RET_MSG holds the
+            // reason.
             if (result > 0)
-                return -1;
+                return result;
 
             // The window is widened here in the same way as in the default-date routine, so the
             // two agree on what is valid.
@@ -519,7 +521,7 @@ namespace SYCLDMOD
                 // Both modules get one suggested date, so they stay on the same day.
                 CLNDR_CB_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
                 CLNDR_DR_DATE = CLNDR_CB_DATE;
-                return -1;
+                return CLNDR_ERR_DATE;
             }
             return 0;
         }
@@ -539,7 +541,7 @@ namespace SYCLDMOD
             CLNDR_RET_MSG0 = "";
             int result = Clndr_Get_Valid_CB_Dr_Dates(refreshSyscont);
             if (result > 0)
-                return -1;
+                return result;
 
             if (allowFuture)
                 if (!(dateRaised >= CLNDR_CP_START_DATE && dateRaised <= CLNDR_CP_END_DATE) && !CLNDR_CB_FUT &&
@@ -586,7 +588,7 @@ namespace SYCLDMOD
                 CLNDR_RET_MSG = "DATE MUST BE BETWEEN " + CLNDR_CP_START_DATE + " AND " + CLNDR_CP_END_DATE;
                 CLNDR_CB_DATE = CLNDR_CALC_DEFLT_DATE(CLNDR_CP_START_DATE, CLNDR_CP_END_DATE);
                 CLNDR_DR_DATE = CLNDR_CB_DATE;
-                return -1;
+                return CLNDR_ERR_DATE;
             }
             // Both dates are written only when the entered date passes. On failure they hold the
             // suggested default.
