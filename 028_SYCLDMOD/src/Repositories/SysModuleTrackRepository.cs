@@ -84,21 +84,31 @@ namespace SYCLDMOD.Repositories
             string strSqlString;
             SqlParameter[] objSqlParameters;
 
-            // Only INSTANCE, DATE_TIME and TYPE change, and all other fields on the object are
-            // ignored. Instance is decimal on the model but is sent as Int. A Recnum with no
-            // matching row updates nothing.
+            // The module, year and period stay; the other fields on the object are written.
+            // Instance is decimal on the model but is sent as Int. A Recnum with no matching row
+            // updates nothing.
             strSqlString = " UPDATE " + TABLE_NAME + " SET  "
                                         + "\t    Instance    = @Instance "
                                         + "\t,\tDATE_TIME   = @DateTime "
                                         + "\t,\tTYPE        = @Type "
+                                        + "\t,\t[USER]      = @UserName "
+                                        + "\t,\tPROGRAM     = @ProgramName "
+                                        + "\t,\tMAIN_PROG   = @MainProgram "
+                                        + "\t,\tLAST_CLOCKED_IN = @LastClockedIn "
+                                        + "\t,\tSMBKG_UPD_FLG   = @UpdatedFlag "
                                         + "\tWHERE   RECNUM = @Recnum";
 
             //Set the parameters
-            objSqlParameters = new SqlParameter[4]
+            objSqlParameters = new SqlParameter[9]
             {
                 new SqlParameter {ParameterName = "@Instance",  SqlDbType = SqlDbType.Int, Value = sysMdTrk.Instance},
                 new SqlParameter {ParameterName = "@DateTime",  SqlDbType = SqlDbType.VarChar, Size = 25, Value = sysMdTrk.DateTime},
                 new SqlParameter {ParameterName = "@Type",  SqlDbType = SqlDbType.VarChar, Size = 15, Value = sysMdTrk.Type},
+                new SqlParameter {ParameterName = "@UserName",  SqlDbType = SqlDbType.VarChar, Size = 10, Value = sysMdTrk.UserName},
+                new SqlParameter {ParameterName = "@ProgramName",  SqlDbType = SqlDbType.VarChar, Size = 50, Value = sysMdTrk.ProgramName},
+                new SqlParameter {ParameterName = "@MainProgram",  SqlDbType = SqlDbType.VarChar, Size = 15, Value = sysMdTrk.MainProgram},
+                new SqlParameter {ParameterName = "@LastClockedIn",  SqlDbType = SqlDbType.VarChar, Size = 25, Value = sysMdTrk.LastClockedIn},
+                new SqlParameter {ParameterName = "@UpdatedFlag",  SqlDbType = SqlDbType.VarChar, Size = 1, Value = sysMdTrk.UpdatedFlag},
                 new SqlParameter {ParameterName = "@Recnum",  SqlDbType = SqlDbType.Int, Value = sysMdTrk.Recnum}
 
             };
@@ -158,14 +168,19 @@ namespace SYCLDMOD.Repositories
             string sqlQueryString;
             SqlParameter[] objSqlParameters;
 
-            // Selects only the key columns, so DateTime, Type, LastClockedIn, MainProgram and
-            // UpdatedFlag are not filled from the row. Returns null when the Recnum is not found.
+            // Selects the whole row, so it can be written back by UpdateRecords. Returns null
+            // when the Recnum is not found.
             sqlQueryString = " SELECT\t         MODULE     AS ModuleCode " +
                                         "\t,\tFIN_YEAR    AS ModuleYear " +
                                         "\t,\tFIN_PERIOD  AS ModulePeriod " +
                                         "\t,\t[USER]        AS UserName " +
                                         "\t,\tPROGRAM     AS ProgramName " +
                                         "\t,\tINSTANCE    AS Instance " +
+                                        "\t,\tDATE_TIME   AS DateTime " +
+                                        "\t,\tTYPE        AS Type " +
+                                        "\t,\tLAST_CLOCKED_IN AS LastClockedIn " +
+                                        "\t,\tMAIN_PROG   AS MainProgram " +
+                                        "\t,\tSMBKG_UPD_FLG   AS UpdatedFlag " +
                                         "\t,\tRECNUM      AS Recnum" +
                                         "   FROM " + TABLE_NAME +
                                         "        WHERE RECNUM = @Recnum ";
