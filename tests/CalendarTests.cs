@@ -174,6 +174,19 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
             Assert.Equal(code, calendar.CLNDR_SET_CB_DR_DATE_PERIOD(true, true, raised));
         }
 
+        // Updating a delayed end-of-period row changes that row: its program stays, the main
+        // program and the flag given are recorded.
+        [Fact]
+        public void UpdatingADelayRecordSetsItsMainProgram()
+        {
+            var calendar = Calendar("calendar_update");
+            calendar.CLNDR_INITIALISE("Receipts", "", "AR", "");
+            Assert.Equal(1, calendar.CLNDR_CREATE_DELAY_EOP_RECORD("AR", 3, 2024));
+
+            Assert.Equal(1, calendar.CLNDR_UPDATE_DELAY_EOP_RECORD(calendar.CLNDR_DELAY_EOP_RECORD[3], "", "", "MENU", "Y"));
+            Assert.Equal(new object[] { 1, "RECEIPTS", "MENU", "Y" }, Row("calendar_update", "SELECT COUNT(*), MIN(PROGRAM), MIN(MAIN_PROG), MIN(SMBKG_UPD_FLG) FROM sysmdtrk"));
+        }
+
         // New periods: the calendar and every module's periods for two years (those before the
         // module's own ended), and the delayed end-of-period rows of the programs posting in a
         // period, one instance each, which a closed period does not take.

@@ -867,7 +867,7 @@ namespace SYCLDMOD
                 }
                 if (!String.IsNullOrEmpty(mainProgram))
                 {
-                    returnedModel.ProgramName = mainProgram;
+                    returnedModel.MainProgram = mainProgram;
                 }
                 if (!String.IsNullOrEmpty(updatedFlag))
                 {
@@ -875,7 +875,7 @@ namespace SYCLDMOD
                 }
 
                 returnedModel.LastClockedIn = DateTime.Now.ToString("dd/MM/yyyy H:m:s");
-                sysMdTrkRepo.SaveAndGetRecnum(returnedModel);
+                sysMdTrkRepo.UpdateRecords(returnedModel);
                 return 1;
             }
             else
