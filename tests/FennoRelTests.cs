@@ -302,6 +302,37 @@ namespace Tests
             }
         }
 
+        // Calendar periods on: the sysvars flag, and twelve periods a year starting with period 1 of 2026.
+        const string CalendarPeriodsOn = "UPDATE [syscont] SET [GL_FIN_YEAR] = 2026, [S4] = '              010101020103010401050106010701080109011001110112    01'; INSERT INTO [sysvars] ([NAME], [VALUE]) VALUES ('SY$CALENDAR$PERIOD', 'Y')";
+
+        static void CalendarPeriodsOff(SqlConnection nexus, object periodStarts)
+        {
+            Scalar(nexus, $"UPDATE [syscont] SET [GL_FIN_YEAR] = 0, [S4] = '{periodStarts}'; DELETE FROM [sysvars] WHERE [NAME] = 'SY$CALENDAR$PERIOD'");
+        }
+
+        // An order of one of the item for C001, imported and released; answers its invoice number.
+        static string ReleasedInvoice(SqlConnection nexus, string customerOrder, string item)
+        {
+            ZALROTIX release = Zalrotix();
+            DataTable errors = ReturnSet().Tables["Errors"];
+            string order = release.MainLoop(OrderImport("C001", customerOrder, new object[] { item, 1 }), true, ref errors, "");
+            Assert.Equal("OK", release.UpdateTransaction_Initialise());
+            DataSet result = ReturnSet();
+            release.ReleaseSalesOrder(order, ref result);
+            Assert.Equal("", Errors(result.Tables["Errors"]));
+            return (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+        }
+
+        static ZALROTIX Posted(string invoice)
+        {
+            ZALROTIX post = Zalrotix();
+            Assert.Equal("OK", post.UpdateTransaction_Initialise());
+            DataSet posted = ReturnSet();
+            Assert.Equal("OK", post.UpdateTransaction(invoice, ref posted));
+            Assert.Equal("", Errors(posted.Tables["Errors"]));
+            return post;
+        }
+
         // With calendar periods in use, an invoice raised in the period after the stock module's
         // first ages the item (last period's future figures become this period's) and then goes to
         // the item's future figures.
@@ -310,29 +341,19 @@ namespace Tests
         {
             using (SqlConnection nexus = server.Open("NEXUS"))
             {
-                ZALROTIX release = Zalrotix();
-                DataTable errors = ReturnSet().Tables["Errors"];
-                string order = release.MainLoop(OrderImport("C001", "PO-F", new object[] { "PLU2", 1 }), true, ref errors, "");
-                Assert.Equal("OK", release.UpdateTransaction_Initialise());
-                DataSet result = ReturnSet();
-                release.ReleaseSalesOrder(order, ref result);
-                Assert.Equal("", Errors(result.Tables["Errors"]));
-                string invoice = (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+                string invoice = ReleasedInvoice(nexus, "PO-F", "PLU2");
                 Scalar(nexus, $"UPDATE [artrans] SET [PERIOD_RAISED] = 2, [AGE] = -1 WHERE [TRAN_NO] = '{invoice}'");
                 object[] before = Row(nexus, "SELECT [MTD_QTY], [YTD_QTY], [S4] FROM [samaster], [syscont] WHERE [CODE] = 'PLU2'");
-                Scalar(nexus, "UPDATE [samaster] SET [FUT_QTY] = 3, [YEAR_PERIOD] = 202512 WHERE [CODE] = 'PLU2'; UPDATE [syscont] SET [GL_FIN_YEAR] = 2026, [S4] = '              010101020103010401050106010701080109011001110112    01'; INSERT INTO [sysvars] ([NAME], [VALUE]) VALUES ('SY$CALENDAR$PERIOD', 'Y')");
+                Scalar(nexus, "UPDATE [samaster] SET [FUT_QTY] = 3, [YEAR_PERIOD] = 202512 WHERE [CODE] = 'PLU2'; " + CalendarPeriodsOn);
                 try
                 {
-                    ZALROTIX post = Zalrotix();
-                    Assert.Equal("OK", post.UpdateTransaction_Initialise());
-                    DataSet posted = ReturnSet();
-                    Assert.Equal("OK", post.UpdateTransaction(invoice, ref posted));
-                    Assert.Equal("", Errors(posted.Tables["Errors"]));
+                    Posted(invoice);
                     Assert.Equal(new object[] { 3m, 3m, 1m, 202601m }, Row(nexus, "SELECT [MTD_QTY], [YTD_QTY], [FUT_QTY], [YEAR_PERIOD] FROM [samaster] WHERE [CODE] = 'PLU2'"));
                 }
                 finally
                 {
-                    Scalar(nexus, $"UPDATE [samaster] SET [MTD_QTY] = {before[0]}, [YTD_QTY] = {before[1]}, [FUT_QTY] = 0, [YEAR_PERIOD] = 0 WHERE [CODE] = 'PLU2'; UPDATE [syscont] SET [GL_FIN_YEAR] = 0, [S4] = '{before[2]}'; DELETE FROM [sysvars] WHERE [NAME] = 'SY$CALENDAR$PERIOD'");
+                    Scalar(nexus, $"UPDATE [samaster] SET [MTD_QTY] = {before[0]}, [YTD_QTY] = {before[1]}, [FUT_QTY] = 0, [YEAR_PERIOD] = 0 WHERE [CODE] = 'PLU2'");
+                    CalendarPeriodsOff(nexus, before[2]);
                 }
             }
         }
@@ -345,24 +366,13 @@ namespace Tests
         {
             using (SqlConnection nexus = server.Open("NEXUS"))
             {
-                ZALROTIX release = Zalrotix();
-                DataTable errors = ReturnSet().Tables["Errors"];
-                string order = release.MainLoop(OrderImport("C001", "PO-C", new object[] { "PLU1", 1 }), true, ref errors, "");
-                Assert.Equal("OK", release.UpdateTransaction_Initialise());
-                DataSet result = ReturnSet();
-                release.ReleaseSalesOrder(order, ref result);
-                Assert.Equal("", Errors(result.Tables["Errors"]));
-                string invoice = (string)Scalar(nexus, $"SELECT [INVOICE_NO] FROM [soheader] WHERE [ORDER_NO] = '{order}'");
+                string invoice = ReleasedInvoice(nexus, "PO-C", "PLU1");
                 Scalar(nexus, $"UPDATE [artrans] SET [PERIOD_RAISED] = 1, [YEAR_RAISED] = 2026, [AGE] = 0 WHERE [TRAN_NO] = '{invoice}'");
                 object[] before = Row(nexus, "SELECT [OPENING_STOCK], [S4] FROM [samaster], [syscont] WHERE [CODE] = 'PLU1'");
-                Scalar(nexus, "DELETE FROM [sahisbud] WHERE [STOCK_CODE] = 'PLU1'; UPDATE [samaster] SET [OPENING_STOCK] = 20, [YEAR_PERIOD] = 202601 WHERE [CODE] = 'PLU1'; UPDATE [syscont] SET [GL_FIN_YEAR] = 2026, [S4] = '              010101020103010401050106010701080109011001110112    01'; INSERT INTO [sysvars] ([NAME], [VALUE]) VALUES ('SY$CALENDAR$PERIOD', 'Y')");
+                Scalar(nexus, "DELETE FROM [sahisbud] WHERE [STOCK_CODE] = 'PLU1'; UPDATE [samaster] SET [OPENING_STOCK] = 20, [YEAR_PERIOD] = 202601 WHERE [CODE] = 'PLU1'; " + CalendarPeriodsOn);
                 try
                 {
-                    ZALROTIX post = Zalrotix();
-                    Assert.Equal("OK", post.UpdateTransaction_Initialise());
-                    DataSet posted = ReturnSet();
-                    Assert.Equal("OK", post.UpdateTransaction(invoice, ref posted));
-                    Assert.Equal("", Errors(posted.Tables["Errors"]));
+                    ZALROTIX post = Posted(invoice);
                     Assert.Equal(20m, Scalar(nexus, "SELECT [OPENING_QTY1] FROM [sahisbud] WHERE [TYPE] = 'H' AND [STOCK_CODE] = 'PLU1'"));
 
                     post.GetType().GetField("futureStock", Any).SetValue(post, true);
@@ -374,7 +384,8 @@ namespace Tests
                 }
                 finally
                 {
-                    Scalar(nexus, $"UPDATE [samaster] SET [OPENING_STOCK] = {before[0]}, [YEAR_PERIOD] = 0 WHERE [CODE] = 'PLU1'; UPDATE [syscont] SET [GL_FIN_YEAR] = 0, [S4] = '{before[1]}'; DELETE FROM [sysvars] WHERE [NAME] = 'SY$CALENDAR$PERIOD'");
+                    Scalar(nexus, $"UPDATE [samaster] SET [OPENING_STOCK] = {before[0]}, [YEAR_PERIOD] = 0 WHERE [CODE] = 'PLU1'");
+                    CalendarPeriodsOff(nexus, before[1]);
                 }
             }
         }
