@@ -310,7 +310,7 @@ namespace Tests
             Scalar(nexus, $"UPDATE [syscont] SET [GL_FIN_YEAR] = 0, [S4] = '{periodStarts}'; DELETE FROM [sysvars] WHERE [NAME] = 'SY$CALENDAR$PERIOD'");
         }
 
-        // An order of one of the item for C001, imported and released; answers its invoice number.
+        // An order from C001 for one of the item, imported and released; answers its invoice number.
         static string ReleasedInvoice(SqlConnection nexus, string customerOrder, string item)
         {
             ZALROTIX release = Zalrotix();
