@@ -248,11 +248,11 @@ namespace Tests
         }
 
         /// <summary>The released invoice posted through Invoice (ZALROTIXTransactionUpdate_Initialise, UpdateTransaction).</summary>
-        static string PostedInvoice()
+        static string PostedInvoice(Invoice update = null)
         {
             string invoice = ReleasedInvoice();
             SqlInterface sql = Connection();
-            var update = new Invoice();
+            update = update ?? new Invoice();
             Assert.Equal("OK", update.ZALROTIXTransactionUpdate_Initialise(ref sql));
             Assert.Empty(update.UpdateTransaction(invoice).Tables["Errors"].Rows);
             return invoice;
@@ -384,13 +384,14 @@ namespace Tests
         }
 
         // The printed invoice (template sainvrpt.frx on the print data 013 fills) is stored in the
-        // document store and read back from it.
+        // document store and read back from it, also by the Invoice that posted it, which goes on
+        // to answer its next call.
         [Fact]
         public void PrintInvoiceReturnsTheStoredInvoiceDocument()
         {
-            string invoice = PostedInvoice();
-            SqlInterface sql = Connection();
             var print = new Invoice();
+            string invoice = PostedInvoice(print);
+            SqlInterface sql = Connection();
             Assert.Equal("OK", print.ZALROTIXPrintInvoice_Initialise(Folder, Reports, Reports, ref sql));
             var result = new DataSet();
 
@@ -399,6 +400,7 @@ namespace Tests
             Assert.Empty(result.Tables["Errors"].Rows);
             using (var pdf = UglyToad.PdfPig.PdfDocument.Open(document))
                 Assert.StartsWith(invoice + "D013Bay Bakery", string.Join(" ", pdf.GetPages().Select(p => p.Text)));
+            Assert.Equal("INVIMP001 User not logged in", Codes(print.ImportInvoice(new DataSet()).Tables["Errors"]));
         }
 
         // The credit note's print data: header, lines and totals with the GST line of the forms.

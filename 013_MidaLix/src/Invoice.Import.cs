@@ -167,12 +167,14 @@ namespace MidaLix
         }
 
         /// <summary>
-        /// Empties the returned set and the error table, so a result holds only this call.
+        /// Empties the returned set and the error table, so a result holds only this call. The
+        /// error table is also taken out of the set that PrintInvoice last returned it in.
         /// </summary>
         private void resetReturn()
         {
             for (int i = dsReturn.Tables.Count - 1; i >= 0; i--)
                 dsReturn.Tables.Remove(dsReturn.Tables[i]);
+            if (dtErrors.DataSet != null) dtErrors.DataSet.Tables.Remove(dtErrors);
             dtErrors.Clear();
             if (dtErrors.Columns.Count < 4) initialiseErrorTable();
         }

@@ -411,7 +411,9 @@ namespace MidaLix
             }
 
             // The error rows are cleared on every call, so the returned Errors table holds only
-            // this call's results. It is the same table object each time, not a new one.
+            // this call's results. It is the same table object each time, not a new one, so it is
+            // first taken out of the set that PrintInvoice last returned it in.
+            if (this.dtErrors.DataSet != null) this.dtErrors.DataSet.Tables.Remove(this.dtErrors);
             this.dtErrors.Clear();
 
             if (this.dtErrors.Columns.Count < 4) initialiseErrorTable();
@@ -582,7 +584,9 @@ namespace MidaLix
                 }
             }
             // This shares the same error table as UpdateTransaction, so a print call clears any
-            // errors still held from an earlier update.
+            // errors still held from an earlier update, and takes the table out of the set that
+            // call returned it in.
+            if (this.dtErrors.DataSet != null) this.dtErrors.DataSet.Tables.Remove(this.dtErrors);
             this.dtErrors.Clear();
 
             if (this.dtErrors.Columns.Count < 4) initialiseErrorTable();
