@@ -143,11 +143,11 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
             Assert.True(calendar.CLNDR_DR_FUT);
         }
 
-        // Setting stock's and AR's date and period (as 019 does) answers 0 for a date taken, the
-        // date error for one replaced by a default (in CLNDR_SA_DATE), and the period check's own
-        // code when stock is more than a period ahead of AR.
+        // Setting stock's and AR's date and period (as 019 does) answers 0 for a date taken (as
+        // both dates), the date error for one replaced by a default (in both), and the period
+        // check's own code when stock is more than a period ahead of AR.
         [Theory]
-        [InlineData("", "20240315", 0, "20240315")]
+        [InlineData("", "20240320", 0, "20240320")]
         [InlineData("", "20240210", ErrDate, "20240331")]
         [InlineData("UPDATE syscont SET SA_PERIOD = 5;", "20240315", 2, "20240315")]
         public void SettingStockAndReceivablesDatesAnswersWhatHappened(string rows, string date, int code, string saDate)
@@ -156,6 +156,7 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
 
             Assert.Equal(code, calendar.CLNDR_SET_SA_DR_DATE_PERIOD(true, false, DateTime.ParseExact(date, "yyyyMMdd", null)));
             Assert.Equal(DateTime.ParseExact(saDate, "yyyyMMdd", null), calendar.CLNDR_SA_DATE);
+            Assert.Equal(calendar.CLNDR_SA_DATE, calendar.CLNDR_DR_DATE);
         }
 
         // Likewise for the cash book and AR (set as 007 and 014 do): the date error for a date
