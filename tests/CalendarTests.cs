@@ -188,6 +188,19 @@ INSERT INTO sysmdule (MODULE, FIN_YEAR, FIN_PERIOD, STATUS) VALUES ('AR', 2024, 
             Assert.Equal(new object[] { 1, "RECEIPTS", "MENU", "Y" }, Row("calendar_update", "SELECT COUNT(*), MIN(PROGRAM), MIN(MAIN_PROG), MIN(SMBKG_UPD_FLG) FROM sysmdtrk"));
         }
 
+        // A delay record whose every save clashes with another program's row (a unique key on the
+        // module) is given up after its retries, as a fatal error.
+        [Fact]
+        public void DelayRecordThatKeepsClashingIsAFatalError()
+        {
+            var calendar = Calendar("calendar_clash", "CREATE UNIQUE INDEX sysmdtrk_module ON sysmdtrk (MODULE); INSERT INTO sysmdtrk (MODULE, FIN_YEAR, FIN_PERIOD, [USER], PROGRAM) VALUES ('AR', 2024, 3, 'OTHER', 'POSTING');");
+            calendar.CLNDR_INITIALISE("Receipts", "", "AR", "");
+
+            Assert.Equal(-1, calendar.CLNDR_CREATE_DELAY_EOP_RECORD("AR", 3, 2024));
+            Assert.True(calendar.CLNDR_FATAL_ERR);
+            Assert.Equal("Error creating AR Delay Period Ending record", calendar.CLNDR_RET_MSG);
+        }
+
         // New periods: the calendar and every module's periods for two years (those before the
         // module's own ended), and the delayed end-of-period rows of the programs posting in a
         // period, one instance each, which a closed period does not take.

@@ -720,11 +720,10 @@ namespace SYCLDMOD
         /// <summary>
         /// Creates or updates the delayed period-end or closing tracking row and returns its
         /// instance number through result. It leaves -1 in result, and sets CLNDR_FATAL_ERR, when
-        /// the row cannot be written.
+        /// the row cannot be written. retryCount counts the attempts made before this one.
         /// </summary>
-        private void CreateAndSaveSysMdTrkRecord(string moduleCode, int moduleCodeNumber, int moduleYear, int modulePeriod, string userName, string programName,ref int result, string type)
+        private void CreateAndSaveSysMdTrkRecord(string moduleCode, int moduleCodeNumber, int moduleYear, int modulePeriod, string userName, string programName,ref int result, string type, int retryCount = 0)
         {
-           var retryCount = 0;
 
             try
             {
@@ -799,7 +798,7 @@ namespace SYCLDMOD
                     retryCount++;
                     if (retryCount < 11)
                     {
-                        CreateAndSaveSysMdTrkRecord(moduleCode, moduleCodeNumber, moduleYear, modulePeriod, userName, programName, ref result, type);
+                        CreateAndSaveSysMdTrkRecord(moduleCode, moduleCodeNumber, moduleYear, modulePeriod, userName, programName, ref result, type, retryCount);
                     }
                 }
                 else
