@@ -77,6 +77,17 @@ namespace Tests
             sysvars.Unlock();
         }
 
+        // A table whose field layout cannot be read (here NexusFields is gone) does not open.
+        [Fact]
+        public void TableWhoseLayoutCannotBeReadDoesNotOpen()
+        {
+            SqlInterface sql = OpenNexus(server, "nolayout");
+            using (var c = server.Open("nolayout"))
+                new SqlCommand("DROP TABLE NexusFields", c).ExecuteNonQuery();
+
+            Assert.Throws<Exception>(() => new Sysvars(ref sql).Open());
+        }
+
         // syscont is a one-record system table (NexusTables.SystemTable): any find reads RECNUM 1.
         [Fact]
         public void SystemTableFindReadsItsOneRecord()

@@ -597,8 +597,7 @@ namespace Brarara
 
 		/// <summary>
 		/// Loads the index layout, table row and field layout for one table into the caches. Errors
-		/// are swallowed, so a failure can leave a partial cache while the table number is still
-		/// returned.
+		/// are rethrown, so a layout that cannot be loaded is not taken as opened.
 		/// </summary>
 		public int SqlOpenTable(int tableNumber)
 		{
@@ -710,6 +709,7 @@ namespace Brarara
 			}
 			catch
 			{
+				throw;
 			}
             finally
             {
