@@ -49,16 +49,21 @@ namespace Tests
         }
 
         // 028 asks the data helper whether a procedure exists, on the connection the settings
-        // give: the typed parameters pass Prepare, and the batch's answer decides.
+        // give: the typed parameters pass Prepare, and the batch's answer decides. One older than
+        // the version asked for counts as missing.
         [Fact]
         public void DataHelperFindsAProcedureOnTheConfiguredServer()
         {
             server.CreateNexus();
+            using (var c = server.Open("NEXUS"))
+                new SqlCommand("CREATE PROCEDURE ETVersioned AS /* Version: 2 $Revision: 5 $ */ SELECT 1", c).ExecuteNonQuery();
             var config = new DataAccessConfiguration(WriteSettings(new SqlConnectionStringBuilder(server.ConnectionString("NEXUS")).DataSource, "", ""), "NEXUS");
             var helper = new sql(new SqlConnection(config.DbConnectionString), "DataAccessTests");
 
             Assert.True(helper.DoesSqlObjectExists("ETEopSA_Fix_Stock_Ageing", "P"));
             Assert.False(helper.DoesSqlObjectExists("ETEopSA_Missing", "P"));
+            Assert.True(helper.DoesSqlObjectExists("ETVersioned", "P", 2, 5));
+            Assert.False(helper.DoesSqlObjectExists("ETVersioned", "P", 2, 6));
         }
 
         // A profile set to integrated security gives an integrated connection, without the login.

@@ -186,13 +186,15 @@ namespace DataIntegration
             // The batch returns one string of the form "Exists,Major,Minor". For a missing
             // procedure nothing matches in sys.sql_modules, so both version parts stay empty and
             // the result is "N,,". A string cast fails if the scalar comes back as null, which
-            // happens when errors are swallowed.
+            // happens when errors are swallowed. An object with a version older than the one asked
+            // for counts as missing.
             var existsAndVersion = (string)executeScalar(sSql, objectParameters);
-            if (existsAndVersion.Length > 6)
+            if (existsAndVersion.Length > 3)
             {
-
-                existsAndVersion.Substring(existsAndVersion.IndexOf(",", StringComparison.Ordinal), 3);
-                existsAndVersion.Substring(6, existsAndVersion.Length - 6);
+                string[] versions = existsAndVersion.Split(',');
+                int.TryParse(versions[1], out int major);
+                int.TryParse(versions[2], out int minor);
+                if (major < majorVersion || (major == majorVersion && minor < minorVersion)) return false;
             }
             // Only the first character decides the result. "Y,..." gives true and anything else
             // gives false. An empty string would make Substring throw here.
