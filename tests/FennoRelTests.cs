@@ -250,6 +250,14 @@ namespace Tests
                 Zalrotix().MainLoop(import, true, ref errors, "");
                 Assert.Contains("SOIMP305", Errors(errors));
                 Assert.Equal(1, Scalar(nexus, $"SELECT COUNT(*) FROM [soheader] WHERE [ORDER_NO] = '{order}'"));
+
+                // Overwriting with no order number: refused, and no order is written without a number.
+                import = OrderImport("C001", "PO-2", new object[] { "PLU1", 1 });
+                import.Tables["HEADER"].Rows[0]["OVERWRITE_SO"] = "Y";
+                errors = ReturnSet().Tables["Errors"];
+                Zalrotix().MainLoop(import, true, ref errors, "");
+                Assert.Contains("SOIMP306", Errors(errors));
+                Assert.Equal(0, Scalar(nexus, "SELECT COUNT(*) FROM [soheader] WHERE RTRIM([ORDER_NO]) = ''"));
             }
         }
 

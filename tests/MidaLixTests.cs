@@ -454,6 +454,30 @@ namespace Tests
             }
         }
 
+        // Overwriting with no number, a quote or an order is refused, and none is written without a
+        // number.
+        [Fact]
+        public void OverwritingWithNoNumberWritesNothingUnnumbered()
+        {
+            ETSQ quote = Given(new ETSQ());
+            Assert.Equal("OK", quote.initVariables());
+            DataSet import = Import("QUOTE_NO", "Quote", new object[] { "ITEM13", 1, "N" });
+            import.Tables["HEADER"].Rows[0]["OVERWRITE_SQ"] = "Y";
+            DataTable errors = Errors();
+            quote.ValidateData(import, ref errors);
+            quote.MainLoop(import, ref errors);
+            Assert.StartsWith("SQIMP306", Codes(errors));
+            import = Import("ORDER_NO", "SalesOrder", new object[] { "ITEM13", 1, "N" });
+            import.Tables["HEADER"].Rows[0]["OVERWRITE_SO"] = "Y";
+            ZALROTIX order = Given(new ZALROTIX());
+            errors = Errors();
+            order.MainLoop(import, true, ref errors, "");
+            Assert.StartsWith("SOIMP306", Codes(errors));
+
+            using (SqlConnection nexus = server.Open("NEXUS"))
+                Assert.Equal(new object[] { 0, 0 }, Row(nexus, "SELECT (SELECT COUNT(*) FROM [soquohea] WHERE RTRIM([QUOTE_NO]) = ''), (SELECT COUNT(*) FROM [soheader] WHERE RTRIM([ORDER_NO]) = '')"));
+        }
+
         // Released, the quote becomes a sales order (imported from SalesOrder.xsd's tables), goes to
         // the quote history with the order's number, and leaves the quote files.
         [Fact]

@@ -1476,7 +1476,7 @@ namespace MidaLix
 					string sNewQuoteNumber = string.Empty;
 					// A supplied quote number is reused. Otherwise a new number is taken from
 					// branch or system numbering, depending on SYSCONT.SYSTEM_WIDE_NOS.
-					if (OVERWRITE_SQ || !READ_QUOTE_NO.TrimEnd().Equals(string.Empty)) {
+					if (!READ_QUOTE_NO.TrimEnd().Equals(string.Empty)) {
 						sNewQuoteNumber = READ_QUOTE_NO;
 						dataClass.logTrace.WriteInformation("MidaLix.ETSQ.CreateSqheader - QUOTE NO READ: " + sNewQuoteNumber.TrimEnd() + " - LogPoint: 50001");
 					} else {

@@ -247,7 +247,7 @@ namespace MidaLix
                     // A supplied order number, including one freed by cancelling an order, is
                     // reused as given. TRANS_ALLOCATED stays false so a failure never gives it
                     // back to the counter.
-                    if (OVERWRITE_SO || !READ_ORDER_NO.TrimEnd().Equals(string.Empty))
+                    if (!READ_ORDER_NO.TrimEnd().Equals(string.Empty))
 					{
 						// CANCELLED ORDER NO to be used for INSERT
 						TRANS_ALLOCATED = false;

@@ -405,10 +405,9 @@ namespace FennoRel
                     PriceDiscTaxAPI.InitTaxHeaderData("C", READ_SALES_BRANCH_HEADER);
                     dataClass.logTrace.WriteVersbose("FennoRel.ZALROTIX.CreateSoheader - LogPoint: 10002");
 
-                    // When overwriting, or when a number was supplied, that number is reused and
-                    // nothing is allocated. TRANS_ALLOCATED stays false so a failure cannot
-                    // release it.
-                    if (OVERWRITE_SO || !READ_ORDER_NO.TrimEnd().Equals(string.Empty))
+                    // A supplied number, also when overwriting, is reused and nothing is allocated.
+                    // TRANS_ALLOCATED stays false so a failure cannot release it.
+                    if (!READ_ORDER_NO.TrimEnd().Equals(string.Empty))
                     {
                         TRANS_ALLOCATED = false;
 
