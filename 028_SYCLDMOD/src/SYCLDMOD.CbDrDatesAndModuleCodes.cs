@@ -113,7 +113,8 @@ namespace SYCLDMOD
                 return CLNDR_ERR_DATE;
             }
 
-            // For an accepted date, the AR and Stock dates are set, as in CLNDR_SET_DR_SA_DATE_PERIOD.
+            // For an accepted date, the AR and Stock dates are set, as in
+            // CLNDR_SET_DR_SA_DATE_PERIOD.
             CLNDR_DR_DATE = dateRaised;
             CLNDR_SA_DATE = dateRaised;
             return 0;

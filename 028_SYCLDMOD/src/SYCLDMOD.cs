@@ -724,7 +724,6 @@ namespace SYCLDMOD
         /// </summary>
         private void CreateAndSaveSysMdTrkRecord(string moduleCode, int moduleCodeNumber, int moduleYear, int modulePeriod, string userName, string programName,ref int result, string type, int retryCount = 0)
         {
-
             try
             {
                 SysMdTrk deleySysmdtrk = sysMdTrkRepo.GetModuleDetails(moduleCode, moduleYear, modulePeriod, userName, programName);
